@@ -1,0 +1,614 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace IxdaDex
+{
+    public partial class Customize_Effect : UserControl
+    {
+        private void LoadSettings(int iEffectId)
+        {
+            if (iEffectId != 2)
+            {
+                if (iEffectId == 6 || iEffectId == 9 || iEffectId == 8)
+                {
+                    if (RbtnSingle_SkyStarryNight.IsChecked == true || RbtnSingle_SkyCurrent.IsChecked == true || RbtnSingle_SkyRainDrop.IsChecked == true)
+                    {
+                        //starry night
+                        if (iEffectId == 6)
+                        {
+                            RbtnSingleColor_StarsStarryNight_Sky.IsChecked = false;
+                            RbtnSingleColor_StarsStarryNight_Sky.IsChecked = true;
+                        }
+                        else if (iEffectId == 9)
+                        {
+                            RbtnSingleColor_StarsRainDrop_Sky.IsChecked = true;
+                        }
+                        else if (iEffectId == 8)
+                        {
+                            RbtnSingleColor_StarsCurrent_Sky.IsChecked = true;
+                        }
+                        m_colorR[lvEffect.SelectedIndex].setValue(iCEBackgroundColor[lvEffect.SelectedIndex, 0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(iCEBackgroundColor[lvEffect.SelectedIndex, 1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(iCEBackgroundColor[lvEffect.SelectedIndex, 2]);
+                    }
+                    if (RbtnSingle_StarsStarryNight.IsChecked == true)
+                    {
+                        //starry night
+                        if (iEffectId == 6)
+                        {
+                            RbtnSingleColor_StarsStarryNight_Stars.IsChecked = true;
+                        }
+                        else if (iEffectId == 9)
+                        {
+                            RbtnSingleColor_StarsRainDrop_Stars.IsChecked = true;
+                        }
+                        else if (iEffectId == 8)
+                        {
+                            RbtnSingleColor_StarsCurrent_Stars.IsChecked = true;
+                        }
+                        m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 2]);
+
+                    }
+                    else if (RbtnDouble_StarsStarryNight.IsChecked == true)
+                    {
+                        //starry night
+                        if (iEffectId == 6)
+                        {
+                            RbtnDoubleColor01_StarsStarryNight.IsChecked = true;
+                        }
+                        else if (iEffectId == 9)
+                        {
+                            RbtnDoubleColor01_StarsRainDrop.IsChecked = true;
+                        }
+                        else if (iEffectId == 8)
+                        {
+                            RbtnDoubleColor01_StarsCurrent.IsChecked = true;
+                        }
+                        m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 2]);
+
+                        if (iEffectId == 6)
+                        {
+                            RbtnDoubleColor02_StarsStarryNight.IsChecked = true;
+                        }
+                        else if (iEffectId == 9)
+                        {
+                            RbtnDoubleColor02_StarsRainDrop.IsChecked = true;
+                        }
+                        else if (iEffectId == 8)
+                        {
+                            RbtnDoubleColor02_StarsCurrent.IsChecked = true;
+                        }
+
+                        m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel2[lvEffect.SelectedIndex, 0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel2[lvEffect.SelectedIndex, 1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel2[lvEffect.SelectedIndex, 2]);
+                    }
+                }
+                else if (iEffectId == 7)
+                {
+                    RbtnQuicksand_Color1.IsChecked = true;
+                    if (RbtnQuicksand_Color1.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2]);
+                        RbtnQuicksand_Color2.IsChecked = true;
+                    }
+                    if (RbtnQuicksand_Color2.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2]);
+                        RbtnQuicksand_Color3.IsChecked = true;
+                    }
+                    if (RbtnQuicksand_Color3.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2]);
+                        RbtnQuicksand_Color4.IsChecked = true;
+                    }
+                    if (RbtnQuicksand_Color4.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2]);
+                        RbtnQuicksand_Color5.IsChecked = true;
+                    }
+                    if (RbtnQuicksand_Color5.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2]);
+                        RbtnQuicksand_Color6.IsChecked = true;
+                    }
+                    if (RbtnQuicksand_Color6.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2]);
+                        RbtnQuicksand_Color6.IsChecked = false;
+                    }
+                }
+                else if (iEffectId == 1 || iEffectId == 3)
+                {
+                    //load with Breathing or Reactive effect
+                    if (RbtnDouble_Breathing.IsChecked == true || RbtnDouble_Reactive.IsChecked == true)
+                    {
+                        if (iEffectId == 1)
+                        {
+                            RbtnDoubleColor01_Breathing.IsChecked = true;
+                        }
+                        else if (iEffectId == 3)
+                        {
+                            RbtnDoubleColor01_Reactive.IsChecked = true;
+                        }
+                        if (RbtnDoubleColor01_Breathing.IsChecked == true || RbtnDoubleColor01_Reactive.IsChecked == true)
+                        {
+                            m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 0]);
+                            m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 1]);
+                            m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 2]);
+                            if (iEffectId == 1)
+                            {
+                                RbtnDoubleColor02_Breathing.IsChecked = true;
+                            }
+                            else if (iEffectId == 3)
+                            {
+                                RbtnDoubleColor02_Reactive.IsChecked = true;
+                            }
+                        }
+                        if (RbtnDoubleColor02_Breathing.IsChecked == true || RbtnDoubleColor02_Reactive.IsChecked == true)
+                        {
+                            m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel2[lvEffect.SelectedIndex, 0]);
+                            m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel2[lvEffect.SelectedIndex, 1]);
+                            m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel2[lvEffect.SelectedIndex, 2]);
+                            if (iEffectId == 1)
+                            {
+                                RbtnDoubleColor02_Breathing.IsChecked = false;
+                            }
+                            else if (iEffectId == 3)
+                            {
+                                RbtnDoubleColor02_Reactive.IsChecked = false;
+                            }
+                        }
+                    }
+                    else if (RbtnSingle_Breathing.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 2]);
+                    }
+                }
+                else if (iEffectId != 4 && iEffectId != 5)
+                {
+                    m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iColor[0]);
+                    m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iColor[1]);
+                    m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iColor[2]);
+                }
+            }
+
+            switch (iEffectId)
+            {
+                case 0:
+                    //static
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnStaticBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnStaticBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnStaticBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnStaticBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnStaticBrightness_100.IsChecked = true;
+                    }
+                    break;
+                case 1:
+                    //breathing
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
+                    {
+                        RbtnSpeedShort_DURATION_Breathing.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
+                    {
+                        RbtnSpeedMedium_DURATION_Breathing.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
+                    {
+                        RbtnSpeedLong_DURATION_Breathing.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnBreathingBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnBreathingBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnBreathingBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnBreathingBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnBreathingBrightness_100.IsChecked = true;
+                    }
+                    break;
+                case 2:
+                    //color cycle
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 4)
+                    {
+                        rbSpeed_Slow_ColorCycle.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
+                    {
+                        rbSpeed_Normal_ColorCycle.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
+                    {
+                        rbSpeed_Fast_ColorCycle.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnColorCycleBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnColorCycleBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnColorCycleBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnColorCycleBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnColorCycleBrightness_100.IsChecked = true;
+                    }
+                    break;
+                case 4:
+                    //wave
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 14)
+                    {
+                        RbtnSpeedSlow_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 9)
+                    {
+                        RbtnSpeedMedium_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 4)
+                    {
+                        RbtnSpeedFast_Wave.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnWaveBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnWaveBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnWaveBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnWaveBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnWaveBrightness_100.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteWidth == 0)
+                    {
+                        RbtnWidthNarrow_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteWidth == 1)
+                    {
+                        RbtnWidthMedium_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteWidth == 2)
+                    {
+                        RbtnWidthWidth_Wave.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteDirection == 6)
+                    {
+                        RbtnDiractionUp_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteDirection == 2)
+                    {
+                        RbtnDiractionDown_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteDirection == 0)
+                    {
+                        RbtnDiractionRight_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteDirection == 4)
+                    {
+                        RbtnDiractionLeft_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteDirection == 8)
+                    {
+                        RbtnDiractionSplit_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteDirection == 3)
+                    {
+                        RbtnDiractionDl_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteDirection == 1)
+                    {
+                        RbtnDiractionDr_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteDirection == 7)
+                    {
+                        RbtnDiractionUr_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteDirection == 5)
+                    {
+                        RbtnDiractionUl_Wave.IsChecked = true;
+                    }
+
+                    break;
+                case 5:
+                    //ripple
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
+                    {
+                        RbtnSpeedSlow_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
+                    {
+                        RbtnSpeedMedium_Wave.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
+                    {
+                        RbtnSpeedFast_Wave.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnRippleBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnRippleBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnRippleBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnRippleBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnRippleBrightness_100.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteWidth == 0)
+                    {
+                        RbtnWidthNarrow_Ripple.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteWidth == 1)
+                    {
+                        RbtnWidthMedium_Ripple.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteWidth == 2)
+                    {
+                        RbtnWidthWidth_Ripple.IsChecked = true;
+                    }
+                    break;
+                case 3:
+                    //reactive
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
+                    {
+                        RbtnSpeedShort_DURATION_Reactive.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
+                    {
+                        RbtnSpeedMedium_DURATION_Reactive.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
+                    {
+                        RbtnSpeedLong_DURATION_Reactive.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnReactiveBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnReactiveBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnReactiveBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnReactiveBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnReactiveBrightness_100.IsChecked = true;
+                    }
+                    break;
+                case 6:
+                    //starry night
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
+                    {
+                        RbtnSpeedShort_DURATION_StarryNight.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
+                    {
+                        RbtnSpeedMedium_DURATION_StarryNight.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
+                    {
+                        RbtnSpeedLong_DURATION_StarryNight.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnStarryNightBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnStarryNightBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnStarryNightBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnStarryNightBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnStarryNightBrightness_100.IsChecked = true;
+                    }
+                    break;
+                case 7:
+                    //quicksand
+                    if (m_settings[lvEffect.SelectedIndex].iType2_ColorOrRandom == 0)
+                    {
+                        RbtnSingle_Quicksand.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iType2_ColorOrRandom == 1)
+                    {
+                        RbtnRandom_Quicksand.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
+                    {
+                        RbtnSpeedSlow_Quicksand.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
+                    {
+                        RbtnSpeedMedium_Quicksand.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
+                    {
+                        RbtnSpeedFast_Quicksand.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteDirection == 6)
+                    {
+                        RbtnDiractionUp_Quicksand.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteDirection == 2)
+                    {
+                        RbtnDiractionDown_Quicksand.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnQuicksandBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnQuicksandBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnQuicksandBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnQuicksandBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnQuicksandBrightness_100.IsChecked = true;
+                    }
+                    break;
+                case 8:
+                    //current
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
+                    {
+                        RbtnSpeedShort_DURATION_Current.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 4)
+                    {
+                        RbtnSpeedMedium_DURATION_Current.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 7)
+                    {
+                        RbtnSpeedLong_DURATION_Current.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnCurrentBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnCurrentBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnCurrentBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnCurrentBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnCurrentBrightness_100.IsChecked = true;
+                    }
+                    break;
+                case 9:
+                    //raindrop
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 5)
+                    {
+                        RbtnSpeedShort_DURATION_StarryNight.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 8)
+                    {
+                        RbtnSpeedMedium_DURATION_StarryNight.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 11)
+                    {
+                        RbtnSpeedLong_DURATION_StarryNight.IsChecked = true;
+                    }
+                    if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
+                    {
+                        RBtnRainDropBrightness_0.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_25)
+                    {
+                        RBtnRainDropBrightness_25.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_50)
+                    {
+                        RBtnRainDropBrightness_50.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_75)
+                    {
+                        RBtnRainDropBrightness_75.IsChecked = true;
+                    }
+                    else if (m_settings[lvEffect.SelectedIndex].byteBrightness == Customize_Effect.Brightness_100)
+                    {
+                        RBtnRainDropBrightness_100.IsChecked = true;
+                    }
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ElteVex
+{
+    public class FwInfo
+    {
+        public string[] COMMAND_LINE = null;
+        public string[] DISPLAY_NAME = null;
+        public string[] VERSION = null;
+    }
+}

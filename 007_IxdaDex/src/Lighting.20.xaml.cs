@@ -1,0 +1,581 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Controls;
+using System.Collections.Generic;
+using System.Windows.Media.Animation;
+using System.Diagnostics;
+using System.Windows.Media.Effects;
+using System.Runtime.InteropServices;
+using System.Security.Principal;
+using System.Windows.Threading;
+using System.Runtime.CompilerServices;
+
+
+namespace IxdaDex
+{
+    /// <summary>
+    /// Interaction logic for Customize_Effect.xaml
+    /// </summary>
+    public partial class Customize_Effect : UserControl
+    {
+
+        #region Debug Tools (Put this part here for coding reason)
+        [DllImport("kernel32.dll",EntryPoint = "OutputDebugString")]
+        public static extern void OutputDebugString(string message);
+        #endregion
+
+
+        #region Private Fields
+        // DAC Brightness for different levels
+        private const int Brightness_25 = 25;
+        private const int Brightness_50 = 50;
+        private const int Brightness_75 = 75;
+        private const int Brightness_100 = 100;
+
+        // If User is playing color picker now to control any of the lighting.
+        private bool m_bQuicksandColor = false;
+        private bool m_bCurrentColor = false;
+
+        private bool m_bLoadProfile = false;
+
+        private bool m_sliderS_LMouseDown_Current = false;
+        private bool m_sliderB_LMouseDown_Current = false;
+
+        private bool m_bUsingPicker = false;
+
+        // R-G-B Value
+        private List<NumericUpDown> m_colorR;
+        private List<NumericUpDown> m_colorG;
+        private List<NumericUpDown> m_colorB;
+        #endregion
+
+        #region Settings
+        private List<Setting> m_settings;
+
+        #endregion
+
+        int m_iLastColorR_Current;
+        int m_iLastColorG_Current;
+        int m_iLastColorB_Current;
+
+        #region Quicksand
+        // Quicksand Level - Color
+        private void QuicksandColorLevel_Checked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Lighting.getInstance().m_bColorPicker = true;
+                if (m_bLoadProfile == true)
+                    btnSave.IsEnabled = true;
+                m_bQuicksandColor = false;
+
+                if (RbtnRandom_Quicksand.IsChecked == true)
+                {
+                    m_settings[lvEffect.SelectedIndex].iTypeRandom = 1;
+
+                    ucColorPicker_Quicksand.IsEnabled = false;
+                    ucColorPicker_Quicksand.CircleRGB.Visibility = Visibility.Hidden;
+                    RbtnQuicksand_Color1.IsEnabled = false;
+                    RbtnQuicksand_Color2.IsEnabled = false;
+                    RbtnQuicksand_Color3.IsEnabled = false;
+                    RbtnQuicksand_Color4.IsEnabled = false;
+                    RbtnQuicksand_Color5.IsEnabled = false;
+                    RbtnQuicksand_Color6.IsEnabled = false;
+                    slider_Saturation_Quicksand.IsEnabled = false;
+                    slider_Brighness_Quicksand.IsEnabled = false;
+
+                    TbQuicksandHue.Foreground = Brushes.Gray;
+                    ucColorR_Quicksand.tbColor.Foreground = Brushes.Gray;
+                    ucColorG_Quicksand.tbColor.Foreground = Brushes.Gray;
+                    ucColorB_Quicksand.tbColor.Foreground = Brushes.Gray;
+                }
+                else if (RbtnSingle_Quicksand.IsChecked == true)
+                {
+                    m_settings[lvEffect.SelectedIndex].iTypeRandom = 0;
+
+                    ucColorPicker_Quicksand.IsEnabled = true;
+                    ucColorPicker_Quicksand.CircleRGB.Visibility = Visibility.Visible;
+                    RbtnQuicksand_Color1.IsEnabled = true;
+                    RbtnQuicksand_Color2.IsEnabled = true;
+                    RbtnQuicksand_Color3.IsEnabled = true;
+                    RbtnQuicksand_Color4.IsEnabled = true;
+                    RbtnQuicksand_Color5.IsEnabled = true;
+                    RbtnQuicksand_Color6.IsEnabled = true;
+                    slider_Saturation_Quicksand.IsEnabled = true;
+                    slider_Brighness_Quicksand.IsEnabled = true;
+
+                    TbQuicksandHue.Foreground = Brushes.LightGray;
+                    ucColorR_Quicksand.tbColor.Foreground = Brushes.LightGray;
+                    ucColorG_Quicksand.tbColor.Foreground = Brushes.LightGray;
+                    ucColorB_Quicksand.tbColor.Foreground = Brushes.LightGray;
+                    if (RbtnQuicksand_Color1.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2]);
+
+                        SetHSLParamsFromRGB( m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0], m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1], m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2] );
+                        
+                        System.Windows.Shapes.Rectangle rect_Color = RbtnQuicksand_Color1.Template.FindName("Rect", RbtnQuicksand_Color1) as System.Windows.Shapes.Rectangle;
+                        rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0]), 
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2])));
+
+                    }
+                    else if (RbtnQuicksand_Color2.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2]);
+
+                        SetHSLParamsFromRGB(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0], m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1], m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2]);
+
+
+                        System.Windows.Shapes.Rectangle rect_Color = RbtnQuicksand_Color2.Template.FindName("Rect", RbtnQuicksand_Color2) as System.Windows.Shapes.Rectangle;
+                        rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0]), 
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2])));
+
+
+                    }
+                    else if (RbtnQuicksand_Color3.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2]);
+
+                        SetHSLParamsFromRGB(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0], m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1], m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2]);
+
+
+                        System.Windows.Shapes.Rectangle rect_Color = RbtnQuicksand_Color3.Template.FindName("Rect", RbtnQuicksand_Color3) as System.Windows.Shapes.Rectangle;
+                        rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2])));
+
+
+                    }
+                    else if (RbtnQuicksand_Color4.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2]);
+
+                        SetHSLParamsFromRGB(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0], m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1], m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2]);
+
+
+                        System.Windows.Shapes.Rectangle rect_Color = RbtnQuicksand_Color4.Template.FindName("Rect", RbtnQuicksand_Color4) as System.Windows.Shapes.Rectangle;
+                        rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2])));
+
+                    }
+                    else if (RbtnQuicksand_Color5.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2]);
+
+                        SetHSLParamsFromRGB(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0], m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1], m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2]);
+
+
+                        System.Windows.Shapes.Rectangle rect_Color = RbtnQuicksand_Color5.Template.FindName("Rect", RbtnQuicksand_Color5) as System.Windows.Shapes.Rectangle;
+                        rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2])));
+
+
+                    }
+                    else if (RbtnQuicksand_Color6.IsChecked == true)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0]);
+                        m_colorG[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1]);
+                        m_colorB[lvEffect.SelectedIndex].setValue(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2]);
+
+                        SetHSLParamsFromRGB(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0], m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1], m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2]);
+
+
+                        System.Windows.Shapes.Rectangle rect_Color = RbtnQuicksand_Color6.Template.FindName("Rect", RbtnQuicksand_Color6) as System.Windows.Shapes.Rectangle;
+                        rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1]),
+                                                                                   Convert.ToByte(m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2])));
+
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                OutputDebugString("[CybeLio][Lighting][QuicksandColorLevel_Checked] Exception: " + ex.Message.ToString());
+            }
+        }
+
+        // Quicksand Level - Diraction
+        private void QuicksandDiraction_Checked(object sender, RoutedEventArgs e)
+        {
+            btnSave.IsEnabled = true;
+            if (RbtnDiractionUp_Quicksand.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].byteDirection = 6;
+            }
+            if (RbtnDiractionDown_Quicksand.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].byteDirection = 2;
+            }
+        }
+
+        // Quicksand Level - Brightness
+        private void QuicksandBrightness_Checked(object sender, RoutedEventArgs e)
+        {
+
+            btnSave.IsEnabled = true;
+            if (RBtnQuicksandBrightness_0.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].byteBrightness = 0;
+            }
+            if (RBtnQuicksandBrightness_25.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].byteBrightness = Brightness_25;
+            }
+            if (RBtnQuicksandBrightness_50.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].byteBrightness = Brightness_50;
+            }
+            if (RBtnQuicksandBrightness_75.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].byteBrightness = Brightness_75;
+            }
+            if (RBtnQuicksandBrightness_100.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].byteBrightness = Brightness_100;
+            }
+        }
+
+
+        // Quicksand Level - Speed
+        private void QuicksandSpeed_Checked(object sender, RoutedEventArgs e)
+        {
+            btnSave.IsEnabled = true;
+            if (RbtnSpeedSlow_Quicksand.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].iSpeed = 0;
+            }
+            if (RbtnSpeedMedium_Quicksand.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].iSpeed = 1;
+            }
+            if (RbtnSpeedFast_Quicksand.IsChecked == true)
+            {
+                m_settings[lvEffect.SelectedIndex].iSpeed = 2;
+            }
+        }
+        #endregion
+
+        #region Current
+        private void OnTextChanged_Current(Object Sender, TextChangedEventArgs e)
+        {
+            try
+            {
+                if (m_bLoadProfile == true)
+                    btnSave.IsEnabled = true;
+                btnSave.IsEnabled = true;
+
+                GradientSlider();
+
+
+
+
+                if (ucColorR_Current.getValue() < 0 || ucColorG_Current.getValue() < 0 || ucColorB_Current.getValue() < 0)
+                {
+                    ucColorR_Current.setValue(m_iLastColorR_Current);
+                    ucColorG_Current.setValue(m_iLastColorG_Current);
+                    ucColorB_Current.setValue(m_iLastColorB_Current);
+                }
+  
+                Point ptHSL = ucColorPicker_Current.RGBtoHSL(ucColorR_Current.getValue(), ucColorG_Current.getValue(), ucColorB_Current.getValue());
+                if(ptHSL.Y >= 0 && ptHSL.Y <= ucColorPicker_Current.TriangleGrid.Height )
+                {
+                    m_iLastColorR_Current = ucColorR_Current.getValue();
+                    m_iLastColorG_Current = ucColorG_Current.getValue();
+                    m_iLastColorB_Current = ucColorB_Current.getValue();
+                }
+                else
+                {
+                    if (ucColorR_Current.bDoNotTriggerTextChange == true)
+                        return;
+                    ucColorR_Current.setValue(m_iLastColorR_Current);
+                    ucColorG_Current.setValue(m_iLastColorG_Current);
+                    ucColorB_Current.setValue(m_iLastColorB_Current);
+                }
+                // Sky On
+                if (m_bCurrentColor == true)
+                {
+                    if (RbtnSingle_SkyCurrent.IsChecked == true)
+                    {
+                        if (RbtnSingleColor_StarsCurrent_Sky.IsChecked == true)
+                        {
+
+                            m_settings[lvEffect.SelectedIndex].Current_Sky[0] = m_iLastColorR_Current;
+                            m_settings[lvEffect.SelectedIndex].Current_Sky[1] = m_iLastColorG_Current;
+                            m_settings[lvEffect.SelectedIndex].Current_Sky[2] = m_iLastColorB_Current;
+
+                            System.Windows.Shapes.Rectangle rect_Color = RbtnSingleColor_StarsCurrent_Sky.Template.FindName("Rect", RbtnSingleColor_StarsCurrent_Sky) as System.Windows.Shapes.Rectangle;
+                            rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_iLastColorR_Current),
+                                                                                       Convert.ToByte(m_iLastColorG_Current),
+                                                                                       Convert.ToByte(m_iLastColorB_Current)));
+                        }
+                    }
+                    if (RbtnSingle_StarsCurrent.IsChecked == true)
+                    {
+                        if (RbtnSingleColor_StarsCurrent_Stars.IsChecked == true)
+                        {
+                            m_settings[lvEffect.SelectedIndex].Current_Stars_Single[0] = m_iLastColorR_Current;
+                            m_settings[lvEffect.SelectedIndex].Current_Stars_Single[1] = m_iLastColorG_Current;
+                            m_settings[lvEffect.SelectedIndex].Current_Stars_Single[2] = m_iLastColorB_Current;
+
+                            
+                            System.Windows.Shapes.Rectangle rect_Color = RbtnSingleColor_StarsCurrent_Stars.Template.FindName("Rect", RbtnSingleColor_StarsCurrent_Stars) as System.Windows.Shapes.Rectangle;
+                            rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_iLastColorR_Current),
+                                                                                       Convert.ToByte(m_iLastColorG_Current),
+                                                                                       Convert.ToByte(m_iLastColorB_Current)));
+                        }
+                    }
+
+
+                    if (RbtnDouble_StarsCurrent.IsChecked == true)
+                    {
+                        if (RbtnDoubleColor01_StarsCurrent.IsChecked == true)
+                        {
+                            m_settings[lvEffect.SelectedIndex].Current_Stars_Double01[0] = m_iLastColorR_Current;
+                            m_settings[lvEffect.SelectedIndex].Current_Stars_Double01[1] = m_iLastColorG_Current;
+                            m_settings[lvEffect.SelectedIndex].Current_Stars_Double01[2] = m_iLastColorB_Current;
+
+                            
+                            System.Windows.Shapes.Rectangle rect_Color = RbtnDoubleColor01_StarsCurrent.Template.FindName("Rect", RbtnDoubleColor01_StarsCurrent) as System.Windows.Shapes.Rectangle;
+                            rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_iLastColorR_Current),
+                                                                                       Convert.ToByte(m_iLastColorG_Current),
+                                                                                       Convert.ToByte(m_iLastColorB_Current)));
+                            
+                        }
+                        else if (RbtnDoubleColor02_StarsCurrent.IsChecked == true)
+                        {
+                            m_settings[lvEffect.SelectedIndex].Current_Stars_Double02[0] = m_iLastColorR_Current;
+                            m_settings[lvEffect.SelectedIndex].Current_Stars_Double02[1] = m_iLastColorG_Current;
+                            m_settings[lvEffect.SelectedIndex].Current_Stars_Double02[2] = m_iLastColorB_Current;
+                            
+                            System.Windows.Shapes.Rectangle rect_Color = RbtnDoubleColor02_StarsCurrent.Template.FindName("Rect", RbtnDoubleColor02_StarsCurrent) as System.Windows.Shapes.Rectangle;
+                            rect_Color.Fill = (Brush)new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_iLastColorR_Current),
+                                                                                       Convert.ToByte(m_iLastColorG_Current),
+                                                                                       Convert.ToByte(m_iLastColorB_Current)));
+                            
+                        }
+                    }
+
+                }
+            }
+            catch(Exception ex)
+            {
+                OutputDebugString("[CybeLio][Lighting][OnTextChanged_Current] Exception: " + ex.Message.ToString());
+            }
+        }
+
+        private void OnMouseLeftButtonDown_Current(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                m_bUsingPicker = true;
+                m_bCurrentColor = true;
+                ColorElements Ce = ucColorPicker_Current.HSLtoRGB(slider_Saturation_Current.Value, slider_Brighness_Current.Value);
+                ucColorR_Current.setValue(Convert.ToInt32(Ce.R));
+                ucColorG_Current.setValue(Convert.ToInt32(Ce.G));
+                ucColorB_Current.setValue(Convert.ToInt32(Ce.B));
+
+                //ColorsPicker Current
+                SetHSLParamsFromRGB(Convert.ToInt32(Ce.R), Convert.ToInt32(Ce.G), Convert.ToInt32(Ce.B));
+                btnSave.IsEnabled = true;
+                m_bUsingPicker = false;
+            }
+            catch(Exception ex)
+            {
+                OutputDebugString("[CybeLio][Lighting][OnMouseLeftButtonDown_Current] Exception: " + ex.Message.ToString());
+            }
+        }
+
+        private void OnPreviewMouseMove_Current(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                if (e.LeftButton != MouseButtonState.Pressed)
+                {
+                    return;
+                }
+            
+                m_bUsingPicker = true;
+                m_bCurrentColor = true;
+                ColorElements Ce = ucColorPicker_Current.HSLtoRGB(slider_Saturation_Current.Value, slider_Brighness_Current.Value);
+                ucColorR_Current.setValue(Convert.ToInt32(Ce.R));
+                ucColorG_Current.setValue(Convert.ToInt32(Ce.G));
+                ucColorB_Current.setValue(Convert.ToInt32(Ce.B));
+
+                //ColorsPicker Current
+                SetHSLParamsFromRGB(Convert.ToInt32(Ce.R), Convert.ToInt32(Ce.G), Convert.ToInt32(Ce.B));
+                m_bUsingPicker = false;
+            }
+            catch(Exception ex)
+            {
+                OutputDebugString("[CybeLio][Lighting][OnPreviewMouseMove_Current] Exception: " + ex.Message.ToString());
+            }
+        }
+
+        private void slider_S_PreviewMouseLeftButtonDown_Current(object sender, MouseButtonEventArgs e)
+        {
+            m_sliderS_LMouseDown_Current = true ;
+        }
+
+        private void slider_S_PreviewMouseLeftButtonUp_Current(object sender, MouseButtonEventArgs e)
+        {
+            m_sliderS_LMouseDown_Current = false ;
+        }
+
+        private void slider_Saturation_Current_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        {
+            Lighting.getInstance().m_bColorPicker = false;
+            m_bCurrentColor = true;
+            if (m_sliderS_LMouseDown_Current == true)
+            {
+
+                double dHueData = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+
+                SetRGBParamsFromHSL(dHueData, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
+
+                // -----------Do some stuff to control color picker------------
+                int iHue = Convert.ToInt32(dHueData);
+                
+                TbCurrentHue.Text = Convert.ToString(iHue);
+                if (ucColorR_Current.getValue() == ucColorG_Current.getValue() && ucColorG_Current.getValue() == ucColorB_Current.getValue())
+                {
+                    ucColorPicker_Current.IsEnabled = false;
+                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                }
+                else
+                {
+                    ucColorPicker_Current.IsEnabled = true;
+                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Visible;
+                }
+                // -----------------------------------------------------------
+            }
+
+        }
+
+        private void slider_B_PreviewMouseLeftButtonDown_Current(object sender, MouseButtonEventArgs e)
+        {
+            m_sliderB_LMouseDown_Current = true;
+        }
+
+        private void slider_B_PreviewMouseLeftButtonUp_Current(object sender, MouseButtonEventArgs e)
+        {
+            m_sliderB_LMouseDown_Current = false;
+        }
+
+        private void slider_Brighness_Current_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        {
+            Lighting.getInstance().m_bColorPicker = false;
+            m_bCurrentColor = true;
+            if (m_sliderB_LMouseDown_Current == true)
+            {
+
+                double dHueData = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+
+                SetRGBParamsFromHSL(dHueData, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
+
+                // -----------Do some stuff to control color picker------------
+                int iHue = Convert.ToInt32(dHueData);
+
+                
+                TbCurrentHue.Text = Convert.ToString(iHue);
+                
+
+                if ((ucColorR_Current.getValue() == 255 && ucColorG_Current.getValue() == 255 && ucColorB_Current.getValue() == 255) || (ucColorR_Current.getValue() == 0 && ucColorG_Current.getValue() == 0 && ucColorB_Current.getValue() == 0))
+                {
+                    slider_Saturation_Current.IsEnabled = false ;
+                    ucColorPicker_Current.IsEnabled = false;
+                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                }
+                else
+                {
+                    slider_Saturation_Current.IsEnabled = true;
+                    if (ucColorR_Current.getValue() == ucColorG_Current.getValue() && ucColorG_Current.getValue() == ucColorB_Current.getValue())
+                    {
+                        ucColorPicker_Current.IsEnabled = false;
+                        ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                    }
+                    else
+                    {
+                        ucColorPicker_Current.IsEnabled = true;
+                        ucColorPicker_Current.CircleRGB.Visibility = Visibility.Visible;
+                    }
+                }
+                // -----------------------------------------------------------
+            }
+        }
+        #endregion
+
+        private void CurrentSky_ColorLevel_Checked(object sender, RoutedEventArgs e)
+        {
+            Lighting.getInstance().m_bColorPicker = true;
+            btnSave.IsEnabled = true;
+            if (RbtnSingle_SkyCurrent.IsChecked == true)
+            {
+                RbtnSingleColor_StarsCurrent_Sky.IsChecked = true;
+                m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = 0;
+            }
+            if (RbtnOff_SkyCurrent.IsChecked == true)
+            {
+                RbtnSingleColor_StarsCurrent_Sky.IsChecked = false;
+                m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = 1;
+            }
+
+
+
+        }
+
+
+        // Current - Stars - Color Level 
+        private void CurrentStars_ColorLevel_Checked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Lighting.getInstance().m_bColorPicker = true;
+                
+                if (m_bLoadProfile == true)
+                    btnSave.IsEnabled = true;
+
+                if (RbtnSingle_StarsCurrent.IsChecked == true)
+                {
+                    m_settings[lvEffect.SelectedIndex].iTypeRandom = 0;
+                    m_settings[lvEffect.SelectedIndex].byteSingleDouble = 0;
+                    RbtnSingleColor_StarsCurrent_Stars.IsChecked = true;
+
+                }
+                else if (RbtnDouble_StarsCurrent.IsChecked == true)
+                {
+                    m_settings[lvEffect.SelectedIndex].iTypeRandom = 0;
+                    m_settings[lvEffect.SelectedIndex].byteSingleDouble = 1;
+                    RbtnDoubleColor01_StarsCurrent.IsChecked = true;
+                }
+                else if (RbtnRandom_StarCurrent.IsChecked == true)
+                {
+                    RbtnSingleColor_StarsCurrent_Stars.IsChecked = false;
+                    RbtnDoubleColor01_StarsCurrent.IsChecked = false;
+                    RbtnDoubleColor02_StarsCurrent.IsChecked = false;
+                    m_settings[lvEffect.SelectedIndex].iTypeRandom = 1;
+                }
+            }
+            catch(Exception ex)
+            {
+                OutputDebugString("[CybeLio][Lighting][OnCheck_RadioButton_StarryNight] Exception: " + ex.Message.ToString());
+            }
+        }
+
+    }
+}

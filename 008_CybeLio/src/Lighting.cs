@@ -1,0 +1,28 @@
+using System.Windows;
+using System.Windows.Controls;
+using CybeLio.Color_Converter;
+
+namespace CybeLio
+{
+    public partial class Lighting : UserControl
+    {
+        public void Choice(int choose)
+        {
+            if (choose == 0)
+            {
+                LoadProfile();
+            }
+            else if (choose == 1)
+            {
+                m_bLoadProfile = true;
+                cbEffect.SelectedIndex = 9;
+                Customize_Effect.getInstance().Customize_init();
+            }
+            else if (choose == 2)
+            {
+                m_bLoadProfile = true;
+                Customize_Effect.getInstance().Customize_init();
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+/*
+ * Holds the device version string, two size counts and the current profile and sensitivity
+ * selection as public fields.
+ */
+namespace GladiusII_Origin_COD
+{
+    public class DeviceState
+    {
+        /// <summary>
+        /// Starts as an empty string, not null, so it can be read before anything is assigned.
+        /// </summary>
+        public string strVersion = string.Empty;
+        public int nProfileSize;
+        public int nEffectModeSize;
+        public int iCurrentProfileIndex;
+        public int iCurrentDPIIndex;
+        public int iCurrentDPI;
+    }
+}

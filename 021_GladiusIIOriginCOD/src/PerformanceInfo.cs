@@ -1,0 +1,16 @@
+/*
+ * Holds integer performance settings for the mouse, each starting at zero until assigned.
+ */
+namespace GladiusII_Origin_COD
+{
+    public class PerformanceInfo
+    {
+        public int iDPI1;
+        public int iDPI2;
+        public int iPollingRate;
+        public int iButtonResponse;
+        public int iSnap;
+        public int iAcceleration;
+        public int iDeceleration;
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace My_FW_Update
+{
+	public partial class App : Application
+	{
+	}
+}

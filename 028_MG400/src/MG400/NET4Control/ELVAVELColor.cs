@@ -1,0 +1,6 @@
+namespace MG400.NET4Control
+{
+    public class ELVAVELColor
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace MouseText
+{
+    using System.Windows.Forms;
+
+    public class DkScrollBarEx
+    {
+    }
+}

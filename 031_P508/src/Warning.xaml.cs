@@ -1,0 +1,36 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace P508
+{
+    public partial class Warning : Window
+    {
+        public Warning(string strContent)
+        {
+            InitializeComponent();
+
+            LblTitle.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Warning");
+            TbContent.Text = strContent;
+            BtnOk.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "OK");
+        }
+
+        public void DragWindow(object sender, MouseButtonEventArgs args)
+        {
+            DragMove();
+        }
+
+        private void OnClick(object sender, EventArgs e)
+        {
+            if (sender == BtnOk)
+            {
+                DialogResult = true;
+            }
+            else if (sender == BtnClose)
+            {
+                DialogResult = true;
+            }
+        }
+    }
+}

@@ -1,0 +1,611 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Shapes;
+using System.Windows.Threading;
+
+using System.Runtime.InteropServices;
+
+namespace ZALDENIX
+{
+    public partial class Customize_Effect : System.Windows.Controls.UserControl
+    {
+        [DllImport("kernel32.dll")]
+        public static extern void OutputDebugString(string message);
+
+        private bool m_bStaticColor = false;
+        private bool m_bBreathingColor = false;
+        private bool m_bReactiveColor = false;
+        private bool m_bStarryNightColor = false;
+        private bool m_bQuicksandColor = false;
+        
+        private bool m_bCurrentColor = false;
+        private bool m_bRainDropColor = false;
+
+        public const int COL = 16;
+        public const int ROW = 8;
+        private const int EFFECT_SIZE = 104;
+        private const int PATTERN_SIZE = 7;
+
+        private bool m_sliderS_LMouseDown = false;
+        private bool m_sliderB_LMouseDown = false;
+        private bool m_sliderS_LMouseDown_Breathing = false;
+        private bool m_sliderB_LMouseDown_Breathing = false;
+
+        private bool m_sliderS_LMouseDown_Wave = false;
+        private bool m_sliderB_LMouseDown_Wave = false;
+
+        private bool m_sliderS_LMouseDown_Reactive = false;
+        private bool m_sliderB_LMouseDown_Reactive = false;
+        private bool m_sliderS_LMouseDown_Ripple = false;
+        private bool m_sliderB_LMouseDown_Ripple = false;
+        private bool m_sliderS_LMouseDown_StarryNight = false;
+        private bool m_sliderB_LMouseDown_StarryNight = false;
+        private bool m_sliderS_LMouseDown_Quicksand = false;
+        private bool m_sliderB_LMouseDown_Quicksand = false;
+        private bool m_sliderS_LMouseDown_Current = false;
+        private bool m_sliderB_LMouseDown_Current = false;
+        private bool m_sliderS_LMouseDown_RainDrop = false;
+        private bool m_sliderB_LMouseDown_RainDrop = false;
+
+        #region Initialize member variable
+        private const int Brightness_0 = 0;
+        private const int Brightness_25 = 25;
+        private const int Brightness_50 = 50;
+        private const int Brightness_75 = 75;
+        private const int Brightness_100 = 100;
+
+        private int iStatic_Group = -1;
+        private int iBreath_Group = -1;
+        private int iColorcycle_Group = -1;
+        private int iWave_Group = -1;
+        private int iRipple_Group = -1;
+        private int iReactive_Group = -1;
+        private int iStarrynight_Group = -1;
+        private int iQuicksand_Group = -1;
+        private int iCurrent_Group = -1;
+        private int iRainDrop_Group = -1;
+
+        private const int COLOR = 3;
+        private int iColorPattern = 0x0000; // color pattern
+        private int iColorPatternIndex = COLOR; // index of color pattern array. Can be select by mouse click color bar.
+        private int iColorPatternRbtnCount = 0;
+        private int iDirection = 0x00; // direction
+        private int iRandom = 0x00; // color
+        private int iSingleDouble = 0x00; // color
+        private int iBrightness = 0x00; // brightness
+        private bool m_bLoadProfile_or_Not = false; // To check if value changed by user or not
+
+        private int load_i;
+        private int load_j;
+        private int iPatternCanvasCount_Wave = 1;        // Used to add/remove canvas of Pattern Canvas
+        private int iPatternCanvasCount_Ripple = 1;      // Used to add/remove canvas of Pattern Canvas
+        private int iKeyCheckCount = 0;
+        private byte[] m_bLayoutType = new byte[uVarible.KEY_SIZE];
+        private bool m_bUsingPicker = false;        // To identify whether to display color value after "Using The Picker"
+        private bool m_bSwitchSkyAndStar = false;
+        private bool m_bSwitchRowColor = true;
+        private bool m_bSwitchStatic = false;        // To identify whether to refresh value or not
+        private bool m_bDeleteEffect = false;        // To identify whether to delete effect or not
+        private bool m_bLoadStatic = false;        // To read profile
+        private bool m_bLoadBreathing = false;        // To read profile
+        private bool m_bLoadColorCycle = false;        // To read profile
+        private bool m_bLoadWave = false;        // To read profile
+        private bool m_bLoadRipple = false;        // To read profile
+        private bool m_bLoadReactive = false;        // To read profile
+        private bool m_bLoadStarrynight = false;        // To read profile
+        private bool m_bLoadQuicksand = false;        // To read profile
+        private bool m_bLoadCurrent = false;        // To read profile
+        private bool m_bLoadRainDrop = false;        // To read profile
+        private bool m_bLoadWave_Pattern = false;          // To read profile
+        private bool m_bLoadRipple_Random = false;        // To read profile
+
+        private bool m_bMultiSaveflag = false;
+        private bool m_bckAllflag = false;
+        private bool m_bckWASDflag = false;
+        private bool m_bckQWERflag = false;
+        private bool m_bckNumbersflag = false;
+        private bool m_bckFnKeysflag = false;
+        private bool m_bckArrowKeysflag = false;
+        private bool m_bGamePresetflag = false;
+        private int iSameIndex = 0;
+        private bool m_bckAllChecked = false;
+        private bool m_bckQWERChecked = false;
+        private bool m_bckWASDChecked = false;
+        private bool m_bckNumbersChecked = false;
+        private bool m_bckFnKeysChecked = false;
+        private bool m_bckArrowKeysChecked = false;
+        private Point targetPoint;
+        private double dColorLenght = 0;
+        private double dSelectElement = 0;
+        private int count = 0;
+        private double dTarget = 0;
+        private int iLeftBorder;
+        private int iRightBorder;
+        private int iSelectedRadiobtn = 4;
+        private int iSelectedRadiobtn_Ripple = 4;
+        private bool m_bFlag = false;
+        private bool m_bMoveFlag = false;
+        private bool m_bDelFlag = false;
+        private CustomEffectInfo m_customEffectInfo;
+        private int m_iLastColorR_Static;
+        private int m_iLastColorG_Static;
+        private int m_iLastColorB_Static;
+        private int m_iLastColorR_Breathing;
+        private int m_iLastColorG_Breathing;
+        private int m_iLastColorB_Breathing;
+        private int m_iLastColorR_Wave;
+        private int m_iLastColorG_Wave;
+        private int m_iLastColorB_Wave;
+        private int m_iLastColorR_Ripple;
+        private int m_iLastColorG_Ripple;
+        private int m_iLastColorB_Ripple;
+        private int m_iLastColorR_Reactive;
+        private int m_iLastColorG_Reactive;
+        private int m_iLastColorB_Reactive;
+        private int m_iLastColorR_StarryNight;
+        private int m_iLastColorG_StarryNight;
+        private int m_iLastColorB_StarryNight;
+        private int m_iLastColorR_Quicksand;
+        private int m_iLastColorG_Quicksand;
+        private int m_iLastColorB_Quicksand;
+        private int m_iLastColorR_Current;
+        private int m_iLastColorG_Current;
+        private int m_iLastColorB_Current;
+        private int m_iLastColorR_RainDrop;
+        private int m_iLastColorG_RainDrop;
+        private int m_iLastColorB_RainDrop;
+        #endregion
+
+        #region Layout controls
+        internal Canvas MainCanvas;
+        internal Image Imgline_02;
+        internal Image Img_Layout_Default_104;
+        internal Image Img_Layout_Default_105;
+        internal Label lblCustomEffectSettings;
+        internal Label lblGamingPresets;
+        internal CheckBox ckAll;
+        internal CheckBox ckWASD;
+        internal CheckBox ckQWER;
+        internal CheckBox ckNumbers;
+        internal CheckBox ckFnKeys;
+        internal CheckBox ckArrowKeys;
+        internal Label lblEffect;
+        internal Button btnAdd;
+        internal Button btnDelete;
+        internal ListView lvAddEffect;
+        internal ListView lvEffect;
+
+        internal Canvas Canvas_Static;
+        internal Label lblColor_Static;
+        internal Label LblLed_Static;
+        internal Image img_Brighness_Static;
+        internal RadioButton RBtnStaticBrightness_0;
+        internal RadioButton RBtnStaticBrightness_25;
+        internal RadioButton RBtnStaticBrightness_50;
+        internal RadioButton RBtnStaticBrightness_75;
+        internal RadioButton RBtnStaticBrightness_100;
+        internal Label LblSaturation_Static;
+        internal Image imgSlider_saturation_Static;
+        internal Slider slider_S;
+        internal Label LblBrightness_Static;
+        internal Image imgSlider_Brighness_Static;
+        internal Slider slider_B;
+        internal TextBox TbStaticHue;
+        internal NumericUpDown ucColorH_Static;
+        internal Label LblHue_Static;
+        internal NumericUpDown ucColorS_Static;
+        internal NumericUpDown ucColorL_Static;
+        internal ColorPicker ucColorPicker_Static;
+        internal StackPanel ucColorUpDown_Static;
+        internal NumericUpDown ucColorR_Static;
+        internal NumericUpDown ucColorG_Static;
+        internal NumericUpDown ucColorB_Static;
+        internal Button BtnStaticImglight_r;
+        internal Button BtnStaticImglight_b;
+        internal Button BtnStaticImglight_g;
+
+        internal Canvas Canvas_Breathing;
+        internal Label lblColor_Breathing;
+        internal RadioButton RbtnSingle_Breathing;
+        internal RadioButton RbtnDouble_Breathing;
+        internal RadioButton RbtnRandom_Breathing;
+        internal RadioButton RbtnSingleColor_Breathing;
+        internal RadioButton RbtnDoubleColor01_Breathing;
+        internal RadioButton RbtnDoubleColor02_Breathing;
+        internal TextBox TbBreathingHue;
+        internal NumericUpDown ucColorH_Breathing;
+        internal Label LblHue_Breathing;
+        internal ColorPicker ucColorPicker_Breathing;
+        internal NumericUpDown ucColorR_Breathing;
+        internal NumericUpDown ucColorG_Breathing;
+        internal NumericUpDown ucColorB_Breathing;
+        internal NumericUpDown ucColorS_Breathing;
+        internal NumericUpDown ucColorL_Breathing;
+        internal Button BtnBreathingImglight_r;
+        internal Button BtnBreathingImglight_b;
+        internal Button BtnBreathingImglight_g;
+        internal Label LblSaturation_Breathing;
+        internal Image imgSlider_saturation_Breathing;
+        internal Slider slider_Saturation_Breathing;
+        internal Label LblBrighness_Breathing;
+        internal Image imgSlider_Brighness_Breathing;
+        internal Slider slider_Brighness_Breathing;
+        internal Label LblLed_Breathing;
+        internal Image img_Brighness_Breathing;
+        internal RadioButton RBtnBreathingBrightness_0;
+        internal RadioButton RBtnBreathingBrightness_25;
+        internal RadioButton RBtnBreathingBrightness_50;
+        internal RadioButton RBtnBreathingBrightness_75;
+        internal RadioButton RBtnBreathingBrightness_100;
+        internal Label LblDuration_Breathing;
+        internal Image img_Dir_Breathing_;
+        internal RadioButton RbtnSpeedShort_DURATION_Breathing;
+        internal RadioButton RbtnSpeedMedium_DURATION_Breathing;
+        internal RadioButton RbtnSpeedLong_DURATION_Breathing;
+        internal Border mask_Breathing;
+
+        internal Canvas Canvas_ColorCycle;
+        internal ColorPicker ucColorPicker_ColorCycle;
+        internal StackPanel ucColorUpDown_ColorCycle;
+        internal NumericUpDown ucColorR_ColorCycle;
+        internal NumericUpDown ucColorG_ColorCycle;
+        internal NumericUpDown ucColorB_ColorCycle;
+        internal Label LblLed_ColorCycle;
+        internal Image img_Brighness_ColorCycle;
+        internal RadioButton RBtnColorCycleBrightness_0;
+        internal RadioButton RBtnColorCycleBrightness_25;
+        internal RadioButton RBtnColorCycleBrightness_50;
+        internal RadioButton RBtnColorCycleBrightness_75;
+        internal RadioButton RBtnColorCycleBrightness_100;
+        internal Label lblSpeed_ColorCycle;
+        internal Image img_Dir_ColorCycle;
+        internal RadioButton rbSpeed_Slow_ColorCycle;
+        internal RadioButton rbSpeed_Normal_ColorCycle;
+        internal RadioButton rbSpeed_Fast_ColorCycle;
+
+        internal Canvas Canvas_Wave;
+        internal Label LblColor_Wave;
+        internal RadioButton RbtnSingle_Wave;
+        internal RadioButton RbtnRandom_Wave;
+        internal Label LblPattern_Wave;
+        internal ComboBox cbColorPattern_Wave;
+        internal ComboBoxItem cbColorPattern00_Wave;
+        internal ComboBoxItem cbColorPattern01_Wave;
+        internal ComboBoxItem cbColorPattern02_Wave;
+        internal ComboBoxItem cbColorPattern03_Wave;
+        internal ComboBoxItem cbColorPattern04_Wave;
+        internal ComboBoxItem cbColorPattern05_Wave;
+        internal Rectangle RectWaveComboboxitem;
+        internal Image ImgWaveComboboxitem;
+        internal Slider sliderColorBar_Wave;
+        internal Canvas PatternWaveCanvas;
+        internal TextBox TbWaveHue;
+        internal NumericUpDown ucColorH_Wave;
+        internal Label LblHue_Wave;
+        internal ColorPicker ucColorPicker_Wave;
+        internal NumericUpDown ucColorR_Wave;
+        internal NumericUpDown ucColorG_Wave;
+        internal NumericUpDown ucColorB_Wave;
+        internal NumericUpDown ucColorS_Wave;
+        internal NumericUpDown ucColorL_Wave;
+        internal Image imgLightingColorMask_Wave;
+        internal Button BtnWaveImglight_r;
+        internal Button BtnWaveImglight_b;
+        internal Button BtnWaveImglight_g;
+        internal Label lblSaturation_Wave;
+        internal Image imgSlider_saturation_Wave;
+        internal Slider slider_Saturation_Wave;
+        internal Label lblBrightness_Wave;
+        internal Image imgSlider_Brighness_Wave;
+        internal Slider slider_Brighness_Wave;
+        internal Label lblDirection_Wave;
+        internal RadioButton RbtnDiractionUp_Wave;
+        internal RadioButton RbtnDiractionDown_Wave;
+        internal RadioButton RbtnDiractionLeft_Wave;
+        internal RadioButton RbtnDiractionRight_Wave;
+        internal RadioButton RbtnDiractionSplit_Wave;
+        internal RadioButton RbtnDiractionDl_Wave;
+        internal RadioButton RbtnDiractionDr_Wave;
+        internal RadioButton RbtnDiractionUr_Wave;
+        internal RadioButton RbtnDiractionUl_Wave;
+        internal Label lblLed_Wave;
+        internal Image img_Wave_Breathing;
+        internal RadioButton RBtnWaveBrightness_0;
+        internal RadioButton RBtnWaveBrightness_25;
+        internal RadioButton RBtnWaveBrightness_50;
+        internal RadioButton RBtnWaveBrightness_75;
+        internal RadioButton RBtnWaveBrightness_100;
+        internal Label lblSpeed_Wave;
+        internal Image img_Dir_Wave;
+        internal RadioButton RbtnSpeedSlow_Wave;
+        internal RadioButton RbtnSpeedMedium_Wave;
+        internal RadioButton RbtnSpeedFast_Wave;
+        internal Label lblWidth_Wave;
+        internal Image img_Dir_Width;
+        internal RadioButton RbtnWidthNarrow_Wave;
+        internal RadioButton RbtnWidthMedium_Wave;
+        internal RadioButton RbtnWidthWidth_Wave;
+        internal Button BtnAdd_Wave;
+        internal Button BtnDel_Wave;
+        internal Border mask_Wave;
+
+        internal Canvas Canvas_Ripple;
+        internal Label LblColor_Ripple;
+        internal RadioButton RbtnSingle_Ripple;
+        internal RadioButton RbtnRandom_Ripple;
+        internal Label LblPattern_Ripple;
+        internal ComboBox cbColorPattern_Ripple;
+        internal ComboBoxItem cbColorPattern00_Ripple;
+        internal ComboBoxItem cbColorPattern01_Ripple;
+        internal ComboBoxItem cbColorPattern02_Ripple;
+        internal ComboBoxItem cbColorPattern03_Ripple;
+        internal ComboBoxItem cbColorPattern04_Ripple;
+        internal ComboBoxItem cbColorPattern05_Ripple;
+        internal Rectangle RectRippleComboboxitem;
+        internal Image ImgRippleComboboxitem;
+        internal Canvas RectCombox_Mask;
+        internal Button BtnAdd_Ripple;
+        internal Button BtnDel_Ripple;
+        internal Slider sliderColorBar_Ripple;
+        internal Canvas sliderColorBar_Ripple_Mask;
+        internal Canvas PatternRippleCanvas;
+        internal Canvas PatternRippleCanvas_Mask;
+        internal TextBox TbRippleHue;
+        internal NumericUpDown ucColorH_Ripple;
+        internal Label LblHue_Ripple;
+        internal ColorPicker ucColorPicker_Ripple;
+        internal NumericUpDown ucColorR_Ripple;
+        internal NumericUpDown ucColorG_Ripple;
+        internal NumericUpDown ucColorB_Ripple;
+        internal NumericUpDown ucColorS_Ripple;
+        internal NumericUpDown ucColorL_Ripple;
+        internal Image imgLightingColorMask_Ripple;
+        internal Button BtnRippleImglight_r;
+        internal Button BtnRippleImglight_b;
+        internal Button BtnRippleImglight_g;
+        internal Label lblSaturation_Ripple;
+        internal Image imgSlider_saturation_Ripple;
+        internal Slider slider_Saturation_Ripple;
+        internal Label LblBrightness_Ripple;
+        internal Image imgSlider_Brighness_Ripple;
+        internal Slider slider_Brighness_Ripple;
+        internal Label LblLed_Ripple;
+        internal Image img_Ripple_Breathing;
+        internal RadioButton RBtnRippleBrightness_0;
+        internal RadioButton RBtnRippleBrightness_25;
+        internal RadioButton RBtnRippleBrightness_50;
+        internal RadioButton RBtnRippleBrightness_75;
+        internal RadioButton RBtnRippleBrightness_100;
+        internal Label lblSpeed_Ripple;
+        internal Image img_Dir_Ripple;
+        internal RadioButton RbtnSpeedSlow_Ripple;
+        internal RadioButton RbtnSpeedMedium_Ripple;
+        internal RadioButton RbtnSpeedFast_Ripple;
+        internal Label lblWidth_Ripple;
+        internal Image img_Dir_Width_Ripple;
+        internal RadioButton RbtnWidthNarrow_Ripple;
+        internal RadioButton RbtnWidthMedium_Ripple;
+        internal RadioButton RbtnWidthWidth_Ripple;
+        internal Border mask_Ripple;
+
+        internal Canvas Canvas_Reactive;
+        internal Label lblColor_Reactive;
+        internal RadioButton RbtnSingle_Reactive;
+        internal RadioButton RbtnDouble_Reactive;
+        internal RadioButton RbtnRandom_Reactive;
+        internal RadioButton RbtnSingleColor_Reactive;
+        internal RadioButton RbtnDoubleColor01_Reactive;
+        internal RadioButton RbtnDoubleColor02_Reactive;
+        internal TextBox TbReactiveHue;
+        internal NumericUpDown ucColorH_Reactive;
+        internal Label LblHue_Reactive;
+        internal ColorPicker ucColorPicker_Reactive;
+        internal NumericUpDown ucColorR_Reactive;
+        internal NumericUpDown ucColorG_Reactive;
+        internal NumericUpDown ucColorB_Reactive;
+        internal NumericUpDown ucColorS_Reactive;
+        internal NumericUpDown ucColorL_Reactive;
+        internal Button BtnReactiveImglight_r;
+        internal Button BtnReactiveImglight_b;
+        internal Button BtnReactiveImglight_g;
+        internal Label LblSaturation_Reactive;
+        internal Image imgSlider_saturation_Reactive;
+        internal Slider slider_Saturation_Reactive;
+        internal Label LblBrighness_Reactive;
+        internal Image imgSlider_Brighness_Reactive;
+        internal Slider slider_Brighness_Reactive;
+        internal Label LblLed_Reactive;
+        internal Image img_Brighness_Reactive;
+        internal RadioButton RBtnReactiveBrightness_0;
+        internal RadioButton RBtnReactiveBrightness_25;
+        internal RadioButton RBtnReactiveBrightness_50;
+        internal RadioButton RBtnReactiveBrightness_75;
+        internal RadioButton RBtnReactiveBrightness_100;
+        internal Label LblDuration_Reactive;
+        internal Image img_Dir_Reactive;
+        internal RadioButton RbtnSpeedShort_DURATION_Reactive;
+        internal RadioButton RbtnSpeedMedium_DURATION_Reactive;
+        internal RadioButton RbtnSpeedLong_DURATION_Reactive;
+        internal Border mask_Reactive;
+
+        internal Canvas Canvas_StarryNight;
+        internal Label LblColor_StarryNight;
+        internal Label LblSky_StarryNight;
+        internal Label LblStars_StarryNight;
+        internal RadioButton RbtnSingle_SkyStarryNight;
+        internal RadioButton RbtnOff_SkyStarryNight;
+        internal RadioButton RbtnSingle_StarsStarryNight;
+        internal RadioButton RbtnDouble_StarsStarryNight;
+        internal RadioButton RbtnRandom_StarStarryNight;
+        internal RadioButton RbtnSingleColor_StarsStarryNight_Sky;
+        internal RadioButton RbtnSingleColor_StarsStarryNight_Stars;
+        internal RadioButton RbtnDoubleColor01_StarsStarryNight;
+        internal RadioButton RbtnDoubleColor02_StarsStarryNight;
+        internal TextBox TbStarryNightHue;
+        internal NumericUpDown ucColorH_StarryNight;
+        internal ColorPicker ucColorPicker_StarryNight;
+        internal NumericUpDown ucColorR_StarryNight;
+        internal NumericUpDown ucColorG_StarryNight;
+        internal NumericUpDown ucColorB_StarryNight;
+        internal NumericUpDown ucColorS_StarryNight;
+        internal NumericUpDown ucColorL_StarryNight;
+        internal Button BtnStarryNightImglight_r;
+        internal Button BtnStarryNightImglight_b;
+        internal Button BtnStarryNightImglight_g;
+        internal Label LblSaturation_StarryNight;
+        internal Image imgSlider_saturation_StarryNight;
+        internal Slider slider_Saturation_StarryNight;
+        internal Label LblBrighness_StarryNight;
+        internal Image imgSlider_Brighness_StarryNight;
+        internal Slider slider_Brighness_StarryNight;
+        internal Label LblLed_StarryNight;
+        internal Image img_StarryNight_Breathing;
+        internal RadioButton RBtnStarryNightBrightness_0;
+        internal RadioButton RBtnStarryNightBrightness_25;
+        internal RadioButton RBtnStarryNightBrightness_50;
+        internal RadioButton RBtnStarryNightBrightness_75;
+        internal RadioButton RBtnStarryNightBrightness_100;
+        internal Label LblSpeed_StarryNight;
+        internal Image img_Dir_StarryNight;
+        internal RadioButton RbtnSpeedShort_DURATION_StarryNight;
+        internal RadioButton RbtnSpeedMedium_DURATION_StarryNight;
+        internal RadioButton RbtnSpeedLong_DURATION_StarryNight;
+        internal Border mask_StarryNight;
+
+        internal Canvas Canvas_Quicksand;
+        internal Label LblColor_Quicksand;
+        internal RadioButton RbtnSingle_Quicksand;
+        internal RadioButton RbtnRandom_Quicksand;
+        internal TextBox TbQuicksandHue;
+        internal NumericUpDown ucColorH_Quicksand;
+        internal ColorPicker ucColorPicker_Quicksand;
+        internal NumericUpDown ucColorR_Quicksand;
+        internal NumericUpDown ucColorG_Quicksand;
+        internal NumericUpDown ucColorB_Quicksand;
+        internal NumericUpDown ucColorS_Quicksand;
+        internal NumericUpDown ucColorL_Quicksand;
+        internal Button BtnQuicksandImglight_r;
+        internal Button BtnQuicksandImglight_b;
+        internal Button BtnQuicksandImglight_g;
+        internal RadioButton RbtnQuicksand_Color1;
+        internal RadioButton RbtnQuicksand_Color2;
+        internal RadioButton RbtnQuicksand_Color3;
+        internal RadioButton RbtnQuicksand_Color4;
+        internal RadioButton RbtnQuicksand_Color5;
+        internal RadioButton RbtnQuicksand_Color6;
+        internal Label LblSaturation_Quicksand;
+        internal Image imgSlider_saturation_Quicksand;
+        internal Slider slider_Saturation_Quicksand;
+        internal Label LblBrighness_Quicksand;
+        internal Image imgSlider_Brighness_Quicksand;
+        internal Slider slider_Brighness_Quicksand;
+        internal Label LblDirection_Quicksand;
+        internal RadioButton RbtnDiractionUp_Quicksand;
+        internal RadioButton RbtnDiractionDown_Quicksand;
+        internal Label LblLed_Quicksand;
+        internal Image img_Ripple_Quicksand;
+        internal RadioButton RBtnQuicksandBrightness_0;
+        internal RadioButton RBtnQuicksandBrightness_25;
+        internal RadioButton RBtnQuicksandBrightness_50;
+        internal RadioButton RBtnQuicksandBrightness_75;
+        internal RadioButton RBtnQuicksandBrightness_100;
+        internal Label LblSpeed_Quicksand;
+        internal Image img_Dir_Quicksand;
+        internal RadioButton RbtnSpeedSlow_Quicksand;
+        internal RadioButton RbtnSpeedMedium_Quicksand;
+        internal RadioButton RbtnSpeedFast_Quicksand;
+        internal Border mask_Quicksand;
+
+        internal Canvas Canvas_Current;
+        internal Label LblColor_Current;
+        internal Label LblSky_Current;
+        internal Label LblStars_Current;
+        internal RadioButton RbtnSingle_SkyCurrent;
+        internal RadioButton RbtnOff_SkyCurrent;
+        internal RadioButton RbtnSingle_StarsCurrent;
+        internal RadioButton RbtnDouble_StarsCurrent;
+        internal RadioButton RbtnRandom_StarCurrent;
+        internal RadioButton RbtnSingleColor_StarsCurrent_Sky;
+        internal RadioButton RbtnSingleColor_StarsCurrent_Stars;
+        internal RadioButton RbtnDoubleColor01_StarsCurrent;
+        internal RadioButton RbtnDoubleColor02_StarsCurrent;
+        internal TextBox TbCurrentHue;
+        internal NumericUpDown ucColorH_Current;
+        internal ColorPicker ucColorPicker_Current;
+        internal NumericUpDown ucColorR_Current;
+        internal NumericUpDown ucColorG_Current;
+        internal NumericUpDown ucColorB_Current;
+        internal NumericUpDown ucColorS_Current;
+        internal NumericUpDown ucColorL_Current;
+        internal Button BtnCurrentImglight_r;
+        internal Button BtnCurrentImglight_b;
+        internal Button BtnCurrentImglight_g;
+        internal Label LblSaturation_Current;
+        internal Image imgSlider_saturation_Current;
+        internal Slider slider_Saturation_Current;
+        internal Label LblBrighness_Current;
+        internal Image imgSlider_Brighness_Current;
+        internal Slider slider_Brighness_Current;
+        internal Label LblLed_Current;
+        internal Image img_Current;
+        internal RadioButton RBtnCurrentBrightness_0;
+        internal RadioButton RBtnCurrentBrightness_25;
+        internal RadioButton RBtnCurrentBrightness_50;
+        internal RadioButton RBtnCurrentBrightness_75;
+        internal RadioButton RBtnCurrentBrightness_100;
+        internal Label LblSpeed_Current;
+        internal Image img_Dir_Current;
+        internal RadioButton RbtnSpeedShort_DURATION_Current;
+        internal RadioButton RbtnSpeedMedium_DURATION_Current;
+        internal RadioButton RbtnSpeedLong_DURATION_Current;
+        internal Border mask_Current;
+
+        internal Canvas Canvas_RainDrop;
+        internal Label LblColor_RainDrop;
+        internal Label LblSky_RainDrop;
+        internal Label LblStars_RainDrop;
+        internal RadioButton RbtnSingle_SkyRainDrop;
+        internal RadioButton RbtnOff_SkyRainDrop;
+        internal RadioButton RbtnSingle_StarsRainDrop;
+        internal RadioButton RbtnDouble_StarsRainDrop;
+        internal RadioButton RbtnRandom_StarRainDrop;
+        internal RadioButton RbtnSingleColor_StarsRainDrop_Sky;
+        internal RadioButton RbtnSingleColor_StarsRainDrop_Stars;
+        internal RadioButton RbtnDoubleColor01_StarsRainDrop;
+        internal RadioButton RbtnDoubleColor02_StarsRainDrop;
+        internal TextBox TbRainDropHue;
+        internal NumericUpDown ucColorH_RainDrop;
+        internal ColorPicker ucColorPicker_RainDrop;
+        internal NumericUpDown ucColorR_RainDrop;
+        internal NumericUpDown ucColorG_RainDrop;
+        internal NumericUpDown ucColorB_RainDrop;
+        internal NumericUpDown ucColorS_RainDrop;
+        internal NumericUpDown ucColorL_RainDrop;
+        internal Button BtnRainDropImglight_r;
+        internal Button BtnRainDropImglight_b;
+        internal Button BtnRainDropImglight_g;
+        internal Label LblSaturation_RainDrop;
+        internal Image imgSlider_saturation_RainDrop;
+        internal Slider slider_Saturation_RainDrop;
+        internal Label LblBrighness_RainDrop;
+        internal Image imgSlider_Brighness_RainDrop;
+        internal Slider slider_Brighness_RainDrop;
+        internal Label LblLed_RainDrop;
+        internal Image img_RainDrop;
+        internal RadioButton RBtnRainDropBrightness_0;
+        internal RadioButton RBtnRainDropBrightness_25;
+        internal RadioButton RBtnRainDropBrightness_50;
+        internal RadioButton RBtnRainDropBrightness_75;
+        internal RadioButton RBtnRainDropBrightness_100;
+        internal Label LblSpeed_RainDrop;
+        internal Image img_Dir_RainDrop;
+        internal RadioButton RbtnSpeedShort_DURATION_RainDrop;
+        internal RadioButton RbtnSpeedMedium_DURATION_RainDrop;
+        internal RadioButton RbtnSpeedLong_DURATION_RainDrop;
+        internal Border mask_RainDrop;
+
+        internal Button btnBack;
+        internal Button btnSave;
+        #endregion
+    }
+}

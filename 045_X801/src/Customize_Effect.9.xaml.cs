@@ -1,0 +1,673 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using System.Threading;
+using System.Windows.Controls.Primitives;
+using System.Management;
+using System.Windows.Media.Effects;
+
+namespace X801
+{
+    public partial class Customize_Effect : UserControl
+    {
+        private void OnClick(object sender, EventArgs e)
+        {
+            try
+            {
+                if (sender == btnBack)
+                {
+                    MainPage.getInstance().StopCustomEffect();
+                    m_protocolInfo.groupMap.effectModeData = new EffectModeData[EFFECT_SIZE];
+                    for (int iLoop = 0; iLoop < EFFECT_SIZE; iLoop++)
+                        m_protocolInfo.groupMap.effectModeData[iLoop] = new EffectModeData();
+                    SendDataToAgent.getInstance().SendCopyData(28681, "0");
+                }
+                else if (sender == btnAdd)
+                {
+                    Canvas.SetLeft(lvAddEffect, 25);
+                    Canvas.SetTop(lvAddEffect, 364);
+                    lvEffect.Visibility = Visibility.Hidden;
+                    
+                    lvAddEffect.Visibility = Visibility.Visible;
+                }
+                else if (sender == btnDelete)
+                {
+                    m_bMultiSaveflag = true;
+                    if (this.lvEffect.SelectedIndex > -1)
+                    {
+                        m_colorR[lvEffect.SelectedIndex].setValue(0);
+                        m_colorG[lvEffect.SelectedIndex].setValue(0);
+                        m_colorB[lvEffect.SelectedIndex].setValue(0);
+                        EmptyEffectArray(lvEffect.SelectedIndex);
+                        m_settings.RemoveAt(lvEffect.SelectedIndex);
+                        m_colorPicker.RemoveAt(lvEffect.SelectedIndex);
+                        m_colorR.RemoveAt(lvEffect.SelectedIndex);
+                        m_colorG.RemoveAt(lvEffect.SelectedIndex);
+                        m_colorB.RemoveAt(lvEffect.SelectedIndex);
+
+                        for (int count = 0; count < lvAddEffect.Items.Count; count++)
+                        {
+                            ListViewItem item = (ListViewItem)lvAddEffect.Items[count];
+                            if (lvEffect.SelectedValue.ToString().Contains(item.Content.ToString()))
+                            {
+                                item.IsEnabled = true;
+                                effectuse[count] = true;
+                                
+                                break;
+                            }
+                        }
+                        checkGamePresetDet(lvEffect.SelectedIndex);
+                        customEffectIndexList.RemoveAt(lvEffect.SelectedIndex);
+                        lvEffect.Items.Remove(lvEffect.SelectedItem);
+                        
+                        if (lvEffect.Items.Count > 0)
+                            this.lvEffect.SelectedIndex = 0;
+                        else
+                        {
+                            Canvas_Static.Visibility = Visibility.Hidden;
+                            Canvas_Breathing.Visibility = Visibility.Hidden;
+                            Canvas_ColorCycle.Visibility = Visibility.Hidden;
+                            Canvas_Wave.Visibility = Visibility.Hidden;
+                            Canvas_Ripple.Visibility = Visibility.Hidden;
+                            Canvas_Reactive.Visibility = Visibility.Hidden;
+                            Canvas_StarryNight.Visibility = Visibility.Hidden;
+                            Canvas_Quicksand.Visibility = Visibility.Hidden;
+                            Canvas_Current.Visibility = Visibility.Hidden;
+                            Canvas_RainDrop.Visibility = Visibility.Hidden;
+                        }
+                        IniHelper.getInstance().setCEProfile("Profile", "Group Listview Count", lvEffect.Items.Count.ToString());
+                        m_bDeleteEffect = true;
+                        EmptyCheckBoxState();
+                        m_bDeleteEffect = false;
+                        effectcount--;
+                    }
+                }
+                else if (sender == btnSave)
+                {
+                    if (this.lvEffect.SelectedIndex < 0)
+                    {
+                        deleteLvItems();
+                        IniHelper.getInstance().setCEProfile("Profile", "Group Listview Count", this.lvEffect.Items.Count.ToString());
+                        EffectModeData[] effectInfo = null;
+                        const int EFFECT_SIZE = 5;
+                        effectInfo = new EffectModeData[EFFECT_SIZE];
+                        for (int i = 0; i < EFFECT_SIZE; i++)
+                            effectInfo[i] = new EffectModeData();
+                        effectInfo[0].byteSelectedEffect = Convert.ToByte(0);
+                        effectInfo[0].byteLightness = Brightness_100;
+                        effectInfo[0].byteSpeed = 255;
+                        effectInfo[0].byteDirection = 255;
+                        effectInfo[0].byteWidth = 255;
+                        effectInfo[0].byteColorR = Convert.ToByte(0);
+                        effectInfo[0].byteColorG = Convert.ToByte(0);
+                        effectInfo[0].byteColorB = Convert.ToByte(0);
+                        IniHelper.getInstance().setCEProfile("Profile", "Customize Effect", "2");
+                        IniHelper.getInstance().setProfile("Lighting", "Effect", "0");
+                        IniHelper.getInstance().setProfile("Lighting", "Speed", effectInfo[0].byteSpeed.ToString());
+                        IniHelper.getInstance().setProfile("Lighting", "Lightness", effectInfo[0].byteLightness.ToString());
+                        IniHelper.getInstance().setProfile("Lighting", "RandColor", "0");
+                        IniHelper.getInstance().setProfile("Lighting", "Direction", effectInfo[0].byteDirection.ToString());
+                        IniHelper.getInstance().setProfile("Lighting", "Width", effectInfo[0].byteWidth.ToString());
+                        IniHelper.getInstance().setProfile("Static", "ColorR", effectInfo[0].byteColorR.ToString());
+                        IniHelper.getInstance().setProfile("Static", "ColorG", effectInfo[0].byteColorG.ToString());
+                        IniHelper.getInstance().setProfile("Static", "ColorB", effectInfo[0].byteColorB.ToString());
+                        Interface.getInstance().setEffect(0, effectInfo);
+                        return;
+                    }
+                    loadingCEanimation.Visibility = Visibility.Visible;
+                    btnBack.IsEnabled = false;
+                    btnSave.IsEnabled = false;
+                    int iCount = Convert.ToInt32(IniHelper.getInstance().getCEProfile(
+                                        "Profile", "Group Listview Count"));
+                    if (m_bLoadProfile_or_Not)
+                    {
+                        m_bLoadProfile_or_Not = false;
+                        iCount = 0; //load profile 時，需再次Set所有的設定
+                    }
+                    if (lvEffect.Items.Count > iCount)//set iCount定義是為了讓每次寫入資料會只寫新加入的影音
+                    {
+                        for (int i = iCount; i < lvEffect.Items.Count; i++)
+                        {
+                            lvEffect.SelectedIndex = i;
+                            m_protocolInfo = SetEffectGroupParameters();
+                            this.inifunction(ProtocolDefine.iProfile, ProtocolDefine.iEffect , i);
+                        }
+                    }
+                    else
+                    {
+                        m_protocolInfo = SetEffectGroupParameters();
+                        this.inifunction(ProtocolDefine.iProfile, ProtocolDefine.iEffect, lvEffect.SelectedIndex);
+                    }
+                    iSameIndex = lvEffect.SelectedIndex;
+                    Thread thread = new Thread(TaskCEEvent);
+                    thread.Start();
+                    saveflag = true;
+                    
+                }
+                //輪光特效
+                else if (sender == BtnAdd_Wave)
+                {
+                    if (m_bDelFlag && iSelectedRadiobtn != 0)
+                    {
+                        m_bDelFlag = false;
+                        rbbtnColorBar.Add(new System.Windows.Controls.RadioButton());
+                    }
+                    else if (PatternWaveCanvas.Children.Count < 7)
+                    {
+                        if (AddPositionCheck(iSelectedRadiobtn))
+                            rbbtnColorBar.Add(new System.Windows.Controls.RadioButton());
+                    }
+
+                    if (rbbtnColorBar[0].IsChecked == true && PatternWaveCanvas.Children.Count < 7)
+                    {
+                        m_bFlag = AddPositionCheck(iSelectedRadiobtn);
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar[0]) + 16);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider();
+                    }
+                    else if (rbbtnColorBar[1].IsChecked == true && PatternWaveCanvas.Children.Count < 7)
+                    {
+                        m_bFlag = AddPositionCheck(iSelectedRadiobtn);
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar[1]) + 16);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider();
+                    }
+                    else if (rbbtnColorBar[2].IsChecked == true && PatternWaveCanvas.Children.Count < 7)
+                    {
+                        m_bFlag = AddPositionCheck(iSelectedRadiobtn);
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar[2]) + 16);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider();
+                    }
+                    else if (rbbtnColorBar[3].IsChecked == true && PatternWaveCanvas.Children.Count < 7)
+                    {
+                        
+                        m_bFlag = AddPositionCheck(iSelectedRadiobtn);
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar[3]) + 16);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider();
+                    }
+                    else if (rbbtnColorBar[4].IsChecked == true && PatternWaveCanvas.Children.Count < 7)
+                    {
+                        
+                        m_bFlag = AddPositionCheck(iSelectedRadiobtn);
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar[4]) + 16);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider();
+                    }
+                    else if (rbbtnColorBar[5].IsChecked == true && PatternWaveCanvas.Children.Count < 7)
+                    {
+                        
+                        m_bFlag = AddPositionCheck(iSelectedRadiobtn);
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar[5]) + 16);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider();
+                    }
+                    else if (rbbtnColorBar[6].IsChecked == true && count < 7)
+                    {
+                        m_bFlag = AddPositionCheck(iSelectedRadiobtn);
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar[PatternWaveCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar[6]) + 16);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown);
+                            PatternRippleCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                               Convert.ToByte(ucColorR_Ripple.getValue()),
+                               Convert.ToByte(ucColorG_Ripple.getValue()),
+                               Convert.ToByte(ucColorB_Ripple.getValue())));
+                            count++;
+                        }
+                        LineBrushSlider();
+                    }
+                    else
+                        return;
+                    iPatternCanvasCount_Wave = PatternWaveCanvas.Children.Count;
+                }
+                else if (sender == BtnDel_Wave)
+                {
+                    if (PatternWaveCanvas.Children.Count == 1 || iSelectedRadiobtn == 0)
+                        return;
+                    m_bDelFlag = true;
+                    if (iSelectedRadiobtn == 1)
+                    {
+                        PatternWaveCanvas.Children.Remove(rbbtnColorBar[0]);
+                        rbbtnColorBar.RemoveAt(0);
+                        LineBrushSlider();
+                    }
+                    else if (iSelectedRadiobtn == 2)
+                    {
+                        PatternWaveCanvas.Children.Remove(rbbtnColorBar[1]);
+                        rbbtnColorBar.RemoveAt(1);
+                        LineBrushSlider();
+                    }
+                    else if (iSelectedRadiobtn == 3)
+                    {
+                        PatternWaveCanvas.Children.Remove(rbbtnColorBar[2]);
+                        rbbtnColorBar.RemoveAt(2);
+                        LineBrushSlider();
+                    }
+                    else if (iSelectedRadiobtn == 4)
+                    {
+                        PatternWaveCanvas.Children.Remove(rbbtnColorBar[3]);
+                        rbbtnColorBar.RemoveAt(3);
+                        LineBrushSlider();
+                    }
+                    else if (iSelectedRadiobtn == 5)
+                    {
+                        PatternWaveCanvas.Children.Remove(rbbtnColorBar[4]);
+                        rbbtnColorBar.RemoveAt(4);
+                        LineBrushSlider();
+                    }
+                    else if (iSelectedRadiobtn == 6)
+                    {
+                        PatternWaveCanvas.Children.Remove(rbbtnColorBar[5]);
+                        rbbtnColorBar.RemoveAt(5);
+                        LineBrushSlider();
+                    }
+                    else if (iSelectedRadiobtn == 7)
+                    {
+                        PatternWaveCanvas.Children.Remove(rbbtnColorBar[6]);
+                        rbbtnColorBar.RemoveAt(6);
+                        LineBrushSlider();
+                    }
+                    else
+                    {
+                        iSelectedRadiobtn = 0;
+                        return;
+                    }
+                    iSelectedRadiobtn = 0;
+                    iPatternCanvasCount_Wave = PatternWaveCanvas.Children.Count;
+                }
+                //漣漪
+                else if (sender == BtnAdd_Ripple)
+                {
+                    if (m_bDelFlag && iSelectedRadiobtn != 0)
+                    {
+                        m_bDelFlag = false;
+                        rbbtnColorBar_Ripple.Add(new System.Windows.Controls.RadioButton());
+                    }
+                    else if (PatternRippleCanvas.Children.Count < 7)
+                    {
+                        if (AddPositionCheck_Ripple(iSelectedRadiobtn))
+                            rbbtnColorBar_Ripple.Add(new System.Windows.Controls.RadioButton());
+                    }
+
+                    if (rbbtnColorBar_Ripple[0].IsChecked == true && PatternRippleCanvas.Children.Count < 7)
+                    {
+                        m_bFlag = AddPositionCheck_Ripple(iSelectedRadiobtn);
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar_Ripple[0]) + 16);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown_Ripple);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue())));
+                            PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (rbbtnColorBar_Ripple[1].IsChecked == true && PatternRippleCanvas.Children.Count < 7)
+                    {
+                        m_bFlag = AddPositionCheck_Ripple(iSelectedRadiobtn);
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar_Ripple[1]) + 16);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown_Ripple);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue())));
+                            PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (rbbtnColorBar_Ripple[2].IsChecked == true && PatternRippleCanvas.Children.Count < 7)
+                    {
+                        m_bFlag = AddPositionCheck_Ripple(iSelectedRadiobtn);
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar_Ripple[2]) + 16);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown_Ripple);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue())));
+                            PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (rbbtnColorBar_Ripple[3].IsChecked == true && PatternRippleCanvas.Children.Count < 7)
+                    {
+                        m_bFlag = AddPositionCheck_Ripple(iSelectedRadiobtn);
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar_Ripple[3]) + 16);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown_Ripple);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue())));
+                            PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (rbbtnColorBar_Ripple[4].IsChecked == true && PatternRippleCanvas.Children.Count < 7)
+                    {
+                        m_bFlag = AddPositionCheck_Ripple(iSelectedRadiobtn);
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar_Ripple[4]) + 16);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown_Ripple);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue())));
+                            PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (rbbtnColorBar_Ripple[5].IsChecked == true && PatternRippleCanvas.Children.Count < 7)
+                    {
+                        m_bFlag = AddPositionCheck_Ripple(iSelectedRadiobtn);
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar_Ripple[5]) + 16);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown_Ripple);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue())));
+                            PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            count++;
+                        }
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (rbbtnColorBar_Ripple[6].IsChecked == true && count < 7)
+                    {
+                        m_bFlag = AddPositionCheck_Ripple(iSelectedRadiobtn);
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Height = 20;
+                        rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Width = 15;
+                        if (m_bFlag)
+                        {
+                            m_bFlag = false;
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count],
+                                Canvas.GetLeft(rbbtnColorBar_Ripple[6]) + 16);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown_Ripple);
+                            PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Ripple.getValue()),
+                                Convert.ToByte(ucColorG_Ripple.getValue()),
+                                Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                               Convert.ToByte(ucColorR_Ripple.getValue()),
+                               Convert.ToByte(ucColorG_Ripple.getValue()),
+                               Convert.ToByte(ucColorB_Ripple.getValue())));
+                            count++;
+                        }
+                        LineBrushSlider_Ripple();
+                    }
+                    else
+                        return;
+                    iPatternCanvasCount_Ripple = PatternRippleCanvas.Children.Count;
+                }
+                else if (sender == BtnDel_Ripple)
+                {
+                    m_bDelFlag = true;
+                    if (PatternRippleCanvas.Children.Count == 1 || iSelectedRadiobtn == 0)
+                        return;
+                    m_bDelFlag = true;
+                    if (iSelectedRadiobtn == 1)
+                    {
+                        PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[0]);
+                        rbbtnColorBar_Ripple.RemoveAt(0);
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (iSelectedRadiobtn == 2)
+                    {
+                        PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[1]);
+                        rbbtnColorBar_Ripple.RemoveAt(1);
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (iSelectedRadiobtn == 3)
+                    {
+                        PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[2]);
+                        rbbtnColorBar_Ripple.RemoveAt(2);
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (iSelectedRadiobtn == 4)
+                    {
+                        PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[3]);
+                        rbbtnColorBar_Ripple.RemoveAt(3);
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (iSelectedRadiobtn == 5)
+                    {
+                        PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[4]);
+                        rbbtnColorBar_Ripple.RemoveAt(4);
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (iSelectedRadiobtn == 6)
+                    {
+                        PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[5]);
+                        rbbtnColorBar_Ripple.RemoveAt(5);
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (iSelectedRadiobtn == 7)
+                    {
+                        PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[6]);
+                        rbbtnColorBar_Ripple.RemoveAt(6);
+                        LineBrushSlider_Ripple();
+                    }
+                    else
+                    {
+                        iSelectedRadiobtn = 0;
+                        return;
+                    }
+                    iSelectedRadiobtn = 0;
+                    iPatternCanvasCount_Ripple = PatternRippleCanvas.Children.Count;
+                }
+            }
+            catch (Exception ex)
+            {
+                OutputDebugString("[CybeLio][Customize_Effect][OnClick] Exception: " + ex.Message.ToString());
+            }
+        }
+    }
+}
