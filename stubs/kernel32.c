@@ -201,3 +201,26 @@ unsigned GetTickCount(void) {
     clock_gettime(CLOCK_MONOTONIC, &t);
     return (unsigned)(t.tv_sec * 1000u + t.tv_nsec / 1000000u);
 }
+
+/* LoadLibrary / GetProcAddress / FreeLibrary over dlopen, for the vendor DLLs that code loads by path
+   (a stand-in such as stubs/macrocontrol.c, built as the named file, loads the same way). */
+#include <dlfcn.h>
+
+void *LoadLibraryA(const char *file) {
+    if (!file) return NULL;
+    char *path = path_of(file);
+    void *h = dlopen(path, RTLD_NOW);
+    free(path);
+    return h;
+}
+
+void *LoadLibraryW(const wchar16 *file) {
+    char *s = to_utf8(file);
+    void *h = LoadLibraryA(s);
+    free(s);
+    return h;
+}
+
+void *GetProcAddress(void *module, const char *name) { return module && name ? dlsym(module, name) : NULL; }
+
+int FreeLibrary(void *module) { return module && dlclose(module) == 0; }
