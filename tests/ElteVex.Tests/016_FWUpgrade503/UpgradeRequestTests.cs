@@ -1,0 +1,16 @@
+using FW_Upgrade_503;
+using Xunit;
+
+namespace ElteVex.Tests.FWUpgrade503
+{
+    public class UpgradeRequestTests
+    {
+        [Fact]
+        public void CommandLine_SilentOnlyWithDashS()
+        {
+            Assert.True(new UpgradeRequest(new[] { "-S " }).bSilent);
+            Assert.False(new UpgradeRequest(new[] { "-x" }).bSilent);
+            Assert.False(new UpgradeRequest(null).bSilent);
+        }
+    }
+}
