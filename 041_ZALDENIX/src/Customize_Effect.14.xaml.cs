@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows.Input;
-using ZALDENIX.xml;
 #endregion
 
 namespace ZALDENIX

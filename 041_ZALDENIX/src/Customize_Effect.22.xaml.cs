@@ -7,7 +7,6 @@ using System.Windows.Shapes;
 using System.Runtime.CompilerServices;
 using System.Management;
 using Microsoft.Win32;
-using TUF_VGA.App_Code;
 
 namespace ZALDENIX
 {

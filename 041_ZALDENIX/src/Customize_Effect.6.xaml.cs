@@ -1,10 +1,7 @@
-using myUrl;
-using PageController;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using WebAccess;
 namespace ZALDENIX
 {
     /// <summary>

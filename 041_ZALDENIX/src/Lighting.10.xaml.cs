@@ -6,13 +6,11 @@ using System.Runtime.InteropServices;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
 using System.Windows.Controls.Primitives;
-using Shapove;
 
 using System.Management;
 
 using Microsoft.Win32;
 
-using ColorPicker;
 
 using System.Windows.Media.Animation;
 using System.Windows.Input;

@@ -4,7 +4,6 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using ZALDENIX.Controls;
 
 namespace ZALDENIX
 {

@@ -4,11 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using BasicClass;
-using ZALDENIX.i18n;
-using ZALDENIX.Properties;
-using ZALDENIX.ImpactCore.BasicClass;
-using ZALDENIX.ImpactCore.Lib;
 using System.Windows.Media.Animation;
 
 

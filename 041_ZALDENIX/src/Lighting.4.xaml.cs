@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 using System.Management;
-using ZALDENIX.Controls;
 using System.Windows.Threading;
 using System.Windows;
 using System.Windows.Media.Animation;

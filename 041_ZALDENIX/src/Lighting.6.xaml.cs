@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Media;
 
-using TFKFunction;
 using System.Windows.Threading;
 using System.Timers;
 #region [Wave_Effect]

@@ -300,7 +300,7 @@ namespace ZALDENIX
                     rbbtnColorBar[i].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown);
                     rbbtnColorBar[i].Style = this.FindResource("rbbtnColorBar") as Style;
                     rbbtnColorBar[i].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_setting.SeparateColor[i, 0]), Convert.ToByte(m_setting.SeparateColor[i, 1]), Convert.ToByte(m_setting.SeparateColor[i, 2])));
-                    lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[i]), Convert.ToByte(m_setting.SeparateColor[i, 0]), Convert.ToByte(m_setting.SeparateColor[i, 1]), Convert.ToByte(m_setting.SeparateColor[i, 2]));
+                    lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[i]), Convert.ToByte(m_setting.SeparateColor[i, 0]), Convert.ToByte(m_setting.SeparateColor[i, 1]), Convert.ToByte(m_setting.SeparateColor[i, 2]), 0);
                     count++;
 
                 }
@@ -320,7 +320,7 @@ namespace ZALDENIX
                     rbbtnColorBar_Ripple[i].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown_Ripple);
                     rbbtnColorBar_Ripple[i].Style = this.FindResource("rbbtnColorBar") as Style;
                     rbbtnColorBar_Ripple[i].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_setting.SeparateColor[i, 0]), Convert.ToByte(m_setting.SeparateColor[i, 1]), Convert.ToByte(m_setting.SeparateColor[i, 2])));
-                    lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[i]), Convert.ToByte(m_setting.SeparateColor[i, 0]), Convert.ToByte(m_setting.SeparateColor[i, 1]), Convert.ToByte(m_setting.SeparateColor[i, 2]));
+                    lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[i]), Convert.ToByte(m_setting.SeparateColor[i, 0]), Convert.ToByte(m_setting.SeparateColor[i, 1]), Convert.ToByte(m_setting.SeparateColor[i, 2]), 0);
                     count++;
 
                 }

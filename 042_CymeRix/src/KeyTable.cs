@@ -1,6 +1,6 @@
 namespace CymeRix
 {
-    class KeyTable
+    public class KeyTable
     {
         //8*16
         private static int COL = 16;

@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Controls;
+
+namespace ZALDENIX
+{
+    public partial class Customize_Effect : UserControl
+    {
+        // Reads back what btnSave wrote: the groups from the CE ini ("List View"/IndexN = effect number) and,
+        // from the custom-effect XML, each key's group (strGroup_<effect>, 1-based row of lvEffect) and colour.
+        public void LoadProfile()
+        {
+            m_customEffectInfo = XmlHelper.getInstance().ReadCustomEffectProfile(MainPage.getInstance().iProfileIndex);
+            int iListViewCount = Convert.ToInt32(IniHelper.getInstance().getCEProfile("Profile", "Group Listview Count"));
+            for (int i = lvEffect.Items.Count; i > 0; i--)
+                clearLvitems();
+            for (int i = 0; i < iListViewCount; i++)
+            {
+                lvAddEffect.SelectedIndex = -1;
+                lvAddEffect.SelectedIndex = Convert.ToInt32(IniHelper.getInstance().getCEProfile("List View", "Index" + (i + 1).ToString()));
+            }
+            if (m_customEffectInfo == null || m_customEffectInfo.customEffectSettings == null)
+                return;
+            for (int i = 0; i < COL; i++)
+            {
+                for (int j = 0; j < ROW; j++)
+                {
+                    CustomEffectSettings key = m_customEffectInfo.customEffectSettings[8 * i + j];
+                    if (key.strIscheck != "1" || ckKey[i, j] == null)
+                        continue;
+                    string[] strGroups = { key.strGroup_Static, key.strGroup_Breath, key.strGroup_Colorcycle, key.strGroup_Wave, key.strGroup_Ripple,
+                        key.strGroup_Reactive, key.strGroup_Starrynight, key.strGroup_Quicksand, key.strGroup_Current, key.strGroup_RainDrop };
+                    int iEffect = Convert.ToInt32(key.strEffect);
+                    if (iEffect < 0 || iEffect >= strGroups.Length)
+                        continue;
+                    int iGroup = Convert.ToInt32(strGroups[iEffect]) - 1;
+                    if (iGroup < 0 || iGroup >= lvEffect.Items.Count)
+                        continue;
+                    if (key.strColorLevel1R != null && key.strColorLevel1R != "")
+                    {
+                        m_settings[iGroup].iColor[0] = Convert.ToInt32(key.strColorLevel1R);
+                        m_settings[iGroup].iColor[1] = Convert.ToInt32(key.strColorLevel1G);
+                        m_settings[iGroup].iColor[2] = Convert.ToInt32(key.strColorLevel1B);
+                    }
+                    lvEffect.SelectedIndex = iGroup;
+                    ckKey[i, j].IsChecked = true;
+                }
+            }
+            m_bLoadProfile_or_Not = true;
+        }
+    }
+}
