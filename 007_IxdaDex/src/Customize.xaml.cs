@@ -11,6 +11,10 @@ using System.Threading;
 using System.Windows.Automation;
 using System.Windows.Threading;
 
+using DordeLix;
+
+using X801;
+
 namespace IxdaDex
 {
     public partial class Customize : UserControl

@@ -5,7 +5,7 @@ namespace IxdaDex {
     using System.Windows.Shapes;
 
     
-    public partial class Customize_Effect : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+    public partial class Customize_Effect : System.Windows.Controls.UserControl {
 
 		
 		private void OnSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)

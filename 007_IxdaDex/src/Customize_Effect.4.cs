@@ -8,7 +8,6 @@
  * settings list is built once and reused, so values from earlier calls stay in any cell this call
  * does not touch.
  */
-using IxdaDex.HIDDevice;
 using System;
 using System.Collections.Generic;
 using System.Windows.Media.Animation;
@@ -20,6 +19,8 @@ using System.Windows.Media.Effects;
 using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Drawing.Drawing2D;
+
+using DordeLix;
 
 namespace IxdaDex
 {

@@ -13,6 +13,8 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
 
+using DordeLix;
+
 namespace IxdaDex
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using Newtonsoft.Json;
 using System;
 using System.Windows;
 using System.Windows.Controls;

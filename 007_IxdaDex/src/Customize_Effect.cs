@@ -11,6 +11,8 @@ using System.Windows.Ink;
 using System.Xml.Serialization;
 using System.Windows.Media.Effects;
 
+using DordeLix;
+
 namespace IxdaDex
 {
     /// <summary>

@@ -1,6 +1,3 @@
-using Colorful;
-using Colors;
-using HID_FLASH_TOOL;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows;
@@ -9,7 +6,7 @@ using System.Windows.Markup;
 
 namespace IxdaDex
 {
-	public partial class Customize_Effect : UserControl, IComponentConnector, IStyleConnector
+	public partial class Customize_Effect : UserControl
 	{
 		public const int COL = 16;
 		public const int ROW = 8;
@@ -32,6 +29,8 @@ namespace IxdaDex
 		private int iRightBorder;
 		private int iSelectedRadiobtn;
 		private int iSelectedRadiobtn_Ripple;
+		private int i_effect;
+		private int i_ischeck;
 
 		[DllImport("kernel32.dll", EntryPoint = "OutputDebugString")]
 		public static extern void OutputDebugString(string message);

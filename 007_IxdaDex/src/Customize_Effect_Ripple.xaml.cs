@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Management;
-using IxdaDex.Constants;
 
 namespace IxdaDex
 {

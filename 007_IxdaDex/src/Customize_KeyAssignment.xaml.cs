@@ -7,6 +7,8 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Windows.Media;
 
+using X801;
+
 namespace IxdaDex
 {
     /// <summary>

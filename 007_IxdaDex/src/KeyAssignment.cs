@@ -46,5 +46,8 @@ namespace IxdaDex
 
         public int[,] iDisable = new int[COL, ROW];
         public int[,] iSelectedMode = new int[COL, ROW];
+
+        // Same order as KeyTable.KEY_ASSIGNMENT_MODE
+        public enum tagMode { MODE_DEFAULT, MODE_KEYBOARD, MODE_MOUSE, MODE_MACRO, MODE_OPEN, MODE_MULTIMEDIA, MODE_SHORTCUTS, MODE_DISABLE, MODE_END }
     }
 }

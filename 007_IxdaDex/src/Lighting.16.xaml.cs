@@ -12,7 +12,7 @@ using System.Windows.Resources;
 
 namespace IxdaDex
 {
-    public partial class Lighting : UserControl, System.Windows.Markup.IComponentConnector
+    public partial class Lighting : UserControl
     {
         void LineBrushSlider_Ripple()
         {

@@ -12,7 +12,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using IxdaDex_SDK;
 
 namespace IxdaDex
 {

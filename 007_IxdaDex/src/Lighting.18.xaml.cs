@@ -1,4 +1,3 @@
-using MacroRecord;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -7,11 +7,29 @@ using System.Windows.Shapes ;
 using System.Media ;
 using Microsoft.Win32 ;
 using System.Windows.Media.Animation;
+using System.Runtime.InteropServices;
 
 namespace IxdaDex
 {
 	public partial class Lighting : UserControl
 	{
+		Point targetPoint;
+		double dColorLenght;//色差長度
+		double dSelectElement;//選取白色的位置
+		double dCurrent_pCanvas = 0.0f;//捲軸現在的位置
+		double dTarget = 0.0f;
+		int iLeftBorder;
+		int iRightBorder;
+		int iSelectedRadiobtn = 0;
+
+		[DllImport("kernel32.dll")]
+		public static extern void OutputDebugString(string message);
+
+		// Values of Setting.iType3_SkyOnOrSkyOff, iTypeRandom and iSpeed (Customize_Effect.13, .15)
+		public enum Type3_SkyOnOrSkyOff { ON = 0, OFF = 1 }
+		public enum Type4_OnOrOff { OFF = 0, ON = 1 }
+		public enum Type4_Speed { SHORT = 0, MEDIUM = 1, LONG = 2 }
+
 		// General
 		internal Canvas MainCanvas = new Canvas();
 		internal Label lblTitle = new Label();

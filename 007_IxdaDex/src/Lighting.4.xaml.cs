@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
-using IxdaDex.EffectMode;
 using Color = System.Windows.Media.Color;
 
 

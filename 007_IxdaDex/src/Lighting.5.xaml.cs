@@ -1,5 +1,7 @@
 using System;
 
+using X801;
+
 namespace IxdaDex
 {
     public partial class Lighting

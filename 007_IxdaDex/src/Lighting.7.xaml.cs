@@ -9,7 +9,7 @@ namespace IxdaDex
     using System.Windows.Threading;
     using Microsoft.Win32;
     
-    public partial class Lighting : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
+    public partial class Lighting : System.Windows.Controls.UserControl
     {
         #region IDLE Light Level
 

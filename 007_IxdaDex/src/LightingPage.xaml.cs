@@ -1,6 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using X801;
+
 namespace IxdaDex
 {
     /// <summary>

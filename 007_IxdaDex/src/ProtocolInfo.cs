@@ -206,6 +206,11 @@ namespace IxdaDex
         public byte byteColorB_Row6 = 0;
     }
 
+    public class MenuOrder
+    {
+        public byte[] byteMenuOrder = new byte[0];
+    }
+
     public class MultiStatic
     {
         public byte byteSelectedRecord = 0;

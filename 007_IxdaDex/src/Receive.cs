@@ -1,4 +1,5 @@
 using System;
+using ElteVex;
 using System.Runtime.InteropServices;
 
 namespace IxdaDex

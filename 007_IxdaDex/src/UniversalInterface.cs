@@ -1,5 +1,9 @@
 using System;
-using CysaTo_III;
+using ElteVex;
+
+using DordeLix;
+
+using X801;
 
 namespace IxdaDex
 {
@@ -11,9 +15,9 @@ namespace IxdaDex
             DeviceInfo.getInstance().get();
         }
 
-        public FwInfo GetFwInfo()
+        public ElteVex.FwInfo GetFwInfo()
         {
-            FwInfo fwInfo = new FwInfo();
+            ElteVex.FwInfo fwInfo = new ElteVex.FwInfo();
             fwInfo.COMMAND_LINE = new string[2];
             fwInfo.DISPLAY_NAME = new string[2];
             fwInfo.VERSION = new string[2];

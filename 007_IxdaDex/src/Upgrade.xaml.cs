@@ -7,7 +7,9 @@ using System.Threading;
 using System.Windows.Threading;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
-using CysaTo_III;
+using ElteVex;
+
+using DordeLix;
 
 namespace IxdaDex
 {

@@ -7,7 +7,6 @@ using System.Timers;
 using System.Windows.Media.Animation;
 using System.Management;
 using System.IO.Compression;
-using IxdaDex.ECROMFunctions;
 
 namespace IxdaDex
 {

@@ -5,7 +5,6 @@ using System.Management;
 using System.Timers;
 using System.Windows.Media.Animation;
 using System.Windows.Interop;
-using DordeLix.Resources;
 using System.Windows.Threading;
 
 namespace DordeLix

@@ -9,6 +9,8 @@ using System.Threading;
 using Microsoft.Win32;
 using System.Windows.Media.Effects;
 using System.Windows.Automation.Peers;
+using ElteVex;
+using IxdaDex;
 
 namespace DordeLix
 {
@@ -643,7 +645,7 @@ namespace DordeLix
 							m_kbInfo.constantValue.keyState.iCol = i;
                             m_kbInfo.constantValue.keyState.iRow = -(j - (str.Length - 1));
                             m_kbInfo.constantValue.keyState.strKeyName = KeyTable.KEY_NAME_UK[m_kbInfo.constantValue.keyState.iCol, m_kbInfo.constantValue.keyState.iRow];
-                            m_kbInfo.constantValue.keyState.iKeyCode = KeyTable.KEY_CODE[m_kbInfo.constantValue.keyState.iCol, m_kbInfo.constantValue.keyState.iRow];
+                            m_kbInfo.constantValue.keyState.iKeyCode = CymeRix.KeyTable.KEY_CODE[m_kbInfo.constantValue.keyState.iCol, m_kbInfo.constantValue.keyState.iRow];
                             return;
 						}
 					}
@@ -1542,6 +1544,7 @@ namespace DordeLix
 
 		public bool EnableKeyLog(int iType)
 		{
+			m_bEnableKeyLog = false;
 			bool b = false;
 			byte[] byteOut = new byte[64];
 
@@ -1567,6 +1570,7 @@ namespace DordeLix
 
 		public bool DisableKeyLog(int iType)
 		{
+			m_bDisableKeyLog = false;
 			bool b = false;
 			byte[] byteOut = new byte[64];
 
@@ -1592,6 +1596,7 @@ namespace DordeLix
 
 		public bool SyncSwitch(int iType)
 		{
+			m_bSyncSwitch = false;
 			bool b = false;
 			byte[] byteOut = new byte[64];
 

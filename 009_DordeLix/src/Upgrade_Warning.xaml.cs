@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using System.Management;
 using Microsoft.Win32;
+using CybeLio;
 
 namespace DordeLix
 {

@@ -6,6 +6,7 @@ using System.Xml;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows;
+using IxdaDex;
 
 namespace DordeLix
 {

@@ -93,29 +93,29 @@ namespace FlareNORTETIAAgent
 
         public void CreateDefaultIni()
         {
-            WritePrivateProfileString("Lighting", "Effect", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-            WritePrivateProfileString("Lighting", "ColorR", "255", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-            WritePrivateProfileString("Lighting", "ColorG", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-            WritePrivateProfileString("Lighting", "ColorB", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-            WritePrivateProfileString("Lighting", "Random", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
+            WritePrivateProfileString("Lighting", "Effect", "0", PROFILE_INI_DIR + "profile1.ini");
+            WritePrivateProfileString("Lighting", "ColorR", "255", PROFILE_INI_DIR + "profile1.ini");
+            WritePrivateProfileString("Lighting", "ColorG", "0", PROFILE_INI_DIR + "profile1.ini");
+            WritePrivateProfileString("Lighting", "ColorB", "0", PROFILE_INI_DIR + "profile1.ini");
+            WritePrivateProfileString("Lighting", "Random", "0", PROFILE_INI_DIR + "profile1.ini");
             for (uint i = 0; i < 16; i++)
             {
                 for (uint j = 0; j < 8; j++)
                 {
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Keyboard Func", "", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Keyboard Func-Key Code", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Mouse Func", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Mouse Func-Key Code", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Assigned Macro", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Assigned Macro Name", "", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Launch", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Launch-Program", "", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Launch-Website", "", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Multimedia", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Multimedia-Key Code", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Windows Shortcuts", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Disable", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Selected Mode", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_FlareNORTETIA\profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Keyboard Func", "", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Keyboard Func-Key Code", "-1", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Mouse Func", "-1", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Mouse Func-Key Code", "-1", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Assigned Macro", "-1", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Assigned Macro Name", "", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Launch", "-1", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Launch-Program", "", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Launch-Website", "", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Multimedia", "-1", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Multimedia-Key Code", "-1", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Windows Shortcuts", "-1", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Disable", "0", PROFILE_INI_DIR + "profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i.ToString() + "," + j.ToString(), "Selected Mode", "0", PROFILE_INI_DIR + "profile1.ini");
                 }
             }
         }

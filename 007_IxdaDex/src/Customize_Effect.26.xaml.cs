@@ -21,45 +21,6 @@ namespace IxdaDex
     public partial class Customize_Effect : UserControl
     {
 
-        #region Debug Tools (Put this part here for coding reason)
-        [DllImport("kernel32.dll",EntryPoint = "OutputDebugString")]
-        public static extern void OutputDebugString(string message);
-        #endregion
-
-
-        #region Private Fields
-        // DAC Brightness for different levels
-        private const int Brightness_25 = 25;
-        private const int Brightness_50 = 50;
-        private const int Brightness_75 = 75;
-        private const int Brightness_100 = 100;
-
-        // If User is playing color picker now to control any of the lighting.
-        private bool m_bQuicksandColor = false;
-        private bool m_bCurrentColor = false;
-
-        private bool m_bLoadProfile = false;
-
-        private bool m_sliderS_LMouseDown_Current = false;
-        private bool m_sliderB_LMouseDown_Current = false;
-
-        private bool m_bUsingPicker = false;
-
-        // R-G-B Value
-        private List<NumericUpDown> m_colorR;
-        private List<NumericUpDown> m_colorG;
-        private List<NumericUpDown> m_colorB;
-        #endregion
-
-        #region Settings
-        private List<Setting> m_settings;
-
-        #endregion
-
-        int m_iLastColorR_Current;
-        int m_iLastColorG_Current;
-        int m_iLastColorB_Current;
-
         #region Quicksand
         // Quicksand Level - Color
         private void QuicksandColorLevel_Checked(object sender, RoutedEventArgs e)
