@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Threading;
 
-namespace IxdaDex
+namespace ElteVex
 {
     /// <summary>
     /// LoadingAnimation.xaml 的互動邏輯
