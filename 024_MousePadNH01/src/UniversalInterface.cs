@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using CysaTo_III;
+using FwInfo = ElteVex.FwInfo;
+using MousePad_DALLATEC;
 
 namespace MousePad_NH01
 {

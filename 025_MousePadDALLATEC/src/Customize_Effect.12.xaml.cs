@@ -23,13 +23,13 @@ namespace MousePad_DALLATEC
         //=====================================    
         public class SelectedNum
         {
-            public int rb0Selected = 0;
-            public int rb1Selected = 1;
-            public int rb2Selected = 2;
-            public int rb3Selected = 3;
-            public int rb4Selected = 4;
-            public int rb5Selected = 5;
-            public int rb6Selected = 6;
+            public const int rb0Selected = 0;
+            public const int rb1Selected = 1;
+            public const int rb2Selected = 2;
+            public const int rb3Selected = 3;
+            public const int rb4Selected = 4;
+            public const int rb5Selected = 5;
+            public const int rb6Selected = 6;
         }
 
         //=====================================

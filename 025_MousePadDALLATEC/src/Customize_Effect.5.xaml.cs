@@ -497,7 +497,7 @@ namespace MousePad_DALLATEC
             {
                 if (sender == (RadioButton)RBtnSingleColor_Breathing)
                 {
-                    m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.Breathing_Single;
+                    m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Single;
                     RBtnSingle_Breathing.IsChecked = true;
                     
                     ucColorR_Breathing.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[0, 0]));
@@ -506,7 +506,7 @@ namespace MousePad_DALLATEC
                 }
                 else if (sender == (RadioButton)RBtnDoubleColor01_Breathing)
                 {
-                    m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.Breathing_Double_01;
+                    m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Double_01;
                     if(RBtnDoubleColor01_Breathing.IsChecked == true)
                     {
                         RBtnDouble_Breathing.IsChecked = true;
@@ -517,7 +517,7 @@ namespace MousePad_DALLATEC
                 }
                 else if (sender == (RadioButton)RBtnDoubleColor02_Breathing)
                 {
-                    m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.Breathing_Double_01;
+                    m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Double_01;
                     if (RBtnDoubleColor02_Breathing.IsChecked == true)
                     {
                         if(RBtnDouble_Breathing.IsChecked == false)
@@ -662,7 +662,7 @@ namespace MousePad_DALLATEC
                 if (sender == (RadioButton)RBtnSingle_Breathing)
                 {
                     RBtnSingleColor_Breathing.IsChecked = true;
-                    m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.Breathing_Single;
+                    m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Single;
 
                 }
                 else if (sender == (RadioButton)RBtnDouble_Breathing)
@@ -671,14 +671,14 @@ namespace MousePad_DALLATEC
                     {
                         RBtnDoubleColor01_Breathing.IsChecked = true;
                     }
-                    m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.Breathing_Double_01;
+                    m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Double_01;
                 }
                 else if (sender == (RadioButton)RBtnRandom_Breathing)
                 {
                     RBtnSingleColor_Breathing.IsChecked = false;
                     RBtnDoubleColor01_Breathing.IsChecked = false;
                     RBtnDoubleColor02_Breathing.IsChecked = false;
-                    m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.Breathing_Rainbow;
+                    m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Rainbow;
 
                     ucColorPicker_Breathing.IsEnabled = false;
                     ucColorPicker_Breathing.Opacity = 0.3;
@@ -722,22 +722,22 @@ namespace MousePad_DALLATEC
                 {
                     if (Rbtn_Stars_Single_StarryNight.IsChecked == true)
                     {
-                        m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.STARRY_NIGHT_BOTH_SINGLE;
+                        m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.STARRY_NIGHT_BOTH_SINGLE;
                     }
                     else
                     {
-                        m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.STARRY_NIGHT_BACKGROUND_SINGLE_STARS_RANDOM;
+                        m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.STARRY_NIGHT_BACKGROUND_SINGLE_STARS_RANDOM;
                     }
                 }
                 else
                 {
                     if (Rbtn_Stars_Single_StarryNight.IsChecked == true)
                     {
-                        m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.STARRY_NIGHT_STARS_SINGLE;
+                        m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.STARRY_NIGHT_STARS_SINGLE;
                     }
                     else
                     {
-                        m_settings[lvEffect.SelectedIndex].iLightPattern = (uint)LightingPattern.STARRY_NIGHT_BOTH_RANDOM;
+                        m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.STARRY_NIGHT_BOTH_RANDOM;
                     }
                 }
             }

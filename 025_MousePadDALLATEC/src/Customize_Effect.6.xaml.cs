@@ -3,7 +3,7 @@ namespace MousePad_DALLATEC
 	/// <summary>
 	/// Interaction logic for Customize_Effect.xaml
 	/// </summary>
-	public partial class Customize_Effect : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+	public partial class Customize_Effect : System.Windows.Controls.UserControl
 	{
 		#region Color Pattern Selected
 		private void ColorPatternSlide(int iSelected, byte bColorR, byte bColorG, byte bColorB, double dpCavas)

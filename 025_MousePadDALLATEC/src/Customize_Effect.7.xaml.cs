@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Common.UIBase;
 namespace MousePad_DALLATEC
 {
     public partial class Customize_Effect : System.Windows.Controls.UserControl

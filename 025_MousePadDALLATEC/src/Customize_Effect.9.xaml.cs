@@ -13,16 +13,6 @@ namespace MousePad_DALLATEC
     /// </summary>
     public partial class Customize_Effect : UserControl
     {
-        enum SelectedNum
-        {
-            rb0Selected = 0,
-            rb1Selected,
-            rb2Selected,
-            rb3Selected,
-            rb4Selected,
-            rb5Selected
-        }
-
         private void cbEffect_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             int iselect = 0;

@@ -17,7 +17,7 @@ namespace MousePad_DALLATEC
     using System.Windows.Media.Effects;
     using System.Windows.Threading;
 
-    public partial class Customize_Effect : UserControl, IComponentConnector, IStyleConnector
+    public partial class Customize_Effect : UserControl
     {
         private void EmptyCheckBoxState()
         {

@@ -7,12 +7,100 @@ namespace MousePad_DALLATEC
     using System.Windows.Controls;
     using System.Windows.Media;
     using System.Windows.Media.Animation;
+    using System.Collections.Generic;
+    using System.Runtime.InteropServices;
+    using System.Windows.Controls.Primitives;
+    using System.Windows.Threading;
 
     /// <summary>
     /// Customize_Effect.xaml 的互動邏輯
     /// </summary>
     public partial class Customize_Effect : UserControl
     {
+        [DllImport("kernel32.dll", EntryPoint = "OutputDebugString")]
+        public static extern void OutputDebugString(String message);
+
+        // Effect numbers (iWhichEffect) and light patterns that the device takes
+        private static class LightingEffect
+        {
+            public const int Static = 0, Breathing_Light = 1, Wave = 3, Comet = 5, Cross = 7, StarryNight = 8;
+        }
+        private static class LightingPattern
+        {
+            public const int Breathing_Single = 0x00, Breathing_Double_01 = 0x01, Breathing_Rainbow = 0x02;
+            public const int STARRY_NIGHT_STARS_SINGLE = 0x00, STARRY_NIGHT_BOTH_RANDOM = 0x01,
+                             STARRY_NIGHT_BOTH_SINGLE = 0x10, STARRY_NIGHT_BACKGROUND_SINGLE_STARS_RANDOM = 0x11;
+        }
+
+        public static Customize_Effect getInstance()
+        {
+            if (m_instance == null) m_instance = new Customize_Effect();
+            return m_instance;
+        }
+
+        private Customize_Effect()
+        {
+            m_instance = this;
+            // The view is Customize_Effect.xaml, compiled without a class: ConnectElements finds its elements by name.
+            FrameworkElement view = (FrameworkElement)Application.LoadComponent(new Uri("/MousePad_DALLATEC;component/src/customize_effect.xaml", UriKind.Relative));
+            NameScope.SetNameScope(this, NameScope.GetNameScope(view));
+            Content = view;
+            ConnectElements();
+            loadingCEanimation = new LoadingAnimation { Visibility = Visibility.Hidden };
+            Canvas.SetLeft(loadingCEanimation, 400);
+            Canvas.SetTop(loadingCEanimation, 250);
+            MainCanvas.Children.Add(loadingCEanimation);
+            lvEffect.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler((s, e) =>
+            {
+                if ((e.OriginalSource as Button)?.Name == "btnLink") OnClick_Dots(e.OriginalSource, e);
+            }));
+            MainCanvas.MouseLeftButtonDown += OnMouseLeftButtonDown_ListView;
+            for (int i = 0; i < Define.CE_AREA_SIZE; i++) m_settings.Add(new Define.SETTING_CE());
+            MakeKey();
+            CreateEffectList();
+            CreateColorNumUpDown();
+            MakeColorPattern_Wave();
+            LoadMultiLanguages();
+            m_timer.Tick += OnTimer;
+            m_timer.Start();
+        }
+
+        private List<Define.SETTING_CE> m_settings = new List<Define.SETTING_CE>();
+        private DeviceInfo m_protocolInfo = new DeviceInfo();
+        private FrameworkElement loadingCEanimation;
+        private DispatcherTimer m_timer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
+
+        // Zones: the check boxes on the pad picture and in the list, the list entry each zone plays
+        private CheckBox[] ckArea = new CheckBox[Define.CE_AREA_SIZE];
+        private CheckBox[] ckAreaLeft = new CheckBox[Define.CE_AREA_SIZE];
+        private int[] m_iEffectId = new int[Define.CE_AREA_SIZE];
+        private bool[,] m_bAreaChecked = new bool[Define.CE_AREA_SIZE, Define.CE_AREA_SIZE];
+        private byte[] m_byteSelectEffectArray = new byte[Define.CE_AREA_SIZE];
+        private int[] m_iAreaSelectedArray = new int[Define.CE_AREA_SIZE];
+        private bool m_bDeleteEffect = false;
+        private bool m_bLoadProfile = false;
+        private bool m_bDotSetEffect = false;
+        private bool m_bActionAll = false;
+        private bool m_bAddFlag = false;
+
+        // Wave colour bar and colour editing state, as on the Lighting page
+        private List<RadioButton> rbbtnColorBar = new List<RadioButton>();
+        private LinearGradientBrush[] linearBrush = new LinearGradientBrush[6];
+        private LineColorPatternBrush[] StructLineBrush = new LineColorPatternBrush[Define.CP_POINT_MAX];
+        private System.Windows.Shapes.Rectangle rect;
+        private int iSelectedCombobox = 0;
+        private int iSelectedRadiobtn = 0;
+        private int iLeftBorder = 0;
+        private int iRightBorder = 0;
+        private int count = 0;
+        private int m_iLastColorR = 0;
+        private int m_iLastColorG = 0;
+        private int m_iLastColorB = 0;
+        private bool m_bColorPicker = false;
+        private bool m_sliderS_LMouseDown = false;
+        private bool m_sliderB_LMouseDown = false;
+        private bool m_bUsingPicker = false;
+
         private void OnTimer(object sender, EventArgs e)
         {
             ThreadPool.QueueUserWorkItem(delegate (object o) {

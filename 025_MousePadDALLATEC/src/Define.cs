@@ -322,6 +322,12 @@ namespace MousePad_DALLATEC
             }
         }
 
+        // The effect list in Define.EFFECTS order, under the names the Customize_Effect pieces use
+        public enum EFFECT_TYPES { STATIC, BREATHING, COLOR_CYCLE, WAVE, WAVE_PLANE, COMET, GLOWING_YOYO, CROSS, STARRYNIGHT }
+        public enum EffectID { Static, Breathing, ColorCycle, Wave, WavePlane, Comet, GlowingYoyo, Cross, StarryNight }
+        // The effects that have a colour tab (GradientSliderALL)
+        public enum EffectTab { Static = 0, Breathing = 1, Wave = 3, Comet = 5, GlowingYoyo = 6, Cross = 7, StarryNight = 8 }
+
         // Effect Name
         public static string[] EFFECTS = {  // Basic
                                                "Static", 

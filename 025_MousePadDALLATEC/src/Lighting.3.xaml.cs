@@ -5,7 +5,6 @@ using System.Windows.Media.Media3D;
 using System.Windows.Media.Animation;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using LightFx;
 namespace MousePad_DALLATEC
 {
     public partial class Lighting : UserControl

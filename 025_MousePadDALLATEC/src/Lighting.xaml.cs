@@ -11,7 +11,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Media.Animation;
 
-using MousePad_DALLATEC.Red;
 
 namespace MousePad_DALLATEC
 {
@@ -20,6 +19,55 @@ namespace MousePad_DALLATEC
     /// </summary>
     public partial class Lighting : System.Windows.Controls.UserControl
     {
+        [DllImport("kernel32.dll", EntryPoint = "OutputDebugString")]
+        public static extern void OutputDebugString(String message);
+
+        // cbEffect's items, in Define.EFFECTS order
+        public enum iEFFECTS { STATIC, BREATHING, COLOR_CYCLE, WAVE, WAVE_PLANE, COMET, GLOWING_YOYO, CROSS, STARRYNIGHT, LIQUID }
+
+        private static Lighting m_instance = null;
+
+        public static Lighting getInstance()
+        {
+            if (m_instance == null) m_instance = new Lighting();
+            return m_instance;
+        }
+
+        private Lighting()
+        {
+            m_instance = this;
+            InitializeComponent();
+            MakeListView();
+            MakeColorPattern_Wave();
+            CreateEffectList();
+        }
+
+        // The settings of the nine basic effects, and the effect last read from or written to the device
+        private List<Define.SETTING_CE> m_settings = new List<Define.SETTING_CE>();
+        private EffectInfo m_effectInfo = new EffectInfo();
+
+        // Wave colour bar: its stop radios, the brushes of the pattern items and the stops' colours
+        private List<RadioButton> rbbtnColorBar = new List<RadioButton>();
+        private LinearGradientBrush[] linearBrush = new LinearGradientBrush[6];
+        private LineColorPatternBrush[] StructLineBrush = new LineColorPatternBrush[Define.CP_POINT_MAX];
+        public System.Windows.Shapes.Rectangle rect;
+        private int iSelectedCombobox = 0;
+        private int iSelectedRadiobtn = 0;
+        private int iLeftBorder = 0;
+        private int iRightBorder = 0;
+        private int count = 0;
+
+        // Colour editing state
+        private int m_iLastColorR = 0;
+        private int m_iLastColorG = 0;
+        private int m_iLastColorB = 0;
+        public bool m_bColorPicker = false;
+        private bool m_sliderS_LMouseDown = false;
+        private bool m_sliderB_LMouseDown = false;
+        private bool m_bUsingPicker = false;
+        private bool m_bDefaultClick = false;
+        private bool m_Lighting_Show = false;
+
         #region Settings Data
 
         /// <summary>
@@ -556,7 +604,7 @@ namespace MousePad_DALLATEC
                 #endregion
 
                 #region Wave Custom Pattern Select
-                string fullPath = "pack://siteoforigin:,,,/Accessory/ELVAVEL TELVOTIA/Resource/ComboBox/point_patten/";
+                string fullPath = "pack://siteoforigin:,,,/Accessory/ELVAVEL BALTEUS/Resource/ComboBox/point_patten/";
                 if (cbColorPattern00_Wave.IsSelected)
                 {
                     iSelectedCombobox = 0;
