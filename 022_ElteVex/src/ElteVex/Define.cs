@@ -43,7 +43,7 @@ namespace ElteVex
     public class Define
     {
         public static string MODULE_DIR = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-        public static string MACRO_DIR = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro";
+        public static string MACRO_DIR = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\ELVAVEL Armoury\\Common\\Macro";
         public const string CYSATO_CLASS = "CysaToClass";
         public const string CYSATO_NAME = "CysaToName";
 
