@@ -1,4 +1,5 @@
 using System;
+using GladiusII_Origin_COD;
 
 namespace ZENDEVIA
 {
@@ -11,9 +12,9 @@ namespace ZENDEVIA
             DeviceInfo.getInstance().Query();
         }
 
-        public CysaTo_III.FwInfo GetFwInfo()
+        public ElteVex.FwInfo GetFwInfo()
         {
-            CysaTo_III.FwInfo Fw = new CysaTo_III.FwInfo();
+            ElteVex.FwInfo Fw = new ElteVex.FwInfo();
 
             Protocol.getInstance().LoadDll();
             Fw.COMMAND_LINE = new string[1]; // Create string array
