@@ -10,9 +10,6 @@ namespace ALROVAN
     /// </summary>
     public partial class Lighting : UserControl
     {
-        [DllImport("kernel32.dll")]
-        public static extern void OutputDebugString(string message);
-        EffectInfo m_effectInfo;
 
         public void LoadEffectSettings()
         {

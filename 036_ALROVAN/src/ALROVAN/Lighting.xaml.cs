@@ -19,15 +19,7 @@ namespace ALROVAN
         [DllImport("kernel32.dll")]
         public static extern void OutputDebugString(string message);
 
-        public static string[] EFFECT = new string[] { "Off",
-                                                        "Static",
-                                                        "Breathing",
-                                                        "Comet",
-                                                        "Color Cycle",
-                                                        "Reactive",
-                                                        "Wave",
-                                                        "Battery_Mode"
-                                                    };
+        static public String[] EFFECT = { "Static", "Breathing", "Color Cycle" , "Reactive", "Wave", "Comet", "Battery Mode" }; 
 
         public static Lighting getInstance()
         {

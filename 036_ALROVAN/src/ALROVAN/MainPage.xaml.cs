@@ -435,7 +435,7 @@ namespace ALROVAN
             {
                 Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    SendDataToMainFrame.getInstance().SendCopyData(UInt32.Parse("30ff", System.Globalization.NumberStyles.AllowHexSpecifier),
+                    SendDataToMainFrame.getInstance().SendCopyData(Int32.Parse("30ff", System.Globalization.NumberStyles.AllowHexSpecifier),
                         UInt32.Parse("1906", System.Globalization.NumberStyles.AllowHexSpecifier).ToString());
                 }));
             });

@@ -8,7 +8,7 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 using System.Management;
 
-using MacroConfig = CysaTo_III.Define.MacroConfig;
+using MacroConfig = ElteVex.Define.MacroConfig;
 
 namespace ALROVAN
 {
@@ -16,6 +16,10 @@ namespace ALROVAN
     {
         private const int TIME_OUT = 3000;
         private const int WAIT_TIME = 10; 
+        // Values of the lighting report (0x51 0x28): byte 2 zone, byte 5 brightness, byte 9 direction.
+        public enum ZONE { LOGO = 0, WHEEL = 1, BASE = 2, MAX = 3 }
+        public enum BRIGHTNESS { LEVEL0 = 0, LEVEL25 = 1, LEVEL50 = 2, LEVEL75 = 3, LEVEL100 = 4 }
+        public enum DIRECTION { HL = 0, LH = 1 }
         public class Setstat_flag
         {
             public static bool bSetstat = false;
@@ -275,6 +279,8 @@ namespace ALROVAN
 
         public bool GetHandle(int iVid, int iPid, int iUsage, int iUsagePage)
         {
+            if (m_GetHidHandle == null)     // LoadSetting (DeviceInfo.Query) may come before MainPage, whose constructor runs LoadDll
+                LoadDll();
             if (m_hDevice != IntPtr.Zero)
             {
                 m_CloseHidHandle(m_hDevice ,m_olRead);
@@ -480,31 +486,31 @@ namespace ALROVAN
 
         public void LoadMacroSetting()
         {
-            CysaTo_III.DeviceControl.getInstance().MODULE_DIR = GetMainFrameDir();
-            CysaTo_III.DeviceControl.getInstance().LoadDll();
+            ElteVex.DeviceControl.getInstance().MODULE_DIR = GetMainFrameDir();
+            ElteVex.DeviceControl.getInstance().LoadDll();
 
             string strPath = string.Empty;
             if (DeviceInfo.getInstance().bWirelessMode)
-                CysaTo_III.DeviceControl.getInstance().GetSymbolicLink(0, 2821, 6408, out strPath);
+                ElteVex.DeviceControl.getInstance().GetSymbolicLink(0, 2821, 6408, out strPath);
             else
-                CysaTo_III.DeviceControl.getInstance().GetSymbolicLink(0, 2821, 6406, out strPath);
+                ElteVex.DeviceControl.getInstance().GetSymbolicLink(0, 2821, 6406, out strPath);
             string strInputStr = strPath.ToString();
             string[] strArray = strInputStr.Split('\\');
             string strDevicePathHead = strArray[strArray.Length - 1];
             string strPath1 = string.Empty;
             if (DeviceInfo.getInstance().bWirelessMode)
-                CysaTo_III.DeviceControl.getInstance().GetSymbolicLink(1, 2821, 6408, out strPath1);
+                ElteVex.DeviceControl.getInstance().GetSymbolicLink(1, 2821, 6408, out strPath1);
             else
-                CysaTo_III.DeviceControl.getInstance().GetSymbolicLink(1, 2821, 6406, out strPath1);
+                ElteVex.DeviceControl.getInstance().GetSymbolicLink(1, 2821, 6406, out strPath1);
             string strInputStr1 = strPath1.ToString();
             string[] strArray1 = strInputStr1.Split('\\');
             string strDevicePathHead1 = strArray1[strArray1.Length - 1];
 
-            CysaTo_III.DeviceControl.getInstance().devicePath.strKeyboard = @"\\.\" + strDevicePathHead + "_BriveriaFilter";
-            CysaTo_III.DeviceControl.getInstance().devicePath.strMouse = @"\\.\" + strDevicePathHead1 + "_BriveriaFilter";
+            ElteVex.DeviceControl.getInstance().devicePath.strKeyboard = @"\\.\" + strDevicePathHead + "_BriveriaFilter";
+            ElteVex.DeviceControl.getInstance().devicePath.strMouse = @"\\.\" + strDevicePathHead1 + "_BriveriaFilter";
 
-            WritePrivateProfileString("Device Path", "Keyboard", CysaTo_III.DeviceControl.getInstance().devicePath.strKeyboard, GetMainFrameDir() + @"\Mouse\ELVAVEL PUGIO II\Config_Pugio_II\config.ini");
-            WritePrivateProfileString("Device Path", "Mouse", CysaTo_III.DeviceControl.getInstance().devicePath.strMouse, GetMainFrameDir() + @"\Mouse\ELVAVEL PUGIO II\Config_Pugio_II\config.ini");
+            WritePrivateProfileString("Device Path", "Keyboard", ElteVex.DeviceControl.getInstance().devicePath.strKeyboard, GetMainFrameDir() + @"\Mouse\ELVAVEL PUGIO II\Config_Pugio_II\config.ini");
+            WritePrivateProfileString("Device Path", "Mouse", ElteVex.DeviceControl.getInstance().devicePath.strMouse, GetMainFrameDir() + @"\Mouse\ELVAVEL PUGIO II\Config_Pugio_II\config.ini");
 
             SetKeyLog(0, true);
 
@@ -575,7 +581,7 @@ namespace ALROVAN
             else if (iFuntionIndex == 2)
             {
                if(! m_macroConfig[index-1].strMacroName.Equals(""))
-                    CysaTo_III.DeviceControl.getInstance().SendMacroKey(CysaTo_III.Define.MACRO_DIR + "\\" + m_macroConfig[index -1].strMacroName + ".GMAC", 0);
+                    ElteVex.DeviceControl.getInstance().SendMacroKey(ElteVex.Define.MACRO_DIR + "\\" + m_macroConfig[index -1].strMacroName + ".GMAC", 0);
             }
             else if (iFuntionIndex == 3)//Windows shortcut
             {

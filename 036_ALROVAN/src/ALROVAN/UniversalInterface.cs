@@ -34,9 +34,9 @@ namespace ALROVAN
 
                 if (bLoadRF)
                 {
-                    pFwInfo.COMMAND_LINE = new string[3];
-                    pFwInfo.DISPLAY_NAME = new string[3];
-                    pFwInfo.VERSION = new string[3];
+                    pFwInfo.COMMAND_LINE = new string[2];
+                    pFwInfo.DISPLAY_NAME = new string[2];
+                    pFwInfo.VERSION = new string[2];
                     pFwInfo.AVAILABLE = new int[2];
 
                     pFwInfo.COMMAND_LINE[0] = "-s";

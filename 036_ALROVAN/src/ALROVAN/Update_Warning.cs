@@ -39,17 +39,17 @@ namespace ALROVAN
             key32 = Microsoft.Win32.Registry.CurrentUser;
             key32 = key32.OpenSubKey("Software", true);
             key32 = key32.OpenSubKey("BRIVERIA", true);
-            key32 = key32.CreateSubKey("CysaTo");
+            key32 = key32.CreateSubKey("ELVAVEL Armoury");
 
             key32 = Microsoft.Win32.Registry.CurrentUser;
             key32 = key32.OpenSubKey("Software", true);
             key32 = key32.OpenSubKey("BRIVERIA", true);
-            key32 = key32.OpenSubKey("CysaTo", true);
+            key32 = key32.OpenSubKey("ELVAVEL Armoury", true);
 
             key32 = Microsoft.Win32.Registry.CurrentUser;
             key32 = key32.OpenSubKey("Software", true);
             key32 = key32.OpenSubKey("BRIVERIA", true);
-            key32 = key32.OpenSubKey("CysaTo", true);
+            key32 = key32.OpenSubKey("ELVAVEL Armoury", true);
 
             if (this.ckSkip.IsChecked == true)
             {
