@@ -13,22 +13,6 @@ namespace Spatha
     public partial class Lighting : System.Windows.Controls.UserControl
     {
        
-        // Constructor
-        
-        private static SPATHALib.SPTDevice spDev = new SPATHALib.SPTDevice();
-        
-        public Lighting()
-        {
-            InitializeComponent();
-            spDev.setIDInterfaceMask(9);
-
-            this.Sync();
-            this.LightingRingUI();
-
-            this.CbEffectSelect(1);
-            this.UcStaticColorSelect(0xFF);
-        }
-
         // Named elements
 
         internal Canvas CvLighting;
@@ -533,6 +517,9 @@ namespace Spatha
             CkLogoArea = CreateCheckBox(AreaEffect_Checked);
             CkWheelArea = CreateCheckBox(AreaEffect_Checked);
             CkBaseArea = CreateCheckBox(AreaEffect_Checked);
+            CkLogoArea.Template = CreateTemplate("CheckBox", "<StackPanel Orientation='Horizontal' Background='Transparent'><CheckBox IsChecked='{TemplateBinding IsChecked}' IsHitTestVisible='False'/><TextBlock x:Name='TbAreaLogo'/></StackPanel>");
+            CkWheelArea.Template = CreateTemplate("CheckBox", "<StackPanel Orientation='Horizontal' Background='Transparent'><CheckBox IsChecked='{TemplateBinding IsChecked}' IsHitTestVisible='False'/><TextBlock x:Name='TbAreaScroll'/></StackPanel>");
+            CkBaseArea.Template = CreateTemplate("CheckBox", "<StackPanel Orientation='Horizontal' Background='Transparent'><CheckBox IsChecked='{TemplateBinding IsChecked}' IsHitTestVisible='False'/><TextBlock x:Name='TbAreaBase'/></StackPanel>");
             BtnDefault = CreateButton(Button_Click);
             BtnSave = CreateButton(Button_Click);
 
@@ -580,7 +567,16 @@ namespace Spatha
             slider.PreviewMouseLeftButtonDown += mouseDown;
             slider.PreviewMouseLeftButtonUp += mouseUp;
             slider.ValueChanged += valueChanged;
+            // GradientSlider paints the track rectangle RectSlider.
+            slider.Template = CreateTemplate("Slider", "<Grid><Rectangle x:Name='RectSlider' Height='6'/><Track x:Name='PART_Track' Minimum='{TemplateBinding Minimum}' Maximum='{TemplateBinding Maximum}' Value='{TemplateBinding Value}'><Track.Thumb><Thumb Width='10'/></Track.Thumb></Track></Grid>");
             return slider;
+        }
+
+        // The template parts that the Lighting code looks up by name.
+        private static ControlTemplate CreateTemplate(string strTargetType, string strContent)
+        {
+            return (ControlTemplate)System.Windows.Markup.XamlReader.Parse("<ControlTemplate xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' TargetType='"
+                + strTargetType + "'>" + strContent + "</ControlTemplate>");
         }
     }
 }

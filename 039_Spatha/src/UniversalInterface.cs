@@ -33,9 +33,9 @@ namespace Spatha
             DeviceInfo.getInstance().Query();
         }
 
-        public CysaTo_III.FwInfo GetFwInfo()
+        public ElteVex.FwInfo GetFwInfo()
         {
-            CysaTo_III.FwInfo fwInfo = new CysaTo_III.FwInfo();
+            ElteVex.FwInfo fwInfo = new ElteVex.FwInfo();
             DeviceInfo.getInstance().Query();
 
             bool bRetry = true;

@@ -5,8 +5,6 @@ using System.Windows.Media;
 using System.Security.Principal;
 using System.Security.Cryptography;
 using System.Net;
-using UltimateMouse;
-using MouseLight;
 using System.Resources;
 
 
@@ -14,7 +12,6 @@ using System.Management;
 using System.Net.NetworkInformation;
 using Microsoft.Win32;
 using System.Windows.Threading;
-using System.Windows.Controls.DataVisualization.Charting;
 
 namespace Spatha
 {
