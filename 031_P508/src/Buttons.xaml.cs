@@ -296,9 +296,9 @@ namespace P508
                         string sMacroName = IniHelper.getInstance().getConfig("Button " + (index + 1).ToString(), "Macro Name");
                         int iMacroNameIndex = 0;
                         bool bFindMacroName = false;
-                        if (System.IO.Directory.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro"))
+                        if (System.IO.Directory.Exists(ElteVex.Define.MACRO_DIR))
                         {
-                            foreach (string sFile in System.IO.Directory.GetFileSystemEntries(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro", "*.GMAC"))
+                            foreach (string sFile in System.IO.Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC"))
                             {
                                 if (System.IO.Path.GetFileNameWithoutExtension(sFile).Equals(sMacroName))
                                 {

@@ -81,7 +81,6 @@ namespace P508
             CvFunction.Children.Add(Calibration.getInstance());
             CvFunction.Children.Add(Power.getInstance());
 
-            CvFunction.Children.Add(LinkProgram.getInstance());
             Canvas.SetLeft(LinkProgram.getInstance(), 230);
             Canvas.SetTop(LinkProgram.getInstance(), 100);
 

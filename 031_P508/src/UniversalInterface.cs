@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using DEV_MOU_Handle_printfDLL_CS;
 
 namespace P508
 {
@@ -21,7 +20,7 @@ namespace P508
             DeviceInfo.getInstance().Query();
         }
 
-        public CysaTo_III.FwInfo GetFwInfo()
+        public ElteVex.FwInfo GetFwInfo()
         {
             OutputDebugString("[P508][UniversalInterface] GetFwInfo()");
 
@@ -29,7 +28,7 @@ namespace P508
                 return null;
 
             OutputDebugString("[P508][UniversalInterface] do GetFwInfo...");
-            CysaTo_III.FwInfo fw = new CysaTo_III.FwInfo();
+            ElteVex.FwInfo fw = new ElteVex.FwInfo();
             bool bLoaded = Protocol.getInstance().LoadDll();
 
             if( !bLoaded )

@@ -61,7 +61,7 @@ namespace P508LocalUpdate
         private void UpdateFW()
         {
             m_iReturnCode = -99;
-            string strLanguage = IniHelper.getInstance().GetProfileString("..\\..\\config.ini", "CysaTo", "Language");
+            string strLanguage = IniHelper.getInstance().GetProfileString("..\\..\\config.ini", "ELVAVEL Armoury", "Language");
             m_iLanguageCode = int.Parse(strLanguage);
             if (m_iLanguageCode == 0)
                 m_iLanguageCode = 1033;

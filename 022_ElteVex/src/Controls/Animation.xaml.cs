@@ -14,10 +14,15 @@ namespace ElteVex
         private System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer();
         private int m_count = 0;
 
+        // One spinner per plug-in: each plug-in places its spinner in its own page.
+        private static Dictionary<System.Reflection.Assembly, Animation> m_instances = new Dictionary<System.Reflection.Assembly, Animation>();
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Animation getInstance()
         {
-            if (null == m_instance)
-                m_instance = new Animation();
+            System.Reflection.Assembly caller = System.Reflection.Assembly.GetCallingAssembly();
+            if (!m_instances.TryGetValue(caller, out m_instance))
+                m_instances[caller] = m_instance = new Animation();
             return m_instance;
         }
 
