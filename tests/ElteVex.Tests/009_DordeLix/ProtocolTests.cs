@@ -1,3 +1,4 @@
+using ElteVex;
 using System;
 using System.IO;
 using System.Linq;
@@ -7,7 +8,7 @@ using DordeLix;
 using IxdaDex;
 using Xunit;
 
-namespace ElteVex.Tests.DordeLix
+namespace Tests_DordeLix
 {
     // The keyboard is stubs/interrupttransfer.c, built by the test build as Protocol/Interrupt/InterruptTransfer.dll
     // in the test folder, where Protocol loads it from.

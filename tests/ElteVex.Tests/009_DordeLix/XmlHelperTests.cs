@@ -1,10 +1,11 @@
+using ElteVex;
 using System.Collections.Generic;
 using System.IO;
 using DordeLix;
 using IxdaDex;
 using Xunit;
 
-namespace ElteVex.Tests.DordeLix
+namespace Tests_DordeLix
 {
     public class XmlHelperTests
     {

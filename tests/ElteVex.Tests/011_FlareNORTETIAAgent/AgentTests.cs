@@ -1,10 +1,11 @@
+using ElteVex;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using FlareNORTETIAAgent;
 using Xunit;
 
-namespace ElteVex.Tests.FlareNORTETIAAgent
+namespace Tests_FlareNORTETIAAgent
 {
     public class AgentTests
     {

@@ -1,7 +1,8 @@
+using ElteVex;
 using FW_Upgrade_503;
 using Xunit;
 
-namespace ElteVex.Tests.FWUpgrade503
+namespace Tests_FWUpgrade503
 {
     public class UpgradeRequestTests
     {

@@ -1,3 +1,4 @@
+using ElteVex;
 // Test stand-in for the pad behind InterruptTransfer.dll (not available here): it is handed to
 // MousePad_DALLATEC.Protocol in place of the DLL's write call, keeps the effect written to each area and
 // answers each command the way the Protocol waits for (same first two bytes; 0x12 0x03 gives the stored effect).
@@ -7,7 +8,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using MousePad_DALLATEC;
 
-namespace ElteVex.Tests.MousePadDALLATEC
+namespace Tests_MousePadDALLATEC
 {
     public class PadDevice
     {

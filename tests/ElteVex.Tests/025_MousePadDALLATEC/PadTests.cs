@@ -1,8 +1,9 @@
+using ElteVex;
 using System.Linq;
 using MousePad_DALLATEC;
 using Xunit;
 
-namespace ElteVex.Tests.MousePadDALLATEC
+namespace Tests_MousePadDALLATEC
 {
     using Define = MousePad_DALLATEC.Define;
     using DeviceInfo = MousePad_DALLATEC.DeviceInfo;

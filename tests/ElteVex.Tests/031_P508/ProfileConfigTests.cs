@@ -1,7 +1,8 @@
+using ElteVex;
 using System.IO;
 using Xunit;
 
-namespace ElteVex.Tests.P508
+namespace Tests_P508
 {
     using IniHelper = global::P508.IniHelper;
 

@@ -1,10 +1,11 @@
+using ElteVex;
 using System;
 using System.Linq;
 using GladiusII_Origin_COD;
 using P508;
 using Xunit;
 
-namespace ElteVex.Tests.P508
+namespace Tests_P508
 {
     using Define = global::P508.Define;
     using DeviceInfo = global::P508.DeviceInfo;

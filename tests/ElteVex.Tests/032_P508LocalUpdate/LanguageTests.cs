@@ -1,8 +1,9 @@
+using ElteVex;
 using System.IO;
 using P508LocalUpdate;
 using Xunit;
 
-namespace ElteVex.Tests.P508LocalUpdate
+namespace Tests_P508LocalUpdate
 {
     // The Update dialog's texts: the host's language from config.ini two folders above the tool
     // (Mouse\<Model Name>\..\..), then the string of that language from MultiLang_P508 beside the tool.

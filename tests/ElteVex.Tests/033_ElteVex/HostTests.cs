@@ -7,7 +7,7 @@ using ElteVex;
 using Microsoft.CSharp;
 using Xunit;
 
-namespace ElteVex.Tests.HostProgram
+namespace Tests_HostProgram
 {
     // The host's jobs that run without Windows: the module scan, opening a plug-in, the language switch, Sync,
     // the plug-ins' WM_COPYDATA query message and the firmware updater's exit code. HID presence goes through

@@ -1,3 +1,4 @@
+using ElteVex;
 // Stand-in for the mouse behind InterruptTransfer.dll (test use only): it takes the place of Protocol's write
 // call, keeps every report written, and hands the report that Reply builds to Protocol's own read callback.
 using System;
@@ -6,7 +7,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using ZENDEVIA;
 
-namespace ElteVex.Tests.ZENDEVIA
+namespace Tests_ZENDEVIA
 {
     public class FakeCore
     {

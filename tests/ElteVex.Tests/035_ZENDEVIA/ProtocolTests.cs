@@ -1,3 +1,4 @@
+using ElteVex;
 using System;
 using System.IO;
 using System.Linq;
@@ -5,7 +6,7 @@ using ZENDEVIA;
 using GladiusII_Origin_COD;
 using Xunit;
 
-namespace ElteVex.Tests.ZENDEVIA
+namespace Tests_ZENDEVIA
 {
     // The data behind the host API (GetFwInfo, SetEffect, Get/SetFrame, stats) and the firmware update decision.
     public class ProtocolTests

@@ -1,3 +1,4 @@
+using ElteVex;
 // Stand-in for the mouse behind InterruptTransfer.dll (test use only): it takes the place of Protocol's
 // write call, keeps every report written, and answers with the report that Reply builds (by default an
 // echo of the request, the device's acknowledgement). Protocol's read callback cannot run under Mono (it
@@ -8,7 +9,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using ALROVAN;
 
-namespace ElteVex.Tests.ALROVAN
+namespace Tests_ALROVAN
 {
     public class FakeMouse
     {

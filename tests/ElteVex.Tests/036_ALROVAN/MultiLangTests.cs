@@ -1,7 +1,8 @@
+using ElteVex;
 using ALROVAN;
 using Xunit;
 
-namespace ElteVex.Tests.ALROVAN
+namespace Tests_ALROVAN
 {
     public class MultiLangTests
     {

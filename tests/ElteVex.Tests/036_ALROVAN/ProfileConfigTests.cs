@@ -1,9 +1,10 @@
+using ElteVex;
 using System.IO;
 using System.Reflection;
 using ALROVAN;
 using Xunit;
 
-namespace ElteVex.Tests.ALROVAN
+namespace Tests_ALROVAN
 {
     using IniHelper = global::ALROVAN.IniHelper;
     // IniHelper reads the Config_Pugio_II folder beside the plug-in DLL, so these tests share that folder.

@@ -1,9 +1,10 @@
+using ElteVex;
 using System;
 using System.Linq;
 using ALROVAN;
 using Xunit;
 
-namespace ElteVex.Tests.ALROVAN
+namespace Tests_ALROVAN
 {
     using Define = global::ALROVAN.Define;
     public class ProtocolTests

@@ -1,8 +1,9 @@
+using ElteVex;
 using System.IO;
 using S54WL;
 using Xunit;
 
-namespace ElteVex.Tests.S54WL
+namespace Tests_S54WL
 {
     // The headset jobs through S54WL.Protocol and the HOSTAPI stand-in (stubs/S54WL), which keeps the headset's state.
     public class ProtocolTests

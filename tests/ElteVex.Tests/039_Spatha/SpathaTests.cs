@@ -1,10 +1,11 @@
+using ElteVex;
 using System.Linq;
 using System.Runtime.InteropServices;
 using global::Spatha;
 using SPATHALib;
 using Xunit;
 
-namespace ElteVex.Tests.Spatha
+namespace Tests_Spatha
 {
     using Define = global::Spatha.Define;
     using DeviceInfo = global::Spatha.DeviceInfo;

@@ -1,7 +1,8 @@
+using ElteVex;
 using System;
 using Xunit;
 
-namespace ElteVex.Tests.Controls
+namespace Tests_Controls
 {
     // The ColorPicker's conversions (ColorPicker.HSLtoRGB / RGBtoHSL hand on to these; the picker itself is WPF).
     public class ColorConversionTests

@@ -1,3 +1,4 @@
+using ElteVex;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -5,7 +6,7 @@ using System.Text;
 using System.Threading;
 using Xunit;
 
-namespace ElteVex.Tests.Host
+namespace Tests_Host
 {
     public class DeviceControlTests
     {

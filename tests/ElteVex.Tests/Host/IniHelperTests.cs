@@ -2,7 +2,7 @@ using System.IO;
 using ElteVex;
 using Xunit;
 
-namespace ElteVex.Tests.Host
+namespace Tests_Host
 {
     public class IniHelperTests
     {
