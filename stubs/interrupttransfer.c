@@ -1,11 +1,19 @@
 /* Stand-in for the vendor InterruptTransfer.dll that the keyboard Protocol (009_DordeLix) loads with
    LoadLibrary from <host>\Protocol\Interrupt (not the vendor DLL; there is no HID device here). It plays a
-   keyboard: GetHidHandle opens it for VID 0x0B05 / PID 0x18AF or 0x1821, InterruptTransfer_Write takes a
-   64-byte report, and the read thread started by SetInterruptTransferReadEvent hands each reply to the
+   keyboard: GetHidHandle opens it for VID 0x0B05 / PID 0x18AF or 0x1821 (009) or 0x1900 (047's XA03),
+   InterruptTransfer_Write takes a 64-byte report, and the read thread started by SetInterruptTransferReadEvent hands each reply to the
    callback. The keyboard keeps what is written with 0x51 <sub-code> (set writable data) and gives it back to
    0x52 <sub-code>; 0x12 replies with its firmware version or layout, 0x40 with its constant values, and the
-   other commands (0x41, 0x43, 0x50, 0x53) are acknowledged with their first two bytes. ITStub_LastWrite and
-   ITStub_WriteCount read back the reports written, for tests. */
+   other commands (0x41, 0x43, 0x50, 0x53) are acknowledged with their first two bytes. While the key log is on
+   (0x43 0x01, off with 0x43 0x00) it counts the keys pressed, and 0x43 0x80..0x82 reply with the counts, one
+   byte a key in matrix order (column * 8 + row), 56 a page. For tests: ITStub_LastWrite and ITStub_WriteCount
+   read back the reports written; ITStub_PressKey presses a key of the 16x8 matrix (for the key log);
+   ITStub_SetLayout sets the keyboard's layout bytes;
+   ITStub_Stored reads back what 0x51 <sub-code> last wrote.
+   It also plays the P506 mouse (030, PID 0x18E1, its own handle and read thread): three profiles (0x50 0x02 picks
+   one), each with three lighting zones (0x51 0x28 <zone, 3 = all>: effect, brightness, red, green, blue), nine
+   performance values (0x51 0x31 <type>) and eight buttons (0x51 0x21 <button's own code> <new code>), which 0x12 0x03,
+   0x12 0x04 and 0x12 0x05 give back; 0x12 0x00 answers its version, profile count and current profile. */
 #include <pthread.h>
 #include <stdint.h>
 #include <string.h>
@@ -15,21 +23,45 @@ typedef void (*read_cb)(uint8_t *data, int length);
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t ready = PTHREAD_COND_INITIALIZER;
-static uint8_t queue[2][64][64];     /* replies waiting, per interface */
-static int head[2], tail[2], open_handles;
+static uint8_t queue[3][64][64];     /* replies waiting, per interface */
+static int head[3], tail[3], open_handles;
 static uint8_t stored[256][64];       /* writable data by sub-code */
 static uint8_t last[64];
 static int writes;
 static const uint8_t version[4] = {0x05, 0x02, 0x01, 0x00};
-static const uint8_t layout[2] = {0x01, 0x02};
+static uint8_t layout[2] = {0x01, 0x02};
+static uint8_t counts[3 * 56];                            /* key log, column * 8 + row */
+static int keylog;
 static const uint8_t sizes[6] = {6, 16, 7, 16, 12, 4};   /* profiles, macros, groups, modes, menu order, records */
-static char device[2];                                    /* the two interfaces: control and 0xFFC0 */
+static char device[3];                                    /* the keyboard's control and 0xFFC0 interfaces, the mouse */
+
+static struct { uint8_t zone[3][5]; uint16_t perf[9]; uint16_t key[8]; } mouse[3];
+static const uint16_t button[8] = {496, 497, 498, 484, 485, 486, 488, 489};   /* the mouse's buttons, in 0x12 0x05 order */
+static int profile, mouse_ready;
+
+static void mouse_write(const uint8_t *out, uint8_t *r) {
+    if (!mouse_ready) { for (int p = 0; p < 3; p++) memcpy(mouse[p].key, button, sizeof button); mouse_ready = 1; }
+    r[2] = out[2];
+    switch (out[0] << 8 | out[1]) {
+    case 0x1200: memcpy(r + 4, version, 3); r[8] = 3; r[9] = 4; r[10] = (uint8_t)profile; break;
+    case 0x1203: for (int z = 0; z < 3; z++) memcpy(r + 4 + 5 * z, mouse[profile].zone[z], 5); break;
+    case 0x1204: memcpy(r + 4, mouse[profile].perf, sizeof mouse[profile].perf); break;
+    case 0x1205: memcpy(r + 4, mouse[profile].key, sizeof mouse[profile].key); break;
+    case 0x5002: if (out[2] < 3) profile = out[2]; break;
+    case 0x5121:
+        for (int i = 0; i < 8; i++) if (button[i] == (out[4] | out[5] << 8)) mouse[profile].key[i] = (uint16_t)(out[6] | out[7] << 8);
+        break;
+    case 0x5128: for (int z = 0; z < 3; z++) if (out[2] == z || out[2] == 3) memcpy(mouse[profile].zone[z], out + 4, 5); break;
+    case 0x5131: if (out[2] < 9) mouse[profile].perf[out[2]] = (uint16_t)(out[4] | out[5] << 8); break;
+    }
+}
 
 void *GetHidHandle(int vid, int pid, int usage, int usage_page, uint8_t *report_id) {
-    if (vid != 0x0B05 || (pid != 0x18AF && pid != 0x1821)) return NULL;
+    if (vid != 0x0B05 || (pid != 0x18AF && pid != 0x1821 && pid != 0x1900 && pid != 0x18E1)) return NULL;
     pthread_mutex_lock(&lock);
     open_handles++;
     pthread_mutex_unlock(&lock);
+    if (pid == 0x18E1) return &device[2];
     return usage_page == 0xFFC0 ? &device[1] : &device[0];
 }
 
@@ -57,11 +89,16 @@ int InterruptTransfer_Write(void *handle, uint8_t report_id, const uint8_t *out)
     pthread_mutex_lock(&lock);
     memcpy(last, out, 64);
     writes++;
-    switch (out[0]) {
+    if ((char *)handle == &device[2]) mouse_write(out, r);
+    else switch (out[0]) {
     case 0x51: memcpy(stored[out[1]], out, 64); break;
     case 0x52: memcpy(r + 2, stored[out[1]] + 2, 62); break;
     case 0x12: if (out[1] == 0x12) memcpy(r + 4, layout, 2); else memcpy(r + 4, version, 4); break;
     case 0x40: if (out[1] == 0x20) memcpy(r + 4, sizes, 6); break;
+    case 0x43:
+        if (out[1] <= 1) keylog = out[1];
+        else if (out[1] >= 0x80 && out[1] <= 0x82) memcpy(r + 4, counts + (out[1] - 0x80) * 56, 56);
+        break;
     }
     reply((char *)handle - device, r);
     pthread_mutex_unlock(&lock);
@@ -87,3 +124,13 @@ void SetInterruptTransferReadEvent(void *handle, overlapped *ol, read_cb cb) {
 void ITStub_LastWrite(uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, last, 64); pthread_mutex_unlock(&lock); }
 
 int ITStub_WriteCount(void) { return writes; }
+
+void ITStub_PressKey(int col, int row) {
+    pthread_mutex_lock(&lock);
+    if (keylog && counts[col * 8 + row] < 255) counts[col * 8 + row]++;
+    pthread_mutex_unlock(&lock);
+}
+
+void ITStub_SetLayout(uint8_t size, uint8_t language) { layout[0] = size; layout[1] = language; }
+
+void ITStub_Stored(int code, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, stored[code & 0xFF], 64); pthread_mutex_unlock(&lock); }

@@ -330,7 +330,7 @@ namespace ZALDENIX
                 if (cbColorPattern00_Wave.IsSelected)   //static
                 {
                     iSelectedCombobox = 0;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_2_list_1n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_2_list_1n.png"));
                     ImgWaveComboboxitem.Source = bitmapImage;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[0];
@@ -345,7 +345,7 @@ namespace ZALDENIX
                 if (cbColorPattern01_Wave.IsSelected)   //breathing
                 {
                     iSelectedCombobox = 1;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_3_list_2n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_3_list_2n.png"));
                     ImgWaveComboboxitem.Source = bitmapImage;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[1];
@@ -360,7 +360,7 @@ namespace ZALDENIX
                 if (cbColorPattern02_Wave.IsSelected)   //flashing
                 {
                     iSelectedCombobox = 2;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_4_list_3n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_4_list_3n.png"));
                     ImgWaveComboboxitem.Source = bitmapImage;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[2];
@@ -375,7 +375,7 @@ namespace ZALDENIX
                 if (cbColorPattern03_Wave.IsSelected)   //meteor
                 {
                     iSelectedCombobox = 3;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_5_list_4n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_5_list_4n.png"));
                     ImgWaveComboboxitem.Source = bitmapImage;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[3];
@@ -390,7 +390,7 @@ namespace ZALDENIX
                 if (cbColorPattern04_Wave.IsSelected)   //tail
                 {
                     iSelectedCombobox = 4;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_6_list_5n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_6_list_5n.png"));
                     ImgWaveComboboxitem.Source = bitmapImage;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[4];
@@ -405,7 +405,7 @@ namespace ZALDENIX
                 if (cbColorPattern05_Wave.IsSelected)
                 {
                     iSelectedCombobox = 5;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_7_list_4n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_7_list_4n.png"));
                     ImgWaveComboboxitem.Source = bitmapImage;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[5];
@@ -443,7 +443,7 @@ namespace ZALDENIX
                 if (cbColorPattern00_Ripple.IsSelected)   //static
                 {
                     iSelectedCombobox_Ripple = 0;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_2_list_1n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_2_list_1n.png"));
                     ImgRippleComboboxitem.Source = bitmapImage;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[0];
@@ -458,7 +458,7 @@ namespace ZALDENIX
                 if (cbColorPattern01_Ripple.IsSelected)   //breathing
                 {
                     iSelectedCombobox_Ripple = 1;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_3_list_2n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_3_list_2n.png"));
                     ImgRippleComboboxitem.Source = bitmapImage;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[1];
@@ -473,7 +473,7 @@ namespace ZALDENIX
                 if (cbColorPattern02_Ripple.IsSelected)   //flashing
                 {
                     iSelectedCombobox_Ripple = 2;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_4_list_3n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_4_list_3n.png"));
                     ImgRippleComboboxitem.Source = bitmapImage;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[2];
@@ -488,7 +488,7 @@ namespace ZALDENIX
                 if (cbColorPattern03_Ripple.IsSelected)   //meteor
                 {
                     iSelectedCombobox_Ripple = 3;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_5_list_4n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_5_list_4n.png"));
                     ImgRippleComboboxitem.Source = bitmapImage;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[3];
@@ -503,7 +503,7 @@ namespace ZALDENIX
                 if (cbColorPattern04_Ripple.IsSelected)   //tail
                 {
                     iSelectedCombobox_Ripple = 4;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_6_list_5n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_6_list_5n.png"));
                     ImgRippleComboboxitem.Source = bitmapImage;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[4];
@@ -518,7 +518,7 @@ namespace ZALDENIX
                 if (cbColorPattern05_Ripple.IsSelected)
                 {
                     iSelectedCombobox_Ripple = 5;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_7_list_4n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_7_list_4n.png"));
                     ImgRippleComboboxitem.Source = bitmapImage;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[5];

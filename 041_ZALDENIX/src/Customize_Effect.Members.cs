@@ -63,6 +63,7 @@ namespace ZALDENIX
         {
             m_instance = this;
             BuildLayout();
+            PlaceLayout();
             Content = MainCanvas;
             for (int i = 0; i < PATTERN_SIZE; i++)
             {
@@ -87,7 +88,16 @@ namespace ZALDENIX
                 for (int j = 0; j < ROW; j++)
                     CheckArrary[i, j] = new PRIVALIOKeyCheck();
             foreach (string strEffect in EFFECT)
-                lvAddEffect.Items.Add(strEffect);
+                lvAddEffect.Items.Add(new ListViewItem { Content = strEffect });
+            Lighting.Wire(ucColorPicker_Static, OnTextChanged_Static, OnMouseLeftButtonDown_Static, OnPreviewMouseMove_Static, ucColorR_Static, ucColorG_Static, ucColorB_Static);
+            Lighting.Wire(ucColorPicker_Breathing, OnTextChanged_Breathing, OnMouseLeftButtonDown_Breathing, OnPreviewMouseMove_Breathing, ucColorR_Breathing, ucColorG_Breathing, ucColorB_Breathing);
+            Lighting.Wire(ucColorPicker_Wave, OnTextChanged_Wave, OnMouseLeftButtonDown_Wave, OnPreviewMouseMove_Wave, ucColorR_Wave, ucColorG_Wave, ucColorB_Wave);
+            Lighting.Wire(ucColorPicker_Ripple, OnTextChanged_Ripple, OnMouseLeftButtonDown_Ripple, OnPreviewMouseMove_Ripple, ucColorR_Ripple, ucColorG_Ripple, ucColorB_Ripple);
+            Lighting.Wire(ucColorPicker_Reactive, OnTextChanged_Reactive, OnMouseLeftButtonDown_Reactive, OnPreviewMouseMove_Reactive, ucColorR_Reactive, ucColorG_Reactive, ucColorB_Reactive);
+            Lighting.Wire(ucColorPicker_StarryNight, OnTextChanged_StarryNight, OnMouseLeftButtonDown_StarryNight, OnPreviewMouseMove_StarryNight, ucColorR_StarryNight, ucColorG_StarryNight, ucColorB_StarryNight);
+            Lighting.Wire(ucColorPicker_Quicksand, OnTextChanged_Quicksand, OnMouseLeftButtonDown_Quicksand, OnPreviewMouseMove_Quicksand, ucColorR_Quicksand, ucColorG_Quicksand, ucColorB_Quicksand);
+            Lighting.Wire(ucColorPicker_Current, OnTextChanged_Current, OnMouseLeftButtonDown_Current, OnPreviewMouseMove_Current, ucColorR_Current, ucColorG_Current, ucColorB_Current);
+            Lighting.Wire(ucColorPicker_RainDrop, OnTextChanged_RainDrop, OnMouseLeftButtonDown_RainDrop, OnPreviewMouseMove_RainDrop, ucColorR_RainDrop, ucColorG_RainDrop, ucColorB_RainDrop);
         }
 
         // One checkbox per real key of the 16x8 matrix (KeyTable.KEY_CODE non-zero), placed on the 105-key layout.

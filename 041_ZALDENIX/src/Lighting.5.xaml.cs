@@ -579,7 +579,7 @@ namespace ZALDENIX
                 Interface.getInstance().setEffect(6, EModeData);
             }
             //Quicksand
-            else if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "QuickSand")) == true)
+            else if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "Quicksand")) == true)
             {
                 if (RbtnSpeedSlow_Quicksand.IsChecked == true) { EModeData[0].iSpeed = 11; }
                 if (RbtnSpeedMedium_Quicksand.IsChecked == true) { EModeData[0].iSpeed = 7; }

@@ -127,7 +127,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 0;
                     iWaveSelectedPattern = 0;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_2_list_1n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_2_list_1n.png"));
                     ImgWaveComboboxitem.Source = bitmap;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[0];
@@ -138,7 +138,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 1;
                     iWaveSelectedPattern = 1;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_3_list_2n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_3_list_2n.png"));
                     ImgWaveComboboxitem.Source = bitmap;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[1];
@@ -148,7 +148,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 2;
                     iWaveSelectedPattern = 2;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_4_list_3n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_4_list_3n.png"));
                     ImgWaveComboboxitem.Source = bitmap;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[2];
@@ -158,7 +158,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 3;
                     iWaveSelectedPattern = 3;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_5_list_4n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_5_list_4n.png"));
                     ImgWaveComboboxitem.Source = bitmap;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[3];
@@ -168,7 +168,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 4;
                     iWaveSelectedPattern = 4;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_6_list_5n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_6_list_5n.png"));
                     ImgWaveComboboxitem.Source = bitmap;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[4];
@@ -178,7 +178,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 5;
                     iWaveSelectedPattern = 5;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_7_list_4n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_7_list_4n.png"));
                     ImgWaveComboboxitem.Source = bitmap;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[5];
@@ -214,7 +214,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 0;
                     iRippleSelectedPattern = 0;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_2_list_1n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_2_list_1n.png"));
                     ImgRippleComboboxitem.Source = bitmap;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[0];
@@ -225,7 +225,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 1;
                     iRippleSelectedPattern = 1;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_3_list_2n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_3_list_2n.png"));
                     ImgRippleComboboxitem.Source = bitmap;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[1];
@@ -235,7 +235,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 2;
                     iRippleSelectedPattern = 2;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_4_list_3n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_4_list_3n.png"));
                     ImgRippleComboboxitem.Source = bitmap;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[2];
@@ -245,7 +245,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 3;
                     iRippleSelectedPattern = 3;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_5_list_4n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_5_list_4n.png"));
                     ImgRippleComboboxitem.Source = bitmap;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[3];
@@ -255,7 +255,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 4;
                     iRippleSelectedPattern = 4;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_6_list_5n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_6_list_5n.png"));
                     ImgRippleComboboxitem.Source = bitmap;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[4];
@@ -265,7 +265,7 @@ namespace ZALDENIX
                 {
                     iSelectedCombobox = 5;
                     iRippleSelectedPattern = 5;
-                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/TUF GAMING K7/Resource_ZALDENIX/ComboBox/point_patten/top_7_list_4n.png"));
+                    bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri ("pack://siteoforigin:,,,/Keyboard/ZALDENIX/Resource_ZALDENIX/ComboBox/point_patten/top_7_list_4n.png"));
                     ImgRippleComboboxitem.Source = bitmap;
                     rect = RectRippleComboboxitem;
                     rect.Fill = linearBrush_Ripple[5];

@@ -35,6 +35,8 @@ namespace ZALDENIX
         {
             m_instance = this;
             InitializeComponent();
+            foreach (string strEffect in EFFECT)
+                cbEffect.Items.Add(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, strEffect));
             IsVisibleChanged += _IsVisibleChanged;
             MakeColorPattern_Wave();
             MakeColorPattern_Ripple();
@@ -56,7 +58,8 @@ namespace ZALDENIX
             loadingAnimation.Visibility = Visibility.Hidden;
         }
 
-        private static void Wire(ColorPicker picker, TextChangedEventHandler textChanged, MouseButtonEventHandler mouseDown, MouseEventHandler mouseMove, params NumericUpDown[] rgb)
+        // The colour picker's own mouse handlers and its R/G/B boxes' text handler (both pages use it).
+        internal static void Wire(ColorPicker picker, TextChangedEventHandler textChanged, MouseButtonEventHandler mouseDown, MouseEventHandler mouseMove, params NumericUpDown[] rgb)
         {
             picker.MouseLeftButtonDown += mouseDown;
             picker.PreviewMouseMove += mouseMove;

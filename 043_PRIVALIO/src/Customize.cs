@@ -86,7 +86,9 @@ namespace PRIVALIO
                 Canvas.SetZIndex(Loadinganimation, 115);
                 Loadinganimation.Visibility = Visibility.Collapsed;
 
-
+                // The macro slots of a profile: the last ones hold the Windows shortcuts (execueChange).
+                if (Protocol.getInstance().getConstantValue((int)Command.GetConstantValue_All, out _info))
+                    SIZE_MACRO_EACH_PROFILE = _info.constantValue.byteSizeMacroEachProfile;
             }
             catch (Exception exError)
             {
@@ -182,10 +184,6 @@ namespace PRIVALIO
                 {
                     return KeyTable.KEY_NAME_TR[iCol, iRow];
                 }
-                else if (m_bLayoutType[1] == 21)//CZE
-                {
-                    return KeyTable.KEY_NAME_CZ[iCol, iRow];
-                }
                 else if (m_bLayoutType[1] == 25)//Hong Kong
                 {
                     return KeyTable.KEY_NAME[iCol, iRow];
@@ -193,14 +191,6 @@ namespace PRIVALIO
                 else if (m_bLayoutType[1] == 24)//Iceland
                 {
                     return KeyTable.KEY_NAME[iCol, iRow];
-                }
-                else if (m_bLayoutType[1] == 19)//UK Wireless
-                {
-                    return KeyTable.KEY_NAME_WB[iCol, iRow];
-                }
-                else if (m_bLayoutType[1] == 20)//SW/GE/FR
-                {
-                    return KeyTable.KEY_NAME_SW[iCol, iRow];
                 }
             }
             #endregion TUF Keyboard
@@ -293,23 +283,11 @@ namespace PRIVALIO
                 {
                     return KeyTable.VIRTUAL_KEY_CODE_TR[iCol, iRow];
                 }
-                else if (m_bLayoutType[1] == 21)//CZE
-                {
-                    return KeyTable.VIRTUAL_KEY_CODE_CZ[iCol, iRow];
-                }
                 else if (m_bLayoutType[1] == 25)//Hong Kong
                 {
                 }
                 else if (m_bLayoutType[1] == 24)//Iceland
                 {
-                }
-                else if (m_bLayoutType[1] == 19)//UK Wireless
-                {
-                    return KeyTable.VIRTUAL_KEY_CODE_WB[iCol, iRow];
-                }
-                else if (m_bLayoutType[1] == 20)//SW/GE/FR Wireless
-                {
-                    return KeyTable.VIRTUAL_KEY_CODE_SW[iCol, iRow];
                 }
             }
             #endregion TUF Keyboard

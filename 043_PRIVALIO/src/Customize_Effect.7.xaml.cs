@@ -3,14 +3,6 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 using System.IO.Ports;
 using System.Windows.Interop;
-using KeyboardButton;
-using KB_SDK.Customize_CS;
-using UWP_RGB_Dashboard;
-using MallocGaming;
-using Do_Keyboard.Customize_CS;
-using Control_Panel_userControl;
-using Aura_SDK.Customize_CS;
-using PRIVALIO.Customize_CS;
 
 namespace PRIVALIO
 {

@@ -8,13 +8,9 @@ using System.Windows.Media.Effects;
 using System.Windows.Shapes;
 using Microsoft.Win32;
 
-using HS = ColorPicker.HSLColor;
-using HSL = ColorPicker.HSLColor;
-using RGB = ColorPicker.RGBColor;
 
 
 
-using HID = PRIVALIO.HidFunctions;
 
 namespace PRIVALIO
 {

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Microsoft.Win32;
 using System.Collections.Generic;
-using Ini;
 using System.Windows.Threading;
 using System.Windows.Ink;
 

@@ -3,12 +3,10 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using PRIVALIO.KeyControl;
 using System.Security.Permissions;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Microsoft.Win32;
-using PRIVALIO.Properties;
 
 namespace PRIVALIO
 {

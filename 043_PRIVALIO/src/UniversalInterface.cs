@@ -13,9 +13,9 @@ namespace PRIVALIO
             DeviceInfo.getInstance().get();
         }
 
-        public CysaTo_III.FwInfo GetFwInfo()
+        public ElteVex.FwInfo GetFwInfo()
         {
-            CysaTo_III.FwInfo rFwInfo = new CysaTo_III.FwInfo();
+            ElteVex.FwInfo rFwInfo = new ElteVex.FwInfo();
             rFwInfo.COMMAND_LINE = new string[2];
             rFwInfo.DISPLAY_NAME = new string[2];
             rFwInfo.VERSION = new string[2];
@@ -99,9 +99,9 @@ namespace PRIVALIO
             MainPage.getInstance().LoadMultiLanguages(iLanguageCode);
         }
 
-        public CysaTo_III.KeyTable.KeyboardLayoutInfo GetLayoutInfo()
+        public ElteVex.KeyTable.KeyboardLayoutInfo GetLayoutInfo()
         {
-            CysaTo_III.KeyTable.KeyboardLayoutInfo rLayoutInfo = new CysaTo_III.KeyTable.KeyboardLayoutInfo();
+            ElteVex.KeyTable.KeyboardLayoutInfo rLayoutInfo = new ElteVex.KeyTable.KeyboardLayoutInfo();
 
             byte[] aReadData;
             aReadData = PRIVALIO.Interface.getInstance().getPRIVALIOLayout();

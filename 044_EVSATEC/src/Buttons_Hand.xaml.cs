@@ -263,9 +263,9 @@ namespace EVSATEC
                        
                         int iNumOfMacro = 0;
                         bool bIsFound = false;
-                        if (System.IO.Directory.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro") == true)
+                        if (System.IO.Directory.Exists(ElteVex.Define.MACRO_DIR) == true)
                         {
-                            foreach (string item in System.IO.Directory.GetFileSystemEntries(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro", "*.GMAC"))
+                            foreach (string item in System.IO.Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC"))
                             {
                                 if (System.IO.Path.GetFileNameWithoutExtension(item).Equals(sSearchStr))
                                 {
@@ -496,7 +496,7 @@ namespace EVSATEC
                 if (m_keyCode.iMiddleButton != 498) Protocol.getInstance().ChangeKey(498, 498);
                 if (m_keyCode.iScrollUp != 488) Protocol.getInstance().ChangeKey(488, 488);
                 if (m_keyCode.iScrollDown != 489) Protocol.getInstance().ChangeKey(489, 489);
-                if (m_keyCode.iDPI1 != 486) Protocol.getInstance().ChangeKey(487, 487);
+                if (m_keyCode.iDPI1 != 486) Protocol.getInstance().ChangeKey(486, 486);
                 if (m_keyCode.iButton4 != 484) Protocol.getInstance().ChangeKey(484, 484);
                 if (m_keyCode.iButton5 != 485) Protocol.getInstance().ChangeKey(485, 485);
                 Protocol.getInstance().SaveProfile();

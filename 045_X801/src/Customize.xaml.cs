@@ -153,8 +153,7 @@ namespace X801
         {
             if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_TYPE] == (int)CybeLioLayoutSize.CYBELIO_LAYOUT_105)
             {
-                if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_CZ) { return KeyTable.KEY_NAME_CZ[iCol, iRow]; }
-                else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_DE) { return KeyTable.KEY_NAME_DE[iCol, iRow]; }
+                if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_DE) { return KeyTable.KEY_NAME_DE[iCol, iRow]; }
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_DEFAULT)
                 {
                     if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_TYPE] == (int)CybeLioLayoutSize.CYBELIO_LAYOUT_105)
@@ -169,12 +168,9 @@ namespace X801
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_PT) { return KeyTable.KEY_NAME_PT[iCol, iRow]; }
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_ES) { return KeyTable.KEY_NAME_ES[iCol, iRow]; }
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_TR) { return KeyTable.KEY_NAME_TR[iCol, iRow]; }
-                else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_WB) { return KeyTable.KEY_NAME_WB[iCol, iRow]; }
-                else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_SW) { return KeyTable.KEY_NAME_SW[iCol, iRow]; }
             }
             else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_TYPE] == (int)CybeLioLayoutSize.CYBELIO_LAYOUT_104)
             {
-                if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_JP) { return KeyTable.KEY_NAME_JP[iCol, iRow]; }
             }
             return KeyTable.KEY_NAME[iCol, iRow];
         }
@@ -193,13 +189,10 @@ namespace X801
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_FR) { return KeyTable.VIRTUAL_KEY_CODE_FR[iCol, iRow]; }
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_HU) { return KeyTable.VIRTUAL_KEY_CODE_HU[iCol, iRow]; }
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_IT) { return KeyTable.VIRTUAL_KEY_CODE_IT[iCol, iRow]; }
-                else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_JP) { return KeyTable.VIRTUAL_KEY_CODE_JP[iCol, iRow]; }
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_NO) { return KeyTable.VIRTUAL_KEY_CODE_NO[iCol, iRow]; }
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_PT) { return KeyTable.VIRTUAL_KEY_CODE_PT[iCol, iRow]; }
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_ES) { return KeyTable.VIRTUAL_KEY_CODE_ES[iCol, iRow]; }
                 else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_TR) { return KeyTable.VIRTUAL_KEY_CODE_TR[iCol, iRow]; }
-                else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_WB) { return KeyTable.VIRTUAL_KEY_CODE_WB[iCol, iRow]; }
-                else if (m_bLayoutType[(int)CybeLioLayout.CYBELIO_LAYOUT_HOTKEY] == (int)CybeLioLayoutType.CYBELIO_SW) { return KeyTable.VIRTUAL_KEY_CODE_SW[iCol, iRow]; }
             }
             return KeyTable.VIRTUAL_KEY_CODE[iCol, iRow];
         }
@@ -1001,9 +994,9 @@ namespace X801
                 case (int)CybeLioOperation.CYBELIO_OPERATION_ASSIGNED_MACRO:
                     if (KeyAssignment.getInstance().iAssignedMacro[i, j] >= 0)
                     {
-                        if (Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro\"))
+                        if (Directory.Exists(ElteVex.Define.MACRO_DIR + @"\"))
                         {
-                            string[] strMacroList = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro\" + 
+                            string[] strMacroList = File.ReadAllText(ElteVex.Define.MACRO_DIR + @"\" + 
                             KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split('\n');
                             int iAssignedMacro = KeyAssignment.getInstance().iAssignedMacro[i, j];
                             Interface.getInstance().cancelMacro(Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strAssignedMacro));

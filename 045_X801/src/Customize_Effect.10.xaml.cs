@@ -14,52 +14,6 @@ namespace X801
 {
     public partial class Customize_Effect : UserControl
     {
-        [DllImport("kernel32.dll", EntryPoint = "OutputDebugString")]
-        public static extern void OutputDebugString(string message);
-
-        public const int COL = 16;
-        private const int EFFECT_SIZE = 104;
-        private const int Brightness_100 = 100;
-        
-        private SelectedNum rbSelected;
-        double dSelectElement;
-        //For recording Effect control.
-        int[] iEffect_Number;
-        int iPatternCanvasCount_Wave,iPatternCanvasCount_Ripple; //For wave or ripple colorpattern canvas use.
-        int[] m_iEffectId;
-        bool[, ,] m_bCheckedKey;
-        public CheckBox[,] ckKey;
-        // Delete effect mode cklist listview Items
-        bool m_bDeleteEffect;
-        bool m_bDotSetEffect;
-        //check table flag
-        bool m_bLoadWave = false;
-        bool m_bLoadRipple = false;
-        bool m_bMultiSaveflag = false;
-        //check list-view flag
-        bool m_bckAllflag = false, m_bckWASDflag = false, m_bckQWERflag = false, m_bckNumbersflag = false,
-            m_bckFnKeysflag = false, m_bckArrowKeysflag = false;
-        // Gaming presets flag
-        bool m_bGamePresetflag = false;
-        //check list-view index count and repeat count
-        int iSameIndex = 0;
-        //listview
-        bool m_bckAllChecked = false, m_bckQWERChecked = false, m_bckWASDChecked = false,
-            m_bckNumbersChecked = false, m_bckFnKeysChecked = false, m_bckArrowKeysChecked = false;
-        int count = 0;
-        //For colorpattern Wave side
-        int iSelectedCombobox, iSelectedCombobox_Ripple;
-        //需要統一長度的顏色數量
-        LinearGradientBrush[] linearBrush;
-        LinearGradientBrush[] linearBrush_Ripple;
-        Rectangle rect;
-        //宣告一個收集Groupbox中rb的集合
-        List<RadioButton> rbbtnColorBar;
-        List<RadioButton> rbbtnColorBar_Ripple;
-        public LoadingAnimation loadingCEanimation;
-        //宣告
-        ProtocolInfo m_protocolInfo = new ProtocolInfo();
-        CustomEffectInfo m_customEffectInfo = new CustomEffectInfo();
         //==============================================================================================
         void OnClick_Dots(object sender, RoutedEventArgs e)
         {

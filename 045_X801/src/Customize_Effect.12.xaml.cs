@@ -116,15 +116,15 @@ namespace X801
 			{
 				m_bUsingPicker = true;
 				ColorElements unit = m_colorPicker[lvEffect.SelectedIndex].HSLtoRGB(slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
-				m_colorR[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.R));
-				m_colorG[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.G));
-				m_colorB[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.B));
+				m_colorR[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.R));
+				m_colorG[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.G));
+				m_colorB[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.B));
 
-				m_settings[lvEffect.SelectedIndex].iColor[0] = (int)Math.Round(unit.R);
-				m_settings[lvEffect.SelectedIndex].iColor[1] = (int)Math.Round(unit.G);
-				m_settings[lvEffect.SelectedIndex].iColor[2] = (int)Math.Round(unit.B);
+				m_settings[lvEffect.SelectedIndex].iColor[0] = (int)Math.Round((double)unit.R);
+				m_settings[lvEffect.SelectedIndex].iColor[1] = (int)Math.Round((double)unit.G);
+				m_settings[lvEffect.SelectedIndex].iColor[2] = (int)Math.Round((double)unit.B);
 
-				SetHSLParamsFromRGB((int)Math.Round(unit.R), (int)Math.Round(unit.G), (int)Math.Round(unit.B));
+				SetHSLParamsFromRGB((int)Math.Round((double)unit.R), (int)Math.Round((double)unit.G), (int)Math.Round((double)unit.B));
 
 				m_bUsingPicker = false;
 				btnSave.IsEnabled = true;
@@ -143,15 +143,15 @@ namespace X801
 					return;
 				m_bUsingPicker = true;
 				ColorElements unit = m_colorPicker[lvEffect.SelectedIndex].HSLtoRGB(slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
-				m_colorR[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.R));
-				m_colorG[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.G));
-				m_colorB[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.B));
+				m_colorR[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.R));
+				m_colorG[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.G));
+				m_colorB[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.B));
 
-				m_settings[lvEffect.SelectedIndex].iColor[0] = (int)Math.Round(unit.R);
-				m_settings[lvEffect.SelectedIndex].iColor[1] = (int)Math.Round(unit.G);
-				m_settings[lvEffect.SelectedIndex].iColor[2] = (int)Math.Round(unit.B);
+				m_settings[lvEffect.SelectedIndex].iColor[0] = (int)Math.Round((double)unit.R);
+				m_settings[lvEffect.SelectedIndex].iColor[1] = (int)Math.Round((double)unit.G);
+				m_settings[lvEffect.SelectedIndex].iColor[2] = (int)Math.Round((double)unit.B);
 
-				SetHSLParamsFromRGB((int)Math.Round(unit.R), (int)Math.Round(unit.G), (int)Math.Round(unit.B));
+				SetHSLParamsFromRGB((int)Math.Round((double)unit.R), (int)Math.Round((double)unit.G), (int)Math.Round((double)unit.B));
 
 				m_bUsingPicker = false;
 				btnSave.IsEnabled = true;
@@ -385,15 +385,15 @@ namespace X801
 				m_bUsingPicker = true;
 				m_bReactiveColor = true;
 				ColorElements unit = m_colorPicker[lvEffect.SelectedIndex].HSLtoRGB(slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
-				m_colorR[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.R));
-				m_colorG[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.G));
-				m_colorB[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.B));
+				m_colorR[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.R));
+				m_colorG[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.G));
+				m_colorB[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.B));
 
-				m_settings[lvEffect.SelectedIndex].iColor[0] = (int)Math.Round(unit.R);
-				m_settings[lvEffect.SelectedIndex].iColor[1] = (int)Math.Round(unit.G);
-				m_settings[lvEffect.SelectedIndex].iColor[2] = (int)Math.Round(unit.B);
+				m_settings[lvEffect.SelectedIndex].iColor[0] = (int)Math.Round((double)unit.R);
+				m_settings[lvEffect.SelectedIndex].iColor[1] = (int)Math.Round((double)unit.G);
+				m_settings[lvEffect.SelectedIndex].iColor[2] = (int)Math.Round((double)unit.B);
 
-				SetHSLParamsFromRGB((int)Math.Round(unit.R), (int)Math.Round(unit.G), (int)Math.Round(unit.B));
+				SetHSLParamsFromRGB((int)Math.Round((double)unit.R), (int)Math.Round((double)unit.G), (int)Math.Round((double)unit.B));
 
 				m_bUsingPicker = false;
 				btnSave.IsEnabled = true;
@@ -413,15 +413,15 @@ namespace X801
 				m_bUsingPicker = true;
 				m_bReactiveColor = true;
 				ColorElements unit = m_colorPicker[lvEffect.SelectedIndex].HSLtoRGB(slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
-				m_colorR[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.R));
-				m_colorG[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.G));
-				m_colorB[lvEffect.SelectedIndex].setValue((int)Math.Round(unit.B));
+				m_colorR[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.R));
+				m_colorG[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.G));
+				m_colorB[lvEffect.SelectedIndex].setValue((int)Math.Round((double)unit.B));
 
-				m_settings[lvEffect.SelectedIndex].iColor[0] = (int)Math.Round(unit.R);
-				m_settings[lvEffect.SelectedIndex].iColor[1] = (int)Math.Round(unit.G);
-				m_settings[lvEffect.SelectedIndex].iColor[2] = (int)Math.Round(unit.B);
+				m_settings[lvEffect.SelectedIndex].iColor[0] = (int)Math.Round((double)unit.R);
+				m_settings[lvEffect.SelectedIndex].iColor[1] = (int)Math.Round((double)unit.G);
+				m_settings[lvEffect.SelectedIndex].iColor[2] = (int)Math.Round((double)unit.B);
 
-				SetHSLParamsFromRGB((int)Math.Round(unit.R), (int)Math.Round(unit.G), (int)Math.Round(unit.B));
+				SetHSLParamsFromRGB((int)Math.Round((double)unit.R), (int)Math.Round((double)unit.G), (int)Math.Round((double)unit.B));
 
 				m_bUsingPicker = false;
 				btnSave.IsEnabled = true;

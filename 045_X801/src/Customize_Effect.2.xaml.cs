@@ -13,7 +13,6 @@ namespace X801
     /// </summary>
     public partial class Customize_Effect : UserControl
     {
-        public CheckBox[,] ckKey;
 
         private void SetKeyCoordinates_Row1_JP()
         {

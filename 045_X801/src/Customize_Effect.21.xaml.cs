@@ -8,7 +8,6 @@ using System.Windows.Media.Effects;
 using System.Windows.Resources;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using DynamicLighting;
 using System.IO.Ports;
 namespace X801
 {

@@ -284,7 +284,7 @@ namespace X801 {
 
                     rbbtnColorBar[i].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 2])));
 
-                    lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[i]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 2]));
+                    lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[i]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 2]), 0);
 
                     count++;
                 }
@@ -308,7 +308,7 @@ namespace X801 {
 
                     rbbtnColorBar_Ripple[i].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 2])));
 
-                    lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[i]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 2]));
+                    lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[i]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 2]), 0);
 
                     count++;
                 }

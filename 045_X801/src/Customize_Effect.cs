@@ -4,7 +4,6 @@ using System.Windows.Media;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
-using SW_TEST;
 using System.Windows.Media.Animation;
 using Application = System.Windows.Forms.Application;
 using MessageBox = System.Windows.MessageBox;
@@ -16,7 +15,6 @@ using Canvas = System.Windows.Controls.Canvas;
 using Clipboard = System.Windows.Clipboard;
 using DependencyObject = System.Windows.DependencyObject;
 using ListView = System.Windows.Controls.ListView;
-using X801.ViewModel;
 
 namespace X801
 {

@@ -77,9 +77,9 @@ namespace X801
         private void InitComboBox()
         {
             cbAssignMacro.Items.Clear();
-            if (Directory.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro"))
+            if (Directory.Exists(ElteVex.Define.MACRO_DIR))
             {
-                foreach (string file in Directory.GetFileSystemEntries(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro", "*.GMAC"))
+                foreach (string file in Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC"))
                 {                
                     cbAssignMacro.Items.Add(System.IO.Path.GetFileNameWithoutExtension(file));
                     cbAssignMacro.SelectedIndex = 0;
@@ -143,7 +143,7 @@ namespace X801
                         case 0: //default
                             break;
                         case 1: //keyboard function
-                            for (int i = 0; i < 17; i++)
+                            for (int i = 0; i < COL; i++)
                             {
                                 for (int j = 0; j < ROW; j++)
                                 {
@@ -588,9 +588,9 @@ namespace X801
                         cvWinShortcut.Visibility = System.Windows.Visibility.Hidden;
 
                         cbAssignMacro.Items.Clear();
-                        if (Directory.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro"))
+                        if (Directory.Exists(ElteVex.Define.MACRO_DIR))
                         {
-                            foreach (string file in Directory.GetFileSystemEntries(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro", "*.GMAC"))
+                            foreach (string file in Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC"))
                             {                             
                                 cbAssignMacro.Items.Add(System.IO.Path.GetFileNameWithoutExtension(file));
                             }
@@ -678,7 +678,7 @@ namespace X801
                 iCode = KeyInterop.VirtualKeyFromKey(e.Key);
             }
 
-            for (int i = 0; i < 17; i++)
+            for (int i = 0; i < COL; i++)
             {
                 for (int j = 0; j < ROW; j++)
                 {

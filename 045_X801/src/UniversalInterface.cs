@@ -12,9 +12,9 @@ namespace X801
             DeviceInfo.getInstance().get();
         }
 
-        public FwInfo GetFwInfo()
+        public ElteVex.FwInfo GetFwInfo()
         {
-            FwInfo fw = new FwInfo();
+            ElteVex.FwInfo fw = new ElteVex.FwInfo();
             fw.COMMAND_LINE = new string[2];
             fw.DISPLAY_NAME = new string[2];
             fw.VERSION = new string[2];
@@ -25,7 +25,7 @@ namespace X801
             if (!bLoadResult_1 || !bLoadResult_2_inter03)
                 return null;
             
-            int iLayout = DeviceInfo.getInstance().getXA02Layout();
+            int iLayout = DeviceInfo.getInstance().getCybeLioLayout();
             fw.COMMAND_LINE[0] = "-s";
             fw.DISPLAY_NAME[0] = "Firmware Version";
             fw.VERSION[0] = Interface.getInstance().getFwVersion(0);
@@ -94,10 +94,10 @@ namespace X801
             MainPage.getInstance().LoadMultiLanguages(iLanguageCode);
         }
 
-        public KeyTable.KeyboardLayoutInfo GetLayoutInfo()
+        public ElteVex.KeyTable.KeyboardLayoutInfo GetLayoutInfo()
         {
             byte[] iLayout;
-            KeyTable.KeyboardLayoutInfo curKeyboardLayoutInfo = new KeyTable.KeyboardLayoutInfo();
+            ElteVex.KeyTable.KeyboardLayoutInfo curKeyboardLayoutInfo = new ElteVex.KeyTable.KeyboardLayoutInfo();
             iLayout = Interface.getInstance().getCybeLioLayout();
             curKeyboardLayoutInfo.iLayout = iLayout[0];
             if (curKeyboardLayoutInfo.iLayout == 2)

@@ -329,9 +329,9 @@ namespace P305
                         string sName = IniHelper.getInstance().getConfig("Button " + (i+1), "Macro Name");
                         int index2 = 0;
                         bool isfind = false;
-                        if (Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro"))
+                        if (Directory.Exists(ElteVex.Define.MACRO_DIR))
                         {
-                            foreach (var file in Directory.GetFileSystemEntries(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro", "*.GMAC"))
+                            foreach (var file in Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC"))
                             {
                                 if (Path.GetFileNameWithoutExtension(file).Equals(sName))
                                 {

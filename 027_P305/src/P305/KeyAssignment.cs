@@ -99,9 +99,9 @@ namespace P305
 
             CbMacro.Items.Clear();
 
-            if (System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro"))
+            if (System.IO.Directory.Exists(ElteVex.Define.MACRO_DIR))
             {
-                string[] arrayStrFilesPath = System.IO.Directory.GetFileSystemEntries(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro", "*.GMAC");
+                string[] arrayStrFilesPath = System.IO.Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC");
 
                 foreach (string filePath in arrayStrFilesPath)
                 {

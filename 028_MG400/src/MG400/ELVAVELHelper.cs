@@ -11,7 +11,6 @@ using System.IO;
 using System.Diagnostics;
 using System.Drawing;
 using System.Threading;
-using Common.Utility;
 using System.Data;
 using System.Xml;
 

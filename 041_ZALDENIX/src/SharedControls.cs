@@ -1,0 +1,6 @@
+// The shared controls of the ElteVex library under this plug-in's namespace (V2/Lighting.xaml names them local:...).
+namespace ZALDENIX
+{
+    public class ColorPicker : ElteVex.ColorPicker { }
+    public class NumericUpDown : ElteVex.NumericUpDown { }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using DordeLix;
+using IxdaDex;
+using X801;
+using Xunit;
+
+namespace Tests_X801
+{
+    // The host's calls (UniversalInterface, found by name as the host finds it) and the pages' device calls
+    // (Interface) of the X801 plug-in, through 009's Protocol to the keyboard stand-in stubs/interrupttransfer.c,
+    // which the test build puts in Protocol/Interrupt beside the test's entry assembly.
+    public class InterfaceTests
+    {
+        [DllImport("kernel32.dll")] static extern IntPtr LoadLibrary(string file);
+        [DllImport("kernel32.dll")] static extern IntPtr GetProcAddress(IntPtr module, string name);
+        delegate void StoredFn(int code, byte[] report);
+        delegate void PressKeyFn(int col, int row);
+        delegate void SetLayoutFn(byte size, byte language);
+
+        static readonly object host = Open();
+
+        static object Open()
+        {
+            if (Assembly.GetEntryAssembly() == null)
+                SetEntryAssembly();
+            Assert.True(Protocol.getInstance().LoadLibraryAP());
+            return Activator.CreateInstance(typeof(Interface).Assembly.GetType("X801.UniversalInterface"));
+        }
+
+        // Protocol finds the stand-in beside the entry assembly, which the test runner lacks: an empty program run
+        // from the test folder becomes it.
+        static void SetEntryAssembly()
+        {
+            string dir = Path.GetDirectoryName(typeof(InterfaceTests).Assembly.Location);
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("X801TestHost"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
+            var tb = ab.DefineDynamicModule("X801TestHost", "X801TestHost.exe").DefineType("Program");
+            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("X801TestHost.exe");
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "X801TestHost.exe"));
+        }
+
+        static T Stub<T>(string name)
+        {
+            string dll = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Protocol", "Interrupt", "InterruptTransfer.dll");
+            return Marshal.GetDelegateForFunctionPointer<T>(GetProcAddress(LoadLibrary(dll), name));
+        }
+
+        static byte[] Stored(int code)
+        {
+            byte[] report = new byte[64];
+            Stub<StoredFn>("ITStub_Stored")(code, report);
+            return report;
+        }
+
+        static object Call(string method, params object[] args) => host.GetType().GetMethod(method).Invoke(host, args);
+
+        [Fact]
+        public void ChangeKey_SendsSourceAndTargetKey()
+        {
+            Assert.True(Interface.getInstance().changeKey(0x0132, 0x0029));
+
+            byte[] r = Stored(0x20);
+            Assert.Equal(new byte[] { 0x51, 0x20, 0x32, 0x01, 0x29, 0x00 }, new[] { r[0], r[1], r[2], r[3], r[4], r[5] });
+        }
+
+        [Fact]
+        public void SetEffect_SendsPresetEffect()
+        {
+            var data = new EffectModeData[5];
+            for (int i = 0; i < 5; i++) data[i] = new EffectModeData();
+            data[0].byteSelectedEffect = 1;
+            data[0].iSpeed = 30;
+            data[0].byteLightness = 75;
+
+            Assert.True(Interface.getInstance().setEffect(1, data));
+
+            byte[] r = Stored(0x2C);
+            Assert.Equal(new byte[] { 1, 0, 30, 75 }, new[] { r[2], r[3], r[4], r[5] });
+        }
+
+        // The custom-effect save: the groups' effects without a mode are left out and the rest packed four a report.
+        [Fact]
+        public void SetEffectGroup_SendsOnlyAppliedEffects()
+        {
+            var info = new ProtocolInfo();
+            info.groupMap.effectModeData = new EffectModeData[104];
+            for (int i = 0; i < 104; i++)
+                info.groupMap.effectModeData[i] = new EffectModeData { byteSelectedEffect = 0 };
+            info.groupMap.effectModeData[3].byteSelectedEffect = 0x06;
+            info.groupMap.effectModeData[3].byteLightness = 50;
+            info.groupMap.effectModeData[40].byteSelectedEffect = 0x01;
+
+            Assert.True(Interface.getInstance().setEffectGroup(info));
+
+            byte[] r = Stored(0xA0);
+            Assert.Equal(1, r[3]);
+            Assert.Equal(new byte[] { 0x06, 50 }, new[] { r[0x04], r[0x06] });
+            Assert.Equal(0x01, r[0x04 + 15]);
+            Assert.Equal(0xFF, r[19 + 2 * 15]);
+        }
+
+        // Host sync ids 2 (breathing) and 3 (colour cycle) land in the keyboard's two frame counters; 1 (static) has none.
+        [Fact]
+        public void SyncFrames_MapHostEffectIds()
+        {
+            Call("SetFrame", 2, 9);
+            Assert.Equal(9, (int)Call("GetFrame", 2));
+            Call("SetFrame", 3, 4);
+            Assert.Equal(4, (int)Call("GetFrame", 3));
+            Assert.Equal(0, (int)Call("GetFrame", 1));
+        }
+
+        [Fact]
+        public void KeyStats_CountKeysPressedWhileOn()
+        {
+            Call("EnableStatsMode");
+            Stub<PressKeyFn>("ITStub_PressKey")(3, 2);
+            Stub<PressKeyFn>("ITStub_PressKey")(3, 2);
+            Stub<PressKeyFn>("ITStub_PressKey")(15, 7);
+            Call("DisableStatsMode");
+            Stub<PressKeyFn>("ITStub_PressKey")(15, 7);
+
+            var stats = (int[,])Call("GetKeyStats");
+            Assert.Equal(2, stats[3, 2]);
+            Assert.Equal(1, stats[15, 7]);
+            Assert.Equal(0, stats[0, 0]);
+        }
+
+        [Fact]
+        public void GetLayoutInfo_NamesTheKeyboardsLanguage()
+        {
+            try
+            {
+                Stub<SetLayoutFn>("ITStub_SetLayout")(2, 3);
+                var de = (ElteVex.KeyTable.KeyboardLayoutInfo)Call("GetLayoutInfo");
+                Assert.Equal(2, de.iLayout);
+                Assert.Equal("DE", de.strLanguage);
+
+                Stub<SetLayoutFn>("ITStub_SetLayout")(1, 2);
+                Assert.Equal("US", ((ElteVex.KeyTable.KeyboardLayoutInfo)Call("GetLayoutInfo")).strLanguage);
+            }
+            finally
+            {
+                Stub<SetLayoutFn>("ITStub_SetLayout")(1, 2);
+            }
+        }
+    }
+}
