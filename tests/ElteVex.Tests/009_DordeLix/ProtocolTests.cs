@@ -1,4 +1,3 @@
-using ElteVex;
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,3 @@
-using ElteVex;
 using System.Collections.Generic;
 using System.IO;
 using DordeLix;

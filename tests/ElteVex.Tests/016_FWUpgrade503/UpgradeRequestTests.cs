@@ -1,4 +1,3 @@
-using ElteVex;
 using FW_Upgrade_503;
 using Xunit;
 

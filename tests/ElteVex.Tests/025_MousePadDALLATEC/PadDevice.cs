@@ -1,4 +1,3 @@
-using ElteVex;
 // Test stand-in for the pad behind InterruptTransfer.dll (not available here): it is handed to
 // MousePad_DALLATEC.Protocol in place of the DLL's write call, keeps the effect written to each area and
 // answers each command the way the Protocol waits for (same first two bytes; 0x12 0x03 gives the stored effect).

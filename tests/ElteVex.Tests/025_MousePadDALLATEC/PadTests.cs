@@ -1,4 +1,3 @@
-using ElteVex;
 using System.Linq;
 using MousePad_DALLATEC;
 using Xunit;

@@ -1,4 +1,3 @@
-using ElteVex;
 // Stand-in for the mouse behind its RF dongle (test use only): it takes the place of Protocol's write call into
 // InterruptTransfer.dll, keeps every report written and hands the reply that Reply builds (by default an echo of
 // the request, the device's acknowledgement) to Protocol's read callback, as the DLL's read thread does.

@@ -1,4 +1,3 @@
-using ElteVex;
 using System;
 using System.Linq;
 using GladiusII_Origin_COD;

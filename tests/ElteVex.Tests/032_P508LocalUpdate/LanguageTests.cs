@@ -1,4 +1,3 @@
-using ElteVex;
 using System.IO;
 using P508LocalUpdate;
 using Xunit;

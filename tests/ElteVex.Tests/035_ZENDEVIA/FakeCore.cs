@@ -1,4 +1,3 @@
-using ElteVex;
 // Stand-in for the mouse behind InterruptTransfer.dll (test use only): it takes the place of Protocol's write
 // call, keeps every report written, and hands the report that Reply builds to Protocol's own read callback.
 using System;

@@ -1,4 +1,3 @@
-using ElteVex;
 // Stand-in for the mouse behind InterruptTransfer.dll (test use only): it takes the place of Protocol's
 // write call, keeps every report written, and answers with the report that Reply builds (by default an
 // echo of the request, the device's acknowledgement). Protocol's read callback cannot run under Mono (it

@@ -1,4 +1,3 @@
-using ElteVex;
 using ALROVAN;
 using Xunit;
 

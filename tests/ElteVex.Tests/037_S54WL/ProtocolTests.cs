@@ -1,4 +1,3 @@
-using ElteVex;
 using System.IO;
 using S54WL;
 using Xunit;

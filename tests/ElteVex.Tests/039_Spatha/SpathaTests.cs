@@ -1,4 +1,3 @@
-using ElteVex;
 using System.Linq;
 using System.Runtime.InteropServices;
 using global::Spatha;
