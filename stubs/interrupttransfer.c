@@ -1,8 +1,7 @@
 /* Stand-in for the vendor InterruptTransfer.dll that the keyboard Protocol (009_DordeLix) loads with
    LoadLibrary from <host>\Protocol\Interrupt (not the vendor DLL; there is no HID device here). It plays a
-   keyboard: GetHidHandle opens it for VID 0x0B05 / PID 0x18AF or 0x1821 (009) or 0x1900 (047's XA03),
-   InterruptTransfer_Write takes a 64-byte report, and the read thread started by SetInterruptTransferReadEvent hands each reply to the
-   callback. The keyboard keeps what is written with 0x51 <sub-code> (set writable data) and gives it back to
+   keyboard: GetHidHandle opens it for VID 0x0B05 / PID 0x18AF or 0x1821 (009), InterruptTransfer_Write takes a
+   64-byte report, and the read thread started by SetInterruptTransferReadEvent hands each reply to the callback. The keyboard keeps what is written with 0x51 <sub-code> (set writable data) and gives it back to
    0x52 <sub-code>; 0x12 replies with its firmware version or layout, 0x40 with its constant values, and the
    other commands (0x41, 0x43, 0x50, 0x53) are acknowledged with their first two bytes. While the key log is on
    (0x43 0x01, off with 0x43 0x00) it counts the keys pressed, and 0x43 0x80..0x82 reply with the counts, one
@@ -10,10 +9,13 @@
    read back the reports written; ITStub_PressKey presses a key of the 16x8 matrix (for the key log);
    ITStub_SetLayout sets the keyboard's layout bytes;
    ITStub_Stored reads back what 0x51 <sub-code> last wrote.
+   A second keyboard of the same kind, 047's XA03 (PID 0x1900), has its own handles and state; the ...On(pid, ...)
+   hooks act on the keyboard of that PID, the others on 009's.
    It also plays the P506 mouse (030, PID 0x18E1, its own handle and read thread): three profiles (0x50 0x02 picks
    one), each with three lighting zones (0x51 0x28 <zone, 3 = all>: effect, brightness, red, green, blue), nine
    performance values (0x51 0x31 <type>) and eight buttons (0x51 0x21 <button's own code> <new code>), which 0x12 0x03,
-   0x12 0x04 and 0x12 0x05 give back; 0x12 0x00 answers its version, profile count and current profile. */
+   0x12 0x04 and 0x12 0x05 give back; 0x12 0x00 answers its version, profile count and current profile;
+   ITStub_LastWriteOn(0x18E1, ...) reads back the last report written to it. */
 #include <pthread.h>
 #include <stdint.h>
 #include <string.h>
@@ -23,17 +25,18 @@ typedef void (*read_cb)(uint8_t *data, int length);
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t ready = PTHREAD_COND_INITIALIZER;
-static uint8_t queue[3][64][64];     /* replies waiting, per interface */
-static int head[3], tail[3], open_handles;
-static uint8_t stored[256][64];       /* writable data by sub-code */
-static uint8_t last[64];
+static uint8_t queue[5][64][64];     /* replies waiting, per interface */
+static int head[5], tail[5], open_handles;
+static uint8_t stored[2][256][64];    /* writable data by sub-code, per keyboard */
+static uint8_t last[3][64];           /* last report, per keyboard and the mouse (2) */
 static int writes;
 static const uint8_t version[4] = {0x05, 0x02, 0x01, 0x00};
-static uint8_t layout[2] = {0x01, 0x02};
-static uint8_t counts[3 * 56];                            /* key log, column * 8 + row */
-static int keylog;
+static uint8_t layout[2][2] = {{0x01, 0x02}, {0x01, 0x02}};
+static uint8_t counts[2][3 * 56];                         /* key log, column * 8 + row */
+static int keylog[2];
 static const uint8_t sizes[6] = {6, 16, 7, 16, 12, 4};   /* profiles, macros, groups, modes, menu order, records */
-static char device[3];                                    /* the keyboard's control and 0xFFC0 interfaces, the mouse */
+static char device[5];        /* 009's keyboard's control and 0xFFC0 interfaces, the mouse, the XA03 keyboard's two */
+#define KB(handle) ((char *)(handle) - device >= 3)       /* 0: 009's keyboard (and the mouse), 1: the XA03 */
 
 static struct { uint8_t zone[3][5]; uint16_t perf[9]; uint16_t key[8]; } mouse[3];
 static const uint16_t button[8] = {496, 497, 498, 484, 485, 486, 488, 489};   /* the mouse's buttons, in 0x12 0x05 order */
@@ -62,6 +65,7 @@ void *GetHidHandle(int vid, int pid, int usage, int usage_page, uint8_t *report_
     open_handles++;
     pthread_mutex_unlock(&lock);
     if (pid == 0x18E1) return &device[2];
+    if (pid == 0x1900) return usage_page == 0xFFC0 ? &device[4] : &device[3];
     return usage_page == 0xFFC0 ? &device[1] : &device[0];
 }
 
@@ -86,18 +90,19 @@ int InterruptTransfer_Write(void *handle, uint8_t report_id, const uint8_t *out)
     memset(r, 0, sizeof r);
     r[0] = out[0];
     r[1] = out[1];
+    int k = KB(handle);
     pthread_mutex_lock(&lock);
-    memcpy(last, out, 64);
+    memcpy(last[(char *)handle == &device[2] ? 2 : k], out, 64);
     writes++;
     if ((char *)handle == &device[2]) mouse_write(out, r);
     else switch (out[0]) {
-    case 0x51: memcpy(stored[out[1]], out, 64); break;
-    case 0x52: memcpy(r + 2, stored[out[1]] + 2, 62); break;
-    case 0x12: if (out[1] == 0x12) memcpy(r + 4, layout, 2); else memcpy(r + 4, version, 4); break;
+    case 0x51: memcpy(stored[k][out[1]], out, 64); break;
+    case 0x52: memcpy(r + 2, stored[k][out[1]] + 2, 62); break;
+    case 0x12: if (out[1] == 0x12) memcpy(r + 4, layout[k], 2); else memcpy(r + 4, version, 4); break;
     case 0x40: if (out[1] == 0x20) memcpy(r + 4, sizes, 6); break;
     case 0x43:
-        if (out[1] <= 1) keylog = out[1];
-        else if (out[1] >= 0x80 && out[1] <= 0x82) memcpy(r + 4, counts + (out[1] - 0x80) * 56, 56);
+        if (out[1] <= 1) keylog[k] = out[1];
+        else if (out[1] >= 0x80 && out[1] <= 0x82) memcpy(r + 4, counts[k] + (out[1] - 0x80) * 56, 56);
         break;
     }
     reply((char *)handle - device, r);
@@ -121,16 +126,23 @@ void SetInterruptTransferReadEvent(void *handle, overlapped *ol, read_cb cb) {
     pthread_mutex_unlock(&lock);
 }
 
-void ITStub_LastWrite(uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, last, 64); pthread_mutex_unlock(&lock); }
+void ITStub_LastWriteOn(int pid, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, last[pid == 0x18E1 ? 2 : pid == 0x1900], 64); pthread_mutex_unlock(&lock); }
+
+void ITStub_LastWrite(uint8_t *out) { ITStub_LastWriteOn(0x18AF, out); }
 
 int ITStub_WriteCount(void) { return writes; }
 
-void ITStub_PressKey(int col, int row) {
+void ITStub_PressKeyOn(int pid, int col, int row) {
+    int k = pid == 0x1900;
     pthread_mutex_lock(&lock);
-    if (keylog && counts[col * 8 + row] < 255) counts[col * 8 + row]++;
+    if (keylog[k] && counts[k][col * 8 + row] < 255) counts[k][col * 8 + row]++;
     pthread_mutex_unlock(&lock);
 }
 
-void ITStub_SetLayout(uint8_t size, uint8_t language) { layout[0] = size; layout[1] = language; }
+void ITStub_PressKey(int col, int row) { ITStub_PressKeyOn(0x18AF, col, row); }
 
-void ITStub_Stored(int code, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, stored[code & 0xFF], 64); pthread_mutex_unlock(&lock); }
+void ITStub_SetLayoutOn(int pid, uint8_t size, uint8_t language) { layout[pid == 0x1900][0] = size; layout[pid == 0x1900][1] = language; }
+
+void ITStub_SetLayout(uint8_t size, uint8_t language) { ITStub_SetLayoutOn(0x18AF, size, language); }
+
+void ITStub_Stored(int code, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, stored[0][code & 0xFF], 64); pthread_mutex_unlock(&lock); }

@@ -92,7 +92,7 @@ namespace Delta
                 if ((bool)e.NewValue)
                 {//LightingPage visibled
                     //check LED switch on/off
-                    Protocol.getInstance().GetLEDDevice_Delta();
+                    Protocol.getInstance().GetLEDDevice_Theta();
 
                     _timer_Tick(null,null);
 

@@ -73,7 +73,7 @@ namespace Fusion300
             {
                 if ((bool)e.NewValue == true)
                 {
-                    Protocol.getInstance().GetLEDDevice();
+                    Protocol.getInstance().GetLEDDevice_Theta();
                     LoadEffectSettings();
                     BtnSave.IsEnabled = false;
                 }

@@ -3,7 +3,6 @@ using System.Windows.Media.Animation;
 using System.Windows;
 using System.Windows.Shapes;
 using System.Windows.Interop;
-using DeviceController;
 using System.Windows.Input;
 
 namespace Gladius_II_Wireless
@@ -226,7 +225,33 @@ namespace Gladius_II_Wireless
 
         public Lighting()
         {
-            InitializeComponent();
+            try
+            {
+                InitializeComponent();
+
+                IsVisibleChanged += new DependencyPropertyChangedEventHandler(_IsVisibleChanged);
+                m_instance = this;
+
+                CreateColorNumUpDown();
+                CreateEffectList();
+
+                CkLogoArea.IsChecked = true;
+                RBtnStaticBrightness_100.IsChecked = true;
+                RBtnBreathingBrightness_100.IsChecked = true;
+                RBtnColorCycleBrightness_100.IsChecked = true;
+                RBtnReactiveBrightness_100.IsChecked = true;
+                RBtnWaveBrightness_100.IsChecked = true;
+                RBtnCometBrightness_100.IsChecked = true;
+                RBtnBattery_ModeBrightness_100.IsChecked = true;
+                RBtnWaveClockwise.IsChecked = true;
+                RBtnCometClockwise.IsChecked = true;
+                RBtnWaveSpeed_Medium.IsChecked = true;
+                CkSync.IsChecked = true;
+            }
+            catch (System.Exception el)
+            {
+                OutputDebugString("[GladiusII Wireless][Lighting] Exception: " + el.Message.ToString());
+            }
         }
 
         private void InitializeComponent()
@@ -253,7 +278,7 @@ namespace Gladius_II_Wireless
             TbStaticHue = AddElement(CvStatic, new TextBox());
             ucColorH_Static = AddElement(CvStatic, new NumericUpDown());
             LblHue_Static = AddElement(CvStatic, new Label());
-            ucColorPicker_Static = AddElement(CvStatic, new ColorPicker());
+            ucColorPicker_Static = AddColorPicker(CvStatic, StaticColorPicker_MouseLeftButtonDown, StaticColorPicker_PreviewMouseMove);
             LblSaturation_Static = AddElement(CvStatic, new Label());
             imgSlider_saturation_Static = AddElement(CvStatic, new Image());
             slider_S = AddSlider(CvStatic, slider_S_PreviewMouseLeftButtonDown, slider_S_PreviewMouseLeftButtonUp, slider_S_ValueChanged);
@@ -282,7 +307,7 @@ namespace Gladius_II_Wireless
             TbBreathingHue = AddElement(CvBreathing, new TextBox());
             ucColorH_Breathing = AddElement(CvBreathing, new NumericUpDown());
             LblHue_Breathing = AddElement(CvBreathing, new Label());
-            ucColorPicker_Breathing = AddElement(CvBreathing, new ColorPicker());
+            ucColorPicker_Breathing = AddColorPicker(CvBreathing, BreathingColorPicker_MouseLeftButtonDown, BreathingColorPicker_PreviewMouseMove);
             LblSaturation_Breathing = AddElement(CvBreathing, new Label());
             imgSlider_saturation_Breathing = AddElement(CvBreathing, new Image());
             slider_Saturation_Breathing = AddSlider(CvBreathing, slider_S_PreviewMouseLeftButtonDown_Breathing, slider_S_PreviewMouseLeftButtonUp_Breathing, slider_Saturation_Breathing_ValueChanged);
@@ -377,7 +402,7 @@ namespace Gladius_II_Wireless
             TbCometHue = AddElement(CvComet, new TextBox());
             ucColorH_Comet = AddElement(CvComet, new NumericUpDown());
             LblHue_Comet = AddElement(CvComet, new Label());
-            ucColorPicker_Comet = AddElement(CvComet, new ColorPicker());
+            ucColorPicker_Comet = AddColorPicker(CvComet, CometColorPicker_MouseLeftButtonDown, CometColorPicker_PreviewMouseMove);
             LblSaturation_Comet = AddElement(CvComet, new Label());
             imgSlider_saturation_Comet = AddElement(CvComet, new Image());
             slider_Saturation_Comet = AddSlider(CvComet, slider_S_PreviewMouseLeftButtonDown_Comet, slider_S_PreviewMouseLeftButtonUp_Comet, slider_Saturation_Comet_ValueChanged);
@@ -411,7 +436,7 @@ namespace Gladius_II_Wireless
             TbReactiveHue = AddElement(CvReactive, new TextBox());
             ucColorH_Reactive = AddElement(CvReactive, new NumericUpDown());
             LblHue_Reactive = AddElement(CvReactive, new Label());
-            ucColorPicker_Reactive = AddElement(CvReactive, new ColorPicker());
+            ucColorPicker_Reactive = AddColorPicker(CvReactive, ReactiveColorPicker_MouseLeftButtonDown, ReactiveColorPicker_PreviewMouseMove);
             LblSaturation_Reactive = AddElement(CvReactive, new Label());
             imgSlider_saturation_Reactive = AddElement(CvReactive, new Image());
             slider_Saturation_Reactive = AddSlider(CvReactive, slider_S_PreviewMouseLeftButtonDown_Reactive, slider_S_PreviewMouseLeftButtonUp_Reactive, slider_Saturation_Reactive_ValueChanged);
@@ -466,14 +491,28 @@ namespace Gladius_II_Wireless
             return button;
         }
 
+        // The gradient track that GradientSlider fills (src/GradientSliderStyle.xaml).
+        private static readonly Style GradientSliderStyle = (Style)((ResourceDictionary)Application.LoadComponent(
+            new System.Uri("/Gladius_II_Wireless;component/src/GradientSliderStyle.xaml", System.UriKind.Relative)))["GradientSliderStyle"];
+
         private static Slider AddSlider(Panel parent, MouseButtonEventHandler mouseDown, MouseButtonEventHandler mouseUp, RoutedPropertyChangedEventHandler<double> valueChanged)
         {
-            var slider = new Slider();
+            var slider = new Slider { Style = GradientSliderStyle };
+            slider.ApplyTemplate();
             slider.PreviewMouseLeftButtonDown += mouseDown;
             slider.PreviewMouseLeftButtonUp += mouseUp;
             slider.ValueChanged += valueChanged;
             parent.Children.Add(slider);
             return slider;
+        }
+
+        private static ColorPicker AddColorPicker(Panel parent, MouseButtonEventHandler mouseDown, MouseEventHandler mouseMove)
+        {
+            var picker = new ColorPicker();
+            picker.MouseLeftButtonDown += mouseDown;
+            picker.PreviewMouseMove += mouseMove;
+            parent.Children.Add(picker);
+            return picker;
         }
 
         private static Button AddButton(Panel parent, RoutedEventHandler click)

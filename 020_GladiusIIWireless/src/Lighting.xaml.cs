@@ -1,7 +1,10 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Shapes;
 
 namespace Gladius_II_Wireless
 {
@@ -10,6 +13,289 @@ namespace Gladius_II_Wireless
     /// </summary>
     public partial class Lighting : UserControl
     {
+        private EffectInfo m_effectInfo;
+        private static Lighting m_instance = null;
+
+        [DllImport("kernel32.dll")]
+        public static extern void OutputDebugString(string message);
+
+        // cbEffect's items in the order the page indexes them (device codes 0, 1, 2, 4, 6, 5).
+        static public String[] EFFECT = { "Static", "Breathing", "Color Cycle", "Reactive", "Battery Mode", "Comet" };
+
+        public static Lighting getInstance()
+        {
+            if (m_instance == null)
+                m_instance = new Lighting();
+            return m_instance;
+        }
+
+        Rectangle rect = new Rectangle();
+
+        private bool m_sliderS_LMouseDown = false;
+        private bool m_sliderB_LMouseDown = false;
+        private bool m_sliderS_LMouseDown_Breathing = false;
+        private bool m_sliderB_LMouseDown_Breathing = false;
+        private bool m_sliderS_LMouseDown_Comet = false;
+        private bool m_sliderB_LMouseDown_Comet = false;
+        private bool m_sliderS_LMouseDown_Reactive = false;
+        private bool m_sliderB_LMouseDown_Reactive = false;
+
+        private bool m_bUsingStaticColorPicker = false;
+        private bool m_bUsingBreathingColorPicker = false;
+        private bool m_bUsingCometColorPicker = false;
+        private bool m_bUsingReactiveColorPicker = false;
+
+        private int m_iLastStaticColorR = 0, m_iLastStaticColorG = 0, m_iLastStaticColorB = 0;
+        private int m_iLastBreathingColorR = 0, m_iLastBreathingColorG = 0, m_iLastBreathingColorB = 0;
+        private int m_iLastCometColorR = 0, m_iLastCometColorG = 0, m_iLastCometColorB = 0;
+        private int m_iLastReactiveColorR = 0, m_iLastReactiveColorG = 0, m_iLastReactiveColorB = 0;
+
+        public bool m_bColorPicker = false;
+
+        public void CreateEffectList()
+        {
+            try
+            {
+                if (cbEffect.Items.Count <= 0)
+                {
+                    for (int i = 0; i < EFFECT.Length; i++)
+                        cbEffect.Items.Add(new ComboBoxItem { Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, EFFECT[i]) });
+                }
+                else
+                {
+                    for (int i = 0; i < EFFECT.Length; i++)
+                    {
+                        ComboBoxItem item = cbEffect.Items[i] as ComboBoxItem;
+                        item.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, EFFECT[i]);
+                    }
+                }
+            }
+            catch (Exception eCl)
+            {
+                OutputDebugString("[GladiusII Wireless][Lighting][CreateEffectList] Exception: " + eCl.Message.ToString());
+            }
+        }
+
+        void CreateColorNumUpDown()
+        {
+            ucColorR_Static.setColorName("R");
+            ucColorG_Static.setColorName("G");
+            ucColorB_Static.setColorName("B");
+            ucColorH_Static.setColorName("H");
+            ucColorS_Static.setColorName("S");
+            ucColorL_Static.setColorName("L");
+
+            ucColorR_Breathing.setColorName("R");
+            ucColorG_Breathing.setColorName("G");
+            ucColorB_Breathing.setColorName("B");
+
+            ucColorR_Reactive.setColorName("R");
+            ucColorG_Reactive.setColorName("G");
+            ucColorB_Reactive.setColorName("B");
+
+            ucColorR_Comet.setColorName("R");
+            ucColorG_Comet.setColorName("G");
+            ucColorB_Comet.setColorName("B");
+
+            ucColorR_Static.TbColor.TextChanged += new TextChangedEventHandler(StaticColorNumUpDown_TextChanged);
+            ucColorG_Static.TbColor.TextChanged += new TextChangedEventHandler(StaticColorNumUpDown_TextChanged);
+            ucColorB_Static.TbColor.TextChanged += new TextChangedEventHandler(StaticColorNumUpDown_TextChanged);
+
+            ucColorR_Breathing.TbColor.TextChanged += new TextChangedEventHandler(BreathingColorNumUpDown_TextChanged);
+            ucColorG_Breathing.TbColor.TextChanged += new TextChangedEventHandler(BreathingColorNumUpDown_TextChanged);
+            ucColorB_Breathing.TbColor.TextChanged += new TextChangedEventHandler(BreathingColorNumUpDown_TextChanged);
+
+            ucColorR_Reactive.TbColor.TextChanged += new TextChangedEventHandler(ReactiveColorNumUpDown_TextChanged);
+            ucColorG_Reactive.TbColor.TextChanged += new TextChangedEventHandler(ReactiveColorNumUpDown_TextChanged);
+            ucColorB_Reactive.TbColor.TextChanged += new TextChangedEventHandler(ReactiveColorNumUpDown_TextChanged);
+
+            ucColorR_Comet.TbColor.TextChanged += new TextChangedEventHandler(CometColorNumUpDown_TextChanged);
+            ucColorG_Comet.TbColor.TextChanged += new TextChangedEventHandler(CometColorNumUpDown_TextChanged);
+            ucColorB_Comet.TbColor.TextChanged += new TextChangedEventHandler(CometColorNumUpDown_TextChanged);
+        }
+
+        public void LoadMultiLanguages()
+        {
+            TbSync.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Sync all areas");
+            TbBrightness.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "LED BRIGHTNESS");
+            LblSaturation.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Saturation");
+            LblBrightness.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Brightness");
+            CkLogoArea.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Logo");
+            CkWheelArea.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Scroll Wheel");
+            CkBaseArea.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Base");
+            BtnDefault.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "DEFAULT");
+            BtnSave.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "SAVE");
+
+            CreateEffectList();
+        }
+
+        void _IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            try
+            {
+                if ((bool)e.NewValue == true)
+                {
+                    LoadEffectSettings();
+                    BtnSave.IsEnabled = false;
+                }
+            }
+            catch (Exception el)
+            {
+                OutputDebugString("[GladiusII Wireless][Lighting_VisibleChanged] Exception: " + el.Message.ToString());
+            }
+        }
+
+        void Button_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (sender == BtnDefault)
+                {
+                    LoadDefaultUI();
+                    BtnSave.IsEnabled = true;
+                }
+                else if (sender == BtnSave)
+                {
+                    SetEffect();
+                    BtnSave.IsEnabled = false;
+                }
+            }
+            catch (Exception el)
+            {
+                OutputDebugString("[GladiusII Wireless][Lighting][Button_Click] Exception: " + el.Message.ToString());
+            }
+        }
+
+        private void ColorButton_Click(object sender, RoutedEventArgs e)
+        {
+            m_bColorPicker = true;
+
+            if (sender == BtnStaticRed || sender == BtnStaticGreen || sender == BtnStaticBlue)
+                SetPresetColor(sender == BtnStaticRed ? 0 : sender == BtnStaticGreen ? 1 : 2, ucColorR_Static, ucColorG_Static, ucColorB_Static, ucColorH_Static, ucColorS_Static, ucColorL_Static, slider_S, slider_B, ucColorPicker_Static);
+            else if (sender == BtnBreathingRed || sender == BtnBreathingGreen || sender == BtnBreathingBlue)
+                SetPresetColor(sender == BtnBreathingRed ? 0 : sender == BtnBreathingGreen ? 1 : 2, ucColorR_Breathing, ucColorG_Breathing, ucColorB_Breathing, ucColorH_Breathing, ucColorS_Breathing, ucColorL_Breathing, slider_Saturation_Breathing, slider_Brighness_Breathing, ucColorPicker_Breathing);
+            else if (sender == BtnCometRed || sender == BtnCometGreen || sender == BtnCometBlue)
+                SetPresetColor(sender == BtnCometRed ? 0 : sender == BtnCometGreen ? 1 : 2, ucColorR_Comet, ucColorG_Comet, ucColorB_Comet, ucColorH_Comet, ucColorS_Comet, ucColorL_Comet, slider_Saturation_Comet, slider_Brighness_Comet, ucColorPicker_Comet);
+            else if (sender == BtnReactiveRed || sender == BtnReactiveGreen || sender == BtnReactiveBlue)
+                SetPresetColor(sender == BtnReactiveRed ? 0 : sender == BtnReactiveGreen ? 1 : 2, ucColorR_Reactive, ucColorG_Reactive, ucColorB_Reactive, ucColorH_Reactive, ucColorS_Reactive, ucColorL_Reactive, slider_Saturation_Reactive, slider_Brighness_Reactive, ucColorPicker_Reactive);
+        }
+
+        // One panel's preset button (0 red, 1 green, 2 blue): the colour at full saturation and half lightness.
+        private void SetPresetColor(int iColor, NumericUpDown ucR, NumericUpDown ucG, NumericUpDown ucB, NumericUpDown ucH, NumericUpDown ucS, NumericUpDown ucL, Slider sliderS, Slider sliderB, ColorPicker picker)
+        {
+            ucR.bDoNotTriggerTextChange = true;
+            ucR.setValue(iColor == 0 ? 255 : 0);
+            ucG.setValue(iColor == 1 ? 255 : 0);
+            ucB.setValue(iColor == 2 ? 255 : 0);
+            ucH.setValue(iColor * 120);
+            ucS.setValue(1);
+            ucL.setValue(0.5);
+            sliderS.Value = 1;
+            sliderB.Value = 0.5;
+            ColorElements ce = picker.HSLtoRGB(1, 0.5);
+            SetHSLParamsFromRGB(Convert.ToInt32(ce.R), Convert.ToInt32(ce.G), Convert.ToInt32(ce.B));
+            GradientSlider();
+            if ((ucR.getValue() == 255 && ucG.getValue() == 255 && ucB.getValue() == 255) || (ucR.getValue() == 0 && ucG.getValue() == 0 && ucB.getValue() == 0))
+            {
+                sliderS.IsEnabled = false;
+                picker.IsEnabled = false;
+                picker.CircleRGB.Visibility = Visibility.Hidden;
+            }
+            else
+            {
+                sliderS.IsEnabled = true;
+                bool bGrey = ucR.getValue() == ucG.getValue() && ucG.getValue() == ucB.getValue();
+                picker.IsEnabled = !bGrey;
+                picker.CircleRGB.Visibility = bGrey ? Visibility.Hidden : Visibility.Visible;
+            }
+            ucR.bDoNotTriggerTextChange = false;
+        }
+
+        private void Sync_Checked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                BrushConverter bc = new BrushConverter();
+                BtnSave.IsEnabled = true;
+
+                if (CkSync.IsChecked == true)
+                {
+                    CkLogoArea.IsChecked = true;
+                    CkBaseArea.IsChecked = true;
+                    CkWheelArea.IsChecked = true;
+                    CkLogoArea.IsEnabled = false;
+                    CkBaseArea.IsEnabled = false;
+                    CkWheelArea.IsEnabled = false;
+
+                    LoadEffectSettings_Wheel();
+                    LoadEffectSettings_Logo();
+                    if (cbEffect.Items.Count > 0)
+                    {
+                        ComboBoxItem it_Battery = cbEffect.Items[4] as ComboBoxItem;
+                        it_Battery.IsEnabled = true;
+                        it_Battery.Foreground = (Brush)bc.ConvertFrom("#FFcecece");
+                        ComboBoxItem it_Comet = cbEffect.Items[5] as ComboBoxItem;
+                        it_Comet.IsEnabled = true;
+                        it_Comet.Foreground = (Brush)bc.ConvertFrom("#FFcecece");
+                    }
+                }
+                else
+                {
+                    CkLogoArea.IsChecked = true;
+                    CkBaseArea.IsChecked = false;
+                    CkWheelArea.IsChecked = false;
+                    CkLogoArea.IsEnabled = true;
+                    CkBaseArea.IsEnabled = true;
+                    CkWheelArea.IsEnabled = true;
+
+                    ComboBoxItem it_Battery = cbEffect.Items[4] as ComboBoxItem;
+                    it_Battery.IsEnabled = false;
+                    it_Battery.Foreground = (Brush)bc.ConvertFrom("#FF505050");
+                    ComboBoxItem it_Comet = cbEffect.Items[5] as ComboBoxItem;
+                    it_Comet.IsEnabled = false;
+                    it_Comet.Foreground = (Brush)bc.ConvertFrom("#FF505050");
+                    if (cbEffect.SelectedIndex >= 4) cbEffect.SelectedIndex = 1;
+                }
+            }
+            catch (Exception Ex)
+            {
+                OutputDebugString("[GladiusII Wireless][Lighting][Sync_Checked] Exception: " + Ex.Message.ToString());
+            }
+        }
+
+        private void AreaEffect_Checked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                BtnSave.IsEnabled = true;
+
+                if (CkSync.IsChecked == false)
+                {
+                    if (sender == CkLogoArea && CkLogoArea.IsChecked == true)
+                    {
+                        CkWheelArea.IsChecked = false;
+                        CkBaseArea.IsChecked = false;
+                        LoadEffectSettings_Logo();
+                    }
+                    else if (sender == CkWheelArea && CkWheelArea.IsChecked == true)
+                    {
+                        CkLogoArea.IsChecked = false;
+                        CkBaseArea.IsChecked = false;
+                        LoadEffectSettings_Wheel();
+                    }
+                    else if (sender == CkBaseArea && CkBaseArea.IsChecked == true)
+                    {
+                        CkLogoArea.IsChecked = false;
+                        CkWheelArea.IsChecked = false;
+                    }
+                }
+            }
+            catch (Exception Ex)
+            {
+                OutputDebugString("[GladiusII Wireless][Lighting][AreaEffect_Checked] Exception: " + Ex.Message.ToString());
+            }
+        }
+
         public void LoadEffectSettings()
         {
             try

@@ -283,9 +283,9 @@ namespace P506
                         string sMacroName = IniHelper.getInstance().getConfig("Button " + (i + 1).ToString(), "Macro Name");
                         int iListIndex = 0;
                         bool bIsExist = false;
-                        if (System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\ELVAVEL Armoury\Common\Macro"))
+                        if (System.IO.Directory.Exists(ElteVex.Define.MACRO_DIR))
                         {
-                            foreach (String sFile in System.IO.Directory.GetFileSystemEntries(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\ELVAVEL Armoury\Common\Macro", "*.GMAC"))
+                            foreach (String sFile in System.IO.Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC"))
                             {
                                 if (System.IO.Path.GetFileNameWithoutExtension(sFile).Equals(sMacroName))
                                 {

@@ -1041,51 +1041,51 @@ namespace P506
                 switch (m_effectInfo.iMouseWheelEffectIndex)
                 {
                     case 0: //Static
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                             RBtnStaticBrightness_0.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                             RBtnStaticBrightness_25.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                             RBtnStaticBrightness_50.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                             RBtnStaticBrightness_75.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                             RBtnStaticBrightness_100.IsChecked = true;
                         break;
                     case 1: //Breathing
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                             RBtnBreathingBrightness_0.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                             RBtnBreathingBrightness_25.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                             RBtnBreathingBrightness_50.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                             RBtnBreathingBrightness_75.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                             RBtnBreathingBrightness_100.IsChecked = true;
                         break;
                     case 2: // Color Cycle
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                             RBtnColorCycleBrightness_0.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                             RBtnColorCycleBrightness_25.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                             RBtnColorCycleBrightness_50.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                             RBtnColorCycleBrightness_75.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                             RBtnColorCycleBrightness_100.IsChecked = true;
                         break;
                     case 3: // Reactive
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                             RBtnReactiveBrightness_0.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                             RBtnReactiveBrightness_25.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                             RBtnReactiveBrightness_50.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                             RBtnReactiveBrightness_75.IsChecked = true;
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                             RBtnReactiveBrightness_100.IsChecked = true;
                         break;
                 }

@@ -94,6 +94,7 @@ namespace SICA
                             keyAssignment[iIndex].CbMouseFunction.SelectedIndex = 15;
                             break;
                         }
+                        keyAssignment[iIndex].My_code[j] = bButtonInfo[iButtonIndex * 6 + 4 + j * 2];
                         for (int i = 0; i < 25; ++i)
                         {
                             if (bButtonInfo[iButtonIndex * 6 + 4 + j * 2] == Define.KeyTable.MY_SYSTEM_KEYBOARD_KEY[i]
@@ -302,7 +303,7 @@ namespace SICA
                             int buf_size = 0;
                             MacroStr = keyAssignment[i].CbMacro.SelectionBoxItem.ToString();
 
-                            StreamReader sReader = new StreamReader(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\Gear\\Gear Center\\Common\\Macro\\" + MacroStr + ".GMAC");
+                            StreamReader sReader = new StreamReader(ElteVex.Define.MACRO_DIR + "\\" + MacroStr + ".GMAC");
 
                             while ((MacroLine = sReader.ReadLine()) != null)
                             {

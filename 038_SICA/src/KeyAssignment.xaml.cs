@@ -86,10 +86,10 @@ namespace SICA
             m_iLastMacroSelectedIndex = CbMacro.SelectedIndex;
             CbMacro.Items.Clear();
 
-            if (Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro"))
+            if (Directory.Exists(ElteVex.Define.MACRO_DIR))
             {
                 string[] MacroAll;
-                MacroAll = Directory.GetFileSystemEntries(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro", "*.GMAC");
+                MacroAll = Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC");
                 for (int i = 0; i < MacroAll.Length; i++)
                 {
                     ComboBoxItem MacroContentItem = new ComboBoxItem();

@@ -4,7 +4,11 @@ using System.IO;
 using System.Windows;
 using System.Runtime.InteropServices;
 
+#if DELTA
+namespace Delta
+#else
 namespace Theta
+#endif
 {
     public class Protocol
     {

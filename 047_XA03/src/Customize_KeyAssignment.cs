@@ -78,6 +78,9 @@ namespace XA03
                     cbAssignMacro.SelectedIndex = 0;
                 }
             }
+            foreach (string strName in KeyTable.MOUSE_NAME) cbMouseFunc.Items.Add(strName);
+            foreach (string strName in KeyTable.MULTIMEDIA) cbMultimedia.Items.Add(strName);
+            foreach (string strName in KeyTable.WINDOWS_SHORTCUTS) cbWinShortcut.Items.Add(strName);
             cbMouseFunc.SelectedIndex = 0;
             cbMultimedia.SelectedIndex = 0;
             cbWinShortcut.SelectedIndex = 0;
@@ -126,7 +129,7 @@ namespace XA03
                         case 0:
                             break;
                         case 1:
-                            for (int j = 0; j < 17     ; j++)
+                            for (int j = 0; j < COL; j++)
                                 for (int k = 0; k < ROW; k++)
                                 {
                                     string strKeymapName = Customize.getInstance().ConvertKeyName(j, k);
@@ -662,7 +665,7 @@ namespace XA03
 			{
 				iVirtualKeyCode = KeyInterop.VirtualKeyFromKey(e.Key);
 			}
-			for (int i = 0; i < 17; i++)
+			for (int i = 0; i < COL; i++)
 				for (int j = 0; j < ROW; j++)
 				{
 					if(Customize.getInstance().ConvertVirtualKeyCode(i, j) == iVirtualKeyCode)

@@ -763,9 +763,9 @@ namespace XA03
                     byteOut[0x24] = kbInfo.effectModeData[0].byteSeparateColor[6, 1];
                     byteOut[0x25] = kbInfo.effectModeData[0].byteSeparateColor[6, 2];
 
-                    byteOut[0x25] = kbInfo.effectModeData[0].byteBackgroundR;
-                    byteOut[0x26] = kbInfo.effectModeData[0].byteBackgroundG;
-                    byteOut[0x27] = kbInfo.effectModeData[0].byteBackgroundB;
+                    byteOut[0x26] = kbInfo.effectModeData[0].byteBackgroundR;
+                    byteOut[0x27] = kbInfo.effectModeData[0].byteBackgroundG;
+                    byteOut[0x28] = kbInfo.effectModeData[0].byteBackgroundB;
                 }
                 else if ((kbInfo.effectModeData[0].byteSelectedEffect == 0x06)
                     || (kbInfo.effectModeData[0].byteSelectedEffect == 0x08)

@@ -26,7 +26,7 @@ namespace XA03
         {
             public IntPtr dwData;    // any value
             public int cbData;       // size of lpData
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1024)]   
+            [MarshalAs(UnmanagedType.LPWStr)]
             public string lpData;    // data buffer
         }
 

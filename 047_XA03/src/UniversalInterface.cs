@@ -11,9 +11,9 @@ namespace XA03
             DeviceInfo.getInstance().get();
         }
 
-        public CysaTo_III.FwInfo GetFwInfo()
+        public ElteVex.FwInfo GetFwInfo()
         {
-            CysaTo_III.FwInfo ret = new CysaTo_III.FwInfo();
+            ElteVex.FwInfo ret = new ElteVex.FwInfo();
             ret.COMMAND_LINE = new string[2];
             ret.DISPLAY_NAME = new string[2];
             ret.VERSION = new string[2];
@@ -79,9 +79,9 @@ namespace XA03
             MainPage.getInstance().LoadMultiLanguages(iLanguageCode);
         }
 
-        public CysaTo_III.KeyTable.KeyboardLayoutInfo GetLayoutInfo()
+        public ElteVex.KeyTable.KeyboardLayoutInfo GetLayoutInfo()
         {
-            CysaTo_III.KeyTable.KeyboardLayoutInfo layoutInfo = new CysaTo_III.KeyTable.KeyboardLayoutInfo();
+            ElteVex.KeyTable.KeyboardLayoutInfo layoutInfo = new ElteVex.KeyTable.KeyboardLayoutInfo();
             byte[] layoutInfoFromSdk;
             layoutInfoFromSdk = Interface.getInstance().getCybeLioLayout();
 

@@ -110,7 +110,7 @@ namespace XA03
                     processes = Process.GetProcesses();
                     foreach (Process p in processes)
                     {
-                        if (p.ProcessName.Equals("My_FW_Update.exe"))
+                        if (p.ProcessName.Equals("My_FW_Update"))
                         {
                             p.Kill();
                             break;

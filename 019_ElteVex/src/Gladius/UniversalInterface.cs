@@ -3,6 +3,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows;
 using ElteVex;
+using Gladius_II_Wireless;
+using GladiusLibProtocol = Gladius_II_Wireless.Protocol;   // the Gladius device library of this plug-in (020)
 
 namespace Gladius
 {
@@ -118,7 +120,7 @@ namespace Gladius
         /// <param name="iColorB">Blue</param>
         public void SetEffect(int iEffectIndex, int iColorR, int iColorG, int iColorB)
         {
-
+            Lighting.getInstance().SetSyncEffect(iEffectIndex, iColorR, iColorG, iColorB);
         }
 
 

@@ -1,0 +1,31 @@
+// 040_Theta's headset plug-in files are built into this plug-in by link in namespace Delta (see the csproj). They reach
+// this plug-in's Lighting page by its name here, and the page reaches them by theirs.
+global using Lighting = GHS60.Lighting;
+global using Protocol = Delta.Protocol;
+global using MainPage = Delta.MainPage;
+global using IniHelper = Delta.IniHelper;
+global using MultiLang = Delta.MultiLang;
+global using EffectInfo = GHS60.EffectInfo;
+global using DeviceState = GHS60.DeviceState;
+
+namespace GHS60
+{
+    // The LED state: device effect code (0 Off, 1 Static, 2 Breathing, 3 Strobing, 4 Color Cycle, 5 Rainbow, 6 Music,
+    // 7 Custom), colour and speed.
+    public class EffectInfo
+    {
+        public int iEffectIndex, iPrevEffectIndex, iColorR, iColorG, iColorB, iSpeed;
+    }
+
+    // Protocol keeps one; the headset reports nothing in it.
+    public class DeviceState { }
+
+    static class CustomEffect
+    {
+        // The Custom Effect of the effect list. This part holds no custom-effect editor and the LED Protocol has no
+        // custom-effect call, so there is nothing to start.
+        public static void StartCustomEffect(this MainPage mainPage)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// The shared controls of the ElteVex library under this plug-in's namespace (its xaml names them local:...).
+global using ColorElements = ElteVex.ColorElements;
+global using Animation = ElteVex.Animation;
+
+namespace P506
+{
+    public class ColorPicker : ElteVex.ColorPicker { }
+    public class NumericUpDown : ElteVex.NumericUpDown { }
+}

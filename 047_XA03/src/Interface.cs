@@ -1,0 +1,89 @@
+using System;
+
+namespace XA03
+{
+    /// <summary>
+    /// The device-level calls of this plug-in (UniversalInterface, Customize_KeyAssignment) over its own Protocol
+    /// (VID 0x0B05 / PID 0x1900). 045_X801's Interface has the same calls over 009's Protocol, another keyboard
+    /// (PID 0x18AF) whose handle this plug-in never opens, so it cannot serve here.
+    /// </summary>
+    public class Interface
+    {
+        const int COL = 16;
+        const int ROW = 8;
+
+        private static Interface m_instance = null;
+
+        public static Interface getInstance()
+        {
+            if (m_instance == null)
+                m_instance = new Interface();
+            return m_instance;
+        }
+
+        // Firmware version "major.minor.revision" from the 0x12 info reply (bytes 2, 1, 0 of the version, hex).
+        public String getFwVersion(int iIndex)
+        {
+            try
+            {
+                ProtocolInfo protocolInfo;
+                Protocol.getInstance().getInfo(0, out protocolInfo);
+
+                String MAJOR = Convert.ToString(protocolInfo.fwInfo.byteVersion[2], 16);
+                String MINOR = Convert.ToString(protocolInfo.fwInfo.byteVersion[1], 16);
+                String REVISION = Convert.ToString(protocolInfo.fwInfo.byteVersion[0], 16);
+                if (protocolInfo.fwInfo.byteVersion[1] < 10)
+                    MINOR = "0" + MINOR;
+                if (protocolInfo.fwInfo.byteVersion[0] < 10)
+                    REVISION = "0" + REVISION;
+                return MAJOR + "." + MINOR + "." + REVISION;
+            }
+            catch (Exception)
+            {
+                return "0.00.00";
+            }
+        }
+
+        // Layout size (1 = 104, 2 = 105) and language of the keyboard; 104 US when the device does not answer.
+        public byte[] getCybeLioLayout()
+        {
+            byte[] bytepLayout = { 0x01, 0x01 };
+            try
+            {
+                ProtocolInfo protocolInfo;
+                if (Protocol.getInstance().getMultiLayout(18, out protocolInfo))
+                    Array.Copy(protocolInfo.multilayout.byteLayout, 0, bytepLayout, 0, 2);
+            }
+            catch (Exception)
+            {
+            }
+            return bytepLayout;
+        }
+
+        // Nothing is undone on the keyboard here (as in 045's Interface): the key's next assignment is written over it.
+        public bool cancelMacro(int iMacroIndex)
+        {
+            return true;
+        }
+
+        // The key counts of the stats mode: key logs 0x80..0x82 hold 56 + 56 + 16 counts, column by column.
+        public bool getKeyStats(out int[,] iKeyCount2D)
+        {
+            bool bSuccess = false;
+            int[] iKeyCount = new int[COL * ROW];
+            iKeyCount2D = new int[COL, ROW];
+            for (int i = 0x80; i <= 0x82; i++)
+            {
+                int[] iKeyCountTmp;
+                bSuccess = Protocol.getInstance().getKeyLog(i, out iKeyCountTmp);
+                if (!bSuccess)
+                    return false;
+                Array.Copy(iKeyCountTmp, 0, iKeyCount, (i - 0x80) * 56, i < 0x82 ? 56 : COL);
+            }
+            for (int i = 0; i < COL; i++)
+                for (int k = 0; k < ROW; k++)
+                    iKeyCount2D[i, k] = iKeyCount[i * ROW + k];
+            return bSuccess;
+        }
+    }
+}

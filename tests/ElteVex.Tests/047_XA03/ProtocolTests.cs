@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Runtime.InteropServices;
+using XA03;
+using Xunit;
+
+namespace Tests_XA03
+{
+    // The keyboard is stubs/interrupttransfer.c, built by the test build as Protocol/Interrupt/InterruptTransfer.dll
+    // in the test folder, where Protocol loads it from; it plays the XA03 keyboard (PID 0x1900) on both interfaces.
+    // The host's calls go through UniversalInterface by reflection, as the host makes them.
+    public class ProtocolTests
+    {
+        [DllImport("kernel32.dll")] static extern IntPtr LoadLibrary(string file);
+        [DllImport("kernel32.dll")] static extern IntPtr GetProcAddress(IntPtr module, string name);
+        delegate void LastWriteFn(int pid, byte[] report);
+        delegate void PressKeyFn(int pid, int col, int row);
+        delegate void SetLayoutFn(int pid, byte size, byte language);
+
+        const int PID = 0x1900;   // the stand-in's hooks act on the keyboard of this PID
+        static readonly Protocol protocol = Open();
+
+        static Protocol Open()
+        {
+            if (Assembly.GetEntryAssembly() == null)
+            {
+                // Protocol takes the host folder from the entry assembly: run an empty program from the test folder.
+                string dir = Path.GetDirectoryName(typeof(ProtocolTests).Assembly.Location);
+                var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("XA03TestHost"), AssemblyBuilderAccess.Save, dir);
+                var tb = ab.DefineDynamicModule("XA03TestHost", "XA03TestHost.exe").DefineType("Program");
+                var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+                main.GetILGenerator().Emit(OpCodes.Ret);
+                tb.CreateType();
+                ab.SetEntryPoint(main);
+                ab.Save("XA03TestHost.exe");
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "XA03TestHost.exe"));
+            }
+            Assert.True(Protocol.getInstance().LoadLibraryAP());
+            Assert.True(Protocol.getInstance().LoadLibraryAP_inter03());
+            return Protocol.getInstance();
+        }
+
+        static T Stub<T>(string name)
+        {
+            string dll = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Protocol", "Interrupt", "InterruptTransfer.dll");
+            return Marshal.GetDelegateForFunctionPointer<T>(GetProcAddress(LoadLibrary(dll), name));
+        }
+
+        static object Host(string method)
+        {
+            Type type = typeof(Protocol).Assembly.GetType("XA03.UniversalInterface");
+            return type.GetMethod(method).Invoke(Activator.CreateInstance(type), null);
+        }
+
+        [Fact]
+        public void FirmwareVersion_FromTheInfoReply()
+        {
+            Assert.Equal("1.02.05", Interface.getInstance().getFwVersion(0));
+        }
+
+        [Fact]
+        public void LayoutInfo_105LanguagesAnd104()
+        {
+            SetLayoutFn setLayout = Stub<SetLayoutFn>("ITStub_SetLayoutOn");
+            try
+            {
+                setLayout(PID, 2, 3);
+                ElteVex.KeyTable.KeyboardLayoutInfo info = (ElteVex.KeyTable.KeyboardLayoutInfo)Host("GetLayoutInfo");
+                Assert.Equal(2, info.iLayout);
+                Assert.Equal("DE", info.strLanguage);
+                setLayout(PID, 2, 30);
+                Assert.Equal("UK", ((ElteVex.KeyTable.KeyboardLayoutInfo)Host("GetLayoutInfo")).strLanguage);
+                setLayout(PID, 1, 3);
+                Assert.Equal("US", ((ElteVex.KeyTable.KeyboardLayoutInfo)Host("GetLayoutInfo")).strLanguage);
+            }
+            finally
+            {
+                setLayout(PID, 1, 2);
+            }
+        }
+
+        [Fact]
+        public void KeyStats_CountThePressesWhileStatsModeIsOn()
+        {
+            PressKeyFn press = Stub<PressKeyFn>("ITStub_PressKeyOn");
+            Host("EnableStatsMode");
+            press(PID, 1, 6);
+            press(PID, 1, 6);
+            press(PID, 15, 2);
+            Host("DisableStatsMode");
+            press(PID, 1, 6);
+
+            int[,] stats = (int[,])Host("GetKeyStats");
+            Assert.Equal(2, stats[1, 6]);
+            Assert.Equal(1, stats[15, 2]);
+            Assert.Equal(3, stats.Cast<int>().Sum());
+        }
+
+        [Fact]
+        public void Frame_WrittenThenReadBack()
+        {
+            var info = new IxdaDex.ProtocolInfo();
+            info.frame.byteBreathing = 12;
+            info.frame.byteColorCycle = 34;
+            Assert.True(protocol.setWritableData(0x90, info));
+
+            Assert.True(protocol.getWritableData(0x90, out IxdaDex.ProtocolInfo read));
+            Assert.Equal(12, read.frame.byteBreathing);
+            Assert.Equal(34, read.frame.byteColorCycle);
+        }
+
+        [Fact]
+        public void SeparateColorEffect_PacksSevenColorsThenTheBackground()
+        {
+            var data = new IxdaDex.EffectModeData { byteSelectedEffect = 0x04, iSpeed = 2, byteLightness = 80, byteSingleDouble = 1, byteRandColor = 1, byteDirection = 1, byteWidth = 2, byteSeparateCount = 7 };
+            for (int i = 0; i < 7; i++)
+            {
+                data.byteSeparateLocation[i] = (byte)(i * 10);
+                for (int c = 0; c < 3; c++)
+                    data.byteSeparateColor[i, c] = (byte)(100 + i * 3 + c);
+            }
+            data.byteBackgroundR = 1;
+            data.byteBackgroundG = 2;
+            data.byteBackgroundB = 3;
+            Assert.True(protocol.setWritableData(0x2C, new IxdaDex.ProtocolInfo { effectModeData = new[] { data } }));
+
+            byte[] r = new byte[64];
+            Stub<LastWriteFn>("ITStub_LastWriteOn")(PID, r);
+            Assert.Equal(new byte[] { 0x51, 0x2C, 0x04, 0, 2, 80, 0x11, 1, 2, 7 }, r.Take(10).ToArray());
+            Assert.Equal(new byte[] { 60, 118, 119, 120, 1, 2, 3 }, r.Skip(0x22).Take(7).ToArray());
+        }
+    }
+}
+
+namespace Tests_XA03
+{
+    // The dialogs' texts: MultiLang_XA03\<language>.ini beside the plug-in, the English text where it has none.
+    public class MultiLangTests
+    {
+        [Fact]
+        public void LanguageString_FromTheLanguageFileOrTheKey()
+        {
+            string dir = Path.Combine(Path.GetDirectoryName(typeof(MultiLang).Assembly.Location), "MultiLang_XA03");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "German.ini"), "[German]\r\nFinished=Fertig\r\n");
+
+            Assert.Equal("Fertig", MultiLang.getInstance().getLanguageString(1031, "Finished"));
+            Assert.Equal("Firmware Update", MultiLang.getInstance().getLanguageString(1031, "Firmware Update"));
+            Assert.Equal("Finished", MultiLang.getInstance().getLanguageString(1036, "Finished"));
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using System.IO;
+using XA03Agent;
+using Xunit;
+
+namespace Tests_XA03Agent
+{
+    // The agent's message handling (Program hands each WM_COPYDATA of the plug-in to Agent.Handle; the keyboard
+    // hook hands each key press to Agent.KeyDown). Replies, launches and fan steps are recorded.
+    public class AgentTests
+    {
+        private readonly List<string> replies = new List<string>(), launched = new List<string>();
+        private readonly List<bool> fan = new List<bool>();
+
+        private Agent NewAgent()
+        {
+            Agent agent = new Agent();
+            agent.Reply = (id, text) => replies.Add(id.ToString("X") + ":" + text);
+            agent.Launch = path => launched.Add(path);
+            agent.Fan = bUp => fan.Add(bUp);
+            return agent;
+        }
+
+        [Fact]
+        public void GamingMode_SwallowsBlockedKeysAndStepsTheFanOnChange()
+        {
+            Agent agent = NewAgent();
+            agent.Handle(0x7002, "1");                  // Alt+F4 on
+            agent.Handle(0x7003, "1");                  // Win on
+            Assert.True(agent.KeyDown(0x73, true));     // Alt+F4
+            Assert.False(agent.KeyDown(0x73, false));   // F4 alone
+            Assert.False(agent.KeyDown(0x09, true));    // Alt+Tab not blocked
+            Assert.True(agent.KeyDown(0x5C, false));    // R-Win
+            agent.Handle(0x7003, "0");
+            Assert.False(agent.KeyDown(0x5C, false));
+
+            agent.Handle(0x7004, "1");
+            agent.Handle(0x7004, "1");                  // already on: no second step
+            agent.Handle(0x7004, "0");
+            agent.Handle(0x7004, "0");
+            Assert.Equal(new[] { true, false }, fan);
+        }
+
+        [Fact]
+        public void KeyboardNameAndKeyClicks_ReplyToThePlugin()
+        {
+            Agent agent = NewAgent();
+            agent.Handle(0x7006, "");
+            agent.KeyDown(0x51, false);                 // echo off: no reply
+            agent.Handle(0x7009, "1");
+            agent.KeyDown(0x51, false);
+            agent.Handle(0x7009, "0");
+            agent.KeyDown(0x51, false);
+            Assert.Equal(new[] { "7008:XA03", "7009:81" }, replies);
+        }
+
+        [Fact]
+        public void Launches_FromTheProfileTheUpdateNames_NoneFromTheDefaultProfile()
+        {
+            string dir = Path.Combine(Path.GetDirectoryName(typeof(Agent).Assembly.Location), "Config_XA03");
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+            Agent agent = NewAgent();                   // writes the default profile1.ini when it is missing
+            Assert.True(File.Exists(Path.Combine(dir, "profile1.ini")));
+            agent.KeyDown(0x51, false);
+
+            File.WriteAllText(Path.Combine(dir, "profile3.ini"),
+                "[KeyAssignment-1,6]\r\nLaunch=0\r\nLaunch-Program=C:\\Games\\run.exe\r\n" +
+                "[KeyAssignment-1,7]\r\nLaunch=1\r\nLaunch-Website=http://localhost/\r\n" +
+                "[KeyAssignment-2,6]\r\nLaunch=-1\r\nLaunch-Program=C:\\old.exe\r\n");
+            agent.Handle(0x7005, "3");
+            agent.KeyDown(0x51, false);                 // Q = [1,6]
+            agent.KeyDown(0x57, false);                 // W = [1,7]
+            agent.KeyDown(0x41, false);                 // A = [2,6]: not a launch
+            Assert.Equal(new[] { "C:\\Games\\run.exe", "http://localhost/" }, launched);
+        }
+
+        [Fact]
+        public void Destroy_EndsTheAgent()
+        {
+            Agent agent = NewAgent();
+            bool bQuit = false;
+            agent.Quit += () => bQuit = true;
+            agent.Handle(0x70FF, "");
+            Assert.True(bQuit);
+        }
+    }
+}
