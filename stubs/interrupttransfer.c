@@ -15,7 +15,12 @@
    one), each with three lighting zones (0x51 0x28 <zone, 3 = all>: effect, brightness, red, green, blue), nine
    performance values (0x51 0x31 <type>) and eight buttons (0x51 0x21 <button's own code> <new code>), which 0x12 0x03,
    0x12 0x04 and 0x12 0x05 give back; 0x12 0x00 answers its version, profile count and current profile;
-   ITStub_LastWriteOn(0x18E1, ...) reads back the last report written to it. */
+   ITStub_LastWriteOn(0x18E1, ...) reads back the last report written to it.
+   It also plays the wired P704 mouse (034/015, PID 0x18E3, its own handle and read thread): three profiles (0x50 0x02),
+   each with three lighting zones (0x51 0x28 <zone, 3 = all>: effect, brightness, red, green, blue, then direction and
+   random flag), which 0x12 0x03 gives back (direction and random at bytes 20, 21); 0x12 0x00 0x00 answers its version,
+   profile and DPI, while 0x12 0x00 0x01 / 0x02 (the RF dongle's versions and mouse state) go unanswered, as no dongle
+   is there; 0x60 0x01 sets the animation frame that 0x60 0x00 gives back; the other commands are acknowledged. */
 #include <pthread.h>
 #include <stdint.h>
 #include <string.h>
@@ -25,8 +30,8 @@ typedef void (*read_cb)(uint8_t *data, int length);
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t ready = PTHREAD_COND_INITIALIZER;
-static uint8_t queue[5][64][64];     /* replies waiting, per interface */
-static int head[5], tail[5], open_handles;
+static uint8_t queue[6][64][64];     /* replies waiting, per interface */
+static int head[6], tail[6], opened[6];   /* opened: the interface's handle is open; its reader waits while it is */
 static uint8_t stored[2][256][64];    /* writable data by sub-code, per keyboard */
 static uint8_t last[3][64];           /* last report, per keyboard and the mouse (2) */
 static int writes;
@@ -35,7 +40,7 @@ static uint8_t layout[2][2] = {{0x01, 0x02}, {0x01, 0x02}};
 static uint8_t counts[2][3 * 56];                         /* key log, column * 8 + row */
 static int keylog[2];
 static const uint8_t sizes[6] = {6, 16, 7, 16, 12, 4};   /* profiles, macros, groups, modes, menu order, records */
-static char device[5];        /* 009's keyboard's control and 0xFFC0 interfaces, the mouse, the XA03 keyboard's two */
+static char device[6];        /* 009's keyboard's control and 0xFFC0 interfaces, the mouse, the XA03 keyboard's two, P704 */
 #define KB(handle) ((char *)(handle) - device >= 3)       /* 0: 009's keyboard (and the mouse), 1: the XA03 */
 
 static struct { uint8_t zone[3][5]; uint16_t perf[9]; uint16_t key[8]; } mouse[3];
@@ -60,20 +65,23 @@ static void mouse_write(const uint8_t *out, uint8_t *r) {
 }
 
 void *GetHidHandle(int vid, int pid, int usage, int usage_page, uint8_t *report_id) {
-    if (vid != 0x0B05 || (pid != 0x18AF && pid != 0x1821 && pid != 0x1900 && pid != 0x18E1)) return NULL;
+    char *h;
+    if (vid != 0x0B05 || (pid != 0x18AF && pid != 0x1821 && pid != 0x1900 && pid != 0x18E1 && pid != 0x18E3)) return NULL;
+    if (pid == 0x18E3) h = &device[5];
+    else if (pid == 0x18E1) h = &device[2];
+    else if (pid == 0x1900) h = usage_page == 0xFFC0 ? &device[4] : &device[3];
+    else h = usage_page == 0xFFC0 ? &device[1] : &device[0];
     pthread_mutex_lock(&lock);
-    open_handles++;
+    opened[h - device] = 1;
     pthread_mutex_unlock(&lock);
-    if (pid == 0x18E1) return &device[2];
-    if (pid == 0x1900) return usage_page == 0xFFC0 ? &device[4] : &device[3];
-    return usage_page == 0xFFC0 ? &device[1] : &device[0];
+    return h;
 }
 
 overlapped CreateReadEvent(void) { overlapped o; memset(&o, 0, sizeof o); return o; }
 
 void CloseHidHandle(void *handle, overlapped ol) {
     pthread_mutex_lock(&lock);
-    if (open_handles) open_handles--;
+    opened[(char *)handle - device] = 0;   /* its reader returns */
     pthread_cond_broadcast(&ready);
     pthread_mutex_unlock(&lock);
 }
@@ -84,6 +92,8 @@ static void reply(int i, const uint8_t *r) {
     pthread_cond_broadcast(&ready);
 }
 
+static int p704_write(const uint8_t *out, uint8_t *r);
+
 int InterruptTransfer_Write(void *handle, uint8_t report_id, const uint8_t *out) {
     if (!handle || !out) return 0;
     uint8_t r[64];
@@ -92,6 +102,7 @@ int InterruptTransfer_Write(void *handle, uint8_t report_id, const uint8_t *out)
     r[1] = out[1];
     int k = KB(handle);
     pthread_mutex_lock(&lock);
+    if ((char *)handle == &device[5]) { writes++; if (p704_write(out, r)) reply(5, r); pthread_mutex_unlock(&lock); return 1; }
     memcpy(last[(char *)handle == &device[2] ? 2 : k], out, 64);
     writes++;
     if ((char *)handle == &device[2]) mouse_write(out, r);
@@ -114,8 +125,8 @@ void SetInterruptTransferReadEvent(void *handle, overlapped *ol, read_cb cb) {
     int i = (char *)handle - device;
     pthread_mutex_lock(&lock);
     for (;;) {
-        while (head[i] == tail[i] && open_handles > 0) pthread_cond_wait(&ready, &lock);
-        if (head[i] == tail[i]) break;
+        while (head[i] == tail[i] && opened[i]) pthread_cond_wait(&ready, &lock);
+        if (!opened[i]) break;
         uint8_t r[64];
         memcpy(r, queue[i][head[i] % 64], 64);
         head[i]++;
@@ -146,3 +157,29 @@ void ITStub_SetLayoutOn(int pid, uint8_t size, uint8_t language) { layout[pid ==
 void ITStub_SetLayout(uint8_t size, uint8_t language) { ITStub_SetLayoutOn(0x18AF, size, language); }
 
 void ITStub_Stored(int code, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, stored[0][code & 0xFF], 64); pthread_mutex_unlock(&lock); }
+
+/* The P704 mouse (PID 0x18E3): its reply to a report, 0 for none. */
+static struct { uint8_t zone[3][5], direction, random; } p704[3];
+static int p704_profile, p704_frame;
+
+static int p704_write(const uint8_t *out, uint8_t *r) {
+    r[2] = out[2];
+    switch (out[0] << 8 | out[1]) {
+    case 0x1200:
+        if (out[2] != 0) return 0;
+        memcpy(r + 4, version, 3); r[8] = 3; r[9] = 8; r[10] = (uint8_t)p704_profile; r[12] = 15;
+        break;
+    case 0x1203:
+        for (int z = 0; z < 3; z++) memcpy(r + 4 + 5 * z, p704[p704_profile].zone[z], 5);
+        r[20] = p704[p704_profile].direction; r[21] = p704[p704_profile].random;
+        break;
+    case 0x5002: if (out[2] < 3) p704_profile = out[2]; break;
+    case 0x5128:
+        for (int z = 0; z < 3; z++) if (out[2] == z || out[2] == 3) memcpy(p704[p704_profile].zone[z], out + 4, 5);
+        p704[p704_profile].direction = out[9]; p704[p704_profile].random = out[10];
+        break;
+    case 0x6000: r[4] = (uint8_t)p704_frame; break;
+    case 0x6001: p704_frame = out[4]; break;
+    }
+    return 1;
+}

@@ -34,9 +34,9 @@ namespace Evolve
            DeviceInfo.getInstance().Query();
          }
 
-        public CysaTo_III.FwInfo GetFwInfo()
+        public ElteVex.FwInfo GetFwInfo()
         {
-            CysaTo_III.FwInfo obj = new CysaTo_III.FwInfo();
+            ElteVex.FwInfo obj = new ElteVex.FwInfo();
             obj.COMMAND_LINE = new string[1];
             obj.DISPLAY_NAME = new string[1];
             obj.VERSION = new string[1];

@@ -11,7 +11,7 @@ using System.IO;
 
 namespace XA02Agent
 {
-    class IniHelper
+    public class IniHelper
     {
         private String CONFIG_INI_PATH = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config_XA02\\config.ini";
         private String PROFILE_INI_DIR = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config_XA02\\";
@@ -102,30 +102,32 @@ namespace XA02Agent
 
         public void CreateDefaultIni()
         {
-            WritePrivateProfileString("Lighting", "Effect", "0", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-            WritePrivateProfileString("Lighting", "ColorR", "255", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-            WritePrivateProfileString("Lighting", "ColorG", "0", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-            WritePrivateProfileString("Lighting", "ColorB", "0", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-            WritePrivateProfileString("Lighting", "Random", "0", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
+            string strProfilePath = PROFILE_INI_DIR + "profile1.ini";
+
+            WritePrivateProfileString("Lighting", "Effect", "0", strProfilePath);
+            WritePrivateProfileString("Lighting", "ColorR", "255", strProfilePath);
+            WritePrivateProfileString("Lighting", "ColorG", "0", strProfilePath);
+            WritePrivateProfileString("Lighting", "ColorB", "0", strProfilePath);
+            WritePrivateProfileString("Lighting", "Random", "0", strProfilePath);
 
             for (int i = 0; i < 16; i++)
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Keyboard Func", "", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Keyboard Func-Key Code", "-1", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Mouse Func", "-1", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Mouse Func-Key Code", "-1", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Assigned Macro", "-1", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Assigned Macro Name", "", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Launch", "-1", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Launch-Program", "", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Launch-Website", "", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Multimedia", "-1", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Multimedia-Key Code", "-1", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Windows Shortcuts", "-1", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Disable", "0", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
-                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Selected Mode", "0", "D:\\Project\\CysaTo II for BRIVERIA\\Main\\CysaTo II for BRIVERIA\\CysaTo\\bin\\x86\\Debug\\Config_XA02\\profile1.ini");
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Keyboard Func", "", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Keyboard Func-Key Code", "-1", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Mouse Func", "-1", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Mouse Func-Key Code", "-1", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Assigned Macro", "-1", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Assigned Macro Name", "", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Launch", "-1", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Launch-Program", "", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Launch-Website", "", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Multimedia", "-1", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Multimedia-Key Code", "-1", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Windows Shortcuts", "-1", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Disable", "0", strProfilePath);
+                    WritePrivateProfileString("KeyAssignment-" + i + "," + j, "Selected Mode", "0", strProfilePath);
                 }
             }
         }

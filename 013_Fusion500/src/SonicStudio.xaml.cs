@@ -1123,7 +1123,7 @@ namespace Fusion500
 			CbProfile.ItemsSource = str;
 
 			if (strProfile == null)
-				CbProfile.SelectedItem = str[CbProfile.SelectedIndex];
+				CbProfile.SelectedItem = str[SonicStudioHelper.getInstance().ProfileIndex];
 			else
 				CbProfile.SelectedItem = str.Find(s => s.Equals(strProfile));
 		}
@@ -1137,7 +1137,7 @@ namespace Fusion500
 				str.Add(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, pro));
 			}
 			CbReverb.ItemsSource = str;
-			CbReverb.SelectedItem = str[CbReverb.SelectedIndex];
+			CbReverb.SelectedItem = str[SonicStudioHelper.getInstance().ReverbFilterIndex];
 		}
 
 		private void CreateEQProfilesList()
@@ -1148,7 +1148,7 @@ namespace Fusion500
 				str.Add(pro);
 			}
 			CbEQ.ItemsSource = str;
-			CbEQ.SelectedItem = str[CbEQ.SelectedIndex];
+			CbEQ.SelectedItem = str[SonicStudioHelper.getInstance().EqualizerIndex];
 		}
 	}
 }

@@ -152,6 +152,10 @@ namespace My_FW_Update
             {
                 m_hDll = Protocol.LoadLibrary(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + System.IO.Path.DirectorySeparatorChar + "InterruptTransfer.dll");
             }
+            if (m_hDll == IntPtr.Zero)  // in a plug-in's folder: the host keeps it in <host>\Protocol\Interrupt
+            {
+                m_hDll = Protocol.LoadLibrary(Path.Combine(strPath, "Protocol", "Interrupt", "InterruptTransfer.dll"));
+            }
 
             //CBfuncs
             IntPtr intPtr = Protocol.GetProcAddress(m_hDll, "GetHidHandle");
@@ -601,6 +605,47 @@ namespace My_FW_Update
             return m_state.strVersion;
         }
 
+        // The RF dongle answers on the mouse's interface: its RF and USB firmware versions (reply 12 00 01).
+        public string GetRFVersion()
+        {
+            return RequestDeviceState(0x01) ? m_state.strDongleRFVersion : null;
+        }
+
+        // Whether the dongle's mouse is awake (reply 12 00 02 sets DeviceInfo.bMouseIsAlive).
+        public bool MouseIsAlive()
+        {
+            return RequestDeviceState(0x02) && DeviceInfo.getInstance().bMouseIsAlive;
+        }
+
+        // An RF dongle is there when it answers for its versions.
+        public bool LoadDll_RF()
+        {
+            return m_hDevice != IntPtr.Zero && GetRFVersion() != null;
+        }
+
+        private bool RequestDeviceState(byte byteType)
+        {
+            m_bDeviceState = false;
+            byte[] byteOut = new byte[64];
+            byteOut[0] = 0x12;
+            byteOut[1] = 0x00;
+            byteOut[2] = byteType;
+            byteOut[3] = 0x00;
+            //write
+            m_InterruptTransfer_Write(m_hDevice, m_byteReportId, byteOut);
+            int nTimeout = 0;
+            while (!m_bDeviceState)
+            {
+                if (nTimeout >= 1500)
+                {
+                    return false;
+                }
+                Thread.Sleep(WAIT_TIME);
+                nTimeout += WAIT_TIME;
+            }
+            return true;
+        }
+
         public int GetDPIIndex()
         {
             m_bDeviceState = false;
@@ -815,10 +860,8 @@ namespace My_FW_Update
             GetPrivateProfileString("App", "Version", "0", sb, 512, strPath + System.IO.Path.DirectorySeparatorChar + "Version.ini");
             
             DeviceState OIAddrInfo = GetDeviceInfo();
-            int iLocalFwVer = 0;
-            int iDeviceVer = 0;
-            int.TryParse(sb.ToString(), out iLocalFwVer);
-            int.TryParse(OIAddrInfo.strVersion, out iDeviceVer);
+            long iLocalFwVer = VersionValue(sb.ToString());
+            long iDeviceVer = VersionValue(OIAddrInfo.strVersion);
 
             if (iLocalFwVer > iDeviceVer)
             {
@@ -830,16 +873,28 @@ namespace My_FW_Update
         public bool CheckLiveUpdate(string strWebVersion)
         {
             bUpdating = false;
-            int iWebFwVer = Convert.ToInt32(strWebVersion);
+            long iWebFwVer = VersionValue(strWebVersion);
             DeviceState OIAddrInfo = GetDeviceInfo();
-            int iDeviceVer = 0;
-            int.TryParse(OIAddrInfo.strVersion, out iDeviceVer);
+            long iDeviceVer = VersionValue(OIAddrInfo.strVersion);
 
             if (iWebFwVer > iDeviceVer)
             {
                 return true;
             }
             return false;
+        }
+
+        // A version "b.mm.nn" as VersionConverter writes it (hex bytes, the highest first) as one number to compare.
+        private static long VersionValue(string strVersion)
+        {
+            long lValue = 0;
+            foreach (string strPart in (strVersion ?? "").Split('.'))
+            {
+                int iPart = 0;
+                int.TryParse(strPart, System.Globalization.NumberStyles.HexNumber, null, out iPart);
+                lValue = lValue * 256 + iPart;
+            }
+            return lValue;
         }
 
         public bool SetEffct(int iEffect, int iArea, int iBrightness, int iDirection, int iSpeed, int iColorR, int iColorG, int iColorB, bool bRandom = false)

@@ -11,9 +11,9 @@ namespace P704
             DeviceInfo.getInstance().Query();
         }
 
-        public global::CysaTo_III.FwInfo GetFwInfo()
+        public global::ElteVex.FwInfo GetFwInfo()
         {
-            CysaTo_III.FwInfo oFwInfo = new global::CysaTo_III.FwInfo();
+            ElteVex.FwInfo oFwInfo = new global::ElteVex.FwInfo();
 
             bool bLoadDllSuccessful = Protocol.getInstance().LoadDll();
             bool bLoadDllRFSuccessful = Protocol.getInstance().LoadDll_RF();

@@ -413,15 +413,15 @@ namespace XA02
                 //速度區
                 if (m_settings[lvEffect.SelectedIndex].iSpeed == 66)
                 {
-                    RbtnSpeedSlow_Wave.IsChecked = true;
+                    RbtnSpeedSlow_Ripple.IsChecked = true;
                 }
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == 56)
                 {
-                    RbtnSpeedMedium_Wave.IsChecked = true;
+                    RbtnSpeedMedium_Ripple.IsChecked = true;
                 }
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == 38)
                 {
-                    RbtnSpeedFast_Wave.IsChecked = true;
+                    RbtnSpeedFast_Ripple.IsChecked = true;
                 }
                 //亮度區
                 if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
@@ -639,15 +639,15 @@ namespace XA02
                 //速度
                 if (m_settings[lvEffect.SelectedIndex].iSpeed == 14)
                 {
-                    RbtnSpeedShort_DURATION_StarryNight.IsChecked = true;
+                    RbtnSpeedShort_DURATION_RainDrop.IsChecked = true;
                 }
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == 20)
                 {
-                    RbtnSpeedMedium_DURATION_StarryNight.IsChecked = true;
+                    RbtnSpeedMedium_DURATION_RainDrop.IsChecked = true;
                 }
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == 24)
                 {
-                    RbtnSpeedLong_DURATION_StarryNight.IsChecked = true;
+                    RbtnSpeedLong_DURATION_RainDrop.IsChecked = true;
                 }
 
                 //亮度區

@@ -129,7 +129,7 @@ namespace XA02 {
                             case 0:   // Default
                                 break;
                             case 1:   // Keyboard Function
-                                for (int i = 0; i < 17;i++ )
+                                for (int i = 0; i < COL;i++ )
                                 {
                                     for (int j = 0; j < ROW; j++)
                                     {
@@ -617,7 +617,7 @@ namespace XA02 {
                 vkey = KeyInterop.VirtualKeyFromKey(e.Key);
             }
             
-            for (int i = 0; i < 17; i++)
+            for (int i = 0; i < COL; i++)
             {
                 for (int j = 0; j < ROW; j++)
                 {

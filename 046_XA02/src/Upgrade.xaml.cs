@@ -113,7 +113,7 @@ namespace XA02
             {
                 Process[] ps = Process.GetProcesses();
                 foreach (Process p in ps) {
-                    if (p.ProcessName == "My_FW_Update.exe")
+                    if (p.ProcessName == "My_FW_Update")
                     {
                         p.Kill();
                         break;

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using Lib;
+using static EvolveLib.Lib;
 
 
 namespace EvolveLib
