@@ -433,7 +433,7 @@ namespace PRIVALIO
                 if (cbColorPattern00_Wave.IsSelected)
                 {
                     iSelectedCombobox = 0;
-                    bitmapimage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/point_patten/top_2.png"));
+                    bitmapimage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/point_patten/top_2.png"));
                     ImgWaveComboboxitem.Source = bitmapimage;
 
                     rect = RectWaveComboboxitem;
@@ -444,7 +444,7 @@ namespace PRIVALIO
                 if (cbColorPattern01_Wave.IsSelected)
                 {
                     iSelectedCombobox = 1;
-                    bitmapimage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/point_patten/top_3.png"));
+                    bitmapimage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/point_patten/top_3.png"));
                     ImgWaveComboboxitem.Source = bitmapimage;
 
                     rect = RectWaveComboboxitem;
@@ -455,7 +455,7 @@ namespace PRIVALIO
                 if (cbColorPattern02_Wave.IsSelected)
                 {
                     iSelectedCombobox = 2;
-                    bitmapimage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/point_patten/top_4.png"));
+                    bitmapimage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/point_patten/top_4.png"));
                     ImgWaveComboboxitem.Source = bitmapimage;
 
                     rect = RectWaveComboboxitem;
@@ -466,7 +466,7 @@ namespace PRIVALIO
                 if (cbColorPattern03_Wave.IsSelected)
                 {
                     iSelectedCombobox = 3;
-                    bitmapimage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/point_patten/top_5.png"));
+                    bitmapimage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/point_patten/top_5.png"));
                     ImgWaveComboboxitem.Source = bitmapimage;
 
                     rect = RectWaveComboboxitem;

@@ -280,56 +280,56 @@ namespace PRIVALIO
                     tmpImage = cbKeyMode.FindName("imgDefault") as Image;
                     tbTmp = cbKeyMode.FindName("tbDefault") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/default_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/default_o.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemKbFunc)
                 {
                     tmpImage = cbKeyMode.FindName("imgKbFunc") as Image;
                     tbTmp = cbKeyMode.FindName("tbKbFunc") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/key_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/key_o.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemMsFunc)
                 {
                     tmpImage = cbKeyMode.FindName("imgMsFunc") as Image;
                     tbTmp = cbKeyMode.FindName("tbMsFunc") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/mouse_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/mouse_o.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemMacro)
                 {
                     tmpImage = cbKeyMode.FindName("imgMacro") as Image;
                     tbTmp = cbKeyMode.FindName("tbMacro") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/macro_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/macro_o.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemLaunchProgram)
                 {
                     tmpImage = cbKeyMode.FindName("imgLaunchProgram") as Image;
                     tbTmp = cbKeyMode.FindName("tbLaunchProgram") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/launch_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/launch_o.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemMultiMedia)
                 {
                     tmpImage = cbKeyMode.FindName("imgMultiMedia") as Image;
                     tbTmp = cbKeyMode.FindName("tbMultiMedia") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/media_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/media_o.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemWinShortcuts)
                 {
                     tmpImage = cbKeyMode.FindName("imgWinShortcuts") as Image;
                     tbTmp = cbKeyMode.FindName("tbWinShortcuts") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/shortcut_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/shortcut_o.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemDisable)
                 {
                     tmpImage = cbKeyMode.FindName("imgDisable") as Image;
                     tbTmp = cbKeyMode.FindName("tbDisable") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/disable_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/disable_o.png"));
                 }
 
                 if (tmpImage != null && bmp != null) tmpImage.Source = bmp;
@@ -354,56 +354,56 @@ namespace PRIVALIO
                     tmpImage = cbKeyMode.FindName("imgDefault") as Image;
                     tbTmp = cbKeyMode.FindName("tbDefault") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c8c8c8"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/default_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/default_n.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemKbFunc)
                 {
                     tmpImage = cbKeyMode.FindName("imgKbFunc") as Image;
                     tbTmp = cbKeyMode.FindName("tbKbFunc") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c8c8c8"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/key_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/key_n.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemMsFunc)
                 {
                     tmpImage = cbKeyMode.FindName("imgMsFunc") as Image;
                     tbTmp = cbKeyMode.FindName("tbMsFunc") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c8c8c8"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/mouse_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/mouse_n.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemMacro)
                 {
                     tmpImage = cbKeyMode.FindName("imgMacro") as Image;
                     tbTmp = cbKeyMode.FindName("tbMacro") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c8c8c8"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/macro_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/macro_n.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemLaunchProgram)
                 {
                     tmpImage = cbKeyMode.FindName("imgLaunchProgram") as Image;
                     tbTmp = cbKeyMode.FindName("tbLaunchProgram") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c8c8c8"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/launch_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/launch_n.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemMultiMedia)
                 {
                     tmpImage = cbKeyMode.FindName("imgMultiMedia") as Image;
                     tbTmp = cbKeyMode.FindName("tbMultiMedia") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c8c8c8"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/media_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/media_n.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemWinShortcuts)
                 {
                     tmpImage = cbKeyMode.FindName("imgWinShortcuts") as Image;
                     tbTmp = cbKeyMode.FindName("tbWinShortcuts") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c8c8c8"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/shortcut_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/shortcut_n.png"));
                 }
                 else if ((ComboBoxItem)sender == cbItemDisable)
                 {
                     tmpImage = cbKeyMode.FindName("imgDisable") as Image;
                     tbTmp = cbKeyMode.FindName("tbDisable") as TextBlock;
                     tbTmp.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c8c8c8"));
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/disable_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/disable_n.png"));
                 }
 
                 if (tmpImage != null && bmp != null) tmpImage.Source = bmp;
@@ -426,47 +426,47 @@ namespace PRIVALIO
                 if (cbKeyMode.SelectedIndex == 0)
                 {
                     tmpImage = cbKeyMode.FindName("Item1") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/default_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/default_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 1)
                 {
                     tmpImage = cbKeyMode.FindName("Item2") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/key_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/key_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 2)
                 {
                     tmpImage = cbKeyMode.FindName("Item3") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/mouse_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/mouse_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 3)
                 {
                     tmpImage = cbKeyMode.FindName("Item4") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/macro_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/macro_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     tmpImage = cbKeyMode.FindName("Item5") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/switch_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/switch_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     tmpImage = cbKeyMode.FindName("Item6") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/launch_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/launch_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     tmpImage = cbKeyMode.FindName("Item7") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/media_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/media_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     tmpImage = cbKeyMode.FindName("Item8") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/shortcut_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/shortcut_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
                     tmpImage = cbKeyMode.FindName("Item9") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/disable_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/disable_o.png"));
                 }
               
                 if (tmpImage != null && bmp != null) tmpImage.Source = bmp;
@@ -487,47 +487,47 @@ namespace PRIVALIO
                 if (cbKeyMode.SelectedIndex == 0)
                 {
                     tmpImage = cbKeyMode.FindName("Item1") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/default_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/default_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 1)
                 {
                     tmpImage = cbKeyMode.FindName("Item2") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/key_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/key_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 2)
                 {
                     tmpImage = cbKeyMode.FindName("Item3") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/mouse_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/mouse_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 3)
                 {
                     tmpImage = cbKeyMode.FindName("Item4") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/macro_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/macro_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     tmpImage = cbKeyMode.FindName("Item5") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/switch_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/switch_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     tmpImage = cbKeyMode.FindName("Item6") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/launch_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/launch_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     tmpImage = cbKeyMode.FindName("Item7") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/media_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/media_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     tmpImage = cbKeyMode.FindName("Item8") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/shortcut_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/shortcut_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
                     tmpImage = cbKeyMode.FindName("Item9") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/disable_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/disable_n.png"));
                 }
                 
                 if (tmpImage != null && bmp != null) tmpImage.Source = bmp;

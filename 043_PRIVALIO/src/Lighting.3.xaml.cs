@@ -535,7 +535,7 @@ namespace PRIVALIO
                 {
                     iSelectedCombobox = 0;
                     iWaveSelectedPattern = 0;
-                    bmp = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/point_patten/top_2.png"));
+                    bmp = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/point_patten/top_2.png"));
                     ImgWaveComboboxitem.Source = bmp;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[0];
@@ -546,7 +546,7 @@ namespace PRIVALIO
                 {
                     iSelectedCombobox = 1;
                     iWaveSelectedPattern = 1;
-                    bmp = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/point_patten/top_3.png"));
+                    bmp = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/point_patten/top_3.png"));
                     ImgWaveComboboxitem.Source = bmp;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[1];
@@ -557,7 +557,7 @@ namespace PRIVALIO
                 {
                     iSelectedCombobox = 2;
                     iWaveSelectedPattern = 2;
-                    bmp = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/point_patten/top_4.png"));
+                    bmp = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/point_patten/top_4.png"));
                     ImgWaveComboboxitem.Source = bmp;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[2];
@@ -568,7 +568,7 @@ namespace PRIVALIO
                 {
                     iSelectedCombobox = 3;
                     iWaveSelectedPattern = 3;
-                    bmp = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/TUF GAMING K5/Resource_PRIVALIO/ComboBox/point_patten/top_5.png"));
+                    bmp = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/point_patten/top_5.png"));
                     ImgWaveComboboxitem.Source = bmp;
                     rect = RectWaveComboboxitem;
                     rect.Fill = linearBrush[3];

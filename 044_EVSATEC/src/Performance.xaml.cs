@@ -240,13 +240,13 @@ namespace EVSATEC
             if (RBtnAngleSnapping_Curve.IsChecked == true)
             {
                 image = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse" +
-                    "/TUF GAMING M5/Resource_EVSATEC/Image/15.png"));
+                    "/EVSATEC/Resource_EVSATEC/Image/15.png"));
                 ImgAngleSnapping.Source = image;
             }
             else if (RBtnAngleSnapping_Straight.IsChecked == true)
             {
                 image = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse" +
-                    "/TUF GAMING M5/Resource_EVSATEC/Image/1.png"));
+                    "/EVSATEC/Resource_EVSATEC/Image/1.png"));
                 ImgAngleSnapping.Source = image;
             }
         }

@@ -301,35 +301,35 @@ namespace P305
                 tb = CbFunction.FindName("TbMsFunc") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgMsFunc") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/mouse_o.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/mouse_o.png"));
             }
             else if ((ComboBoxItem)sender == CbItemKbFunc)
             {
                 tb = CbFunction.FindName("TbKbFunc") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgKbFunc") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/key_o.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/key_o.png"));
             }
             else if ((ComboBoxItem)sender == CbItemMacro)
             {
                 tb = CbFunction.FindName("TbMacro") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgMacro") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/macro_o.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/macro_o.png"));
             }
             else if ((ComboBoxItem)sender == CbItemMultiMedia)
             {
                 tb = CbFunction.FindName("TbMultiMedia") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgMultiMedia") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/media_o.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/media_o.png"));
             }
             else if ((ComboBoxItem)sender == CbItemWinShortcuts)
             {
                 tb = CbFunction.FindName("TbWinShortcuts") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgWinShortcuts") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/shortcut_o.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/shortcut_o.png"));
             }
 
             if (currentImage != null && bmpI != null)
@@ -355,35 +355,35 @@ namespace P305
                 tb = CbFunction.FindName("TbMsFunc") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgMsFunc") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/mouse_n.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/mouse_n.png"));
             }
             else if ((ComboBoxItem)sender == CbItemKbFunc)
             {
                 tb = CbFunction.FindName("TbKbFunc") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgKbFunc") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/key_n.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/key_n.png"));
             }
             else if ((ComboBoxItem)sender == CbItemMacro)
             {
                 tb = CbFunction.FindName("TbMacro") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgMacro") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/macro_n.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/macro_n.png"));
             }
             else if ((ComboBoxItem)sender == CbItemMultiMedia)
             {
                 tb = CbFunction.FindName("TbMultiMedia") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgMultiMedia") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/media_n.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/media_n.png"));
             }
             else if ((ComboBoxItem)sender == CbItemWinShortcuts)
             {
                 tb = CbFunction.FindName("TbWinShortcuts") as TextBlock;
                 tb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ffffff"));
                 currentImage = CbFunction.FindName("ImgWinShortcuts") as Image;
-                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/shortcut_n.png"));
+                bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/shortcut_n.png"));
             }
 
             if (currentImage != null && bmpI != null)
@@ -403,27 +403,27 @@ namespace P305
                 if (CbFunction.SelectedIndex == (int)Define.Function.MOUSE)
                 {
                     item = CbFunction.FindName("TbMsFunc") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/mouse_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/mouse_n.png"));
                 }
                 else if (CbFunction.SelectedIndex == (int)Define.Function.KEYBOARD)
                 {
                     item = CbFunction.FindName("TbKbFunc") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/key_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/key_n.png"));
                 }
                 else if (CbFunction.SelectedIndex == (int)Define.Function.MACRO)
                 {
                     item = CbFunction.FindName("TbMacro") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/macro_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/macro_n.png"));
                 }
                 else if (CbFunction.SelectedIndex == (int)Define.Function.WINDOWS_SHORTCUTS)
                 {
                     item = CbFunction.FindName("TbMultiMedia") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/media_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/media_n.png"));
                 }
                 else if (CbFunction.SelectedIndex == (int)Define.Function.MULTIMEDIA)
                 {
                     item = CbFunction.FindName("TbWinShortcuts") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/shortcut_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/shortcut_n.png"));
                 }
 
                 if (item != null && bmpI != null)
@@ -446,27 +446,27 @@ namespace P305
                 if (CbFunction.SelectedIndex == (int)Define.Function.MOUSE)
                 {
                     item = CbFunction.FindName("Item1") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/mouse_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/mouse_n.png"));
                 }
                 else if (CbFunction.SelectedIndex == (int)Define.Function.KEYBOARD)
                 {
                     item = CbFunction.FindName("Item2") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/key_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/key_n.png"));
                 }
                 else if (CbFunction.SelectedIndex == (int)Define.Function.MACRO)
                 {
                     item = CbFunction.FindName("Item3") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/macro_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/macro_n.png"));
                 }
                 else if (CbFunction.SelectedIndex == (int)Define.Function.WINDOWS_SHORTCUTS)
                 {
                     item = CbFunction.FindName("Item4") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/media_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/media_n.png"));
                 }
                 else if (CbFunction.SelectedIndex == (int)Define.Function.MULTIMEDIA)
                 {
                     item = CbFunction.FindName("Item5") as Image;
-                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/shortcut_n.png"));
+                    bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/shortcut_n.png"));
                 }
 
                 if (item != null && bmpI != null)
@@ -511,7 +511,7 @@ namespace P305
             ImageBrush ib = new ImageBrush();
             Grid item = null;
 
-            bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/185x26_cb_item_o.png"));
+            bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/185x26_cb_item_o.png"));
 
             for (int cnt = 0; cnt < CbMouseFunction.Items.Count; cnt++)
             {
@@ -577,7 +577,7 @@ namespace P305
             ImageBrush ib = new ImageBrush();
             Grid item = null;
 
-            bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/ComboBox/185x26_cb_item_n.png"));
+            bmpI = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/ComboBox/185x26_cb_item_n.png"));
 
             for (int cnt = 0; cnt < CbMouseFunction.Items.Count; cnt++)
             {

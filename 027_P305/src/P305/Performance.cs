@@ -291,12 +291,12 @@ namespace P305
 
             if (RBtnAngleSnapping_Curve.IsChecked == true)
             {
-                imglogo = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/Image/15.png"));
+                imglogo = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/Image/15.png"));
                 ImgAngleSnapping.Source = imglogo;
             }
             else if (RBtnAngleSnapping_Straight.IsChecked == true)
             {
-                imglogo = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/TUF GAMING M3/Resource_P305/Image/1.png"));
+                imglogo = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/P305/Resource_P305/Image/1.png"));
                 ImgAngleSnapping.Source = imglogo;
             }
         }
