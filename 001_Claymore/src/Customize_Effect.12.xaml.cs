@@ -4,8 +4,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using System.Windows.Threading;
-using Claymore.DAL;
-using Claymore.Gaming;
 
 namespace Claymore
 {

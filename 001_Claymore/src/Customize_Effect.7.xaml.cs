@@ -3,7 +3,6 @@ namespace Claymore
     /// <summary>
     /// Customize_Effect.xaml 的互動邏輯
     /// </summary>
-    using ColorPickerLib;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
@@ -14,7 +13,7 @@ namespace Claymore
     using System.Windows.Input;
     using System.Windows.Markup;
 
-    public partial class Customize_Effect : UserControl, IComponentConnector
+    public partial class Customize_Effect : UserControl
     {
         private void OnCheck(object sender, RoutedEventArgs e)
         {

@@ -5,8 +5,6 @@ using System.Timers;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Xml.Linq;
-using Claymore.Controller.KBParser;
-using Claymore.Lighting;
 using System.Windows.Input;
 
 namespace Claymore

@@ -7,7 +7,7 @@ namespace Claymore
     using System.Windows.Controls.Primitives;
     using System.Windows.Markup;
 
-    public partial class Customize_Effect : UserControl, IComponentConnector
+    public partial class Customize_Effect : UserControl
     {
         private void inifunction_ckKey(int iProfile, int iKeyCount)
         {

@@ -63,6 +63,9 @@ namespace CybeLio
                 MakeKey();
                 m_bLayoutType = Interface.getInstance().getCybeLioLayout();
                 ProtocolInfo info = new ProtocolInfo();
+                // The macro slots of a profile: the last ones hold the Windows shortcuts (execueChange).
+                if (Protocol.getInstance().getConstantValue((int)Command.GetConstantValue_All, out info))
+                    SIZE_MACRO_EACH_PROFILE = info.constantValue.byteSizeMacroEachProfile;
                 Canvas.SetZIndex(Customize_KeyAssignment.getInstance(), 98);
                 MainCanvas.Children.Add(Loadinganimation);
                 Canvas.SetLeft(Loadinganimation, -73);
@@ -1903,9 +1906,9 @@ namespace CybeLio
                     {
                         if (KeyAssignment.getInstance().iAssignedMacro[i, j] >= 0)
                         {                            
-                            if (Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ELVAVEL\CysaTo\Common\Macro\"))
+                            if (Directory.Exists(ElteVex.Define.MACRO_DIR))
                             {
-                                strMacroList = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro\\" + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split('\n');
+                                strMacroList = File.ReadAllText(ElteVex.Define.MACRO_DIR + "\\" + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split('\n');
                                 iListIndex = KeyAssignment.getInstance().iAssignedMacro[i, j];
                                 Interface.getInstance().cancelMacro(Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strAssignedMacro));
                                 Interface.getInstance().setMacro(iListIndex, i, j, strMacroList);

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ElteVex;
-using ElteVex.UsbDevices;
 
 namespace CybeLio
 {

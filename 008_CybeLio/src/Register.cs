@@ -1,9 +1,6 @@
 using System;
 using System.Windows;
 using ElteVex;
-using ElteVex.UsbDevices;
-using ElteVex.Devices;
-using ElteVex.KeyTable;
 using System.Runtime.InteropServices;
 using System.Windows.Controls;
 

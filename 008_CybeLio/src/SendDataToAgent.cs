@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using ElteVex;
-using ElteVex.UsbDevices;
 
 namespace CybeLio
 {

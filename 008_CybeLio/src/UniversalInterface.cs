@@ -1,6 +1,5 @@
 using System;
 using ElteVex;
-using ElteVex.Devices;
 
 namespace CybeLio
 {

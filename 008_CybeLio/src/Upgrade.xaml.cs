@@ -5,7 +5,6 @@ using System.Windows.Input;
 using System.Runtime.InteropServices;
 using System.Windows.Controls;
 using ElteVex;
-using ElteVex.UsbDevices;
 using System.Diagnostics;
 using System.Threading;
 
@@ -82,7 +81,7 @@ namespace CybeLio
         {
             for (int iCount = 0; iCount < 100; iCount = iPercent)
             {
-                StringBuilder retVal = new StringBuilder();
+                StringBuilder retVal = new StringBuilder(512);
                 GetPrivateProfileString("FWUPDATE", "PROGRESS", "0", retVal, 512, UPGRADE_INI_PATH);
                 string strRetVal = retVal.ToString();
 

@@ -93,9 +93,9 @@ namespace CybeLio
         {
             cbAssignMacro.Items.Clear();
 
-            if (Directory.Exists(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro"))
+            if (Directory.Exists(ElteVex.Define.MACRO_DIR))
             {
-                string[] lines = Directory.GetFileSystemEntries(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro", "*.GMAC");
+                string[] lines = Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC");
                 foreach (string filename in lines)
                 {
                     cbAssignMacro.Items.Add(Path.GetFileNameWithoutExtension(filename));
@@ -644,9 +644,9 @@ namespace CybeLio
 
                         cbAssignMacro.Items.Clear();
 
-                        if (Directory.Exists(@Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro"))
+                        if (Directory.Exists(ElteVex.Define.MACRO_DIR))
                         {
-                            string[] lines = Directory.GetFileSystemEntries(@Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro", "*.GMAC");
+                            string[] lines = Directory.GetFileSystemEntries(ElteVex.Define.MACRO_DIR, "*.GMAC");
                             foreach (string filename in lines)
                             {
                                 cbAssignMacro.Items.Add(Path.GetFileNameWithoutExtension(filename));

@@ -5,7 +5,7 @@ using System.IO;
 
 namespace CybeLioAgent
 {
-  class IniHelper
+  public class IniHelper
   {
     [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
     private static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
@@ -88,29 +88,29 @@ namespace CybeLioAgent
 
     public void CreateDefaultIni()
     {
-      WritePrivateProfileString("Lighting", "Effect", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-      WritePrivateProfileString("Lighting", "ColorR", "255", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-      WritePrivateProfileString("Lighting", "ColorG", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-      WritePrivateProfileString("Lighting", "ColorB", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-      WritePrivateProfileString("Lighting", "Random", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
+      WritePrivateProfileString("Lighting", "Effect", "0", PROFILE_INI_DIR + "profile1.ini");
+      WritePrivateProfileString("Lighting", "ColorR", "255", PROFILE_INI_DIR + "profile1.ini");
+      WritePrivateProfileString("Lighting", "ColorG", "0", PROFILE_INI_DIR + "profile1.ini");
+      WritePrivateProfileString("Lighting", "ColorB", "0", PROFILE_INI_DIR + "profile1.ini");
+      WritePrivateProfileString("Lighting", "Random", "0", PROFILE_INI_DIR + "profile1.ini");
       for (int j = 0; j < 16; ++j)
       {
         for (int i = 0; i < 8; ++i)
         {
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Keyboard Func", "", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Keyboard Func-Key Code", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Mouse Func", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Mouse Func-Key Code", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Assigned Macro", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Assigned Macro Name", "", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Launch", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Launch-Program", "", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Launch-Website", "", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Multimedia", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Multimedia-Key Code", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Windows Shortcuts", "-1", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Disable", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
-          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Selected Mode", "0", @"D:\Project\CysaTo II for BRIVERIA\Main\CysaTo II for BRIVERIA\CysaTo\bin\x86\Debug\Config_BribetorKB\profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Keyboard Func", "", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Keyboard Func-Key Code", "-1", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Mouse Func", "-1", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Mouse Func-Key Code", "-1", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Assigned Macro", "-1", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Assigned Macro Name", "", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Launch", "-1", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Launch-Program", "", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Launch-Website", "", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Multimedia", "-1", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Multimedia-Key Code", "-1", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Windows Shortcuts", "-1", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Disable", "0", PROFILE_INI_DIR + "profile1.ini");
+          WritePrivateProfileString("KeyAssignment-" + j + "," + i, "Selected Mode", "0", PROFILE_INI_DIR + "profile1.ini");
 
         }
 

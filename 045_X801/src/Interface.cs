@@ -71,6 +71,9 @@ namespace X801
 
         public Interface() { }
 
+        // The key-assignment page whose layout turns a macro's virtual key codes into keys (007 points it at its own).
+        public static Func<int, int, int> ConvertVirtualKeyCode = (iCol, iRow) => Customize.getInstance().ConvertVirtualKeyCode(iCol, iRow);
+
         // get flare firmware version
         public String getFwVersion(int iClaymoreIndex)
         {
@@ -312,7 +315,7 @@ namespace X801
                 {
                     for (int row = 0; row < ROW; row++)
                     {
-                        if (Customize.getInstance().ConvertVirtualKeyCode(col, row).Equals(iVariable))
+                        if (ConvertVirtualKeyCode(col, row).Equals(iVariable))
                         {
                             protocolInfo.macroFlash.macroSettings[j].byteKeyByte = Convert.ToByte(KeyTable.KEY_CODE[col, row]);
                             break;
