@@ -1,6 +1,6 @@
 /* Stand-in for the vendor InterruptTransfer.dll that the keyboard Protocol (009_DordeLix) loads with
    LoadLibrary from <host>\Protocol\Interrupt (not the vendor DLL; there is no HID device here). It plays a
-   keyboard: GetHidHandle opens it for VID 0x0B05 / PID 0x18AF or 0x1821 (009), InterruptTransfer_Write takes a
+   keyboard: GetHidHandle opens it for VID 0x0B05 / PID 0x18AF, 0x18CF (007) or 0x1821 (009), InterruptTransfer_Write takes a
    64-byte report, and the read thread started by SetInterruptTransferReadEvent hands each reply to the callback. The keyboard keeps what is written with 0x51 <sub-code> (set writable data) and gives it back to
    0x52 <sub-code>; 0x12 replies with its firmware version or layout, 0x40 with its constant values, and the
    other commands (0x41, 0x43, 0x50, 0x53) are acknowledged with their first two bytes. While the key log is on
@@ -8,7 +8,8 @@
    byte a key in matrix order (column * 8 + row), 56 a page. For tests: ITStub_LastWrite and ITStub_WriteCount
    read back the reports written; ITStub_PressKey presses a key of the 16x8 matrix (for the key log);
    ITStub_SetLayout sets the keyboard's layout bytes;
-   ITStub_Stored reads back what 0x51 <sub-code> last wrote.
+   ITStub_Stored reads back what 0x51 <sub-code> last wrote; the keyboard also keeps the macro report last written
+   with 0x53 <key> (a macro or Windows shortcut assigned to that key), which ITStub_Macro reads back.
    A second keyboard of the same kind, 047's XA03 (PID 0x1900), has its own handles and state; the ...On(pid, ...)
    hooks act on the keyboard of that PID, the others on 009's.
    It also plays the P506 mouse (030, PID 0x18E1, its own handle and read thread): three profiles (0x50 0x02 picks
@@ -33,6 +34,7 @@ static pthread_cond_t ready = PTHREAD_COND_INITIALIZER;
 static uint8_t queue[6][64][64];     /* replies waiting, per interface */
 static int head[6], tail[6], opened[6];   /* opened: the interface's handle is open; its reader waits while it is */
 static uint8_t stored[2][256][64];    /* writable data by sub-code, per keyboard */
+static uint8_t macro[2][256][64];     /* last macro report (0x53) by key, per keyboard */
 static uint8_t last[3][64];           /* last report, per keyboard and the mouse (2) */
 static int writes;
 static const uint8_t version[4] = {0x05, 0x02, 0x01, 0x00};
@@ -66,7 +68,7 @@ static void mouse_write(const uint8_t *out, uint8_t *r) {
 
 void *GetHidHandle(int vid, int pid, int usage, int usage_page, uint8_t *report_id) {
     char *h;
-    if (vid != 0x0B05 || (pid != 0x18AF && pid != 0x1821 && pid != 0x1900 && pid != 0x18E1 && pid != 0x18E3)) return NULL;
+    if (vid != 0x0B05 || (pid != 0x18AF && pid != 0x18CF && pid != 0x1821 && pid != 0x1900 && pid != 0x18E1 && pid != 0x18E3)) return NULL;
     if (pid == 0x18E3) h = &device[5];
     else if (pid == 0x18E1) h = &device[2];
     else if (pid == 0x1900) h = usage_page == 0xFFC0 ? &device[4] : &device[3];
@@ -109,6 +111,7 @@ int InterruptTransfer_Write(void *handle, uint8_t report_id, const uint8_t *out)
     else switch (out[0]) {
     case 0x51: memcpy(stored[k][out[1]], out, 64); break;
     case 0x52: memcpy(r + 2, stored[k][out[1]] + 2, 62); break;
+    case 0x53: memcpy(macro[k][out[1]], out, 64); break;
     case 0x12: if (out[1] == 0x12) memcpy(r + 4, layout[k], 2); else memcpy(r + 4, version, 4); break;
     case 0x40: if (out[1] == 0x20) memcpy(r + 4, sizes, 6); break;
     case 0x43:
@@ -157,6 +160,8 @@ void ITStub_SetLayoutOn(int pid, uint8_t size, uint8_t language) { layout[pid ==
 void ITStub_SetLayout(uint8_t size, uint8_t language) { ITStub_SetLayoutOn(0x18AF, size, language); }
 
 void ITStub_Stored(int code, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, stored[0][code & 0xFF], 64); pthread_mutex_unlock(&lock); }
+
+void ITStub_Macro(int key, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, macro[0][key & 0xFF], 64); pthread_mutex_unlock(&lock); }
 
 /* The P704 mouse (PID 0x18E3): its reply to a report, 0 for none. */
 static struct { uint8_t zone[3][5], direction, random; } p704[3];

@@ -11,10 +11,6 @@ using System.Threading;
 using System.Windows.Automation;
 using System.Windows.Threading;
 
-using DordeLix;
-
-using X801;
-
 namespace IxdaDex
 {
     public partial class Customize : UserControl
@@ -66,6 +62,10 @@ namespace IxdaDex
                 Canvas.SetTop(Loadinganimation, -160);
                 Loadinganimation.Visibility = Visibility.Hidden;
                 Canvas.SetZIndex(Loadinganimation, 115);
+
+                // The macro slots of a profile: the last ones hold the Windows shortcuts.
+                if (Protocol.getInstance().getConstantValue((int)DordeLix.Command.GetConstantValue_All, out pinfo))
+                    SIZE_MACRO_EACH_PROFILE = pinfo.constantValue.byteSizeMacroEachProfile;
             }
             catch (Exception ex)
             {
@@ -147,7 +147,6 @@ namespace IxdaDex
                 }
                 else if (m_bLayoutType[1] == 19)    //CZ
                 {
-                    return KeyTable.KEY_NAME_CZ[iCol, iRow];
                 }
                 else if (m_bLayoutType[1] == 20)    //SD
                 {
@@ -157,11 +156,9 @@ namespace IxdaDex
                 }
                 else if (m_bLayoutType[1] == 24)    //WB
                 {
-                    return KeyTable.KEY_NAME_WB[iCol, iRow];
                 }
                 else if (m_bLayoutType[1] == 25)    //SG
                 {
-                    return KeyTable.KEY_NAME_SW[iCol, iRow];    //Swiss keymap
                 }
             }
             return KeyTable.KEY_NAME[iCol, iRow];
@@ -254,11 +251,9 @@ namespace IxdaDex
                 }
                 else if (m_bLayoutType[1] == 24)    //WB
                 {
-                    return KeyTable.VIRTUAL_KEY_CODE_WB[iCol, iRow];
                 }
                 else if (m_bLayoutType[1] == 25)    //SG
                 {
-                    return KeyTable.VIRTUAL_KEY_CODE_SW[iCol, iRow];
                 }
             }
             return KeyTable.VIRTUAL_KEY_CODE[iCol, iRow];

@@ -8,8 +8,6 @@ using System.Windows.Media;
 using System.Threading;
 using System.Runtime.CompilerServices;
 
-using X801;
-
 namespace IxdaDex
 {
 	/// <summary>

@@ -10,10 +10,6 @@ using System.Windows.Shapes;
 using Microsoft.Win32;
 
 
-using DordeLix;
-
-using X801;
-
 namespace IxdaDex
 {
     public partial class Customize_Effect : UserControl

@@ -200,8 +200,9 @@ namespace IxdaDex
             slider.ValueChanged += changed;
         }
 
-        private void InitializeLayout()
+        private void InitializeComponent()
         {
+            Resources.MergedDictionaries.Add(new ResourceDictionary { Source = new System.Uri("/IxdaDex;component/src/Styles.xaml", System.UriKind.Relative) });
             MainCanvas = new Canvas();
             MainCanvas.Name = "MainCanvas";
             Content = MainCanvas;
@@ -254,6 +255,8 @@ namespace IxdaDex
             btnDelete = Add<Button>(MainCanvas, "btnDelete");
             btnDelete.Click += OnClick;
             lvAddEffect = Add<ListView>(MainCanvas, "lvAddEffect");
+            foreach (string strEffect in EFFECT)
+                lvAddEffect.Items.Add(new ListViewItem { Content = strEffect });
             lvAddEffect.SelectionChanged += OnSelectionChanged;
             lvEffect = Add<ListView>(MainCanvas, "lvEffect");
             lvEffect.SelectionChanged += OnSelectionChanged;

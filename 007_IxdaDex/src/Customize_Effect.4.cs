@@ -20,8 +20,6 @@ using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Drawing.Drawing2D;
 
-using DordeLix;
-
 namespace IxdaDex
 {
     /// <summary>

@@ -13,8 +13,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
 
-using DordeLix;
-
 namespace IxdaDex
 {
     /// <summary>

@@ -11,8 +11,6 @@ using System.Windows.Ink;
 using System.Xml.Serialization;
 using System.Windows.Media.Effects;
 
-using DordeLix;
-
 namespace IxdaDex
 {
     /// <summary>

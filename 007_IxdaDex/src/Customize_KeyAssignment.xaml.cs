@@ -7,8 +7,6 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Windows.Media;
 
-using X801;
-
 namespace IxdaDex
 {
     /// <summary>

@@ -482,7 +482,9 @@ namespace IxdaDex
 		internal TextBlock tbDefault = new TextBlock();
 
 		private void InitializeComponent() {
+			Resources.MergedDictionaries.Add(new ResourceDictionary { Source = new System.Uri("/IxdaDex;component/src/Styles.xaml", System.UriKind.Relative) });
 			AddChildren(MainCanvas, lblTitle, cbEffect, ckSync);
+			LoadEffectList();
 			cbEffect.SelectionChanged += cbEffect_SelectionChanged;
 			HookToggle(OnCheck_CheckBox, ckSync);
 
@@ -767,6 +769,15 @@ namespace IxdaDex
 			AddChildren(MainCanvas, BtnDefault, BtnSave, defaultMaskCanvas);
 
 			HookClick(OnClick, btnCustomEffectSetting, BtnDefault, BtnSave);
+		}
+
+		// cbEffect's entries in the current language (SaveEffect tells the effects apart by these texts).
+		public void LoadEffectList() {
+			int iSelected = cbEffect.SelectedIndex;
+			cbEffect.Items.Clear();
+			foreach (string strEffect in EFFECT)
+				cbEffect.Items.Add(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, strEffect));
+			cbEffect.SelectedIndex = iSelected;
 		}
 
 		private static void AddChildren(Panel parent, params UIElement[] children) {

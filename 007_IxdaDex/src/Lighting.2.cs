@@ -8,8 +8,6 @@ using System.Windows.Threading;
 using System.Windows.Media.Effects;
 using Microsoft.Win32;
 
-using X801;
-
 namespace IxdaDex
 {
     public partial class Lighting : UserControl

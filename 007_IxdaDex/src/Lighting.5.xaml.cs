@@ -1,7 +1,5 @@
 using System;
 
-using X801;
-
 namespace IxdaDex
 {
     public partial class Lighting

@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using X801;
-
 namespace IxdaDex
 {
     /// <summary>

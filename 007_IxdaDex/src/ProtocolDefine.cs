@@ -30,4 +30,13 @@ namespace IxdaDex
         public static int iEffect = 0;
         public static int iProfile = 0;
     }
+
+    // The Lighting page names the effect it sends by EFFECT; 045's Interface takes its number.
+    public static class InterfaceEffect
+    {
+        public static bool setEffect(this Interface device, EFFECT effect, EffectModeData[] effectModeData)
+        {
+            return device.setEffect((int)effect, effectModeData);
+        }
+    }
 }

@@ -1,14 +1,12 @@
 using System;
 using ElteVex;
 
-using DordeLix;
-
-using X801;
-
 namespace IxdaDex
 {
     class UniversalInterface
     {
+        // This keyboard's product ID, for the keyboard library's protocol.
+        static UniversalInterface() { Protocol.PID = Protocol.PID_03 = 0x18CF; }
         
         public void LoadSetting()
         {
@@ -107,10 +105,10 @@ namespace IxdaDex
              MainPage.getInstance().LoadMultiLanguages(iLanguageCode);
         }
 
-        public KeyTable.KeyboardLayoutInfo GetLayoutInfo()
+        public ElteVex.KeyTable.KeyboardLayoutInfo GetLayoutInfo()
         {
             byte[] tmpBuffer;
-            KeyTable.KeyboardLayoutInfo keyboardLayoutInfo = new KeyTable.KeyboardLayoutInfo();
+            ElteVex.KeyTable.KeyboardLayoutInfo keyboardLayoutInfo = new ElteVex.KeyTable.KeyboardLayoutInfo();
             tmpBuffer = Interface.getInstance().getCybeLioLayout();
 
             keyboardLayoutInfo.iLayout = tmpBuffer[0];

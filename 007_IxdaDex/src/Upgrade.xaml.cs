@@ -9,8 +9,6 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 using ElteVex;
 
-using DordeLix;
-
 namespace IxdaDex
 {
     /// <summary>

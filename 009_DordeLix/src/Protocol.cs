@@ -70,14 +70,14 @@ namespace DordeLix
 		private static Protocol m_instance = null;
 
 		private const int VID = 0xB05;
-		private const int PID = 0x18AF;
+		public static int PID = 0x18AF;   // the keyboard to open: a plug-in of another model sets its own
 
 		private const int PID_IAP = 0x1821;
 		private const int USAGE = 0x0001;
 		private const int USAGEPAGE = 0xFF00;
 
 		private const int VID_03 = 0xB05;
-		private const int PID_03 = 0x18AF;
+		public static int PID_03 = 0x18AF;
 
 		private const int USAGE_03 = 0x0001;
 		private const int USAGEPAGE_03 = 0xFFC0;
