@@ -26,5 +26,6 @@ namespace LiveUpdateUI
         public const int APP_MB_NO = 253;
         public const int APP_PROGRESS_FINISH = 252;
         public const int APP_TRY_AGAIN = 251;
+        public const int INSTALLING = 0x30;
     }
 }

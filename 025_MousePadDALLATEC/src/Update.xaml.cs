@@ -74,11 +74,11 @@ namespace MousePad_DALLATEC
             {
                 case 0:
                     if (m_nUpdateProgress < 99)
-                        m_upgradeCallback(m_nUpdateProgress++, Define.UpdateReturnCodes.INSTALLING);
+                        m_upgradeCallback(m_nUpdateProgress++, LiveUpdateUI.ReturnCodes.INSTALLING);
                     break;
-                case Define.UpdateReturnCodes.APP_BLOCK_OK:
+                case LiveUpdateUI.ReturnCodes.APP_BLOCK_OK:
                     m_tUpdateFwProgress.Stop();
-                    m_upgradeCallback(100, Define.UpdateReturnCodes.APP_BLOCK_OK);
+                    m_upgradeCallback(100, LiveUpdateUI.ReturnCodes.APP_BLOCK_OK);
                     break;
                 default:
                     m_tUpdateFwProgress.Stop();
@@ -89,7 +89,7 @@ namespace MousePad_DALLATEC
 
         private void upgradeKbCallBack(int iPercentage, int iUpgradeStatus)
         {
-            if (iUpgradeStatus == Define.UpdateReturnCodes.INSTALLING)
+            if (iUpgradeStatus == LiveUpdateUI.ReturnCodes.INSTALLING)
             {
                 ThreadPool.QueueUserWorkItem(o =>
                 {
@@ -99,7 +99,7 @@ namespace MousePad_DALLATEC
                     }));
                 });
             }
-            else if (iUpgradeStatus == Define.UpdateReturnCodes.APP_BLOCK_OK)
+            else if (iUpgradeStatus == LiveUpdateUI.ReturnCodes.APP_BLOCK_OK)
             {
                 Protocol.getInstance().bUpdating = false;
                 bSuccessful = true;
