@@ -54,6 +54,7 @@ namespace X801
             Customize_Effect.getInstance().Visibility = Visibility.Hidden;
             gridCustomize.Children.Add(Customize.getInstance());
             m_register.RegistFormMessage();
+            Interface.getInstance().ExecuteCybeLioAgent();   // the agent X801Agent.exe beside the plug-in, when its window is not there
 
             // Programs linked to profiles in earlier runs switch profiles again.
             for (int i = 0; i < PROFILE.Length; i++)

@@ -1,0 +1,119 @@
+/*
+ * What the agent does with each WM_COPYDATA message of the plug-in (045 SendDataToAgent's message ids): gaming-mode
+ * blocking of Alt+Tab, Alt+F4 and the Windows keys, the fan flag, reloading the launch keys after the plug-in saved or
+ * reset its key map, echoing key presses while the custom-effect page asks for them (0x7009 "1"/"0"), and quitting
+ * (0x70FF, Interface.ExitCybeLioAgent). The launch keys come from the key map the plug-in writes (XmlHelper's
+ * Config_BribetorKB\profile<n>.xml: strLaunch 0 = program, 1 = website); the gaming-mode flags start from what the
+ * plug-in keeps in its profile ini (Config_FlareNORTETIA\profile1.ini, [GAMING MODE] AltTab/AltF4). KeyDown is called
+ * by the keyboard hook: while echoing it sends the pressed key's virtual key to the plug-in's window X801Class/X801Name
+ * (Receive ticks that key in the custom-effect editor), and it says whether the key is swallowed.
+ */
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using DordeLix;
+using IxdaDex;
+using XA03Agent;
+
+namespace X801Agent
+{
+    public class Agent
+    {
+        public const int GAMING_MODE_ALT_TAB = 0x7001;
+        public const int GAMING_MODE_ALT_F4 = 0x7002;
+        public const int GAMING_MODE_WIN = 0x7003;
+        public const int GAMING_MODE_FAN = 0x7004;
+        public const int UPDATE_LAUNCH_INFO = 0x7005;
+        public const int RESPONSE_KEYBOARD_CLICK_NAME = 0x7009; // plug-in -> agent: echo on/off; agent -> plug-in: the key
+        public const int DESTROY_AGENT = 0x70FF;
+
+        public const string PLUGIN_CLASS = "X801Class";
+        public const string PLUGIN_NAME = "X801Name";
+
+        private const int VK_TAB = 0x09, VK_F4 = 0x73, VK_LWIN = 0x5B, VK_RWIN = 0x5C;
+        private const int COL = 16, ROW = 8;
+
+        public bool bBlockAltTab, bBlockAltF4, bBlockWin, bFan, bKeyClick;
+        public int iProfileIndex = 1;
+        public string[,] strLaunch = new string[COL, ROW];
+
+        // Where replies, launches and the quit go; the plug-in's window, Process.Start and Application.Exit by default.
+        public Action<int, string> Reply = SendToPlugin;
+        public Action<string> Launch = path => Process.Start(path);
+        public Action Quit = Application.Exit;
+
+        public Agent()
+        {
+            IniHelper ini = IniHelper.getInstance();
+            ini.setProfileIndex(iProfileIndex);
+            bBlockAltTab = ini.getProfile("GAMING MODE", "AltTab") == "1";
+            bBlockAltF4 = ini.getProfile("GAMING MODE", "AltF4") == "1";
+            LoadLaunchInfo();
+        }
+
+        public void Handle(int iMsg, string strText)
+        {
+            switch (iMsg)
+            {
+                case GAMING_MODE_ALT_TAB: bBlockAltTab = strText == "1"; break;
+                case GAMING_MODE_ALT_F4: bBlockAltF4 = strText == "1"; break;
+                case GAMING_MODE_WIN: bBlockWin = strText == "1"; break;
+                case GAMING_MODE_FAN: bFan = strText == "1"; break;
+                case UPDATE_LAUNCH_INFO: LoadLaunchInfo(); break;
+                case RESPONSE_KEYBOARD_CLICK_NAME: bKeyClick = strText == "1"; break;
+                case DESTROY_AGENT: Quit(); break;
+            }
+        }
+
+        // The program or website of each key whose strLaunch is 0 or 1; none while the profile has no key map yet.
+        public void LoadLaunchInfo()
+        {
+            KeyAssignmentInfo info = null;
+            try
+            {
+                info = XmlHelper.getInstance().ReadProfile(iProfileIndex);
+            }
+            catch (IOException)
+            {
+            }
+            for (int i = 0; i < COL; i++)
+                for (int j = 0; j < ROW; j++)
+                {
+                    var key = info == null ? null : info.keyAssignmentList[ROW * i + j];
+                    strLaunch[i, j] = key == null ? string.Empty
+                                    : key.strLaunch == "0" ? key.strLaunchProgram
+                                    : key.strLaunch == "1" ? key.strLaunchWebsite : string.Empty;
+                }
+        }
+
+        public bool KeyDown(int iVkCode, bool bAlt)
+        {
+            if (bKeyClick)
+                Reply(RESPONSE_KEYBOARD_CLICK_NAME, iVkCode.ToString());
+
+            for (int i = 0; i < COL; i++)
+                for (int j = 0; j < ROW; j++)
+                    if (CymeRix.KeyTable.VIRTUAL_KEY_CODE[i, j] == iVkCode && !string.IsNullOrEmpty(strLaunch[i, j]))
+                        Launch(strLaunch[i, j]);
+
+            return (bBlockAltTab && bAlt && iVkCode == VK_TAB) || (bBlockAltF4 && bAlt && iVkCode == VK_F4)
+                || (bBlockWin && (iVkCode == VK_LWIN || iVkCode == VK_RWIN));
+        }
+
+        // WM_COPYDATA to the plug-in's window, whose Receive reads lpData as a UTF-16 string.
+        private static void SendToPlugin(int iMsg, string strText)
+        {
+            IntPtr hWnd = NativeMethods.FindWindow(PLUGIN_CLASS, PLUGIN_NAME);
+            if (hWnd == IntPtr.Zero)
+                return;
+            NativeMethods.COPYDATASTRUCT cds;
+            cds.dwData = (IntPtr)iMsg;
+            cds.cbData = (strText.Length + 1) * 2;
+            cds.lpData = Marshal.StringToHGlobalUni(strText);
+            NativeMethods.SendMessage(hWnd, NativeMethods.WM_COPYDATA, IntPtr.Zero, ref cds);
+            Marshal.FreeHGlobal(cds.lpData);
+        }
+    }
+}
