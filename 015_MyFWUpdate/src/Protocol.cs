@@ -12,6 +12,7 @@ namespace My_FW_Update
     {
         private const int TIME_OUT = 3000;
         private const int WAIT_TIME = 10;
+        public static int PID = 0x18E3;   // the mouse to open: a plug-in of another model of the family (035) sets its own
         private IntPtr m_hReadEvent = IntPtr.Zero;
         private IntPtr m_hDll = IntPtr.Zero;
         private IntPtr m_hMacroControlDll = IntPtr.Zero;
@@ -172,7 +173,7 @@ namespace My_FW_Update
             m_SetInterruptTransferReadEvent = (SetInterruptTransferReadEventDelegate)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(SetInterruptTransferReadEventDelegate));
             m_InterruptTransfer_Read_CBfunc = new InterruptTransferDelegate_Read_CBfunc(this.InterruptTransfer_Read_CBFunc);
 
-            m_hDevice = m_GetHidHandle(0x0B05, 0x18E3, 0x01, 0xFF01, ref m_byteReportId);
+            m_hDevice = m_GetHidHandle(0x0B05, PID, 0x01, 0xFF01, ref m_byteReportId);
             if (m_hDevice == IntPtr.Zero)
             {
                 return false;                

@@ -5,6 +5,8 @@ namespace ZENDEVIA
 {
     class UniversalInterface
     {
+        static UniversalInterface() { Protocol.PID = 0x18DD; }   // 015's Protocol opens this mouse
+
         #region "Universal APIs"
         public void LoadSetting()
         {

@@ -7,7 +7,7 @@ namespace Tests_MyFWUpdate
     // The mouse is stubs/interrupttransfer.c playing the wired P704 mouse (PID 0x18E3). Protocol loads
     // InterruptTransfer.dll from beside itself (the tool's folder), so the test build's stand-in is copied there. The
     // P704 plug-in's tests drive the same mouse through the same Protocol, so they run one after another.
-    // Alone, too: 035's tests use the same Upgrade_GladiusII_Core\Version.ini beside the shared test build.
+    // Alone, too: 035's tests drive the same Protocol instance.
     [CollectionDefinition("P704 mouse", DisableParallelization = true)]
     public class P704MouseCollection { }
 

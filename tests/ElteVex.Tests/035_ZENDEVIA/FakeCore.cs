@@ -1,10 +1,10 @@
-// Stand-in for the mouse behind InterruptTransfer.dll (test use only): it takes the place of Protocol's write
+// Stand-in for the mouse behind InterruptTransfer.dll (test use only): it takes the place of 015's Protocol's write
 // call, keeps every report written, and hands the report that Reply builds to Protocol's own read callback.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using ZENDEVIA;
+using Protocol = My_FW_Update.Protocol;
 
 namespace Tests_ZENDEVIA
 {

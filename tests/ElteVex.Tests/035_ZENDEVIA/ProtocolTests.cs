@@ -1,63 +1,43 @@
 using System;
-using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using ZENDEVIA;
-using GladiusII_Origin_COD;
 using Xunit;
+using Protocol = My_FW_Update.Protocol;
 
 namespace Tests_ZENDEVIA
 {
-    // The data behind the host API (GetFwInfo, SetEffect, Get/SetFrame, stats) and the firmware update decision.
+    // The host API (sync effect, stats) through the plug-in's UniversalInterface into 015's Protocol, which it points at
+    // this mouse (PID 0x18DD). The Protocol is the one instance 015's and 034's tests share: same collection, and the
+    // PID is given back to their stand-in mouse (0x18E3).
+    [Collection("P704 mouse")]
     public class ProtocolTests
     {
-        private readonly Protocol protocol = new Protocol();
-        private readonly FakeCore mouse;
+        static readonly Type Host = typeof(Lighting).Assembly.GetType("ZENDEVIA.UniversalInterface");
+        static readonly int HostPid = OpenedPid();
+        private readonly FakeCore mouse = new FakeCore(Protocol.getInstance());
 
-        public ProtocolTests()
+        static int OpenedPid()
         {
-            mouse = new FakeCore(protocol);
+            RuntimeHelpers.RunClassConstructor(Host.TypeHandle);
+            int iPid = Protocol.PID;
+            Protocol.PID = 0x18E3;
+            return iPid;
+        }
+
+        static object CallHost(string strMethod, params object[] args)
+        {
+            return Host.GetMethod(strMethod).Invoke(Activator.CreateInstance(Host), args);
         }
 
         [Fact]
-        public void GetVersion_ReadsStateReport()
+        public void Stats_KeyLogOnAndOff_CountsWithDistanceInCentimetresFromDpi()
         {
-            mouse.Reply = r => FakeCore.State(0x04, 0x02, 0x01, 7);
-            Assert.Equal("1.02.04", protocol.GetVersion());
-            Assert.Equal(new byte[] { 0x12, 0x00 }, mouse.Written[0].Take(2));
-        }
-
-        [Fact]
-        public void GetVersion_NoAnswer_ReturnsNull()
-        {
-            mouse.Reply = r => null;
-            Assert.Null(protocol.GetVersion());
-        }
-
-        [Fact]
-        public void CheckLocalFwVersion_UpdateOnlyWhenToolVersionIsNewer()
-        {
-            string dir = Path.Combine(Path.GetDirectoryName(typeof(Protocol).Assembly.Location), "Upgrade_GladiusII_Core");
-            Directory.CreateDirectory(dir);
-            try
-            {
-                mouse.Reply = r => FakeCore.State(0x09, 0x02, 0x01, 7);          // device 1.02.09
-                File.WriteAllText(Path.Combine(dir, "Version.ini"), "[App]\nVersion=1.10.00\n");
-                Assert.True(protocol.CheckLocalFwVersion());
-                File.WriteAllText(Path.Combine(dir, "Version.ini"), "[App]\nVersion=1.02.09\n");
-                Assert.False(protocol.CheckLocalFwVersion());
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-            Assert.False(protocol.CheckLocalFwVersion());                       // no tool shipped: no update
-        }
-
-        [Fact]
-        public void GetKeyStats_DistanceInCentimetresFromDpi()
-        {
+            Assert.Equal(0x18DD, HostPid);
             mouse.Reply = r =>
             {
+                if (r[0] != 0x12)
+                    return (byte[])r.Clone();                                      // key log acknowledged
                 if (r[1] == 0x00)
                     return FakeCore.State(0, 0, 1, 7);                             // 800 DPI
                 byte[] c = new byte[64];
@@ -65,35 +45,19 @@ namespace Tests_ZENDEVIA
                 BitConverter.GetBytes(8000).CopyTo(c, 8);
                 return c;
             };
-            KeyCount count = protocol.GetKeyStats();
-            Assert.Equal(5, count.iLeftButton);
-            Assert.Equal(7, count.iRightButton);
-            Assert.Equal(25, count.iDistance);
-        }
-
-        [Fact]
-        public void SetKeyLog_StatsModeOnAndOff()
-        {
-            Assert.True(protocol.SetKeyLog(1, true));
-            protocol.SetKeyLog(1, false);
+            CallHost("EnableStatsMode");
+            int[,] stats = (int[,])CallHost("GetKeyStats");
+            CallHost("DisableStatsMode");
+            Assert.Equal(new[] { 5, 7, 25 }, new[] { stats[0, 0], stats[0, 1], stats[0, 2] });
             Assert.Equal(new byte[] { 0x51, 0x36, 0, 0, 1, 1 }, mouse.Written[0].Take(6));
-            Assert.Equal(0, mouse.Written[1][5]);
-        }
-
-        [Fact]
-        public void Frames_SetAndGet()
-        {
-            Assert.True(protocol.SetFrame(7));
-            Assert.Equal(new byte[] { 0x60, 0x01, 0, 0, 7 }, mouse.Written[0].Take(5));
-            mouse.Reply = r => { byte[] a = (byte[])r.Clone(); a[4] = 9; return a; };
-            Assert.Equal(9, protocol.GetFrame());
+            Assert.Equal(0, mouse.Written.Last()[5]);
         }
 
         [Fact]
         public void SyncEffect_MapsHostEffectToDeviceEffect()
         {
-            Lighting.getInstance().SetSyncEffect(2, 10, 20, 30);
-            Lighting.getInstance().SetSyncEffect(4, 10, 20, 30);
+            CallHost("SetEffect", 2, 10, 20, 30);
+            CallHost("SetEffect", 4, 10, 20, 30);
             Assert.Single(mouse.Written);
             Assert.Equal(new byte[] { 0x51, 0x28, 3, 0, 1, 4, 10, 20, 30 }, mouse.Written[0].Take(9));
         }
