@@ -1,11 +1,5 @@
-// 040_Theta's headset plug-in files are built into this plug-in by link in namespace Delta (see the csproj). They reach
-// this plug-in's Lighting page by its name here, and the page reaches them by theirs.
-global using Lighting = FusionWireless.Lighting;
-global using Protocol = Delta.Protocol;
-global using MainPage = Delta.MainPage;
-global using IniHelper = Delta.IniHelper;
-global using MultiLang = Delta.MultiLang;
-global using EffectInfo = Delta.EffectInfo;
+// 040_Theta's headset plug-in files are built into this plug-in by link in its namespace (see the csproj); here is what
+// they read from this plug-in's Lighting page that the page does not hold.
 
 namespace FusionWireless
 {

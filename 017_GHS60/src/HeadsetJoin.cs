@@ -1,12 +1,5 @@
-// 040_Theta's headset plug-in files are built into this plug-in by link in namespace Delta (see the csproj). They reach
-// this plug-in's Lighting page by its name here, and the page reaches them by theirs.
-global using Lighting = GHS60.Lighting;
-global using Protocol = Delta.Protocol;
-global using MainPage = Delta.MainPage;
-global using IniHelper = Delta.IniHelper;
-global using MultiLang = Delta.MultiLang;
-global using EffectInfo = GHS60.EffectInfo;
-global using DeviceState = GHS60.DeviceState;
+// 040_Theta's headset plug-in files are built into this plug-in by link in its namespace (see the csproj); here are the
+// records they and this plug-in's Lighting page share, and the MainPage call the page makes that they do not hold.
 
 namespace GHS60
 {

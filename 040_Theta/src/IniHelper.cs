@@ -8,7 +8,13 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 
-#if DELTA
+#if FUSION300
+namespace Fusion300
+#elif FUSIONWIRELESS
+namespace FusionWireless
+#elif GHS60
+namespace GHS60
+#elif DELTA
 namespace Delta
 #else
 namespace Theta

@@ -4,7 +4,13 @@ using System.IO;
 using System.Windows;
 using System.Runtime.InteropServices;
 
-#if DELTA
+#if FUSION300
+namespace Fusion300
+#elif FUSIONWIRELESS
+namespace FusionWireless
+#elif GHS60
+namespace GHS60
+#elif DELTA
 namespace Delta
 #else
 namespace Theta

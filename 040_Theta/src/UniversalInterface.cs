@@ -1,5 +1,11 @@
 // What the host calls in the plug-in (by reflection, where present): settings, firmware versions, sync and language.
-#if DELTA
+#if FUSION300
+namespace Fusion300
+#elif FUSIONWIRELESS
+namespace FusionWireless
+#elif GHS60
+namespace GHS60
+#elif DELTA
 namespace Delta
 #else
 namespace Theta

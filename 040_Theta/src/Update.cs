@@ -3,7 +3,13 @@
 using System.Windows;
 using System.Windows.Controls;
 
-#if DELTA
+#if FUSION300
+namespace Fusion300
+#elif FUSIONWIRELESS
+namespace FusionWireless
+#elif GHS60
+namespace GHS60
+#elif DELTA
 namespace Delta
 #else
 namespace Theta
