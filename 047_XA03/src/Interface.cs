@@ -4,8 +4,8 @@ namespace XA03
 {
     /// <summary>
     /// The device-level calls of this plug-in (UniversalInterface, Customize_KeyAssignment) over its own Protocol
-    /// (VID 0x0B05 / PID 0x1900). 045_X801's Interface has the same calls over 009's Protocol, another keyboard
-    /// (PID 0x18AF) whose handle this plug-in never opens, so it cannot serve here.
+    /// (VID 0x0B05 / PID 0x1900). 045_X801's Interface has the same calls over 009's Protocol, whose interface-3
+    /// reader drives 009's own MainPage and has no mic-mute branch, so it cannot serve here.
     /// </summary>
     public class Interface
     {
