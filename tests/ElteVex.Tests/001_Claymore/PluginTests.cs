@@ -22,24 +22,8 @@ namespace Tests_Claymore
 
         static ElteVex.FwInfo Open()
         {
-            if (Assembly.GetEntryAssembly() == null)
-                SetEntryAssembly();
+            Tests_Shared.EntryAssembly.Ensure();
             return new Claymore.UniversalInterface().GetFwInfo();
-        }
-
-        // Protocol finds the stand-in beside the entry assembly, which the test runner lacks: an empty program run
-        // from the test folder becomes it.
-        static void SetEntryAssembly()
-        {
-            string dir = Path.GetDirectoryName(typeof(PluginTests).Assembly.Location);
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("ClaymoreTestHost"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
-            var tb = ab.DefineDynamicModule("ClaymoreTestHost", "ClaymoreTestHost.exe").DefineType("Program");
-            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("ClaymoreTestHost.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "ClaymoreTestHost.exe"));
         }
 
         static T Stub<T>(string name)

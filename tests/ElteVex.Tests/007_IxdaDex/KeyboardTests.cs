@@ -23,25 +23,9 @@ namespace Tests_IxdaDex
 
         static object Open()
         {
-            if (Assembly.GetEntryAssembly() == null)
-                SetEntryAssembly();
+            Tests_Shared.EntryAssembly.Ensure();
             Assert.True(DordeLix.Protocol.getInstance().LoadLibraryAP());
             return Activator.CreateInstance(typeof(ProtocolDefine).Assembly.GetType("IxdaDex.UniversalInterface"));
-        }
-
-        // Protocol finds the stand-in beside the entry assembly, which the test runner lacks: an empty program run
-        // from the test folder becomes it.
-        static void SetEntryAssembly()
-        {
-            string dir = Path.GetDirectoryName(typeof(KeyboardTests).Assembly.Location);
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("IxdaDexTestHost"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
-            var tb = ab.DefineDynamicModule("IxdaDexTestHost", "IxdaDexTestHost.exe").DefineType("Program");
-            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("IxdaDexTestHost.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "IxdaDexTestHost.exe"));
         }
 
         static T Stub<T>(string name)

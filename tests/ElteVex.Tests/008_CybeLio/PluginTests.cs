@@ -22,8 +22,7 @@ namespace Tests_CybeLio
 
         static object Open()
         {
-            if (Assembly.GetEntryAssembly() == null)
-                SetEntryAssembly();
+            Tests_Shared.EntryAssembly.Ensure();
             Assert.True(DordeLix.Protocol.getInstance().LoadLibraryAP());
             return Activator.CreateInstance(typeof(global::CybeLio.KeyTable).Assembly.GetType("CybeLio.UniversalInterface"));
         }
@@ -122,19 +121,5 @@ namespace Tests_CybeLio
             }
         }
 
-        // Protocol finds the stand-in beside the entry assembly, which the test runner lacks: an empty program run
-        // from the test folder becomes it.
-        static void SetEntryAssembly()
-        {
-            string dir = Path.GetDirectoryName(typeof(PluginTests).Assembly.Location);
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("CybeLioTestHost"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
-            var tb = ab.DefineDynamicModule("CybeLioTestHost", "CybeLioTestHost.exe").DefineType("Program");
-            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("CybeLioTestHost.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "CybeLioTestHost.exe"));
-        }
     }
 }

@@ -21,26 +21,9 @@ namespace Tests_DordeLix
 
         static Protocol Open()
         {
-            if (Assembly.GetEntryAssembly() == null)
-                SetEntryAssembly();
+            Tests_Shared.EntryAssembly.Ensure();
             Assert.True(Protocol.getInstance().LoadLibraryAP());
             return Protocol.getInstance();
-        }
-
-        // The test runner has no entry assembly, which Protocol takes the host folder from: run an empty
-        // program from the test folder so that it becomes the entry assembly of this domain.
-        static void SetEntryAssembly()
-        {
-            string dir = Path.GetDirectoryName(typeof(ProtocolTests).Assembly.Location);
-            var name = new AssemblyName("DordeLixTestHost");
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(name, System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
-            var tb = ab.DefineDynamicModule("DordeLixTestHost", "DordeLixTestHost.exe").DefineType("Program");
-            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("DordeLixTestHost.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "DordeLixTestHost.exe"));
         }
 
         static byte[] LastReport()

@@ -28,24 +28,9 @@ namespace Tests_P506
 
         static Protocol Open()
         {
-            if (Assembly.GetEntryAssembly() == null)
-                SetEntryAssembly();
+            Tests_Shared.EntryAssembly.Ensure();
             Assert.True(Protocol.getInstance().LoadDll());
             return Protocol.getInstance();
-        }
-
-        // The test runner has no entry assembly: run an empty program from the test folder so that it becomes one.
-        static void SetEntryAssembly()
-        {
-            string dir = Path.GetDirectoryName(typeof(P506Tests).Assembly.Location);
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("P506TestHost"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
-            var tb = ab.DefineDynamicModule("P506TestHost", "P506TestHost.exe").DefineType("Program");
-            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("P506TestHost.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "P506TestHost.exe"));
         }
 
         static byte[] LastReport()

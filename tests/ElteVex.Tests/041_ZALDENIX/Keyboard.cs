@@ -19,8 +19,7 @@ namespace Tests_ZALDENIX
 
         static Keyboard()
         {
-            if (Assembly.GetEntryAssembly() == null)
-                SetEntryAssembly();
+            Tests_Shared.EntryAssembly.Ensure();
             FwInfo = new global::ZALDENIX.UniversalInterface().GetFwInfo();   // the host's first call opens the device
             Assert.NotNull(FwInfo);
             FieldInfo write = typeof(Protocol).GetField("m_InterruptTransfer_Write", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -36,19 +35,5 @@ namespace Tests_ZALDENIX
             return (bool)m_write.DynamicInvoke(hDevice, byteReportId, byteOut);
         }
 
-        // Protocol takes the host folder from the entry assembly, which the test runner lacks: run an empty
-        // program from the test folder so that it becomes the entry assembly of this domain.
-        static void SetEntryAssembly()
-        {
-            string dir = Path.GetDirectoryName(typeof(Keyboard).Assembly.Location);
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("ZaldenixTestHost"), AssemblyBuilderAccess.Save, dir);
-            var tb = ab.DefineDynamicModule("ZaldenixTestHost", "ZaldenixTestHost.exe").DefineType("Program");
-            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("ZaldenixTestHost.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "ZaldenixTestHost.exe"));
-        }
     }
 }

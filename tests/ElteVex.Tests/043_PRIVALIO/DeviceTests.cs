@@ -18,25 +18,9 @@ namespace Tests_PRIVALIO
 
         static object Open()
         {
-            if (Assembly.GetEntryAssembly() == null)
-                SetEntryAssembly();
+            Tests_Shared.EntryAssembly.Ensure();
             Assert.True(Protocol.getInstance().LoadLibraryAP());
             return new object();
-        }
-
-        // Protocol takes the host folder from the entry assembly, which the test runner lacks: run an empty program
-        // from the test folder so that it becomes this domain's entry assembly.
-        static void SetEntryAssembly()
-        {
-            string dir = Path.GetDirectoryName(typeof(DeviceTests).Assembly.Location);
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("PrivalioTestHost"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
-            var tb = ab.DefineDynamicModule("PrivalioTestHost", "PrivalioTestHost.exe").DefineType("Program");
-            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("PrivalioTestHost.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "PrivalioTestHost.exe"));
         }
 
         static List<byte[]> Sent(Action job)

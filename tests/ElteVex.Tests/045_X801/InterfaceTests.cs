@@ -24,25 +24,9 @@ namespace Tests_X801
 
         static object Open()
         {
-            if (Assembly.GetEntryAssembly() == null)
-                SetEntryAssembly();
+            Tests_Shared.EntryAssembly.Ensure();
             Assert.True(Protocol.getInstance().LoadLibraryAP());
             return Activator.CreateInstance(typeof(Interface).Assembly.GetType("X801.UniversalInterface"));
-        }
-
-        // Protocol finds the stand-in beside the entry assembly, which the test runner lacks: an empty program run
-        // from the test folder becomes it.
-        static void SetEntryAssembly()
-        {
-            string dir = Path.GetDirectoryName(typeof(InterfaceTests).Assembly.Location);
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("X801TestHost"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
-            var tb = ab.DefineDynamicModule("X801TestHost", "X801TestHost.exe").DefineType("Program");
-            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("X801TestHost.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "X801TestHost.exe"));
         }
 
         static T Stub<T>(string name)

@@ -29,8 +29,7 @@ namespace Tests_XA02
         [Fact]
         public void GetLayoutInfo_NamesTheKeyboardsLanguage()
         {
-            if (Assembly.GetEntryAssembly() == null)
-                SetEntryAssembly();
+            Tests_Shared.EntryAssembly.Ensure();
             Assert.True(DordeLix.Protocol.getInstance().LoadLibraryAP());
             object host = Activator.CreateInstance(typeof(XA02.KeyTable).Assembly.GetType("XA02.UniversalInterface"));
             string dll = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Protocol", "Interrupt", "InterruptTransfer.dll");
@@ -53,19 +52,5 @@ namespace Tests_XA02
             }
         }
 
-        // Protocol finds the stand-in beside the entry assembly, which the test runner lacks: an empty program run
-        // from the test folder becomes it.
-        static void SetEntryAssembly()
-        {
-            string dir = Path.GetDirectoryName(typeof(PluginTests).Assembly.Location);
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("XA02TestHost"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
-            var tb = ab.DefineDynamicModule("XA02TestHost", "XA02TestHost.exe").DefineType("Program");
-            var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("XA02TestHost.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "XA02TestHost.exe"));
-        }
     }
 }

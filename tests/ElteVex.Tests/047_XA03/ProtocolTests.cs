@@ -25,19 +25,7 @@ namespace Tests_XA03
 
         static Protocol Open()
         {
-            if (Assembly.GetEntryAssembly() == null)
-            {
-                // Protocol takes the host folder from the entry assembly: run an empty program from the test folder.
-                string dir = Path.GetDirectoryName(typeof(ProtocolTests).Assembly.Location);
-                var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("XA03TestHost"), AssemblyBuilderAccess.Save, dir);
-                var tb = ab.DefineDynamicModule("XA03TestHost", "XA03TestHost.exe").DefineType("Program");
-                var main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-                main.GetILGenerator().Emit(OpCodes.Ret);
-                tb.CreateType();
-                ab.SetEntryPoint(main);
-                ab.Save("XA03TestHost.exe");
-                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "XA03TestHost.exe"));
-            }
+            Tests_Shared.EntryAssembly.Ensure();
             Assert.True(Protocol.getInstance().LoadLibraryAP());
             Assert.True(Protocol.getInstance().LoadLibraryAP_inter03());
             return Protocol.getInstance();
