@@ -34,6 +34,7 @@ namespace Fusion500
             CvPage.Children.Add(SonicStudio.getInstance());
             CvPage.Children.Add(Configuration.getInstance());
             ShowPage(Lighting.getInstance());
+            SonicStudio.getInstance().CreateAudioProfilesList(null);
             LoadMultiLanguages(LANGUAGE_CODE);
         }
 

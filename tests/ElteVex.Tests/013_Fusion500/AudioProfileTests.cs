@@ -51,6 +51,15 @@ namespace Tests_Fusion500
         }
 
         [Fact]
+        public void PagesProfileList_InItsLanguage_HasTheCurrentProfileAtProfileIndex()
+        {
+            // MainPage's start: CreateAudioProfilesList fills the list, UpdateAudioProfilesListLanguage picks from it.
+            Select("Gaming");
+            var str = helper.GetSupportAudioProfiles().Select(p => MultiLang.getInstance().getLanguageString(0, p)).ToList();
+            Assert.Equal("Gaming", str[helper.ProfileIndex]);
+        }
+
+        [Fact]
         public void ProfileIndex_OfAClearedList_KeepsTheProfile()
         {
             Select("Movie");
