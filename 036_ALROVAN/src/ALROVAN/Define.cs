@@ -16,10 +16,11 @@ namespace ALROVAN
             // sends a key combination that the program types itself (Buttons.SaveChanged).
             public static int[] MOUSE_KEY_CODE = { 496, 497, 498, 488, 489, 484, 485, 481, 482, 0, 511 };
 
-            // The mouse-function list of KeyAssignment.CbMouseFunction; its index is the one into SOURCE_MOUSE_KEY_CODE
-            // (Buttons.SaveChanged); buttons 8 and 9 show the entries of the side buttons 6 and 7 (Buttons.LoadDefaultUI).
+            // The names Default gives buttons 1-9 (Buttons.LoadDefaultUI). Entries 0-6 are also the mouse-function list of
+            // KeyAssignment.CbMouseFunction, whose index is the one into SOURCE_MOUSE_KEY_CODE (Buttons.SaveChanged);
+            // buttons 8 and 9 default to list entries 5 and 6, so entries 7 and 8 repeat their names.
             public static string[] MOUSE_NAME = { "Left Click", "Right Click", "Middle Click", "Scroll Up", "Scroll Down",
-                                                  "Backward", "Forward" };
+                                                  "Backward", "Forward", "Backward", "Forward" };
 
             // The Windows shortcuts list of KeyAssignment.CbWindowsShortcuts, in the order Protocol.TriggerButton
             // plays them: Alt+F4, Win+D, Ctrl+X, Ctrl+C, Ctrl+V, Ctrl+Z.

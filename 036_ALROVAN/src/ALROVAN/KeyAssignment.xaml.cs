@@ -30,8 +30,8 @@ namespace ALROVAN
             InitializeComponent();
             this.IsVisibleChanged += _IsVisibleChanged;
 
-            foreach (string name in Define.KeyTable.MOUSE_NAME)
-                CbMouseFunction.Items.Add(name);
+            for (int i = 0; i < 7; i++)
+                CbMouseFunction.Items.Add(Define.KeyTable.MOUSE_NAME[i]);
             foreach (string name in Define.KeyTable.WINDOWS_SHORTCUTS)
                 CbWindowsShortcuts.Items.Add(name);
             foreach (string name in Define.KeyTable.MULTIMEDIA)

@@ -263,10 +263,13 @@ namespace ALROVAN
             BuildBatteryMode();
 
             CkLogoArea = NewToggle<CheckBox>(AreaEffect_Checked);
+            CkLogoArea.Style = AreaStyle("TbAreaLogo");
             LineArea1 = new Line();
             CkWheelArea = NewToggle<CheckBox>(AreaEffect_Checked);
+            CkWheelArea.Style = AreaStyle("TbAreaScroll");
             LineArea2 = new Line();
             CkBaseArea = NewToggle<CheckBox>(AreaEffect_Checked);
+            CkBaseArea.Style = AreaStyle("TbAreaBase");
             BtnDefault = NewButton(Button_Click);
             BtnSave = NewButton(Button_Click);
 
@@ -284,6 +287,8 @@ namespace ALROVAN
             ucColorH_Static = new NumericUpDown();
             LblHue_Static = new Label();
             ucColorPicker_Static = new ColorPicker();
+            ucColorPicker_Static.MouseLeftButtonDown += StaticColorPicker_MouseLeftButtonDown;
+            ucColorPicker_Static.PreviewMouseMove += StaticColorPicker_PreviewMouseMove;
             LblStaticColorR = new Label();
             LblStaticColorG = new Label();
             LblStaticColorB = new Label();
@@ -324,6 +329,8 @@ namespace ALROVAN
             ucColorH_Breathing = new NumericUpDown();
             LblHue_Breathing = new Label();
             ucColorPicker_Breathing = new ColorPicker();
+            ucColorPicker_Breathing.MouseLeftButtonDown += BreathingColorPicker_MouseLeftButtonDown;
+            ucColorPicker_Breathing.PreviewMouseMove += BreathingColorPicker_PreviewMouseMove;
             LblBreathingColorR = new Label();
             LblBreathingColorG = new Label();
             LblBreathingColorB = new Label();
@@ -408,6 +415,8 @@ namespace ALROVAN
             ucColorH_Reactive = new NumericUpDown();
             LblHue_Reactive = new Label();
             ucColorPicker_Reactive = new ColorPicker();
+            ucColorPicker_Reactive.MouseLeftButtonDown += ReactiveColorPicker_MouseLeftButtonDown;
+            ucColorPicker_Reactive.PreviewMouseMove += ReactiveColorPicker_PreviewMouseMove;
             LblReactiveColorR = new Label();
             LblReactiveColorG = new Label();
             LblReactiveColorB = new Label();
@@ -504,6 +513,8 @@ namespace ALROVAN
             ucColorH_Comet = new NumericUpDown();
             LblHue_Comet = new Label();
             ucColorPicker_Comet = new ColorPicker();
+            ucColorPicker_Comet.MouseLeftButtonDown += CometColorPicker_MouseLeftButtonDown;
+            ucColorPicker_Comet.PreviewMouseMove += CometColorPicker_PreviewMouseMove;
             LblCometColorR = new Label();
             LblCometColorG = new Label();
             LblCometColorB = new Label();
@@ -591,6 +602,19 @@ namespace ALROVAN
             slider.PreviewMouseLeftButtonUp += up;
             slider.ValueChanged += changed;
             return slider;
+        }
+
+        /// <summary> 區域勾選框的樣式：範本只有一個具名的 TextBlock（CreateAreaEffect 以名稱找它並填入文字），勾選時變粗體 </summary>
+        static Style AreaStyle(string partName)
+        {
+            ControlTemplate template = new ControlTemplate(typeof(CheckBox));
+            template.VisualTree = new FrameworkElementFactory(typeof(TextBlock), partName);
+            Trigger isChecked = new Trigger { Property = ToggleButton.IsCheckedProperty, Value = true };
+            isChecked.Setters.Add(new Setter(TextBlock.FontWeightProperty, FontWeights.Bold, partName));
+            template.Triggers.Add(isChecked);
+            Style style = new Style(typeof(CheckBox));
+            style.Setters.Add(new Setter(Control.TemplateProperty, template));
+            return style;
         }
 
         static void AddChildren(Panel parent, params UIElement[] children)
