@@ -4,6 +4,29 @@ using System.Windows.Controls;
 namespace ZALDENIX {
 	public partial class Customize_Effect : UserControl {
 		public CheckBox[,] ckKey;
+		// Esc, F1-F12, Print Screen, Scroll Lock, Pause: the row of 007's SetKeyCoordinates_Row1_105 (as in its
+		// Customize_Effect_Ripple and 046's Customize) on this page's grid, whose rows 2-6 stand at 1.05 x - 25 of
+		// 007's and 38 above row 2; the last three over Insert, Home and Page Up.
+		private void SetKeyCoordinates_Row1_105() {
+			int top = 104;
+			Canvas.SetLeft(ckKey[0, 0], 405); Canvas.SetTop(ckKey[0, 0], top); ckKey[0, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[1, 0], 459); Canvas.SetTop(ckKey[1, 0], top); ckKey[1, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[2, 0], 485); Canvas.SetTop(ckKey[2, 0], top); ckKey[2, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[3, 0], 511); Canvas.SetTop(ckKey[3, 0], top); ckKey[3, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[4, 0], 538); Canvas.SetTop(ckKey[4, 0], top); ckKey[4, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[5, 0], 577); Canvas.SetTop(ckKey[5, 0], top); ckKey[5, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[6, 0], 603); Canvas.SetTop(ckKey[6, 0], top); ckKey[6, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[7, 0], 629); Canvas.SetTop(ckKey[7, 0], top); ckKey[7, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[8, 0], 654); Canvas.SetTop(ckKey[8, 0], top); ckKey[8, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[9, 0], 693); Canvas.SetTop(ckKey[9, 0], top); ckKey[9, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[10, 0], 721); Canvas.SetTop(ckKey[10, 0], top); ckKey[10, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[5, 6], 747); Canvas.SetTop(ckKey[5, 6], top); ckKey[5, 6].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[5, 7], 773); Canvas.SetTop(ckKey[5, 7], top); ckKey[5, 7].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[11, 0], 808); Canvas.SetTop(ckKey[11, 0], top); ckKey[11, 0].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[11, 1], 833); Canvas.SetTop(ckKey[11, 1], top); ckKey[11, 1].Visibility = Visibility.Visible;
+			Canvas.SetLeft(ckKey[11, 2], 859); Canvas.SetTop(ckKey[11, 2], top); ckKey[11, 2].Visibility = Visibility.Visible;
+		}
+		
 		private void SetKeyCoordinates_Row2_105() {
 			int top = 142;
 			

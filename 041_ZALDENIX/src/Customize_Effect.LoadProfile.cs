@@ -5,8 +5,9 @@ namespace ZALDENIX
 {
     public partial class Customize_Effect : UserControl
     {
-        // Reads back what btnSave wrote: the groups from the CE ini ("List View"/IndexN = effect number) and,
-        // from the custom-effect XML, each key's group (strGroup_<effect>, 1-based row of lvEffect) and colour.
+        // Reads back what btnSave wrote: the groups from the CE ini ("List View"/IndexN = effect code, m_Effect's
+        // Reactive 3, Wave 4, Ripple 5, which lvAddEffect lists as rows 5, 3, 4) and, from the custom-effect XML,
+        // each key's effect code, group (strGroup_<effect>: its lvEffect row, 1-based for Static only) and colour.
         public void LoadProfile()
         {
             m_customEffectInfo = XmlHelper.getInstance().ReadCustomEffectProfile(MainPage.getInstance().iProfileIndex);
@@ -16,7 +17,7 @@ namespace ZALDENIX
             for (int i = 0; i < iListViewCount; i++)
             {
                 lvAddEffect.SelectedIndex = -1;
-                lvAddEffect.SelectedIndex = Convert.ToInt32(IniHelper.getInstance().getCEProfile("List View", "Index" + (i + 1).ToString()));
+                lvAddEffect.SelectedIndex = new[] { 0, 1, 2, 5, 3, 4, 6, 7, 8, 9 }[Convert.ToInt32(IniHelper.getInstance().getCEProfile("List View", "Index" + (i + 1).ToString()))];
             }
             if (m_customEffectInfo == null || m_customEffectInfo.customEffectSettings == null)
                 return;
@@ -27,12 +28,12 @@ namespace ZALDENIX
                     CustomEffectSettings key = m_customEffectInfo.customEffectSettings[8 * i + j];
                     if (key.strIscheck != "1" || ckKey[i, j] == null)
                         continue;
-                    string[] strGroups = { key.strGroup_Static, key.strGroup_Breath, key.strGroup_Colorcycle, key.strGroup_Wave, key.strGroup_Ripple,
-                        key.strGroup_Reactive, key.strGroup_Starrynight, key.strGroup_Quicksand, key.strGroup_Current, key.strGroup_RainDrop };
+                    string[] strGroups = { key.strGroup_Static, key.strGroup_Breath, key.strGroup_Colorcycle, key.strGroup_Reactive, key.strGroup_Wave,
+                        key.strGroup_Ripple, key.strGroup_Starrynight, key.strGroup_Quicksand, key.strGroup_Current, key.strGroup_RainDrop };
                     int iEffect = Convert.ToInt32(key.strEffect);
                     if (iEffect < 0 || iEffect >= strGroups.Length)
                         continue;
-                    int iGroup = Convert.ToInt32(strGroups[iEffect]) - 1;
+                    int iGroup = Convert.ToInt32(strGroups[iEffect]) - (iEffect == 0 ? 1 : 0);
                     if (iGroup < 0 || iGroup >= lvEffect.Items.Count)
                         continue;
                     if (key.strColorLevel1R != null && key.strColorLevel1R != "")

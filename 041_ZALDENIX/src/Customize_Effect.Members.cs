@@ -113,6 +113,7 @@ namespace ZALDENIX
                     ckKey[i, j].Unchecked += OnCheck;
                     MainCanvas.Children.Add(ckKey[i, j]);
                 }
+            SetKeyCoordinates_Row1_105();
             SetKeyCoordinates_Row2_105();
             SetKeyCoordinates_Row3_105();
             SetKeyCoordinates_Row4_105();
