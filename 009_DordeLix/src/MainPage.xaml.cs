@@ -7,7 +7,7 @@ namespace DordeLix
     // chosen profile (profile<N>.ini, N = iProfileIndex).
     public partial class MainPage : UserControl
     {
-        private static MainPage m_instance = null;
+        internal static MainPage m_instance = null;
 
         public static MainPage getInstance()
         {
@@ -25,6 +25,7 @@ namespace DordeLix
             InitializeComponent();
             gridLighting.Children.Add(Lighting.getInstance());
             lvProfileOnKb.SelectedIndex = iProfileIndex - 1;
+            Protocol.getInstance().LoadLibraryAP_inter03();
         }
 
         // A profile chosen here or by the keyboard's profile key: the lighting page loads it.

@@ -193,11 +193,11 @@ namespace DordeLix
 				byte[] byteIn = new byte[nLength];
 				Marshal.Copy(pByteIn, byteIn, 0, nLength);
 
-				if (byteIn[0] == (byte)0x80)
+				if (byteIn[0] == (byte)0x80 && MainPage.m_instance != null)
 				{
 					ThreadPool.QueueUserWorkItem(o =>
 					{
-						MainPage.getInstance().Dispatcher.BeginInvoke(
+						MainPage.m_instance.Dispatcher.BeginInvoke(
 							new Action(() =>
 							{
 								if (byteIn[0] == (byte)0x80 && byteIn[2] == (byte)0x02)
