@@ -163,7 +163,7 @@ namespace ElteVex
                                                         }
                                                     }
 
-                                                    if (fi.Count() < 4)
+                                                    if (info.fwInfo.AVAILABLE == null)
                                                     {
                                                         info.fwInfo.AVAILABLE = new int[info.fwInfo.VERSION.Count()];
                                                         for (int iIndex = 0; iIndex < info.fwInfo.VERSION.Count(); iIndex++)

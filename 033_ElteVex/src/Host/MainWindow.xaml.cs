@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Management;
@@ -39,6 +40,7 @@ namespace ElteVex
             receiver.WndProc += OnMessage;
             UsbHotPlug.GetInstance().AddUsbEvent(OnUsbEvent, OnUsbEvent, TimeSpan.FromSeconds(1));
             statsTimer.Tick += OnStatsTick;
+            manager.PageCreated = plugin => AddPage(plugin.info.MODEL_NAME, plugin.mainPage);
 
             manager.Scan();
             ShowDevices();
@@ -78,16 +80,7 @@ namespace ElteVex
             Plugin plugin = manager.Get(info);
             Define_UI.DeviceInfo ui;
             if (!pages.TryGetValue(info.MODEL_NAME, out ui))
-            {
-                ui = new Define_UI.DeviceInfo();
-                ui.userControl = plugin.CreatePage() as UserControl;
-                pages[info.MODEL_NAME] = ui;
-                if (ui.userControl != null)
-                {
-                    ui.userControl.Visibility = Visibility.Hidden;
-                    GdSubFrame.Children.Add(ui.userControl);
-                }
-            }
+                ui = AddPage(info.MODEL_NAME, plugin.CreatePage());
             subFrame.MODULE_DIR = Path.Combine(Define.MODULE_DIR, info.DEVICE_TYPE, info.MODEL_NAME);
             plugin.Open(manager.iLanguage);
 
@@ -99,6 +92,20 @@ namespace ElteVex
                 page.Visibility = page == ui.userControl ? Visibility.Visible : Visibility.Hidden;
             current = plugin;
             ShowFirmware();
+        }
+
+        // A plug-in's page goes into the sub-frame hidden, when it is chosen or made for Sync.
+        private Define_UI.DeviceInfo AddPage(string strModelName, object page)
+        {
+            Define_UI.DeviceInfo ui = new Define_UI.DeviceInfo();
+            ui.userControl = page as UserControl;
+            pages[strModelName] = ui;
+            if (ui.userControl != null)
+            {
+                ui.userControl.Visibility = Visibility.Hidden;
+                GdSubFrame.Children.Add(ui.userControl);
+            }
+            return ui;
         }
 
         private void ApplyHostStrings()
@@ -127,7 +134,9 @@ namespace ElteVex
         {
             if (CkSync.IsChecked == true)
             {
-                int iColor = Convert.ToInt32(TbSyncColor.Text, 16);
+                int iColor;
+                if (!int.TryParse(TbSyncColor.Text, NumberStyles.HexNumber, null, out iColor))
+                    return;
                 manager.EnterSync(CbSyncEffect.SelectedIndex + Plugin.SYNC_STATIC, (iColor >> 16) & 0xFF, (iColor >> 8) & 0xFF, iColor & 0xFF);
             }
             else

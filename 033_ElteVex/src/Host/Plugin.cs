@@ -39,16 +39,25 @@ namespace ElteVex
         {
             if (!Has(strMethod))
                 return null;
-            return universalInterface.GetType().GetMethod(strMethod).Invoke(universalInterface, args);
+            try
+            {
+                return universalInterface.GetType().GetMethod(strMethod).Invoke(universalInterface, args);
+            }
+            catch (Exception ex)
+            {
+                DeviceInfo.OutputDebugString("[Plugin][" + strMethod + "] Exception: " + (ex.InnerException ?? ex).Message);
+                return null;
+            }
         }
 
-        // The plug-in's page (a UserControl) from MainPage.getInstance(); the host puts it into its sub-frame.
+        // The plug-in's page (a UserControl) from MainPage.getInstance(), or from its constructor where getInstance
+        // gives only the instance that constructor stores; the host puts it into its sub-frame.
         public object CreatePage()
         {
             Type type = FindType("MainPage");
             MethodInfo getInstance = type == null ? null : type.GetMethod("getInstance", BindingFlags.Public | BindingFlags.Static);
             if (getInstance != null)
-                mainPage = getInstance.Invoke(null, null);
+                mainPage = getInstance.Invoke(null, null) ?? Activator.CreateInstance(type);
             return mainPage;
         }
 

@@ -32,6 +32,7 @@ namespace ElteVex
         public List<Define.DeviceInfo> devices = new List<Define.DeviceInfo>();      // every model folder found
         public Dictionary<string, Plugin> plugins = new Dictionary<string, Plugin>(); // by Model Name, once chosen
         private List<Plugin> syncing = new List<Plugin>();
+        public Action<Plugin> PageCreated;                    // the window puts a page made for Sync into its sub-frame
 
         private static string ConfigPath { get { return Define.MODULE_DIR + "\\config.ini"; } }
 
@@ -90,6 +91,8 @@ namespace ElteVex
                 if (plugin.mainPage == null)
                 {
                     plugin.CreatePage();
+                    if (PageCreated != null)
+                        PageCreated(plugin);
                     plugin.Open(iLanguage);
                 }
                 plugin.EnterSync(iEffect, r, g, b, frame);
