@@ -11,8 +11,8 @@ namespace Tests_HostProgram
 {
     // The host's jobs that run without Windows: the module scan, opening a plug-in, the language switch, Sync,
     // the plug-ins' WM_COPYDATA query message and the firmware updater's exit code. HID presence goes through
-    // setupapi, which Mono lacks: the models here have Device Modes=0, and a test that needs a present device sets
-    // bExist itself.
+    // setupapi: hiddevice.c stands in for one device (VID 0x1234, PID 0x5678); the other models have Device Modes=0,
+    // and a test that needs them present sets bExist itself.
     public class HostTests : IDisposable
     {
         // a tiny plug-in: it records the host's calls
@@ -27,9 +27,11 @@ namespace Tests_HostProgram
             "  public int GetFrame(int e) { return 7; }\n" +
             "  public void SetFrame(int e, int f) { log += \"SetFrame \" + f + \";\"; }\n" +
             "  public Layout GetLayoutInfo() { return new Layout(); }\n" +
+            "  public ElteVex.FwInfo GetFwInfo() { return new ElteVex.FwInfo { COMMAND_LINE = new[] { \"-s\" }, DISPLAY_NAME = new[] { \"FW\" }, VERSION = new[] { \"1.0\" } }; }\n" +
+            "  public int[,] GetKeyStats() { throw new System.DllNotFoundException(\"SYNC.dll\"); }\n" +
             "}\n" +
             "public class Layout { public int iLayout = 2; public string strLanguage = \"DE\"; }\n" +
-            "public class MainPage { static MainPage m; public static MainPage getInstance() { return m ?? (m = new MainPage()); } }\n";
+            "public class MainPage { static MainPage m; public MainPage() { m = m ?? this; } public static MainPage getInstance() { return m; } }\n";
 
         private readonly string moduleDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly string oldModuleDir = Define.MODULE_DIR;
@@ -45,15 +47,15 @@ namespace Tests_HostProgram
             Define.MODULE_DIR = oldModuleDir;
         }
 
-        private void AddModel(string strType, string strModel, string strSupport)
+        private void AddModel(string strType, string strModel, string strSupport, string strHid = "Device Modes=0\r\n")
         {
             string dir = Path.Combine(moduleDir, strType, strModel);
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "config.ini"),
                 "[Config]\r\nDevice Type=" + strType + "\r\nModel Name=" + strModel + "\r\nDisplay Name=" + strModel + " Display\r\n" +
-                "Dll Name=" + strModel + ".dll\r\n[HID]\r\nDevice Modes=0\r\n[Support Function]\r\n" + strSupport);
+                "Dll Name=" + strModel + ".dll\r\n[HID]\r\n" + strHid + "[Support Function]\r\n" + strSupport);
             CompilerResults result = new CSharpCodeProvider().CompileAssemblyFromSource(
-                new CompilerParameters { OutputAssembly = Path.Combine(dir, strModel + ".dll") }, PLUGIN);
+                new CompilerParameters(new[] { typeof(FwInfo).Assembly.Location }, Path.Combine(dir, strModel + ".dll")), PLUGIN);
             Assert.False(result.Errors.HasErrors);
         }
 
@@ -75,10 +77,46 @@ namespace Tests_HostProgram
             Assert.False(info.bExist);
             Assert.Empty(manager.Present());
             Plugin plugin = manager.Get(info);
-            Assert.Equal("MainPage", plugin.CreatePage().GetType().Name);
             plugin.Open(1031); // no LoadMacroSetting in this plug-in: skipped
             Assert.Equal("ChangeLanguage 1031;LoadSetting;", Log(plugin));
             Assert.Same(KeyTable.KEY_NAME_DE, plugin.GetKeyNames());
+        }
+
+        [Fact]
+        public void Scan_ReadsFwInfoOfPresentDevice_AvailableWherePluginLeavesItNull()
+        {
+            AddModel("Mouse", "F1", "", "Device Modes=1\r\nVid_0=0x1234\r\nPid_0=0x5678\r\n");
+            PluginManager manager = new PluginManager();
+
+            manager.Scan();
+
+            FwInfo fw = manager.Present().Single().fwInfo;
+            Assert.Equal(new[] { "1.0" }, fw.VERSION);
+            Assert.Equal(new[] { 1 }, fw.AVAILABLE);
+        }
+
+        [Fact]
+        public void CreatePage_UsesConstructor_WhenGetInstanceGivesNull()
+        {
+            AddModel("Mouse", "P1", "");
+            PluginManager manager = new PluginManager();
+            manager.Scan();
+            Plugin plugin = manager.Get(manager.devices.Single());
+
+            object page = plugin.CreatePage();
+
+            Assert.Equal("MainPage", page.GetType().Name);
+            Assert.Same(page, plugin.CreatePage()); // getInstance gives it now
+        }
+
+        [Fact]
+        public void Call_PluginMethodThatThrows_GivesNull()
+        {
+            AddModel("Mouse", "T1", "");
+            PluginManager manager = new PluginManager();
+            manager.Scan();
+
+            Assert.Null(manager.Get(manager.devices.Single()).Call("GetKeyStats"));
         }
 
         [Fact]
