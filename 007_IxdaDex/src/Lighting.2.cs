@@ -557,7 +557,7 @@ namespace IxdaDex
                 m_effectMode[0].byteSelectedEffect = System.Convert.ToByte(IxdaDex.EFFECT.STARRYNIGHT);
                 Interface.getInstance().setEffect(IxdaDex.EFFECT.STARRYNIGHT, m_effectMode);
             }
-            else if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "QuickSand")))
+            else if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Quicksand")))
             {
                 if (RbtnSpeedSlow_Quicksand.IsChecked.GetValueOrDefault() == true) m_effectMode[0].iSpeed = 4;
                 if (RbtnSpeedMedium_Quicksand.IsChecked.GetValueOrDefault() == true) m_effectMode[0].iSpeed = 3;

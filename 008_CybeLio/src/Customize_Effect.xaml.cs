@@ -14,6 +14,7 @@ namespace CybeLio
         public const int COL = 16;
         public const int ROW = 8;
         private const int CUSTOM_EFFECT = 9;   // Lighting's entry for the custom effect
+        private const int BRIGHTNESS = 100;    // the editor holds no brightness of its own: full
 
         public CheckBox[,] ckKey = new CheckBox[COL, ROW];
         private static Customize_Effect m_instance = null;
@@ -58,12 +59,23 @@ namespace CybeLio
                     for (int j = 0; j < ROW; j++)
                         if (ckKey[i, j].IsChecked == true)
                         {
+                            info.multiColor.byteLightness[i, j] = BRIGHTNESS;
                             info.multiColor.byteColor[i, j, 0] = (byte)ucColorR.getValue();
                             info.multiColor.byteColor[i, j, 1] = (byte)ucColorG.getValue();
                             info.multiColor.byteColor[i, j, 2] = (byte)ucColorB.getValue();
                         }
                 IniHelper.getInstance().setProfile("Lighting", "Effect", CUSTOM_EFFECT.ToString());
-                new Thread(() => Interface.getInstance().setMultiStatic(info)).Start();
+                new Thread(() =>
+                {
+                    // the mode 045's editor selects before its per-key colours (effect 0 at full brightness)
+                    EffectModeData[] ae = new EffectModeData[5];
+                    for (int i = 0; i < ae.Length; i++)
+                        ae[i] = new EffectModeData();
+                    ae[0].byteSelectedEffect = 0;
+                    ae[0].byteLightness = BRIGHTNESS;
+                    Interface.getInstance().setEffect(0, ae);
+                    Interface.getInstance().setMultiStatic(info);
+                }).Start();
             }
             else if (sender == btnBack)
                 MainPage.getInstance().ShowCustomEffect(false);

@@ -9,7 +9,7 @@ namespace X801
     {
         public void LoadSetting()
         {
-            DeviceInfo.getInstance().get();
+            Protocol.getInstance().getHidHandle(0x0B05, 0x18AF, 0x0001, 0xFF00);   // its own keyboard (config.ini), whatever PID another plug-in set in the shared Protocol
         }
 
         public ElteVex.FwInfo GetFwInfo()

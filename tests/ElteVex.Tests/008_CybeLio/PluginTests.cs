@@ -90,6 +90,47 @@ namespace Tests_CybeLio
                          flash.Take(13).ToArray());
         }
 
+        // LoadSetting (the host's call after a reconnect) of 008 and of its twins 045 and 046 reopens their own
+        // keyboard, 0x18AF as their config.ini names it: a spy in front of the open function Protocol took from the DLL.
+        [Fact]
+        public void LoadSetting_ReopensItsOwnKeyboard()
+        {
+            FieldInfo field = typeof(DordeLix.Protocol).GetField("m_GetHidHandle", BindingFlags.NonPublic | BindingFlags.Instance);
+            object protocol = DordeLix.Protocol.getInstance();
+            var open = (Delegate)field.GetValue(protocol);
+            var spy = new OpenSpy { open = open };
+            field.SetValue(protocol, Delegate.CreateDelegate(field.FieldType, spy, typeof(OpenSpy).GetMethod(nameof(OpenSpy.Open))));
+            try
+            {
+                foreach (Type part in new[] { typeof(global::CybeLio.KeyTable), typeof(X801.Interface), typeof(XA02.KeyTable) })
+                {
+                    object ui = Activator.CreateInstance(part.Assembly.GetType(part.Namespace + ".UniversalInterface"));
+                    spy.opened = null;
+                    ui.GetType().GetMethod("LoadSetting").Invoke(ui, null);
+                    Assert.Equal(new[] { 0x0B05, 0x18AF, 0x0001, 0xFF00 }, spy.opened);
+                }
+            }
+            finally
+            {
+                field.SetValue(protocol, open);
+            }
+        }
+
+        public class OpenSpy
+        {
+            public Delegate open;
+            public int[] opened;
+
+            public IntPtr Open(int vid, int pid, int usage, int usagePage, ref byte reportId)
+            {
+                opened = new[] { vid, pid, usage, usagePage };
+                object[] args = { vid, pid, usage, usagePage, reportId };
+                IntPtr handle = (IntPtr)open.DynamicInvoke(args);
+                reportId = (byte)args[4];
+                return handle;
+            }
+        }
+
         // The reports Protocol writes while the job runs: a spy in front of the write function it took from the DLL.
         static List<byte[]> Sent(Action job)
         {
