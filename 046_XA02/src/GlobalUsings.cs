@@ -3,7 +3,6 @@
 // the device data model (namespace IxdaDex); 006_XA02Agent: the profile ini of Config_XA02; the host library: the
 // shared controls.
 global using Interface = X801.Interface;
-global using DeviceInfo = IxdaDex.DeviceInfo;
 global using Protocol = DordeLix.Protocol;
 global using Command = DordeLix.Command;
 global using XmlHelper = DordeLix.XmlHelper;
