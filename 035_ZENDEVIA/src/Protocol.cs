@@ -3,15 +3,28 @@
 global using Protocol = My_FW_Update.Protocol;
 global using DeviceInfo = My_FW_Update.DeviceInfo;
 
+using System.Linq;
+
 namespace ZENDEVIA
 {
+    // The host's macro set-up, as 034's ProtocolMacro does it for this family (034's names the Chakram's PID, so it
+    // is not linked here): the host library's macro engine finds the mouse's keyboard and mouse interfaces behind the
+    // filter driver, and the mouse's key log is turned on.
     public static class ProtocolMacro
     {
-        // The host calls this after macros change: macro playback runs through the host library's DeviceControl.
         public static void LoadMacroSetting(this Protocol protocol)
         {
-            ElteVex.DeviceControl.getInstance().MODULE_DIR = protocol.GetMainFrameDir();
-            ElteVex.DeviceControl.getInstance().LoadDll();
+            ElteVex.DeviceControl control = ElteVex.DeviceControl.getInstance();
+            control.MODULE_DIR = protocol.GetMainFrameDir();
+            control.LoadDll();
+
+            string strKeyboardPath, strMousePath;
+            control.GetSymbolicLink(0, 0x0B05, 0x18DD, out strKeyboardPath);
+            control.GetSymbolicLink(1, 0x0B05, 0x18DD, out strMousePath);
+            control.devicePath.strKeyboard = @"\\.\" + strKeyboardPath.Split('\\').Last() + "_BriveriaFilter";
+            control.devicePath.strMouse = @"\\.\" + strMousePath.Split('\\').Last() + "_BriveriaFilter";
+
+            protocol.SetKeyLog(0, true);
         }
     }
 }

@@ -237,6 +237,7 @@ namespace Spatha
 						keyAssignment[keyIndex].CbMouseFunction.SelectedIndex = 15;
 						break;
 					}
+					keyAssignment[keyIndex].My_code[j] = button1[i*6+4+j*2];
 
 					for(int k=0; k<Define.KeyTable.MY_SYSTEM_KEYBOARD_KEY.Length; k++)
 					{
@@ -340,6 +341,7 @@ namespace Spatha
 						keyAssignment[i + NUMBER_OF_SIDE_BUTTONS].CbMouseFunction.SelectedIndex = 15;
 						break;
 					}
+					keyAssignment[i + NUMBER_OF_SIDE_BUTTONS].My_code[j] = button2[i*6+4+j*2];
 
 					for(int k=0; k<Define.KeyTable.MY_SYSTEM_KEYBOARD_KEY.Length; k++)
 					{

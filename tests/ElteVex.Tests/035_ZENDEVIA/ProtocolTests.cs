@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using ZENDEVIA;
@@ -51,6 +52,28 @@ namespace Tests_ZENDEVIA
             Assert.Equal(new[] { 5, 7, 25 }, new[] { stats[0, 0], stats[0, 1], stats[0, 2] });
             Assert.Equal(new byte[] { 0x51, 0x36, 0, 0, 1, 1 }, mouse.Written[0].Take(6));
             Assert.Equal(0, mouse.Written.Last()[5]);
+        }
+
+        // The host's macro set-up: the filter-driver paths of this mouse's interfaces, and its key-log report. The
+        // MacroControl stand-in is put in <host>\Macro, two folders above the plug-in, for the call.
+        [Fact]
+        public void LoadMacroSetting_FindsTheMouseBehindTheFilterDriver()
+        {
+            string strDir = Path.GetDirectoryName(typeof(Protocol).Assembly.Location), strMacro = Path.Combine(Protocol.getInstance().GetMainFrameDir(), "Macro");
+            Directory.CreateDirectory(strMacro);
+            File.Copy(Path.Combine(strDir, "Macro", "MacroControl.dll"), Path.Combine(strMacro, "MacroControl.dll"), true);
+            try
+            {
+                CallHost("LoadMacroSetting");
+            }
+            finally
+            {
+                Directory.Delete(strMacro, true);
+            }
+            var path = ElteVex.DeviceControl.getInstance().devicePath;
+            Assert.Equal(@"\\.\HID#VID_0B05&PID_18DD#0_BriveriaFilter", path.strKeyboard);
+            Assert.Equal(@"\\.\HID#VID_0B05&PID_18DD#1_BriveriaFilter", path.strMouse);
+            Assert.Equal(new byte[] { 0x51, 0x36, 0, 0, 1, 0 }, mouse.Written.Single().Take(6));   // key log as the stats left it
         }
 
         [Fact]
