@@ -1,22 +1,23 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 
 namespace SPATHALib
 {
     /*
-     * The mouse's vendor HID collection: each request is a 64-byte feature report (report ID 0) and is answered
-     * with a 64-byte feature report. Requests:
-     *   0x01 addr(lo,hi) len       read len (<= 56) bytes of the settings memory; answer [1] = 1, data from [4]
-     *   0x02 addr(lo,hi) len data  write them (data from [4]); answer [1] = 1
-     *   0x03                       firmware version of the device (wired mouse or dock) in [4]
-     *   0x04                       the mouse's firmware through the dock: answer [0] = 0xB0 when it answers, version in [3]
-     *   0x05 profile               make profile 0-5 the active one
-     *   0x06                       battery: [4] = 1 when read, [5] = 1 while charging, [6] = level (%)
+     * The mouse's HID transport, that of the family's library 004_EvolveLib (its Lib and Functions): requests are
+     * feature reports with report ID 0x0c (0c cmd ...); the answer is read back as feature report 0x0c (report 0x0e
+     * for the 0x13 block read) and handed on without its report ID, [0] = 0xb0 when the mouse took the request:
+     *   0c df lo hi            read the byte at address hi:lo   -> b0 c0 lo hi value  (0x19: profile count << 4 | current)
+     *   0c de lo hi value      write the byte at address hi:lo  -> b0 ...
+     *   0c c4 13 i 00          read 2048 bytes from i * 2048     -> b0 c4 13 i data...  (report 0x0e)
+     *   0c c4 14 00 02 00      settings mode on; 0c c4 14 00 01 01 back to normal (the mouse takes up its saved settings)
+     * The firmware version is the HID version number's low byte. Chosen here, as 004 has no dock and no battery: the
+     * dock's answer about the mouse (0c c4 12 00 00 -> b0 c4 12 version) and the battery bytes (level at 0x1a,
+     * charging at 0x1b).
      */
     public class Functions
     {
-        public const int DATA_SIZE = 56;
-
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
         private static extern IntPtr CreateFile(string lpFileName, uint dwDesiredAccess, uint dwShareMode, IntPtr lpSecurityAttributes,
             uint dwCreationDisposition, uint dwFlagsAndAttributes, IntPtr hTemplateFile);
@@ -26,9 +27,21 @@ namespace SPATHALib
         private static extern bool HidD_SetFeature(IntPtr hDevice, byte[] lpReportBuffer, int ReportBufferLength);
         [DllImport("hid.dll")]
         private static extern bool HidD_GetFeature(IntPtr hDevice, byte[] lpReportBuffer, int ReportBufferLength);
+        [DllImport("hid.dll")]
+        private static extern bool HidD_GetAttributes(IntPtr hDevice, ref HIDD_ATTRIBUTES attributes);
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct HIDD_ATTRIBUTES
+        {
+            public int Size;
+            public ushort VendorID;
+            public ushort ProductID;
+            public ushort VersionNumber;
+        }
 
         private const uint GENERIC_READ_WRITE = 0xC0000000, FILE_SHARE_READ_WRITE = 3, OPEN_EXISTING = 3;
         private static readonly IntPtr INVALID_HANDLE_VALUE = new IntPtr(-1);
+        private const int ANSWER_SIZE = 4 + 2048;   // the longest answer: the 0x13 block read
 
         internal static IntPtr Open(string strDevicePath, uint access)
         {
@@ -42,23 +55,38 @@ namespace SPATHALib
             CloseHandle(handle);
         }
 
-        // Sends one request and returns the 64-byte answer, or null when the device cannot be reached.
-        public static byte[] HIDSetFeature(string strDevicePath, byte[] byteRequest)
+        public static bool SetFeature(byte[] byteReport, string strDevicePath)
         {
             IntPtr handle = Open(strDevicePath, GENERIC_READ_WRITE);
             if (handle == INVALID_HANDLE_VALUE)
-                return null;
+                return false;
             try
             {
-                byte[] report = new byte[65];
-                Array.Copy(byteRequest, 0, report, 1, Math.Min(byteRequest.Length, 64));
-                if (!HidD_SetFeature(handle, report, report.Length))
-                    return null;
-                Array.Clear(report, 0, report.Length);
-                if (!HidD_GetFeature(handle, report, report.Length))
-                    return null;
-                byte[] answer = new byte[64];
-                Array.Copy(report, 1, answer, 0, 64);
+                return HidD_SetFeature(handle, byteReport, byteReport.Length);
+            }
+            finally
+            {
+                Close(handle);
+            }
+        }
+
+        // Sends the request, waits iDelay ms and reads answer report iReportID; a mouse that cannot be reached gives an
+        // answer of zeros (no 0xb0), so callers see the request refused.
+        public static byte[] HIDSetFeature(byte[] byteReport, string strDevicePath, int iReportID, int iDelay)
+        {
+            byte[] answer = new byte[ANSWER_SIZE];
+            IntPtr handle = Open(strDevicePath, GENERIC_READ_WRITE);
+            if (handle == INVALID_HANDLE_VALUE)
+                return answer;
+            try
+            {
+                if (!HidD_SetFeature(handle, byteReport, byteReport.Length))
+                    return answer;
+                Thread.Sleep(iDelay);
+                byte[] buffer = new byte[1 + ANSWER_SIZE];
+                buffer[0] = (byte)iReportID;
+                if (HidD_GetFeature(handle, buffer, buffer.Length))
+                    Array.Copy(buffer, 1, answer, 0, ANSWER_SIZE);
                 return answer;
             }
             finally
@@ -67,50 +95,35 @@ namespace SPATHALib
             }
         }
 
-        public static byte[] ReadMemory(string strDevicePath, int iAddress, int iLength)
+        public static byte[] ReadByte(string strDevicePath, int iAddress)
         {
-            byte[] data = new byte[iLength];
-            for (int done = 0; done < iLength; done += DATA_SIZE)
-            {
-                int n = Math.Min(DATA_SIZE, iLength - done);
-                byte[] answer = HIDSetFeature(strDevicePath, new byte[] { 0x01, (byte)((iAddress + done) % 256), (byte)((iAddress + done) / 256), (byte)n });
-                if (answer == null || answer[1] != 0x01)
-                    return null;
-                Array.Copy(answer, 4, data, done, n);
-            }
-            return data;
+            return HIDSetFeature(new byte[] { 0x0c, 0xdf, (byte)(iAddress % 256), (byte)(iAddress / 256), 0x00 }, strDevicePath, 12, 0);
         }
 
-        public static bool WriteMemory(string strDevicePath, int iAddress, byte[] data, int iOffset, int iLength)
+        public static bool WriteByte(string strDevicePath, int iAddress, byte value)
         {
-            for (int done = 0; done < iLength; done += DATA_SIZE)
-            {
-                int n = Math.Min(DATA_SIZE, iLength - done);
-                byte[] request = new byte[64];
-                request[0] = 0x02;
-                request[1] = (byte)((iAddress + done) % 256);
-                request[2] = (byte)((iAddress + done) / 256);
-                request[3] = (byte)n;
-                Array.Copy(data, iOffset + done, request, 4, n);
-                byte[] answer = HIDSetFeature(strDevicePath, request);
-                if (answer == null || answer[1] != 0x01)
-                    return false;
-            }
-            return true;
+            return HIDSetFeature(new byte[] { 0x0c, 0xde, (byte)(iAddress % 256), (byte)(iAddress / 256), value }, strDevicePath, 12, 0)[0] == 0xb0;
         }
 
         // The plug-in shows it as "1.<version>"; 0 when the device does not answer.
         public static byte GetFirmwareVer(string strDevicePath)
         {
-            byte[] answer = HIDSetFeature(strDevicePath, new byte[] { 0x03 });
-            return answer == null ? (byte)0 : answer[4];
+            IntPtr handle = Open(strDevicePath, 0);
+            if (handle == INVALID_HANDLE_VALUE)
+                return 0;
+            HIDD_ATTRIBUTES attributes = new HIDD_ATTRIBUTES();
+            attributes.Size = Marshal.SizeOf(attributes);
+            bool bRead = HidD_GetAttributes(handle, ref attributes);
+            Close(handle);
+            return bRead ? (byte)(attributes.VersionNumber & 0xff) : (byte)0;
         }
 
-        // The dock's answer about the mouse (0xB0 in [0] when the mouse answered); empty when the dock does not answer.
+        // The dock's answer about the mouse (0xb0 in [0] when the mouse answered, its version in [3]); empty when the
+        // dock does not answer.
         public static byte[] GetRFFirmwareVer(string strDevicePath)
         {
-            byte[] answer = HIDSetFeature(strDevicePath, new byte[] { 0x04 });
-            return answer ?? new byte[0];
+            byte[] answer = HIDSetFeature(new byte[] { 0x0c, 0xc4, 0x12, 0x00, 0x00 }, strDevicePath, 12, 0);
+            return answer[0] == 0xb0 ? answer : new byte[0];
         }
     }
 }

@@ -3,38 +3,118 @@ using System;
 namespace SPATHALib
 {
     /*
-     * The plug-in's reports (64 bytes, command in [0]) against the mouse's settings memory. Each of the 6
-     * profiles takes PROFILE_SIZE bytes at profile * PROFILE_SIZE:
-     *   0x00  14 buttons x 6 bytes: three assigned codes (low, high), in button order (button code 0x1F0 + i)
-     *   0x54  calibration: enabled, mode (0 preset surface, 1 manual, 0xFF off), surface, lift-off distance
-     *   0x58  power: sleep, blink
-     *   0x60  lighting, 3 areas (logo, scroll wheel, base) x 0x34 bytes: effect, then bytes 4-53 of report 0x20
-     * Macros: MACRO_BASE + (profile * 14 + button) * 0x100: event count, repeat count, then per event
-     * type (1 press, 2 release, 3 delay) and value (low, high). A button running its macro holds code 0x200 + button.
-     * Setting reports change the copy of the current profile; 0x72 writes what changed to the mouse.
+     * The plug-in's reports (64 bytes, command in [0]) against the mouse's memory, over Functions' transport. As in
+     * 004_EvolveLib's Lib: LoadSettings reads the memory in settings mode with the 0x13 block read and the current
+     * profile from 0x19; setting reports change the copy of the current profile; 0x72 writes each changed byte and
+     * takes the mouse back out of settings mode; a button holds a 5-byte key record at 79 + 5 * slot of its profile:
+     * type 0x02 keyboard [1] modifier bits [2..4] HID usages (a Windows shortcut is its modifier and key), 0x03 media
+     * [2] consumer usage, 0x04 mouse [1] 0x01 [2] function, 0x06 macro, 0x00 disabled; a macro (event count, repeat
+     * count, then per event type 1 press / 2 release / 3 delay and value low, high) at 0x1800 + 0x200 * slot onwards.
+     * Chosen here for the Spatha's own memory map (6 profiles of 14 buttons and 3 lighting areas, which the Evolve's
+     * 256-byte profile of 10 slots cannot hold): profile p takes PROFILE_SIZE bytes at 0x100 + p * PROFILE_SIZE, the
+     * slot of a button is its place in BUTTONS, the macros of profile p start at 0x1800 + p * 14 * 0x200, and a
+     * profile keeps calibration (enabled, mode 0 preset / 1 manual / 0xFF off, surface, lift-off distance) at 0x40,
+     * power (sleep, blink) at 0x44 and lighting, 3 areas (logo, scroll wheel, base) x 0x34 bytes (effect, then bytes
+     * 4-53 of report 0x20), at 0x100. Mouse functions 18-20 (Button 13, Button 14, Profile Switch) follow 004's 17.
      */
     public class Lib
     {
         public const int PROFILE_COUNT = 6;
-        public const int PROFILE_SIZE = 0x100;
+        public const int PROFILE_BASE = 0x100, PROFILE_SIZE = 0x200;
         public const int BUTTON_COUNT = 14;
-        public const int CALIBRATION = 0x54, POWER = 0x58, LIGHTING = 0x60, AREA_SIZE = 0x34;
-        public const int MACRO_BASE = 0x800, MACRO_SIZE = 0x100;
+        public const int KEYS = 79, CALIBRATION = 0x40, POWER = 0x44, LIGHTING = 0x100, AREA_SIZE = 0x34;
+        public const int MACRO_BASE = 0x1800, MACRO_SIZE = 0x200;
+
+        // The 14 buttons' own codes (004's ButtonDefine; 490, 491 chosen), in slot order.
+        public static readonly int[] BUTTONS = { 496, 497, 498, 488, 489, 485, 483, 484, 480, 253, 252, 251, 490, 491 };
+        // The functions of key records of type 0x04: 004's order, then Button 13, Button 14, Profile Switch.
+        private static readonly int[] MOUSE = { 496, 497, 498, 484, 483, 480, 481, 482, 253, 252, 251, 250, 485, 488, 489, 486, 487, 490, 491, 492 };
+        private static readonly byte[] MEDIA = { 0xCD, 0xB7, 0xB6, 0xB5, 0xE2, 0xEA, 0xE9 };   // 240 PlayPause .. 246 volume up
+        // The Windows shortcuts 499-504 as 004's Lib writes them: modifier, key.
+        private static readonly byte[,] SHORTCUTS = { { 0x04, 0x3d }, { 0x08, 0x07 }, { 0x01, 0x1b }, { 0x01, 0x06 }, { 0x01, 0x19 }, { 0x01, 0x1d } };
+        private const int DISABLE = 511;
 
         // Top buttons of the plug-in's button info 1 (slots 0-7) and side buttons of button info 2 (slots 0-5).
         private static readonly int[] TOP_BUTTONS = { 0, 1, 2, 12, 13, 5, 3, 4 };
         private static readonly int[] SIDE_BUTTONS = { 6, 7, 8, 9, 10, 11 };
 
         private static int NowProfile = 0;
-        private static byte[] ProfileData = new byte[PROFILE_COUNT * PROFILE_SIZE];
-        private static byte[] ProfileDataTemp = new byte[PROFILE_COUNT * PROFILE_SIZE];
+        private static byte[] ProfileData = new byte[0x1000];
+        private static byte[] ProfileDataTemp = new byte[0x1000];
 
         public delegate void ReadData(string strDevicePath, byte[] byteIn);
 
-        private static int ButtonIndex(int iLow, int iHigh)
+        // The key record of codes A, B, C (high * 256 + low); zeros (disabled) for DISABLE and codes without a record.
+        private static byte[] KeyRecord(int a, int b, int c)
         {
-            int index = iHigh * 256 + iLow - 0x1F0;
-            return index >= 0 && index < BUTTON_COUNT ? index : -1;
+            byte[] record = new byte[5];
+            if (a >= 499 && a <= 504)
+            {
+                record[0] = 0x02;
+                record[1] = SHORTCUTS[a - 499, 0];
+                record[2] = SHORTCUTS[a - 499, 1];
+            }
+            else if (Array.IndexOf(MOUSE, a) >= 0)
+            {
+                record[0] = 0x04;
+                record[1] = 0x01;
+                record[2] = (byte)(Array.IndexOf(MOUSE, a) + 1);
+            }
+            else if (a >= 240 && a <= 246)
+            {
+                record[0] = 0x03;
+                record[2] = MEDIA[a - 240];
+            }
+            else
+            {
+                int n = 2;
+                foreach (int code in new[] { a, b, c })
+                {
+                    if (code >= 224 && code <= 231)
+                        record[1] |= (byte)(1 << (code - 224));
+                    else if (code >= 4 && code <= 103)
+                        record[n++] = (byte)code;
+                }
+                if (record[1] != 0 || n > 2)
+                    record[0] = 0x02;
+            }
+            return record;
+        }
+
+        // The codes A, B, C (0 = none) of a key record, as the pages read them; a macro's are zeros.
+        private static int[] KeyCodes(byte[] data, int offset)
+        {
+            int[] codes = new int[3];
+            int n = 0;
+            switch (data[offset])
+            {
+                case 0x02:
+                    for (int s = 0; s < SHORTCUTS.GetLength(0); s++)
+                        if (data[offset + 1] == SHORTCUTS[s, 0] && data[offset + 2] == SHORTCUTS[s, 1] && data[offset + 3] == 0 && data[offset + 4] == 0)
+                        {
+                            codes[0] = 499 + s;
+                            return codes;
+                        }
+                    for (int bit = 0; bit < 8 && n < 3; bit++)
+                        if ((data[offset + 1] & (1 << bit)) != 0)
+                            codes[n++] = 224 + bit;
+                    for (int k = 2; k < 5 && n < 3; k++)
+                        if (data[offset + k] != 0)
+                            codes[n++] = data[offset + k];
+                    break;
+                case 0x03:
+                    codes[0] = Array.IndexOf(MEDIA, data[offset + 2]) >= 0 ? 240 + Array.IndexOf(MEDIA, data[offset + 2]) : DISABLE;
+                    break;
+                case 0x04:
+                    codes[0] = data[offset + 2] >= 1 && data[offset + 2] <= MOUSE.Length ? MOUSE[data[offset + 2] - 1] : DISABLE;
+                    break;
+                case 0x06:
+                    break;
+                default:
+                    codes[0] = DISABLE;
+                    break;
+            }
+            return codes;
         }
 
         // The answer handed to readData: the report with [1] = 1 when the mouse took it, else 0.
@@ -42,7 +122,7 @@ namespace SPATHALib
         {
             byte[] byteIn = (byte[])byteOut.Clone();
             bool bDone = true;
-            int now = NowProfile * PROFILE_SIZE;
+            int now = PROFILE_BASE + NowProfile * PROFILE_SIZE;
 
             switch (byteOut[0])
             {
@@ -60,11 +140,12 @@ namespace SPATHALib
                     ProfileData[now + POWER + 1] = byteOut[5];
                     break;
                 case 0x43: // button [4..5] gets the codes [6..11]
-                    int button = ButtonIndex(byteOut[4], byteOut[5]);
+                    int button = Array.IndexOf(BUTTONS, byteOut[4] + byteOut[5] * 256);
                     if (button < 0)
                         bDone = false;
                     else
-                        Array.Copy(byteOut, 6, ProfileData, now + button * 6, 6);
+                        KeyRecord(byteOut[6] + byteOut[7] * 256, byteOut[8] + byteOut[9] * 256, byteOut[10] + byteOut[11] * 256)
+                            .CopyTo(ProfileData, now + KEYS + 5 * button);
                     break;
                 case 0x50: // calibration: mode [2], surface [4], distance [5]
                     ProfileData[now + CALIBRATION] = (byte)(byteOut[2] == 0xFF ? 0 : 1);
@@ -75,34 +156,30 @@ namespace SPATHALib
                         ProfileData[now + CALIBRATION + 3] = byteOut[5];
                     }
                     break;
-                case 0x6F: // battery
-                    byte[] battery = Functions.HIDSetFeature(strDevicePath, new byte[] { 0x06 });
-                    if (battery == null)
-                        bDone = false;
-                    else
-                        Array.Copy(battery, 4, byteIn, 4, 3);
+                case 0x6F: // battery: [4] = 1 when read, [5] charging, [6] level
+                    byte[] level = Functions.ReadByte(strDevicePath, 0x1a), charging = Functions.ReadByte(strDevicePath, 0x1b);
+                    bDone = level[0] == 0xb0 && charging[0] == 0xb0;
+                    byteIn[4] = (byte)(bDone ? 1 : 0);
+                    byteIn[5] = charging[4];
+                    byteIn[6] = level[4];
                     break;
-                case 0x71: // profile [3] becomes the current one
-                    bDone = byteOut[3] < PROFILE_COUNT && Functions.HIDSetFeature(strDevicePath, new byte[] { 0x05, byteOut[3] }) != null;
+                case 0x71: // profile [3] becomes the current one: address 0x19 keeps the profile count in its high nibble
+                    byte[] answer = Functions.ReadByte(strDevicePath, 0x19);
+                    bDone = byteOut[3] < PROFILE_COUNT && answer[0] == 0xb0 && answer[2] == 0x19
+                        && Functions.WriteByte(strDevicePath, 0x19, (byte)((answer[4] & 0xf0) | byteOut[3]));
                     if (bDone)
                         NowProfile = byteOut[3];
                     break;
                 case 0x72: // save the current profile
-                    for (int i = 0; i < PROFILE_SIZE; i += Functions.DATA_SIZE)
+                    for (int i = now; i < now + PROFILE_SIZE && bDone; i++)
                     {
-                        int n = Math.Min(Functions.DATA_SIZE, PROFILE_SIZE - i);
-                        bool bChanged = false;
-                        for (int j = now + i; j < now + i + n; j++)
-                            bChanged |= ProfileData[j] != ProfileDataTemp[j];
-                        if (!bChanged)
+                        if (ProfileData[i] == ProfileDataTemp[i])
                             continue;
-                        if (!Functions.WriteMemory(strDevicePath, now + i, ProfileData, now + i, n))
-                        {
-                            bDone = false;
-                            break;
-                        }
-                        Array.Copy(ProfileData, now + i, ProfileDataTemp, now + i, n);
+                        bDone = Functions.WriteByte(strDevicePath, i, ProfileData[i]);
+                        if (bDone)
+                            ProfileDataTemp[i] = ProfileData[i];
                     }
+                    Functions.SetFeature(new byte[] { 0x0c, 0xc4, 0x14, 0x00, 0x01, 0x01 }, strDevicePath);
                     break;
                 default:
                     bDone = false;
@@ -113,19 +190,32 @@ namespace SPATHALib
             readData(strDevicePath, byteIn);
         }
 
-        // Reads the current profile from the mouse into the plug-in's settings reports; false when it cannot be read.
+        // Reads the mouse's memory into the plug-in's settings reports of the current profile; false when it cannot be read.
         public static bool LoadSettings(string strDevicePath, out byte[] byteButtonsInfo1, out byte[] byteButtonsInfo2,
             out byte[] byteLightingInfo_Logo, out byte[] byteLightingInfo_ScrollWheel, out byte[] byteLightingInfo_SideButton,
             out byte[] byteCalibrationInfo, out byte[] bytePowerInfo)
         {
-            int now = NowProfile * PROFILE_SIZE;
-            byte[] data = Functions.ReadMemory(strDevicePath, now, PROFILE_SIZE);
-            bool bRead = data != null;
+            Functions.SetFeature(new byte[] { 0x0c, 0xc4, 0x14, 0x00, 0x02, 0x00 }, strDevicePath);
+            bool bRead = true;
+            byte[][] blocks = new byte[2][];
+            for (byte i = 0; i < 2 && bRead; i++)
+            {
+                blocks[i] = Functions.HIDSetFeature(new byte[] { 0x0c, 0xc4, 0x13, i, 0x00 }, strDevicePath, 14, 1000);
+                bRead = blocks[i][0] == 0xb0;
+            }
+            byte[] profile = Functions.ReadByte(strDevicePath, 0x19);
+            bRead &= profile[0] == 0xb0 && profile[2] == 0x19;
+            Functions.SetFeature(new byte[] { 0x0c, 0xc4, 0x14, 0x00, 0x01, 0x01 }, strDevicePath);
             if (bRead)
             {
-                Array.Copy(data, 0, ProfileData, now, PROFILE_SIZE);
-                Array.Copy(data, 0, ProfileDataTemp, now, PROFILE_SIZE);
+                for (int i = 0; i < 2; i++)
+                {
+                    Array.Copy(blocks[i], 4, ProfileData, 2048 * i, 2048);
+                    Array.Copy(blocks[i], 4, ProfileDataTemp, 2048 * i, 2048);
+                }
+                NowProfile = Math.Min(profile[4] & 0x0f, PROFILE_COUNT - 1);
             }
+            int now = PROFILE_BASE + NowProfile * PROFILE_SIZE;
 
             byteButtonsInfo1 = ButtonsInfo(0x01, TOP_BUTTONS, now);
             byteButtonsInfo2 = ButtonsInfo(0x02, SIDE_BUTTONS, now);
@@ -154,7 +244,14 @@ namespace SPATHALib
             byte[] info = new byte[64];
             info[0] = byteIndex;
             for (int slot = 0; slot < buttons.Length; slot++)
-                Array.Copy(ProfileData, now + buttons[slot] * 6, info, 4 + slot * 6, 6);
+            {
+                int[] codes = KeyCodes(ProfileData, now + KEYS + 5 * buttons[slot]);
+                for (int k = 0; k < 3; k++)
+                {
+                    info[4 + slot * 6 + 2 * k] = (byte)(codes[k] % 256);
+                    info[5 + slot * 6 + 2 * k] = (byte)(codes[k] / 256);
+                }
+            }
             return info;
         }
 
@@ -162,7 +259,7 @@ namespace SPATHALib
         // for the button with code byteTargetKeyCode, and makes the button run it.
         public static bool setMacro(string strDevicePath, int byteTargetKeyCode, string[] strMacroData)
         {
-            int button = ButtonIndex(byteTargetKeyCode % 256, byteTargetKeyCode / 256);
+            int button = Array.IndexOf(BUTTONS, byteTargetKeyCode);
             if (button < 0 || strMacroData.Length == 0)
                 return false;
 
@@ -183,13 +280,14 @@ namespace SPATHALib
             macro[0] = (byte)count;
             macro[1] = Convert.ToByte(strMacroData[strMacroData.Length - 1].Trim());
 
-            if (!Functions.WriteMemory(strDevicePath, MACRO_BASE + (NowProfile * BUTTON_COUNT + button) * MACRO_SIZE, macro, 0, 2 + count * 3))
-                return false;
+            int address = MACRO_BASE + (NowProfile * BUTTON_COUNT + button) * MACRO_SIZE;
+            for (int i = 0; i < 2 + count * 3; i++)
+                if (!Functions.WriteByte(strDevicePath, address + i, macro[i]))
+                    return false;
 
-            int now = NowProfile * PROFILE_SIZE;
-            Array.Clear(ProfileData, now + button * 6, 6);
-            ProfileData[now + button * 6] = (byte)button;
-            ProfileData[now + button * 6 + 1] = 0x02;
+            int now = PROFILE_BASE + NowProfile * PROFILE_SIZE;
+            Array.Clear(ProfileData, now + KEYS + 5 * button, 5);
+            ProfileData[now + KEYS + 5 * button] = 0x06;
             return true;
         }
     }

@@ -1,7 +1,9 @@
 /*
  * The Spatha key tables (Buttons page, KeyAssignment dialog). A button assignment is three 2-byte codes
- * (low, high): mouse functions have high byte 1 (low 0xF0-0xFF), Windows shortcuts high byte 1 (low 0x01-),
- * keyboard keys (HID usage) and multimedia keys high byte 0. The Function order is the CbFunction item order.
+ * (low, high), the family's key codes of 004_EvolveLib's ButtonDefine (high * 256 + low): keyboard keys are HID
+ * usages (modifiers 224-231), multimedia keys 240-246, mouse functions 480-498 and 250-253, Windows shortcuts
+ * 499-504, DISABLE 511. Chosen here, as ButtonDefine has none: the codes of the Spatha's own Button 13, Button 14
+ * and Profile Switch (490-492). The Function order is the CbFunction item order.
  */
 namespace Spatha
 {
@@ -12,15 +14,15 @@ namespace Spatha
         public class KeyTable
         {
             // The 14 buttons (Buttons page order) and their own codes, the target of a 0x43 report and of a macro.
-            public static readonly int[] MOUSE_KEY_CODE_LOW = { 0xF0, 0xF1, 0xF2, 0xF3, 0xF4, 0xF5, 0xF6, 0xF7, 0xF8, 0xF9, 0xFA, 0xFB, 0xFC, 0xFD };
-            public static readonly int[] MOUSE_KEY_CODE_HIGH = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+            public static readonly int[] MOUSE_KEY_CODE_LOW = { 0xF0, 0xF1, 0xF2, 0xE8, 0xE9, 0xE5, 0xE3, 0xE4, 0xE0, 0xFD, 0xFC, 0xFB, 0xEA, 0xEB };
+            public static readonly int[] MOUSE_KEY_CODE_HIGH = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 0, 0, 0, 1, 1 };
 
             // Mouse functions: function i < 14 is button i's own (default) function; 15 is DISABLE.
             public static readonly string[] MOUSE_NAME = { "Left Click", "Right Click", "Scroll Click", "Scroll Up", "Scroll Down",
                 "DPI Switch", "Forward", "Backward", "Button 9", "Button 10", "Button 11", "Button 12", "Button 13", "Button 14",
                 "Profile Switch", "DISABLE" };
-            public static readonly int[] MY_MOUSE_KEY_CODE_LOW = { 0xF0, 0xF1, 0xF2, 0xF3, 0xF4, 0xF5, 0xF6, 0xF7, 0xF8, 0xF9, 0xFA, 0xFB, 0xFC, 0xFD, 0xFE, 0xFF };
-            public static readonly int[] MY_MOUSE_KEY_CODE_HIGH = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+            public static readonly int[] MY_MOUSE_KEY_CODE_LOW = { 0xF0, 0xF1, 0xF2, 0xE8, 0xE9, 0xE5, 0xE3, 0xE4, 0xE0, 0xFD, 0xFC, 0xFB, 0xEA, 0xEB, 0xEC, 0xFF };
+            public static readonly int[] MY_MOUSE_KEY_CODE_HIGH = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 0, 0, 0, 1, 1, 1, 1 };
 
             // Modifier keys: name, Windows virtual key, HID usage.
             public static readonly string[] KEY_NAME_SYSTEM_KEY = { "L-Ctrl", "L-Shift", "L-Alt", "L-Win", "R-Ctrl", "R-Shift", "R-Alt", "R-Win" };
@@ -44,12 +46,12 @@ namespace Spatha
                 0x33, 0x34, 0x35, 0x36, 0x37, 0x38, 0x39, 0x3A, 0x3B, 0x3C, 0x3D, 0x3E, 0x3F, 0x40, 0x41, 0x42, 0x43, 0x44, 0x45,
                 0x46, 0x47, 0x48, 0x49, 0x4A, 0x4B, 0x4C, 0x4D, 0x4E, 0x4F, 0x50, 0x51, 0x52 };
 
-            public static readonly string[] WINDOWS_SHORTCUTS = { "Copy", "Paste", "Cut", "Undo", "Redo", "Select All", "Show Desktop",
-                "Open Explorer", "Lock", "Run", "Switch Window" };
-            public static readonly int[] WINDOWS_SHORTCUTS_KEY_CODE = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0A, 0x0B };
+            // Windows shortcuts: low bytes of 499-504, high byte 1.
+            public static readonly string[] WINDOWS_SHORTCUTS = { "Close Apps", "Show Desktop", "Cut", "Copy", "Paste", "Undo" };
+            public static readonly int[] WINDOWS_SHORTCUTS_KEY_CODE = { 0xF3, 0xF4, 0xF5, 0xF6, 0xF7, 0xF8 };
 
             public static readonly string[] MULTIMEDIA = { "Play/Pause", "Stop", "Previous Track", "Next Track", "Volume Up", "Volume Down", "Mute" };
-            public static readonly int[] MULTIMEDIA_KEY_CODE = { 0xB0, 0xB1, 0xB2, 0xB3, 0xB4, 0xB5, 0xB6 };
+            public static readonly int[] MULTIMEDIA_KEY_CODE = { 0xF0, 0xF1, 0xF2, 0xF3, 0xF6, 0xF5, 0xF4 };
         }
     }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using global::Spatha;
@@ -15,7 +16,14 @@ namespace Tests_Spatha
     public class SpathaTests
     {
         [DllImport("libspathamouse.so")] static extern void SpathaStub_Click(int button, int distance);
-        [DllImport("libspathamouse.so")] static extern int SpathaStub_Profile();
+        [DllImport("libspathamouse.so")] static extern IntPtr SpathaStub_Memory();
+
+        static byte[] Memory(int address, int length)
+        {
+            byte[] data = new byte[length];
+            Marshal.Copy(SpathaStub_Memory() + address, data, 0, length);
+            return data;
+        }
 
         static string Mouse()
         {
@@ -45,21 +53,22 @@ namespace Tests_Spatha
         {
             string path = Mouse();
             Assert.Equal(1, Send(path, 0x71, 0, 0, 2)[1]);
-            Assert.Equal(2, SpathaStub_Profile());
+            Assert.Equal(0x62, Memory(0x19, 1)[0]);
 
-            Send(path, 0x43, 0, 0, 0, 0xFC, 0x01, 0xE0, 0, 0x06, 0);           // button 13: L-Ctrl + C
-            Send(path, 0x43, 0, 0, 0, 0xF7, 0x01, 0xF6, 0x01);                 // button 8: Forward
+            Send(path, 0x43, 0, 0, 0, 0xEA, 0x01, 0xE1, 0, 0x06, 0);           // button 13: L-Shift + C
+            Send(path, 0x43, 0, 0, 0, 0xE4, 0x01, 0xE3, 0x01);                 // button 8: Forward
             Send(path, 0x30, 0, 0, 0, 2, 3);                                     // sleep 3 min, blink at 25 %
             Send(path, 0x50, 0, 0x00, 0, 9, 5);                                  // preset surface 9, distance 5
             Send(path, 0x20, 0, 0, 0, 4, 4, 10, 20, 30);                         // all areas static
             Send(path, 0x20, 2, 1, 0, 3, 2, 0, 0, 0, 40, 50, 60);                // scroll wheel breathing
             Assert.Equal(1, Send(path, 0x72)[1]);
+            Assert.Equal(new byte[] { 0x02, 0x02, 0x06, 0, 0 }, Memory(Lib.PROFILE_BASE + 2 * Lib.PROFILE_SIZE + Lib.KEYS + 5 * 12, 5));
 
             Send(path, 0x71, 0, 0, 0);
             Send(path, 0x71, 0, 0, 2);
             byte[][] s = Load(path);
-            Assert.Equal(new byte[] { 0xE0, 0, 0x06, 0 }, s[0].Skip(4 + 3 * 6).Take(4));   // top slot 3 is button 13
-            Assert.Equal(new byte[] { 0xF6, 0x01 }, s[1].Skip(4 + 1 * 6).Take(2));        // side slot 1 is button 8
+            Assert.Equal(new byte[] { 0xE1, 0, 0x06, 0 }, s[0].Skip(4 + 3 * 6).Take(4));   // top slot 3 is button 13
+            Assert.Equal(new byte[] { 0xE3, 0x01 }, s[1].Skip(4 + 1 * 6).Take(2));        // side slot 1 is button 8
             Assert.Equal(new byte[] { 1, 0, 9, 5 }, s[5].Skip(4).Take(4));
             Assert.Equal(new byte[] { 2, 3 }, s[6].Skip(4).Take(2));
             Assert.Equal(new byte[] { 1, 0, 0, 0, 4, 4, 10, 20, 30 }, s[2].Take(9));
@@ -84,12 +93,12 @@ namespace Tests_Spatha
         {
             string path = Mouse();
             Send(path, 0x71, 0, 0, 1);
-            Assert.True(Lib.setMacro(path, 0x1F5, new[] { "Key Press,65", "Delay,300", "Key Release,65", "2" }));
+            Assert.True(Lib.setMacro(path, 0x1E5, new[] { "Key Press,65", "Delay,300", "Key Release,65", "2" }));   // button 6
             Send(path, 0x72);
 
-            byte[] macro = Functions.ReadMemory(path, Lib.MACRO_BASE + (1 * Lib.BUTTON_COUNT + 5) * Lib.MACRO_SIZE, 11);
+            byte[] macro = Memory(Lib.MACRO_BASE + (1 * Lib.BUTTON_COUNT + 5) * Lib.MACRO_SIZE, 11);
             Assert.Equal(new byte[] { 3, 2, 1, 65, 0, 3, 0x2C, 0x01, 2, 65, 0 }, macro);
-            Assert.Equal(new byte[] { 5, 0x02 }, Load(path)[0].Skip(4 + 5 * 6).Take(2));   // top slot 5 is button 6
+            Assert.Equal(0x06, Memory(Lib.PROFILE_BASE + Lib.PROFILE_SIZE + Lib.KEYS + 5 * 5, 1)[0]);
         }
 
         [Fact]

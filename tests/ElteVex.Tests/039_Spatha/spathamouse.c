@@ -1,13 +1,15 @@
 /* Stand-in (tests only) for a wired ELVAVEL Spatha mouse, VID 0x0B05 / PID 0x181C, vendor collection 0xFF01:
-   the setupapi, hid.dll and CreateFile calls of SPATHALib list and open it, and its feature reports read and
-   write its settings memory (kept here), set its profile, give firmware 79 and the battery. It also stands in
-   for "SPATHA SYNC Dll.dll": in key-data mode SpathaStub_Click counts clicks that SPATHAGetKData returns.
+   the setupapi, hid.dll and CreateFile calls of SPATHALib list and open it, and its feature reports (report 0x0c,
+   as 004's evolvemouse.c; the 0x13 block read answers as report 0x0e) read and write its memory, kept here: 0x19
+   holds profile count << 4 | current profile, 0x1a the battery level, 0x1b charging. Its HID version number 0x014F
+   is firmware 79; a wired mouse has no dock (c4 12 is refused). It also stands in for "SPATHA SYNC Dll.dll": in
+   key-data mode SpathaStub_Click counts clicks that SPATHAGetKData returns.
    Built by refs.props into libspathamouse.so; SPATHALib.dll.config and Spatha.dll.config map the DLLs to it. */
 #include <stdint.h>
 #include <string.h>
 
-static uint8_t memory[0x8000], answer[64];
-static int profile, kdata_mode, kdata[11];
+static uint8_t memory[0x10000] = { [0x19] = 0x60, [0x1a] = 64 }, answer[4 + 2048];
+static int answer_id, kdata_mode, kdata[11];
 static const char path[] = "\\\\?\\hid#vid_0b05&pid_181c&col02#spatha";
 
 void HidD_GetHidGuid(uint8_t *guid) { memset(guid, 0, 16); }
@@ -24,33 +26,41 @@ void *CreateFile(const uint16_t *name, unsigned a, unsigned s, void *sa, unsigne
     return (void *)0x5A;
 }
 int CloseHandle(void *h) { return 1; }
-int HidD_GetAttributes(void *h, uint16_t *a) { a[2] = 0x0B05; a[3] = 0x181C; return 1; }
+int HidD_GetAttributes(void *h, uint16_t *a) { a[2] = 0x0B05; a[3] = 0x181C; a[4] = 0x014F; return 1; }
 int HidD_GetPreparsedData(void *h, void **p) { *p = (void *)1; return 1; }
 int HidP_GetCaps(void *p, uint16_t *caps) { caps[0] = 0x0001; caps[1] = 0xFF01; return 0x110000; }
 int HidD_FreePreparsedData(void *p) { return 1; }
 
-int HidD_SetFeature(void *h, const uint8_t *report, int length) {
-    const uint8_t *r = report + 1;
-    int address = r[1] | r[2] << 8, n = r[3];
+int HidD_SetFeature(void *h, const uint8_t *r, int length) {
+    int address = r[2] | r[3] << 8;
+    if (r[0] != 0x0c) return 0;
     memset(answer, 0, sizeof answer);
-    answer[0] = r[0];
-    answer[1] = 1;
-    switch (r[0]) {
-    case 0x01: if (address + n > (int)sizeof memory || n > 56) return 0; memcpy(answer + 4, memory + address, n); break;
-    case 0x02: if (address + n > (int)sizeof memory || n > 56) return 0; memcpy(memory + address, r + 4, n); break;
-    case 0x03: answer[4] = 79; break;
-    case 0x04: return 0;                                      /* a wired mouse has no dock */
-    case 0x05: profile = r[1]; break;
-    case 0x06: answer[4] = 1; answer[5] = 0; answer[6] = 64; break;
+    answer_id = 0x0c;
+    answer[0] = 0xb0;
+    switch (r[1]) {
+    case 0xdf: answer[1] = 0xc0; answer[2] = r[2]; answer[3] = r[3]; answer[4] = memory[address]; break;
+    case 0xde: memory[address] = r[4]; break;
+    case 0xc4:
+        if (r[2] == 0x13) {
+            if (r[3] >= sizeof memory / 2048) return 0;
+            answer_id = 0x0e;
+            memcpy(answer + 1, r + 1, 3);
+            memcpy(answer + 4, memory + 2048 * r[3], 2048);
+        } else if (r[2] != 0x14) return 0;
+        break;
     default: return 0;
     }
     return 1;
 }
 
-int HidD_GetFeature(void *h, uint8_t *report, int length) { memcpy(report + 1, answer, 64); return 1; }
+int HidD_GetFeature(void *h, uint8_t *report, int length) {
+    if (report[0] != answer_id) return 0;
+    memcpy(report + 1, answer, length - 1 < (int)sizeof answer ? length - 1 : (int)sizeof answer);
+    return 1;
+}
 
 int SPATHAEnterKDataMode(const char *device) { kdata_mode = 1; memset(kdata, 0, sizeof kdata); return 1; }
 int SPATHALeaveKDataMode(const char *device) { kdata_mode = 0; return 1; }
 int *SPATHAGetKData(const char *device) { return kdata; }
 void SpathaStub_Click(int button, int distance) { if (kdata_mode) { kdata[2 + button]++; kdata[1] += distance; } }
-int SpathaStub_Profile(void) { return profile; }
+uint8_t *SpathaStub_Memory(void) { return memory; }
