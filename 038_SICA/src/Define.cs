@@ -5,9 +5,10 @@ namespace SICA
 {
     /// <summary>
     /// Button and key tables of the Buttons page and KeyAssignment. A button holds three 2-byte codes (low, high),
-    /// as reports 0x42/0x43 write them and Protocol.LoadSettings reads them back: mouse functions have high byte 1
-    /// (low 0xF0 + function), Windows shortcuts high byte 1 (low 1-6), keyboard keys (HID usage) and multimedia
-    /// keys high byte 0. Codes (0, 0) and (0xFF, 1) turn the button off.
+    /// as reports 0x42/0x43 write them and Protocol.LoadSettings reads them back: the family's key codes of
+    /// 004_EvolveLib's ButtonDefine (high * 256 + low): keyboard keys are HID usages (modifiers 224-231), multimedia
+    /// keys 240-246, mouse functions 480-498 and 250-253, Windows shortcuts 499-504. Codes (0, 0) and DISABLE 511
+    /// (0xFF, 1) turn the button off. Chosen here: Fn's 0xFF, which ButtonDefine has not.
     /// </summary>
     public class Define
     {
@@ -15,16 +16,16 @@ namespace SICA
         {
             // The five buttons' own codes, in the order of their own functions in MOUSE_NAME (Buttons.SaveChanged
             // swaps buttons 3 and 4 into it): the source of reports 0x42/0x43 and the address of a macro.
-            public static int[] MOUSE_KEY_CODE_LOW = { 0xF0, 0xF1, 0xF2, 0xF3, 0xF4 };
+            public static int[] MOUSE_KEY_CODE_LOW = { 0xF0, 0xF1, 0xF2, 0xE4, 0xE3 };
             public static int[] MOUSE_KEY_CODE_HIGH = { 0x01, 0x01, 0x01, 0x01, 0x01 };
 
             // KeyAssignment.CbMouseFunction: functions 0-6 are what the mouse plays, 15 turns the button off
-            // (Buttons.LoadButtonSettings); 7-14 name nothing on this mouse.
+            // (Buttons.LoadButtonSettings); 7-14 name nothing on this mouse (ButtonDefine's other mouse codes).
             public static string[] MOUSE_NAME = { "Left Click", "Right Click", "Middle Click", "Backward", "Forward",
                 "Scroll Up", "Scroll Down", "", "", "", "", "", "", "", "", "DISABLE" };
-            public static int[] MY_MOUSE_KEY_CODE_LOW = { 0xF0, 0xF1, 0xF2, 0xF3, 0xF4, 0xF5, 0xF6, 0xF7,
-                0xF8, 0xF9, 0xFA, 0xFB, 0xFC, 0xFD, 0xFE, 0xFF };
-            public static int[] MY_MOUSE_KEY_CODE_HIGH = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+            public static int[] MY_MOUSE_KEY_CODE_LOW = { 0xF0, 0xF1, 0xF2, 0xE4, 0xE3, 0xE8, 0xE9, 0xE0,
+                0xE1, 0xE2, 0xE5, 0xE6, 0xE7, 0xFA, 0xFB, 0xFF };
+            public static int[] MY_MOUSE_KEY_CODE_HIGH = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0, 0, 1 };
 
             // Modifier and other system keys (KeyAssignment.ParserKey): the name shown, the WPF Key name it matches
             // (Alt comes as Key.System), the Windows virtual-key code and the key's HID usage, at the same index.
@@ -74,11 +75,11 @@ namespace SICA
                 0x62, 0x59, 0x5A, 0x5B, 0x5C, 0x5D, 0x5E, 0x5F, 0x60, 0x61,
                 0x55, 0x57, 0x56, 0x63, 0x54 };
 
-            // Played by the mouse itself (high byte 1): Alt+F4, Win+D, Ctrl+X, Ctrl+C, Ctrl+V, Ctrl+Z.
+            // Played by the mouse itself (high byte 1, 499-504): Alt+F4, Win+D, Ctrl+X, Ctrl+C, Ctrl+V, Ctrl+Z.
             public static string[] WINDOWS_SHORTCUTS = { "Close Apps", "Show desktop", "Cut", "Copy", "Paste", "Undo" };
-            public static int[] WINDOWS_SHORTCUTS_KEY_CODE = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06 };
+            public static int[] WINDOWS_SHORTCUTS_KEY_CODE = { 0xF3, 0xF4, 0xF5, 0xF6, 0xF7, 0xF8 };
 
-            // The family's multimedia keys (042_CymeRix's codes), high byte 0.
+            // The family's multimedia keys (240-246), high byte 0.
             public static string[] MULTIMEDIA = { "Volume Mute", "Volume Down", "Volume Up", "Next Track", "Previous Track", "Stop", "Play/Pause" };
             public static int[] MULTIMEDIA_KEY_CODE = { 244, 245, 246, 243, 242, 241, 240 };
         }

@@ -6,16 +6,15 @@ namespace SPATHALib
      * The plug-in's reports (64 bytes, command in [0]) against the mouse's memory, over Functions' transport. As in
      * 004_EvolveLib's Lib: LoadSettings reads the memory in settings mode with the 0x13 block read and the current
      * profile from 0x19; setting reports change the copy of the current profile; 0x72 writes each changed byte and
-     * takes the mouse back out of settings mode; a button holds a 5-byte key record at 79 + 5 * slot of its profile:
-     * type 0x02 keyboard [1] modifier bits [2..4] HID usages (a Windows shortcut is its modifier and key), 0x03 media
-     * [2] consumer usage, 0x04 mouse [1] 0x01 [2] function, 0x06 macro, 0x00 disabled; a macro (event count, repeat
-     * count, then per event type 1 press / 2 release / 3 delay and value low, high) at 0x1800 + 0x200 * slot onwards.
+     * takes the mouse back out of settings mode; a button holds a 5-byte key record (KeyRecords) at 79 + 5 * slot of
+     * its profile, 0x06 when it runs its macro; a macro (event count, repeat count, then per event type 1 press,
+     * 2 release, 3 delay and value low, high) at 0x1800 + 0x200 * slot onwards.
      * Chosen here for the Spatha's own memory map (6 profiles of 14 buttons and 3 lighting areas, which the Evolve's
      * 256-byte profile of 10 slots cannot hold): profile p takes PROFILE_SIZE bytes at 0x100 + p * PROFILE_SIZE, the
      * slot of a button is its place in BUTTONS, the macros of profile p start at 0x1800 + p * 14 * 0x200, and a
      * profile keeps calibration (enabled, mode 0 preset / 1 manual / 0xFF off, surface, lift-off distance) at 0x40,
      * power (sleep, blink) at 0x44 and lighting, 3 areas (logo, scroll wheel, base) x 0x34 bytes (effect, then bytes
-     * 4-53 of report 0x20), at 0x100. Mouse functions 18-20 (Button 13, Button 14, Profile Switch) follow 004's 17.
+     * 4-53 of report 0x20), at 0x100.
      */
     public class Lib
     {
@@ -27,13 +26,6 @@ namespace SPATHALib
 
         // The 14 buttons' own codes (004's ButtonDefine; 490, 491 chosen), in slot order.
         public static readonly int[] BUTTONS = { 496, 497, 498, 488, 489, 485, 483, 484, 480, 253, 252, 251, 490, 491 };
-        // The functions of key records of type 0x04: 004's order, then Button 13, Button 14, Profile Switch.
-        private static readonly int[] MOUSE = { 496, 497, 498, 484, 483, 480, 481, 482, 253, 252, 251, 250, 485, 488, 489, 486, 487, 490, 491, 492 };
-        private static readonly byte[] MEDIA = { 0xCD, 0xB7, 0xB6, 0xB5, 0xE2, 0xEA, 0xE9 };   // 240 PlayPause .. 246 volume up
-        // The Windows shortcuts 499-504 as 004's Lib writes them: modifier, key.
-        private static readonly byte[,] SHORTCUTS = { { 0x04, 0x3d }, { 0x08, 0x07 }, { 0x01, 0x1b }, { 0x01, 0x06 }, { 0x01, 0x19 }, { 0x01, 0x1d } };
-        private const int DISABLE = 511;
-
         // Top buttons of the plug-in's button info 1 (slots 0-7) and side buttons of button info 2 (slots 0-5).
         private static readonly int[] TOP_BUTTONS = { 0, 1, 2, 12, 13, 5, 3, 4 };
         private static readonly int[] SIDE_BUTTONS = { 6, 7, 8, 9, 10, 11 };
@@ -43,79 +35,6 @@ namespace SPATHALib
         private static byte[] ProfileDataTemp = new byte[0x1000];
 
         public delegate void ReadData(string strDevicePath, byte[] byteIn);
-
-        // The key record of codes A, B, C (high * 256 + low); zeros (disabled) for DISABLE and codes without a record.
-        private static byte[] KeyRecord(int a, int b, int c)
-        {
-            byte[] record = new byte[5];
-            if (a >= 499 && a <= 504)
-            {
-                record[0] = 0x02;
-                record[1] = SHORTCUTS[a - 499, 0];
-                record[2] = SHORTCUTS[a - 499, 1];
-            }
-            else if (Array.IndexOf(MOUSE, a) >= 0)
-            {
-                record[0] = 0x04;
-                record[1] = 0x01;
-                record[2] = (byte)(Array.IndexOf(MOUSE, a) + 1);
-            }
-            else if (a >= 240 && a <= 246)
-            {
-                record[0] = 0x03;
-                record[2] = MEDIA[a - 240];
-            }
-            else
-            {
-                int n = 2;
-                foreach (int code in new[] { a, b, c })
-                {
-                    if (code >= 224 && code <= 231)
-                        record[1] |= (byte)(1 << (code - 224));
-                    else if (code >= 4 && code <= 103)
-                        record[n++] = (byte)code;
-                }
-                if (record[1] != 0 || n > 2)
-                    record[0] = 0x02;
-            }
-            return record;
-        }
-
-        // The codes A, B, C (0 = none) of a key record, as the pages read them; a macro's are zeros.
-        private static int[] KeyCodes(byte[] data, int offset)
-        {
-            int[] codes = new int[3];
-            int n = 0;
-            switch (data[offset])
-            {
-                case 0x02:
-                    for (int s = 0; s < SHORTCUTS.GetLength(0); s++)
-                        if (data[offset + 1] == SHORTCUTS[s, 0] && data[offset + 2] == SHORTCUTS[s, 1] && data[offset + 3] == 0 && data[offset + 4] == 0)
-                        {
-                            codes[0] = 499 + s;
-                            return codes;
-                        }
-                    for (int bit = 0; bit < 8 && n < 3; bit++)
-                        if ((data[offset + 1] & (1 << bit)) != 0)
-                            codes[n++] = 224 + bit;
-                    for (int k = 2; k < 5 && n < 3; k++)
-                        if (data[offset + k] != 0)
-                            codes[n++] = data[offset + k];
-                    break;
-                case 0x03:
-                    codes[0] = Array.IndexOf(MEDIA, data[offset + 2]) >= 0 ? 240 + Array.IndexOf(MEDIA, data[offset + 2]) : DISABLE;
-                    break;
-                case 0x04:
-                    codes[0] = data[offset + 2] >= 1 && data[offset + 2] <= MOUSE.Length ? MOUSE[data[offset + 2] - 1] : DISABLE;
-                    break;
-                case 0x06:
-                    break;
-                default:
-                    codes[0] = DISABLE;
-                    break;
-            }
-            return codes;
-        }
 
         // The answer handed to readData: the report with [1] = 1 when the mouse took it, else 0.
         public static void WriteData(string strDevicePath, byte[] byteOut, ReadData readData)
@@ -144,7 +63,7 @@ namespace SPATHALib
                     if (button < 0)
                         bDone = false;
                     else
-                        KeyRecord(byteOut[6] + byteOut[7] * 256, byteOut[8] + byteOut[9] * 256, byteOut[10] + byteOut[11] * 256)
+                        KeyRecords.Record(byteOut[6] + byteOut[7] * 256, byteOut[8] + byteOut[9] * 256, byteOut[10] + byteOut[11] * 256)
                             .CopyTo(ProfileData, now + KEYS + 5 * button);
                     break;
                 case 0x50: // calibration: mode [2], surface [4], distance [5]
@@ -245,7 +164,7 @@ namespace SPATHALib
             info[0] = byteIndex;
             for (int slot = 0; slot < buttons.Length; slot++)
             {
-                int[] codes = KeyCodes(ProfileData, now + KEYS + 5 * buttons[slot]);
+                int[] codes = KeyRecords.Codes(ProfileData, now + KEYS + 5 * buttons[slot]);
                 for (int k = 0; k < 3; k++)
                 {
                     info[4 + slot * 6 + 2 * k] = (byte)(codes[k] % 256);

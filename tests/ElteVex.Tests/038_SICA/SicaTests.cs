@@ -14,7 +14,14 @@ namespace Tests_SICA
     public class SicaTests
     {
         const string PATH = @"\\?\hid#vid_0b05&pid_18f3#sica";
-        [DllImport("libsicamouse.so")] static extern IntPtr SicaStub_Macro(int button);
+        [DllImport("libsicamouse.so")] static extern IntPtr SicaStub_Memory();
+
+        static byte[] Memory(int address, int length)
+        {
+            byte[] data = new byte[length];
+            Marshal.Copy(SicaStub_Memory() + address, data, 0, length);
+            return data;
+        }
 
         static Protocol Mouse()
         {
@@ -39,16 +46,18 @@ namespace Tests_SICA
         public void Buttons_SavedReportsReadBackInButtonOrder()
         {
             Protocol p = Mouse();
-            Assert.True(p.WriteData(ButtonReport(0x43, 2, Define.KeyTable.MY_SYSTEM_KEYBOARD_KEY[4], 0, Define.KeyTable.MY_KEYBOARD_KEY[2])));   // L-Ctrl + C
+            Assert.True(p.WriteData(ButtonReport(0x43, 2, Define.KeyTable.MY_SYSTEM_KEYBOARD_KEY[3], 0, Define.KeyTable.MY_KEYBOARD_KEY[2])));   // L-Shift + C
             Assert.True(p.WriteData(ButtonReport(0x42, 4, Define.KeyTable.MY_MOUSE_KEY_CODE_LOW[15], Define.KeyTable.MY_MOUSE_KEY_CODE_HIGH[15])));   // DISABLE
             Assert.True(p.WriteData(ButtonReport(0x43, 0, Define.KeyTable.WINDOWS_SHORTCUTS_KEY_CODE[3], 0x01)));   // Copy
             Assert.True(p.WriteData(ButtonReport(0x43, 1, Define.KeyTable.MULTIMEDIA_KEY_CODE[6], 0x00)));   // Play/Pause
             Assert.True(p.WriteData(new byte[] { 0x72 }));
 
+            Assert.Equal(new byte[] { 0x02, 0x02, 0x06, 0, 0 }, Memory(0x100 + 79 + 5 * 2, 5));   // the key record of button 3
+
             Assert.True(p.LoadSettings());
-            Assert.Equal(new byte[] { 0x04, 0x01, 0, 0, 0, 0 }, p.buttoninfo.Skip(4).Take(6));
+            Assert.Equal(new byte[] { 0xF6, 0x01, 0, 0, 0, 0 }, p.buttoninfo.Skip(4).Take(6));
             Assert.Equal(new byte[] { 0xF0, 0x00, 0, 0, 0, 0 }, p.buttoninfo.Skip(4 + 6).Take(6));
-            Assert.Equal(new byte[] { 0xE0, 0x00, 0x06, 0x00, 0, 0 }, p.buttoninfo.Skip(4 + 2 * 6).Take(6));
+            Assert.Equal(new byte[] { 0xE1, 0x00, 0x06, 0x00, 0, 0 }, p.buttoninfo.Skip(4 + 2 * 6).Take(6));
             Assert.Equal(new byte[] { 0xFF, 0x01 }, p.buttoninfo.Skip(4 + 4 * 6).Take(2));
         }
 
@@ -68,7 +77,7 @@ namespace Tests_SICA
         }
 
         [Fact]
-        public void SetMacro_UploadsTheEventsInParts()
+        public void SetMacro_WritesTheEventsAndMakesTheButtonPlayThem()
         {
             // Buttons.SaveChanged: each line widened with '\0', one empty entry at the end, button 5's code.
             string[] lines = Enumerable.Repeat("KeyPress,65", 10).Concat(new[] { "Delay,300" })
@@ -78,11 +87,11 @@ namespace Tests_SICA
 
             Assert.True(Mouse().SetMacro(addr, widened));
 
-            byte[] macro = new byte[2 + 20 * 3];
-            Marshal.Copy(SicaStub_Macro(4), macro, 0, macro.Length);
+            byte[] macro = Memory(0x1800 + 0x200 * 4, 2 + 20 * 3);
             Assert.Equal(new byte[] { 20, 3, 1, 65, 0 }, macro.Take(5));
             Assert.Equal(new byte[] { 3, 0x2C, 0x01, 2, 0x2D, 0x01 }, macro.Skip(2 + 10 * 3).Take(6));
-            Assert.Equal(new byte[] { 2, 0x2D, 0x01 }, macro.Skip(2 + 19 * 3));     // the second report's part
+            Assert.Equal(new byte[] { 2, 0x2D, 0x01 }, macro.Skip(2 + 19 * 3));
+            Assert.Equal(0x06, Memory(0x100 + 79 + 5 * 4, 1)[0]);
         }
 
         [Fact]

@@ -1,13 +1,16 @@
 /* Stand-in (tests only) for the ELVAVEL Sica mouse, VID 0x0B05 / PID 0x18F3, firmware 1.05: SICA's Protocol opens
-   it with CreateFile and talks to it with 64-byte feature reports (hid.dll), which keep its five buttons (three
-   codes each; buttons 1-5 have codes 0x1F0, 0x1F1, 0x1F3, 0x1F2, 0x1F4), its performance settings and each
-   button's macro here. Built by refs.props into libsicamouse.so together with stubs/kernel32.c, since
-   SICA.dll.config maps all of the plug-in's kernel32 and hid.dll calls to it. */
+   it with CreateFile and talks to it with the family's feature reports (hid.dll; report 0x0c, as 004's
+   evolvemouse.c, the 0x13 block read answering as report 0x0e), which read and write its memory, kept here.
+   Built by refs.props into libsicamouse.so together with stubs/kernel32.c, since SICA.dll.config maps all of the
+   plug-in's kernel32 and hid.dll calls to it. */
 #include <stdint.h>
 #include <string.h>
 
-static uint8_t buttons[5][6], performance[6], macros[5][256], answer[64];
+static uint8_t memory[0x8000], answer[4 + 2048];
+static int answer_id;
 static const char path[] = "\\\\?\\hid#vid_0b05&pid_18f3#sica";
+
+uint8_t *SicaStub_Memory(void) { return memory; }
 
 void *CreateFile(const uint16_t *name, unsigned a, unsigned s, void *sa, unsigned d, unsigned f, void *t) {
     for (int i = 0; i <= (int)sizeof path - 1; i++)
@@ -17,31 +20,29 @@ void *CreateFile(const uint16_t *name, unsigned a, unsigned s, void *sa, unsigne
 int CloseHandle(void *h) { return 1; }
 int HidD_GetAttributes(void *h, uint16_t *a) { a[2] = 0x0B05; a[3] = 0x18F3; a[4] = 0x0105; return 1; }
 
-static int button_of(const uint8_t *code) {
-    int k = (code[0] | code[1] << 8) - 0x1F0;
-    return k == 2 ? 3 : k == 3 ? 2 : k >= 0 && k < 5 ? k : -1;
-}
-
-int HidD_SetFeature(void *h, const uint8_t *report, int length) {
-    const uint8_t *r = report + 1;
-    int b = button_of(r + 4);
+int HidD_SetFeature(void *h, const uint8_t *r, int length) {
+    int address = r[2] | r[3] << 8;
+    if (r[0] != 0x0c) return 0;
     memset(answer, 0, sizeof answer);
-    answer[0] = r[0];
-    switch (r[0]) {
-    case 0x41: memcpy(answer + 4, buttons, sizeof buttons); break;
-    case 0x11: memcpy(answer + 4, performance, sizeof performance); break;
-    case 0x10: performance[0] = r[4]; performance[1] = r[5]; break;
-    case 0x12: performance[2] = r[4]; break;
-    case 0x13: performance[3] = r[4]; performance[4] = r[5]; break;
-    case 0x14: performance[5] = r[4]; break;
-    case 0x42: case 0x43: if (b < 0) return 0; memcpy(buttons[b], r + 6, 6); break;
-    case 0x44: if (b < 0 || r[2] * 58 + r[3] > 256) return 0; memcpy(macros[b] + r[2] * 58, r + 6, r[3]); break;
-    case 0x72: break;
+    answer_id = 0x0c;
+    answer[0] = 0xb0;
+    switch (r[1]) {
+    case 0xde: if (address >= (int)sizeof memory) return 0; memory[address] = r[4]; break;
+    case 0xc4:
+        if (r[2] == 0x13) {
+            if (r[3] >= sizeof memory / 2048) return 0;
+            answer_id = 0x0e;
+            memcpy(answer + 1, r + 1, 3);
+            memcpy(answer + 4, memory + 2048 * r[3], 2048);
+        } else if (r[2] != 0x14) return 0;
+        break;
     default: return 0;
     }
     return 1;
 }
 
-int HidD_GetFeature(void *h, uint8_t *report, int length) { memcpy(report + 1, answer, 64); return 1; }
-
-const uint8_t *SicaStub_Macro(int button) { return macros[button]; }
+int HidD_GetFeature(void *h, uint8_t *report, int length) {
+    if (report[0] != answer_id) return 0;
+    memcpy(report + 1, answer, length - 1 < (int)sizeof answer ? length - 1 : (int)sizeof answer);
+    return 1;
+}
