@@ -71,6 +71,19 @@ namespace XA03
             return LayoutTable<int>("VIRTUAL_KEY_CODE", m_strLanguage)[iCol, iRow];
         }
 
+        // SAVE, as 045's: the key map goes to the keyboard and the profile of the keyboard's profile list, then the
+        // agent reloads its launches from that profile (UPDATE_LAUNCH_INFO with the profile's number).
+        private void OnClick(object sender, System.Windows.RoutedEventArgs e)
+        {
+            btnSave.IsEnabled = false;
+            int iProfileIndex = MainPage.getInstance().lvProfileOnKb.SelectedIndex + 1;
+            new System.Threading.Thread(() =>
+            {
+                Interface.getInstance().saveKeyAssignment(iProfileIndex);
+                SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.UPDATE_LAUNCH_INFO, iProfileIndex.ToString());
+            }).Start();
+        }
+
         public void updateSelectedMode(int iCol, int iRow)
         {
             Mic_Mute[iCol, iRow] = KeyAssignment.getInstance().iSelectedMode[iCol, iRow] == 5 && KeyAssignment.getInstance().iMultimedia[iCol, iRow] == 7 ? 1 : 0;

@@ -66,6 +66,50 @@ namespace XA03
             return true;
         }
 
+        // As 045's Interface: the key's new code on the current profile, stored in flash.
+        public bool changeKey(int iSourceKeyCode, int iTargetKeyCode)
+        {
+            bool bSuccess = false;
+            ProtocolInfo protocolInfo = new ProtocolInfo();
+            byte[] byteKey = BitConverter.GetBytes(iSourceKeyCode);
+            byte[] byteKey2 = BitConverter.GetBytes(iTargetKeyCode);
+
+            Array.Copy(byteKey, 0, protocolInfo.keyChange.byteSourceKey, 0, 2);
+            Array.Copy(byteKey2, 0, protocolInfo.keyChange.byteTargetKey, 0, 2);
+
+            bSuccess = Protocol.getInstance().setWritableData(0x20, protocolInfo);// change key on current profile and store it in flash
+            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0);// save to flash
+
+            return bSuccess;
+        }
+
+        private static readonly string[] PROFILE_KEYS = { "Keyboard Func", "Keyboard Func-Key Code", "Mouse Func", "Mouse Func-Key Code",
+            "Assigned Macro", "Assigned Macro Name", "Launch", "Launch-Program", "Launch-Website", "Multimedia", "Multimedia-Key Code",
+            "Windows Shortcuts", "Disable", "Selected Mode" };
+
+        // The Customize page's SAVE: each key's assignment (KeyAssignment, set by the key dialog) goes to the keyboard
+        // (its keyboard, mouse or multimedia code, 0 when disabled, its own key otherwise) and to the agent's
+        // Config_XA03\profile<n>.ini, the sections of IniHelper.CreateDefaultIni, where the agent reads the launches
+        // from. Launch is -1 unless the key is in launch mode (the store starts at 0, a program launch).
+        public void saveKeyAssignment(int iProfileIndex)
+        {
+            KeyAssignment ka = KeyAssignment.getInstance();
+            XA03Agent.IniHelper.getInstance().setProfileIndex(iProfileIndex);
+            for (int i = 0; i < COL; i++)
+                for (int j = 0; j < ROW; j++)
+                {
+                    int iMode = ka.iSelectedMode[i, j];
+                    if (KeyTable.KEY_CODE[i, j] != 0)
+                        changeKey(KeyTable.KEY_CODE[i, j], iMode == 1 ? ka.iKbFuncKeyCode[i, j] : iMode == 2 ? ka.iMsFuncKeyCode[i, j]
+                                                         : iMode == 5 ? ka.iMultimediaKeyCode[i, j] : iMode == 7 ? 0x00 : 0xFF);
+                    object[] values = { ka.strKbFunc[i, j], ka.iKbFuncKeyCode[i, j], ka.iMsFunc[i, j], ka.iMsFuncKeyCode[i, j],
+                        ka.iAssignedMacro[i, j], ka.strAssignedMacroName[i, j], iMode == 4 ? ka.iLaunch[i, j] : -1, ka.strLaunchProgram[i, j],
+                        ka.strLaunchWebsite[i, j], ka.iMultimedia[i, j], ka.iMultimediaKeyCode[i, j], ka.iWindowsShortcuts[i, j], ka.iDisable[i, j], iMode };
+                    for (int k = 0; k < values.Length; k++)
+                        XA03Agent.IniHelper.getInstance().setProfile("KeyAssignment-" + i + "," + j, PROFILE_KEYS[k], Convert.ToString(values[k]));
+                }
+        }
+
         // The key counts of the stats mode: key logs 0x80..0x82 hold 56 + 56 + 16 counts, column by column.
         public bool getKeyStats(out int[,] iKeyCount2D)
         {

@@ -100,6 +100,25 @@ namespace Tests_XA03
             Assert.Equal(34, read.frame.byteColorCycle);
         }
 
+        // The Customize page's SAVE with what the key dialog's OK leaves in the store: the agent 048, told the profile
+        // by UPDATE_LAUNCH_INFO, launches from the file the save wrote; a key in another mode keeps no launch.
+        [Fact]
+        public void Save_TheAgentLaunchesWhatTheSaveWrote()
+        {
+            var launched = new System.Collections.Generic.List<string>();
+            var agent = new XA03Agent.Agent { Launch = path => launched.Add(path) };
+            var ka = DordeLix.KeyAssignment.getInstance();
+            ka.iSelectedMode[1, 6] = 4; ka.iLaunch[1, 6] = 0; ka.strLaunchProgram[1, 6] = "C:\\Games\\run.exe";  // Q
+            ka.iSelectedMode[1, 7] = 4; ka.iLaunch[1, 7] = 1; ka.strLaunchWebsite[1, 7] = "http://localhost/";     // W
+            ka.iSelectedMode[2, 6] = 1; ka.iLaunch[2, 6] = 0; ka.strLaunchProgram[2, 6] = "C:\\old.exe";          // A
+            Interface.getInstance().saveKeyAssignment(3);
+            agent.Handle(0x7005, "3");
+            agent.KeyDown(0x51, false);
+            agent.KeyDown(0x57, false);
+            agent.KeyDown(0x41, false);
+            Assert.Equal(new[] { "C:\\Games\\run.exe", "http://localhost/" }, launched);
+        }
+
         [Fact]
         public void SeparateColorEffect_PacksSevenColorsThenTheBackground()
         {

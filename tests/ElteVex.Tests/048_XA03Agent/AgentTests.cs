@@ -54,8 +54,9 @@ namespace Tests_XA03Agent
             Assert.Equal(new[] { "7008:XA03", "7009:81" }, replies);
         }
 
+        // Launches from a profile the plug-in saved: Tests_XA03.ProtocolTests.Save_TheAgentLaunchesWhatTheSaveWrote.
         [Fact]
-        public void Launches_FromTheProfileTheUpdateNames_NoneFromTheDefaultProfile()
+        public void DefaultProfile_WrittenWhenMissing_LaunchesNothing()
         {
             string dir = Path.Combine(Path.GetDirectoryName(typeof(Agent).Assembly.Location), "Config_XA03");
             if (Directory.Exists(dir))
@@ -63,16 +64,7 @@ namespace Tests_XA03Agent
             Agent agent = NewAgent();                   // writes the default profile1.ini when it is missing
             Assert.True(File.Exists(Path.Combine(dir, "profile1.ini")));
             agent.KeyDown(0x51, false);
-
-            File.WriteAllText(Path.Combine(dir, "profile3.ini"),
-                "[KeyAssignment-1,6]\r\nLaunch=0\r\nLaunch-Program=C:\\Games\\run.exe\r\n" +
-                "[KeyAssignment-1,7]\r\nLaunch=1\r\nLaunch-Website=http://localhost/\r\n" +
-                "[KeyAssignment-2,6]\r\nLaunch=-1\r\nLaunch-Program=C:\\old.exe\r\n");
-            agent.Handle(0x7005, "3");
-            agent.KeyDown(0x51, false);                 // Q = [1,6]
-            agent.KeyDown(0x57, false);                 // W = [1,7]
-            agent.KeyDown(0x41, false);                 // A = [2,6]: not a launch
-            Assert.Equal(new[] { "C:\\Games\\run.exe", "http://localhost/" }, launched);
+            Assert.Empty(launched);
         }
 
         [Fact]
