@@ -41,7 +41,7 @@ namespace LedApp
 
             // The profile files' folders beside the plug-in (IniHelper's and XmlHelper's); a first run starts with no
             // key in a custom effect.
-            string strDir = Path.GetDirectoryName(typeof(XmlHelper).Assembly.Location);
+            string strDir = Path.GetDirectoryName(typeof(MainPage).Assembly.Location);
             Directory.CreateDirectory(strDir + @"\Config_FlareNORTETIA");
             Directory.CreateDirectory(strDir + @"\Config_BribetorKB");
             if (!File.Exists(strDir + @"\Config_BribetorKB\Customize Effect profile" + iProfileIndex + ".xml"))

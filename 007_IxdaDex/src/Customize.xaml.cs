@@ -448,6 +448,7 @@ namespace IxdaDex
             else ckAltTab.IsChecked = false;
 
             m_keyAssignmentInfo = XmlHelper.getInstance().ReadProfile(MainPage.getInstance().iProfileIndex);
+            SendDataToAgent.getInstance().SendCopyData(0x7005, MainPage.getInstance().iProfileIndex.ToString());   // the agent's launch keys follow the profile
             for (int iCol = 0; iCol < COL; iCol++)
             {
                 for (int iRow = 0; iRow < ROW; iRow++)
@@ -1907,7 +1908,7 @@ namespace IxdaDex
 
             XmlHelper.getInstance().WriteProfile(MainPage.getInstance().iProfileIndex, m_keyAssignmentInfo);
 
-            SendDataToAgent.getInstance().SendCopyData(0x7005, "");
+            SendDataToAgent.getInstance().SendCopyData(0x7005, MainPage.getInstance().iProfileIndex.ToString());
 
             //UI Thread
             ThreadPool.QueueUserWorkItem(o =>
@@ -1974,9 +1975,9 @@ namespace IxdaDex
 
             XmlHelper.getInstance().WriteProfile(MainPage.getInstance().iProfileIndex, m_keyAssignmentInfo);
 
-            SendDataToAgent.getInstance().SendCopyData(0x7005, "");
+            SendDataToAgent.getInstance().SendCopyData(0x7005, MainPage.getInstance().iProfileIndex.ToString());
             if (bLaunch)
-                SendDataToAgent.getInstance().SendCopyData(0x7005, "");
+                SendDataToAgent.getInstance().SendCopyData(0x7005, MainPage.getInstance().iProfileIndex.ToString());
 
 
             //UI Thread

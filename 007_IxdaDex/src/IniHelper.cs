@@ -1,17 +1,19 @@
 /*
  * Reads and writes key/value pairs in INI files through the Win32 private-profile calls. It
  * handles one fixed settings file and numbered profile files, all in a config folder beside the
- * running assembly. Callers reach one shared instance through getInstance and pick a file with
+ * calling plug-in or agent. Callers reach their folder's instance through getInstance and pick a file with
  * setProfileIndex or setCEProfileIndex. Only then can getProfile/setProfile or
  * getCEProfile/setCEProfile reach a file; before that the profile paths are empty, so reads return
  * an empty string and writes do nothing. CreateDefaultIni fills a lighting section and a grid of
  * key-assignment sections with starting values.
  */
 using System;
+using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 
 namespace IxdaDex
@@ -33,25 +35,29 @@ namespace IxdaDex
         private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
  
         /// <summary>
-        /// Created on first use by getInstance; the constructor is also public, so a separately
-        /// constructed instance keeps its own profile paths and index.
+        /// One per folder of the calling assembly, created on its first use by getInstance: the
+        /// host loads one DordeLix.dll (which holds this class) for all keyboards, so each plug-in
+        /// keeps its files and profile index beside its own DLL, where its agent reads them. The
+        /// constructor is also public, so a separately constructed instance keeps its own profile
+        /// paths and index.
         /// </summary>
-        private static  IniHelper m_instance = null;
+        private static Dictionary<string, IniHelper> m_instance = new Dictionary<string, IniHelper>();
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static IniHelper getInstance()
         {
-            if (m_instance == null)
+            string strDir = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
+            if (!m_instance.ContainsKey(strDir))
             {
-                m_instance = new IniHelper();
+                m_instance[strDir] = new IniHelper(strDir);
             }
-            return m_instance;
+            return m_instance[strDir];
         }
         /// <summary>
-        /// Built from the folder of the running assembly, so the INI files follow the install
-        /// folder; PROFILE_INI_DIR ends with a backslash because file names are appended to it
-        /// directly.
+        /// Built from the caller's folder, so the INI files follow the install folder;
+        /// PROFILE_INI_DIR ends with a backslash because file names are appended to it directly.
         /// </summary>
-        private string CONFIG_INI_PATH = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config_FlareNORTETIA\\config.ini";
-        private string PROFILE_INI_DIR = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config_FlareNORTETIA\\";
+        private string CONFIG_INI_PATH;
+        private string PROFILE_INI_DIR;
         private string PROFILE_INI_PATH = string.Empty;
         private string CE_PROFILE_INI_PATH = string.Empty; // Customize Effect Profile
         /// <summary>
@@ -59,9 +65,11 @@ namespace IxdaDex
         /// </summary>
         private int m_iProfileIndex = -1;
 
-        public IniHelper()
+        public IniHelper(string strDir)
         {
-
+            CONFIG_INI_PATH = strDir + "\\Config_FlareNORTETIA\\config.ini";
+            PROFILE_INI_DIR = strDir + "\\Config_FlareNORTETIA\\";
+            Directory.CreateDirectory(PROFILE_INI_DIR);
         }
         /// <summary>
         /// A missing key or file yields "0", so a stored "0" and an absent entry read the same.

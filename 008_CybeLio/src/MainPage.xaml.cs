@@ -45,7 +45,7 @@ namespace CybeLio
             if (!File.Exists(strDir + @"\Config_BribetorKB\profile1.ini"))
                 IniHelper.getInstance().CreateDefaultIni();
             IniHelper.getInstance().setProfileIndex(iProfileIndex);
-            string strXml = Path.GetDirectoryName(typeof(XmlHelper).Assembly.Location) + @"\Config_BribetorKB\profile" + iProfileIndex + ".xml";
+            string strXml = strDir + @"\Config_BribetorKB\profile" + iProfileIndex + ".xml";
             if (!File.Exists(strXml))
                 XmlHelper.getInstance().CreateDefaultProfile(iProfileIndex);
 

@@ -15,20 +15,25 @@ namespace DordeLix
         private const int COL = 16;
         private const int ROW = 8;
 
-        private static XmlHelper m_instance = null;
+        // One per folder of the calling plug-in or agent: the host loads one DordeLix.dll for all keyboards, so each
+        // keyboard's files go beside its own DLL, where its agent (a process in that folder) reads them too.
+        private static Dictionary<string, XmlHelper> m_instance = new Dictionary<string, XmlHelper>();
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static XmlHelper getInstance() {
-            if (m_instance == null)
-                m_instance = new XmlHelper();
-            return m_instance;
+            string strDir = Path.GetDirectoryName(System.Reflection.Assembly.GetCallingAssembly().Location);
+            if (!m_instance.ContainsKey(strDir))
+                m_instance[strDir] = new XmlHelper(strDir);
+            return m_instance[strDir];
         }
 
         private string PROFILE_XML_DIR = string.Empty;
         private string CUSTOM_EFFECT_PROFILE_XML_DIR = string.Empty;
 
-        public XmlHelper()  {
-            PROFILE_XML_DIR = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\Config_BribetorKB\profile";
-            CUSTOM_EFFECT_PROFILE_XML_DIR = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\Config_BribetorKB\Customize Effect profile";
+        public XmlHelper(string strDir)  {
+            PROFILE_XML_DIR = strDir + @"\Config_BribetorKB\profile";
+            CUSTOM_EFFECT_PROFILE_XML_DIR = strDir + @"\Config_BribetorKB\Customize Effect profile";
+            Directory.CreateDirectory(strDir + @"\Config_BribetorKB");
         }
 
         public KeyAssignmentInfo ReadProfile(int iProfileIndex)  {

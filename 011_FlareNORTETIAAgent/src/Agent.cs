@@ -1,11 +1,15 @@
 /*
  * What the agent does with each WM_COPYDATA message of the plug-in (ids of 007 SendDataToAgent):
  * gaming-mode blocking of Alt+Tab, Alt+F4 and the Windows keys, the fan flag, reloading the launch
- * assignments of the profile, the keyboard-name request, the key-click echo and quitting. KeyDown
- * is called by the keyboard hook and says whether the key is swallowed.
+ * assignments of the profile, the keyboard-name request, the key-click echo and quitting. The launch
+ * keys come from the key map the plug-in saves (XmlHelper's Config_BribetorKB\profile<n>.xml: strLaunch
+ * 0 = program, 1 = website), of the profile whose index 0x7005 carries. KeyDown is called by the
+ * keyboard hook and says whether the key is swallowed.
  */
 using System;
 using System.Diagnostics;
+using System.IO;
+using DordeLix;
 
 namespace FlareNORTETIAAgent
 {
@@ -61,18 +65,24 @@ namespace FlareNORTETIAAgent
             }
         }
 
-        // Launch-Program or Launch-Website of each key whose Launch entry is 0 (program) or 1 (website).
+        // The program or website of each key whose strLaunch is 0 or 1; none while the profile has no key map yet.
         public void LoadLaunchInfo()
         {
-            IniHelper ini = IniHelper.getInstance();
-            ini.setProfileIndex(iProfileIndex);
+            KeyAssignmentInfo info = null;
+            try
+            {
+                info = XmlHelper.getInstance().ReadProfile(iProfileIndex);
+            }
+            catch (IOException)
+            {
+            }
             for (int i = 0; i < COL; i++)
                 for (int j = 0; j < ROW; j++)
                 {
-                    string strSection = "KeyAssignment-" + i.ToString() + "," + j.ToString();
-                    string strMode = ini.getProfile(strSection, "Launch");
-                    strLaunch[i, j] = strMode == "0" ? ini.getProfile(strSection, "Launch-Program")
-                                    : strMode == "1" ? ini.getProfile(strSection, "Launch-Website") : string.Empty;
+                    var key = info == null ? null : info.keyAssignmentList[8 * i + j];
+                    strLaunch[i, j] = key == null ? string.Empty
+                                    : key.strLaunch == "0" ? key.strLaunchProgram
+                                    : key.strLaunch == "1" ? key.strLaunchWebsite : string.Empty;
                 }
         }
 

@@ -33,8 +33,8 @@ namespace PRIVALIO
             InitializeComponent();
             new Register().RegistFormMessage();
 
-            // A first start has no key-assignment profiles yet (XmlHelper keeps them in Config_BribetorKB beside its DLL).
-            string strXmlDir = Path.GetDirectoryName(typeof(XmlHelper).Assembly.Location) + "\\Config_BribetorKB";
+            // A first start has no key-assignment profiles yet (XmlHelper keeps them in Config_BribetorKB beside this plug-in).
+            string strXmlDir = Path.GetDirectoryName(typeof(MainPage).Assembly.Location) + "\\Config_BribetorKB";
             Directory.CreateDirectory(strXmlDir);
             for (int i = 1; i <= PROFILE.Length; i++)
             {

@@ -43,7 +43,7 @@ namespace X801
             ProtocolDefine.iProfile = iProfileIndex - 1;
 
             // First run: the key-assignment profiles (XmlHelper's Config_BribetorKB\profile<n>.xml) start as defaults.
-            string strXmlDir = Path.GetDirectoryName(typeof(XmlHelper).Assembly.Location) + @"\Config_BribetorKB\";
+            string strXmlDir = Path.GetDirectoryName(typeof(MainPage).Assembly.Location) + @"\Config_BribetorKB\";
             Directory.CreateDirectory(strXmlDir);
             for (int i = 1; i <= PROFILE.Length; i++)
                 if (!File.Exists(strXmlDir + "profile" + i + ".xml"))

@@ -34,7 +34,7 @@ namespace XA02
             IniHelper.getInstance().setProfileIndex(iProfileIndex);
 
             // First run: the key map (XmlHelper's Config_BribetorKB\profile<n>.xml) starts as the default one.
-            string strXmlDir = Path.GetDirectoryName(typeof(XmlHelper).Assembly.Location) + @"\Config_BribetorKB\";
+            string strXmlDir = Path.GetDirectoryName(typeof(MainPage).Assembly.Location) + @"\Config_BribetorKB\";
             Directory.CreateDirectory(strXmlDir);
             if (!File.Exists(strXmlDir + "profile" + iProfileIndex + ".xml"))
                 XmlHelper.getInstance().CreateDefaultProfile(iProfileIndex);

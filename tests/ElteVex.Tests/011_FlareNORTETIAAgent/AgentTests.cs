@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using DordeLix;
 using FlareNORTETIAAgent;
 using Xunit;
 
@@ -43,22 +44,53 @@ namespace Tests_FlareNORTETIAAgent
         }
 
         [Fact]
-        public void UpdateLaunchInfo_ReadsTheProfileAndLaunchesOnTheKey()
+        public void UpdateLaunchInfo_ReadsTheKeyMapThePluginSaved_OfItsProfile()
         {
-            string dir = Path.Combine(Path.GetDirectoryName(typeof(Agent).Assembly.Location), "Config_FlareNORTETIA");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "profile7.ini"),
-                "[KeyAssignment-1,6]\r\nLaunch=0\r\nLaunch-Program=C:\\Tools\\game.exe\r\n" +
-                "[KeyAssignment-1,7]\r\nLaunch=1\r\nLaunch-Website=http://localhost/\r\n" +
-                "[KeyAssignment-2,6]\r\nLaunch=-1\r\nLaunch-Program=C:\\old.exe\r\n");
+            File.Delete(Path.Combine(Path.GetDirectoryName(typeof(Agent).Assembly.Location), "Config_BribetorKB", "profile4.xml"));
             List<string> launched = new List<string>();
             Agent agent = NewAgent(new List<string>(), launched);
+            agent.Handle(0x7005, "4");                  // no key map saved for the profile yet
+            agent.KeyDown(81, false);
+            Assert.Empty(launched);
 
-            agent.Handle(0x7005, "7");
+            // 007's first run and key save (MainPage, Customize.SaveThread): the profile's XML, then 0x7005 with its index.
+            XmlHelper.getInstance().CreateDefaultProfile(4);
+            KeyAssignmentInfo map = XmlHelper.getInstance().ReadProfile(4);
+            map.keyAssignmentList[8 * 1 + 6].strLaunch = "0";
+            map.keyAssignmentList[8 * 1 + 6].strLaunchProgram = "C:\\Tools\\game.exe";
+            map.keyAssignmentList[8 * 1 + 7].strLaunch = "1";
+            map.keyAssignmentList[8 * 1 + 7].strLaunchWebsite = "http://localhost/";
+            map.keyAssignmentList[8 * 2 + 6].strLaunchProgram = "C:\\old.exe";     // no launch
+            XmlHelper.getInstance().WriteProfile(4, map);
+            agent.Handle(0x7005, "1");
+            agent.Handle(0x7005, "4");
             agent.KeyDown(81, false);                   // Q = [1,6]
             agent.KeyDown(87, false);                   // W = [1,7]
             agent.KeyDown(65, false);                   // A = [2,6], no launch
             Assert.Equal(new[] { "C:\\Tools\\game.exe", "http://localhost/" }, launched);
+        }
+
+        // The host loads one DordeLix.dll for every keyboard (here the test folder's), and each plug-in and its agent from
+        // their own folder: the agent there reads the key map kept beside it, not the one beside that DordeLix.dll.
+        [Fact]
+        public void AnAgentInAnotherFolder_ReadsTheKeyMapBesideIt()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "Keyboard_" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(typeof(Agent).Assembly.Location, Path.Combine(dir, "FlareNORTETIAAgent.exe"));
+            XmlHelper.getInstance().CreateDefaultProfile(5);   // the test folder's profile 5: no launch
+            KeyAssignmentInfo map = XmlHelper.getInstance().ReadProfile(5);
+            map.keyAssignmentList[8 * 1 + 6].strLaunch = "0";
+            map.keyAssignmentList[8 * 1 + 6].strLaunchProgram = "C:\\Tools\\copy.exe";
+            new XmlHelper(dir).WriteProfile(5, map);    // the plug-in of that folder saves its profile 5
+
+            System.Type type = Assembly.LoadFile(Path.Combine(dir, "FlareNORTETIAAgent.exe")).GetType("FlareNORTETIAAgent.Agent");
+            object agent = System.Activator.CreateInstance(type);
+            List<string> launched = new List<string>();
+            type.GetField("Launch").SetValue(agent, (System.Action<string>)launched.Add);
+            type.GetMethod("Handle").Invoke(agent, new object[] { 0x7005, "5" });
+            type.GetMethod("KeyDown").Invoke(agent, new object[] { 81, false });
+            Assert.Equal(new[] { "C:\\Tools\\copy.exe" }, launched);
         }
 
         [Fact]
