@@ -13,8 +13,8 @@ namespace XA02Agent
 {
     public class IniHelper
     {
-        private String CONFIG_INI_PATH = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config_XA02\\config.ini";
-        private String PROFILE_INI_DIR = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config_XA02\\";
+        private String CONFIG_INI_PATH;
+        private String PROFILE_INI_DIR;
         private String PROFILE_INI_PATH = String.Empty;
         private String LINK_TXT_PATH = String.Empty;
 
@@ -30,18 +30,23 @@ namespace XA02Agent
         private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
         #endregion Dll Imports
 
+        // In the folder of the caller (046's XA02.dll or this agent): in the host this assembly may load from another
+        // keyboard's folder (008's carries a copy), but the plug-in and the agent share the files beside them.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static IniHelper getInstance()
         {
             if (m_instance == null)
             {
-                m_instance = new IniHelper();
+                m_instance = new IniHelper(System.IO.Path.GetDirectoryName(Assembly.GetCallingAssembly().Location));
             }
 
             return m_instance;
         }
 
-        public IniHelper()
+        public IniHelper(String strDir)
         {
+            CONFIG_INI_PATH = strDir + "\\Config_XA02\\config.ini";
+            PROFILE_INI_DIR = strDir + "\\Config_XA02\\";
         }
 
         public String getConfig(String strSection, String strKey)
