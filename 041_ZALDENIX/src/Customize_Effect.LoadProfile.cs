@@ -17,7 +17,7 @@ namespace ZALDENIX
             for (int i = 0; i < iListViewCount; i++)
             {
                 lvAddEffect.SelectedIndex = -1;
-                lvAddEffect.SelectedIndex = new[] { 0, 1, 2, 5, 3, 4, 6, 7, 8, 9 }[Convert.ToInt32(IniHelper.getInstance().getCEProfile("List View", "Index" + (i + 1).ToString()))];
+                lvAddEffect.SelectedIndex = CustomEffectLoad.EffectRow(Convert.ToInt32(IniHelper.getInstance().getCEProfile("List View", "Index" + (i + 1).ToString())));
             }
             if (m_customEffectInfo == null || m_customEffectInfo.customEffectSettings == null)
                 return;
@@ -28,12 +28,7 @@ namespace ZALDENIX
                     CustomEffectSettings key = m_customEffectInfo.customEffectSettings[8 * i + j];
                     if (key.strIscheck != "1" || ckKey[i, j] == null)
                         continue;
-                    string[] strGroups = { key.strGroup_Static, key.strGroup_Breath, key.strGroup_Colorcycle, key.strGroup_Reactive, key.strGroup_Wave,
-                        key.strGroup_Ripple, key.strGroup_Starrynight, key.strGroup_Quicksand, key.strGroup_Current, key.strGroup_RainDrop };
-                    int iEffect = Convert.ToInt32(key.strEffect);
-                    if (iEffect < 0 || iEffect >= strGroups.Length)
-                        continue;
-                    int iGroup = Convert.ToInt32(strGroups[iEffect]) - (iEffect == 0 ? 1 : 0);
+                    int iGroup = CustomEffectLoad.GroupRow(key);
                     if (iGroup < 0 || iGroup >= lvEffect.Items.Count)
                         continue;
                     if (key.strColorLevel1R != null && key.strColorLevel1R != "")
@@ -47,6 +42,27 @@ namespace ZALDENIX
                 }
             }
             m_bLoadProfile_or_Not = true;
+        }
+    }
+
+    // LoadProfile's decoding of the saved codes, outside the page (a UserControl) so that it loads without WPF.
+    public static class CustomEffectLoad
+    {
+        // lvAddEffect's row of a saved effect code.
+        public static int EffectRow(int iEffect)
+        {
+            return new[] { 0, 1, 2, 5, 3, 4, 6, 7, 8, 9 }[iEffect];
+        }
+
+        // A saved key's lvEffect row: strGroup_<effect> in code order, less 1 for Static; -1 if it has no effect.
+        public static int GroupRow(CustomEffectSettings key)
+        {
+            string[] strGroups = { key.strGroup_Static, key.strGroup_Breath, key.strGroup_Colorcycle, key.strGroup_Reactive, key.strGroup_Wave,
+                key.strGroup_Ripple, key.strGroup_Starrynight, key.strGroup_Quicksand, key.strGroup_Current, key.strGroup_RainDrop };
+            int iEffect = Convert.ToInt32(key.strEffect);
+            if (iEffect < 0 || iEffect >= strGroups.Length)
+                return -1;
+            return Convert.ToInt32(strGroups[iEffect]) - (iEffect == 0 ? 1 : 0);
         }
     }
 }

@@ -1,10 +1,13 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using DordeLix;
 using IxdaDex;
 using Xunit;
 
 namespace Tests_ZALDENIX
 {
+    using CustomEffectLoad = global::ZALDENIX.CustomEffectLoad;
     using IniHelper = global::ZALDENIX.IniHelper;
     using MultiLang = global::ZALDENIX.MultiLang;
     // The profile files beside the plug-in: Config_ZALDENIX\profileN.ini (lighting), "Customize Effect profileN.ini"
@@ -50,6 +53,29 @@ namespace Tests_ZALDENIX
             Assert.Equal("0", ini.getProfile("Profile", "Customize Effect"));   // not in the lighting file
             Assert.Equal("0", ini.getCEProfile("Profile", "Default"));
             Assert.True(File.Exists(Path.Combine(Dir, "Config_ZALDENIX", "Customize Effect profile3.ini")));
+        }
+
+        [Fact]
+        public void SavedCustomEffect_LoadsBackIntoItsEffectRowAndGroup()
+        {
+            // Customize_Effect.inifunction_ckKey writes each key's effect code (m_Effect: Reactive 3, Wave 4, Ripple 5)
+            // and its strGroup_<effect>, the other groups "0": Static's group is its lvEffect row + 1, the others' the row.
+            var keys = new List<CustomEffectSettings> { Key(0, "Static", "2"), Key(3, "Reactive", "2"), Key(5, "Ripple", "0"), new CustomEffectSettings { strEffect = "999" } };
+            XmlHelper.getInstance().WriteCustomEffectProfile(7, new CustomEffectInfo { customEffectSettings = keys });
+
+            List<CustomEffectSettings> read = XmlHelper.getInstance().ReadCustomEffectProfile(7).customEffectSettings;
+
+            // lvAddEffect lists Static, Breathing, Color Cycle, Wave, Ripple, Reactive, ...
+            Assert.Equal(new[] { 0, 5, 4 }, read.Take(3).Select(k => CustomEffectLoad.EffectRow(int.Parse(k.strEffect))));
+            Assert.Equal(new[] { 1, 2, 0, -1 }, read.Select(CustomEffectLoad.GroupRow));
+        }
+
+        static CustomEffectSettings Key(int iEffect, string strEffect, string strGroup)
+        {
+            var key = new CustomEffectSettings { strIscheck = "1", strEffect = iEffect.ToString() };
+            foreach (var p in typeof(CustomEffectSettings).GetProperties().Where(p => p.Name.StartsWith("strGroup_")))
+                p.SetValue(key, p.Name == "strGroup_" + strEffect ? strGroup : "0");
+            return key;
         }
 
         [Fact]
