@@ -218,6 +218,7 @@ namespace IxdaDex
 
         public byte[,] byteLightness = new byte[16, 9];
         public byte[,,] byteColor = new byte[16, 9, 3];
+        public byte[,] byteZones = new byte[16, 9]; // 043's custom-effect page keeps each key's zone (1-5) here; no protocol in the tree sends zones
     }
 
     public class MacroFlash
