@@ -159,9 +159,13 @@ void ITStub_SetLayoutOn(int pid, uint8_t size, uint8_t language) { layout[pid ==
 
 void ITStub_SetLayout(uint8_t size, uint8_t language) { ITStub_SetLayoutOn(0x18AF, size, language); }
 
-void ITStub_Stored(int code, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, stored[0][code & 0xFF], 64); pthread_mutex_unlock(&lock); }
+void ITStub_StoredOn(int pid, int code, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, stored[pid == 0x1900][code & 0xFF], 64); pthread_mutex_unlock(&lock); }
 
-void ITStub_Macro(int key, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, macro[0][key & 0xFF], 64); pthread_mutex_unlock(&lock); }
+void ITStub_Stored(int code, uint8_t *out) { ITStub_StoredOn(0x18AF, code, out); }
+
+void ITStub_MacroOn(int pid, int key, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, macro[pid == 0x1900][key & 0xFF], 64); pthread_mutex_unlock(&lock); }
+
+void ITStub_Macro(int key, uint8_t *out) { ITStub_MacroOn(0x18AF, key, out); }
 
 /* The P704 mouse (PID 0x18E3): its reply to a report, 0 for none. */
 static struct { uint8_t zone[3][5], direction, random; } p704[3];

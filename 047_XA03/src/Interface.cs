@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using MacroSettings = IxdaDex.MacroSettings;
 
 namespace XA03
 {
@@ -60,6 +62,9 @@ namespace XA03
             return bytepLayout;
         }
 
+        // The key-assignment page whose layout turns a macro's virtual key codes into keys (as in 045's Interface).
+        public static Func<int, int, int> ConvertVirtualKeyCode = (iCol, iRow) => Customize.getInstance().ConvertVirtualKeyCode(iCol, iRow);
+
         // Nothing is undone on the keyboard here (as in 045's Interface): the key's next assignment is written over it.
         public bool cancelMacro(int iMacroIndex)
         {
@@ -83,6 +88,161 @@ namespace XA03
             return bSuccess;
         }
 
+        public bool setMacro(int iMacroIndex, int iCol, int iRow, String[] strMacro)
+        {
+            if (strMacro.Length <= 1)
+                return false;
+
+            ProtocolInfo protocolInfo = new ProtocolInfo();
+            protocolInfo.macroChoose.iMacroIndex = iMacroIndex;
+            protocolInfo.macroChoose.byteMacroKeyByte = Convert.ToByte(KeyTable.KEY_CODE[iCol, iRow]);
+
+            if (strMacro[strMacro.Length - 1].Trim().Equals("0"))   // toggle
+                protocolInfo.macroChoose.byteMacroType = 0x03;
+            else if (strMacro[strMacro.Length - 1].Trim().Equals("1"))// repeat
+                protocolInfo.macroChoose.byteMacroType = 0x01;
+            else                                                    // other degree of repeat mode
+            {
+                protocolInfo.macroChoose.byteMacroType = 0x02;
+                protocolInfo.macroChoose.iTimes = Convert.ToInt32(strMacro[strMacro.Length - 1].Trim());
+            }
+
+            // calculating Delay() command
+            int iSubNumber = 0;
+            for (int i = 0; i < strMacro.Length; i++)
+            {
+                if (strMacro[i].IndexOf("Delay") > -1)
+                    iSubNumber++;
+            }
+            Protocol.getInstance().setWritableData(24, protocolInfo);// set mode type
+
+            protocolInfo.macroFlash.macroSettings = new MacroSettings[strMacro.Length - 1 - iSubNumber + 1];// padding 0xff for end of macro and remove last element for repeat mode
+            protocolInfo.macroFlash.nLength = protocolInfo.macroFlash.macroSettings.Length;
+
+            for (int i = 0; i < protocolInfo.macroFlash.macroSettings.Length; i++)
+                protocolInfo.macroFlash.macroSettings[i] = new MacroSettings();
+
+            //resolve strMacro[] info to protocal struct
+            int j = 0;
+            for (int i = 0; i < strMacro.Length - 1; i++)
+            {
+                strMacro[i] = strMacro[i].Trim();
+                if (strMacro[i].IndexOf("Press") > -1)
+                    protocolInfo.macroFlash.macroSettings[j].strKeyEvent = "001";
+                else if (strMacro[i].IndexOf("Release") > -1)
+                    protocolInfo.macroFlash.macroSettings[j].strKeyEvent = "010";
+
+                // resolve virtual key code to protocol key code
+                int iIndex = strMacro[i].LastIndexOf(',');
+                String strValue = strMacro[i].Substring(iIndex + 1, strMacro[i].Length - iIndex - 1);
+                int iVariable = Convert.ToInt32(strValue);
+                for (int col = 0; col < COL; col++)
+                {
+                    for (int row = 0; row < ROW; row++)
+                    {
+                        if (ConvertVirtualKeyCode(col, row).Equals(iVariable))
+                        {
+                            protocolInfo.macroFlash.macroSettings[j].byteKeyByte = Convert.ToByte(KeyTable.KEY_CODE[col, row]);
+                            break;
+                        }
+                        else
+                        {
+                            if (iVariable.Equals(301))// Fan Mode
+                            {
+                                protocolInfo.macroFlash.macroSettings[j].strKeyPage = "01";
+                                protocolInfo.macroFlash.macroSettings[j].byteKeyByte = 0xf0;
+                            }
+                            else if (iVariable.Equals(302))//Color Pause
+                            {
+                                protocolInfo.macroFlash.macroSettings[j].strKeyPage = "01";
+                                protocolInfo.macroFlash.macroSettings[j].byteKeyByte = 0xf1;
+                            }
+                            else if (iVariable.Equals(307))//NumLock
+                            {
+                                protocolInfo.macroFlash.macroSettings[j].strKeyPage = "01";
+                                protocolInfo.macroFlash.macroSettings[j].byteKeyByte = 0xe8;
+                            }
+                            else if (iVariable.Equals(306))//CapsLock
+                            {
+                                protocolInfo.macroFlash.macroSettings[j].strKeyPage = "01";
+                                protocolInfo.macroFlash.macroSettings[j].byteKeyByte = 0xe9;
+                            }
+                            else if (iVariable.Equals(303))//Profile Effect Key
+                            {
+                                protocolInfo.macroFlash.macroSettings[j].strKeyPage = "01";
+                                protocolInfo.macroFlash.macroSettings[j].byteKeyByte = 0xf2;
+                            }
+                        }
+                    }
+                }
+
+
+                if (strMacro[i].IndexOf("Delay") > -1)
+                {
+                    iIndex = strMacro[i].IndexOf(',');
+                    int iTimer = Convert.ToInt32(strMacro[i].Substring(iIndex + 1, strMacro[i].Length - iIndex - 1));
+                    if (iTimer < 3)
+                        iTimer = 3;
+                    byte[] byteTimer = BitConverter.GetBytes(iTimer);
+                    Array.Copy(byteTimer, 0, protocolInfo.macroFlash.macroSettings[j - 1].byteTimer, 0, 2);
+                }
+                else
+                {
+                    byte[] byteTimer = BitConverter.GetBytes(3);
+                    Array.Copy(byteTimer, 0, protocolInfo.macroFlash.macroSettings[j++].byteTimer, 0,2);
+                }
+
+            }
+
+            double dPackageNumber = 15;// 17 for 63 bytes, 15 for 57 bytes
+            MacroSettings[] macroPackage = new MacroSettings[Convert.ToInt32(dPackageNumber)];
+            int iPackageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(protocolInfo.macroFlash.macroSettings.Length) / dPackageNumber));
+            bool bSuccess = false;
+            for (int k = 0; k < iPackageCount; k++)// split macro command
+            {
+                ProtocolInfo protocolInfoTmp = new ProtocolInfo();
+                for (int i = 0; i < Convert.ToInt32(dPackageNumber); i++)
+                {
+
+                    if (!(i + k * Convert.ToInt32(dPackageNumber) < protocolInfo.macroFlash.macroSettings.Length))
+                        break;
+
+                    if (i + k * Convert.ToInt32(dPackageNumber) == protocolInfo.macroFlash.macroSettings.Length - 1)
+                    {
+
+                        macroPackage[i] = new MacroSettings();
+                        macroPackage[i].byteKeyByte = 0xff;
+                        protocolInfoTmp.macroFlash.nLength = i + 1;
+                        break;
+                    }
+
+                    macroPackage[i] = new MacroSettings();
+                    macroPackage[i] = protocolInfo.macroFlash.macroSettings[i + k * Convert.ToInt32(dPackageNumber)];
+                    protocolInfoTmp.macroFlash.nLength = i + 1;
+
+                }
+                protocolInfoTmp.macroFlash.macroSettings = macroPackage;
+
+                if (k == 0)
+                    bSuccess = Protocol.getInstance().executeMacroFlash(0, protocolInfo, protocolInfoTmp);
+                else
+                    bSuccess = Protocol.getInstance().executeMacroFlash(1, protocolInfo, protocolInfoTmp);
+
+            }
+            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0);
+
+            return bSuccess;
+        }
+
+        // The macros of the Windows shortcuts, in the order of KeyTable.WINDOWS_SHORTCUTS (045's Customize.execueChange).
+        private static readonly string[][] WINDOWS_SHORTCUT_MACROS = {
+            new string[] { "Press,L-Win,91", "Delay,10 ", "Press,D,68", "Release,D,68", "Delay,10 ", "Release,L-Win,91","1" },
+            new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,Tab,9", "Delay,10 ", "Release,Tab,9","1" },
+            new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,F4,115", "Release,F4,115", "Delay,10 ", "Release,L-Alt,164","1" },
+            new string[] { "Press,L-Ctrl,162", "Delay,10 ", "Press,X,88", "Release,X,88", "Delay,10 ", "Release,L-Ctrl,162","1" },
+            new string[] { "Press,L-Ctrl,162", "Delay,10 ", "Press,C,67", "Release,C,67", "Delay,10 ", "Release,L-Ctrl,162","1" },
+            new string[] { "Press,L-Ctrl,162", "Delay,10 ", "Press,V,86", "Release,V,86", "Delay,10 ", "Release,L-Ctrl,162","1" } };
+
         private static readonly string[] PROFILE_KEYS = { "Keyboard Func", "Keyboard Func-Key Code", "Mouse Func", "Mouse Func-Key Code",
             "Assigned Macro", "Assigned Macro Name", "Launch", "Launch-Program", "Launch-Website", "Multimedia", "Multimedia-Key Code",
             "Windows Shortcuts", "Disable", "Selected Mode" };
@@ -90,10 +250,15 @@ namespace XA03
         // The Customize page's SAVE: each key's assignment (KeyAssignment, set by the key dialog) goes to the keyboard
         // (its keyboard, mouse or multimedia code, 0 when disabled, its own key otherwise) and to the agent's
         // Config_XA03\profile<n>.ini, the sections of IniHelper.CreateDefaultIni, where the agent reads the launches
-        // from. Launch is -1 unless the key is in launch mode (the store starts at 0, a program launch).
+        // from. Launch is -1 unless the key is in launch mode (the store starts at 0, a program launch). As 045's
+        // Customize, a macro key gets its .GMAC (from the folder the key dialog lists) and a Windows-shortcut key its
+        // shortcut's macro, on the profile's last macro slots (the keyboard's count of them, 0x40 0x20, as 046 reads it).
         public void saveKeyAssignment(int iProfileIndex)
         {
             KeyAssignment ka = KeyAssignment.getInstance();
+            string strMacroDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro\\";
+            ProtocolInfo info;
+            int SIZE_MACRO_EACH_PROFILE = Protocol.getInstance().getConstantValue(0x20, out info) ? info.constantValue.byteSizeMacroEachProfile : 0;
             XA03Agent.IniHelper.getInstance().setProfileIndex(iProfileIndex);
             for (int i = 0; i < COL; i++)
                 for (int j = 0; j < ROW; j++)
@@ -102,6 +267,10 @@ namespace XA03
                     if (KeyTable.KEY_CODE[i, j] != 0)
                         changeKey(KeyTable.KEY_CODE[i, j], iMode == 1 ? ka.iKbFuncKeyCode[i, j] : iMode == 2 ? ka.iMsFuncKeyCode[i, j]
                                                          : iMode == 5 ? ka.iMultimediaKeyCode[i, j] : iMode == 7 ? 0x00 : 0xFF);
+                    if (iMode == 3 && ka.iAssignedMacro[i, j] >= 0 && Directory.Exists(strMacroDir))
+                        setMacro(ka.iAssignedMacro[i, j], i, j, File.ReadAllText(strMacroDir + ka.strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split('\n'));
+                    if (iMode == 6 && ka.iWindowsShortcuts[i, j] >= 0)
+                        setMacro(SIZE_MACRO_EACH_PROFILE - 1 - ka.iWindowsShortcuts[i, j], i, j, WINDOWS_SHORTCUT_MACROS[ka.iWindowsShortcuts[i, j]]);
                     object[] values = { ka.strKbFunc[i, j], ka.iKbFuncKeyCode[i, j], ka.iMsFunc[i, j], ka.iMsFuncKeyCode[i, j],
                         ka.iAssignedMacro[i, j], ka.strAssignedMacroName[i, j], iMode == 4 ? ka.iLaunch[i, j] : -1, ka.strLaunchProgram[i, j],
                         ka.strLaunchWebsite[i, j], ka.iMultimedia[i, j], ka.iMultimediaKeyCode[i, j], ka.iWindowsShortcuts[i, j], ka.iDisable[i, j], iMode };

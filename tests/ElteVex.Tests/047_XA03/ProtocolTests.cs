@@ -19,6 +19,7 @@ namespace Tests_XA03
         delegate void LastWriteFn(int pid, byte[] report);
         delegate void PressKeyFn(int pid, int col, int row);
         delegate void SetLayoutFn(int pid, byte size, byte language);
+        delegate void ReportFn(int pid, int code, byte[] report);
 
         const int PID = 0x1900;   // the stand-in's hooks act on the keyboard of this PID
         static readonly Protocol protocol = Open();
@@ -117,6 +118,34 @@ namespace Tests_XA03
             agent.KeyDown(0x57, false);
             agent.KeyDown(0x41, false);
             Assert.Equal(new[] { "C:\\Games\\run.exe", "http://localhost/" }, launched);
+        }
+
+        // A macro key's SAVE: the .GMAC the key dialog lists (press A, 20 ms, release A; played once) reaches the
+        // keyboard as the macro choose (0x51 0x18) and the macro flash (0x53) of that key (Z, [3,7]).
+        [Fact]
+        public void Save_MacroKeySendsItsMacro()
+        {
+            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BRIVERIA", "ELVAVEL", "CysaTo", "Common", "Macro");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "xa03 test.GMAC"), "Press,A,65\r\nDelay,20\r\nRelease,A,65\r\n1");
+            Interface.ConvertVirtualKeyCode = (c, r) => ElteVex.KeyTable.VIRTUAL_KEY_CODE[c, r];   // the page's US table
+            var ka = DordeLix.KeyAssignment.getInstance();
+            ka.iSelectedMode[3, 7] = 3; ka.iAssignedMacro[3, 7] = 0; ka.strAssignedMacroName[3, 7] = "xa03 test";
+            try
+            {
+                Interface.getInstance().saveKeyAssignment(3);
+                byte[] choose = new byte[64], flash = new byte[64];
+                Stub<ReportFn>("ITStub_StoredOn")(PID, 0x18, choose);
+                Stub<ReportFn>("ITStub_MacroOn")(PID, KeyTable.KEY_CODE[3, 7], flash);
+                byte a = (byte)KeyTable.KEY_CODE[2, 6];
+                Assert.Equal(new byte[] { 0x51, 0x18, 0x01 }, choose.Take(3).ToArray());
+                Assert.Equal(new byte[] { 0x53, (byte)KeyTable.KEY_CODE[3, 7], 3, 0, a, 0x02, 20, 0, a, 0x01, 3, 0, 0xFF }, flash.Take(13).ToArray());
+            }
+            finally
+            {
+                ka.iSelectedMode[3, 7] = 0;
+                File.Delete(Path.Combine(dir, "xa03 test.GMAC"));
+            }
         }
 
         [Fact]
