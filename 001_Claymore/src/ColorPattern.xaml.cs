@@ -112,7 +112,7 @@ namespace Claymore
             //Increase时增加ColorList的颜色值，Decrease时删除; 以确保Gradient Stops数目与ColorList较为一致
             if (strType.Equals("Increase") == true) 
             {
-                if (customizeRectInfo.nGradientStops >= MAX_GRADIENT_STOPS_SIZE) //Pattern组成Color数到达最大值时，爸Increase按键的事件排除
+                if (customizeRectInfo.ColorList == null || customizeRectInfo.nGradientStops >= MAX_GRADIENT_STOPS_SIZE) //Pattern组成Color数到达最大值时，爸Increase按键的事件排除
                 {
                     return;
                 }
@@ -130,6 +130,10 @@ namespace Claymore
                 if (customizeRectInfo.iCurrentMouseDownIndex == customizeRectInfo.iCurrentSelectedIndex)
                 {
                     customizeRectInfo.iCurrentSelectedIndex = -1;
+                }
+                else if (customizeRectInfo.iCurrentMouseDownIndex < customizeRectInfo.iCurrentSelectedIndex)
+                {
+                    customizeRectInfo.iCurrentSelectedIndex--;
                 }
 
                 customizeRectInfo.nGradientStops--;
