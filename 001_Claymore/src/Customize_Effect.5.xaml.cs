@@ -393,12 +393,12 @@ namespace Claymore
 
                         if (iRandom == 0)
                         {
-                            m_settings[lvEffect.SelectedIndex].bRandom = false;
+                            m_settings[iGroup_Quicksand].bRandom = false;
                             m_bLoadQuicksand_colorRow = true;
                         }
                         else if (iRandom == 1)
                         {
-                            m_settings[lvEffect.SelectedIndex].bRandom = true;
+                            m_settings[iGroup_Quicksand].bRandom = true;
                             m_bLoadQuicksand_colorRow = false;
                         }
 
