@@ -392,6 +392,12 @@ namespace Claymore
 			catch (Exception ex)
 			{
 				OutputDebugString("[Claymore][Customize_Effect][OnClick] Exception: " + ex.Message.ToString());
+				if (sender == this.btnSave)
+				{
+					loadingCEanimation.Visibility = System.Windows.Visibility.Hidden;
+					btnBack.IsEnabled = true;
+					btnSave.IsEnabled = true;
+				}
 			}
 		}
 	}
