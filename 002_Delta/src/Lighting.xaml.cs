@@ -888,6 +888,7 @@ namespace Delta
             catch (Exception ex)
             {
                 OutputDebugString("[Delta][Lighting][SetEffect] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
 
