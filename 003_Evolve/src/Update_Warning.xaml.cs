@@ -28,30 +28,37 @@ namespace Evolve {
                 return;
 
             RegistryKey rk = Registry.CurrentUser;
-            rk = rk.OpenSubKey("Software", true); 
-            rk = rk.CreateSubKey("BRIVERIA");
+            rk = Next(rk, rk.OpenSubKey("Software", true)); 
+            rk = Next(rk, rk.CreateSubKey("BRIVERIA"));
             
             
-            rk = Registry.CurrentUser;
-            rk = rk.OpenSubKey("Software", true);
-            rk = rk.OpenSubKey("BRIVERIA", true); 
-            rk = rk.CreateSubKey("CysaTo");
+            rk = Next(rk, Registry.CurrentUser);
+            rk = Next(rk, rk.OpenSubKey("Software", true));
+            rk = Next(rk, rk.OpenSubKey("BRIVERIA", true)); 
+            rk = Next(rk, rk.CreateSubKey("CysaTo"));
             
-            rk = Registry.CurrentUser; 
-            rk = rk.OpenSubKey("Software", true);
-            rk = rk.OpenSubKey("BRIVERIA", true);
-            rk = rk.OpenSubKey("CysaTo", true);       
+            rk = Next(rk, Registry.CurrentUser); 
+            rk = Next(rk, rk.OpenSubKey("Software", true));
+            rk = Next(rk, rk.OpenSubKey("BRIVERIA", true));
+            rk = Next(rk, rk.OpenSubKey("CysaTo", true));       
             
-            rk = Registry.CurrentUser;      
-            rk = rk.OpenSubKey("Software", true);
-            rk = rk.OpenSubKey("BRIVERIA", true);
-            rk = rk.OpenSubKey("CysaTo", true);
+            rk = Next(rk, Registry.CurrentUser);      
+            rk = Next(rk, rk.OpenSubKey("Software", true));
+            rk = Next(rk, rk.OpenSubKey("BRIVERIA", true));
+            rk = Next(rk, rk.OpenSubKey("CysaTo", true));
            
             if ( ckSkip.IsChecked.HasValue && ckSkip.IsChecked.Value==true)
                 rk.SetValue("CheckFirmware", "FALSE");
             else
                 rk.SetValue("CheckFirmware", "TRUE");
+            rk.Close();
+        }
 
+        private static RegistryKey Next(RegistryKey parent, RegistryKey child)
+        {
+            if (parent != Registry.CurrentUser)
+                parent.Close();
+            return child;
         }
 
         private void OnClick(object sender, EventArgs e)
