@@ -66,33 +66,41 @@ namespace EvolveLib
         }
         private static void LoadDataProgress(object sender, DoWorkEventArgs e)
         {
-            Functions.SetFeature(new byte[] { 0x0c, 0xc4, 0x14, 0x00, 0x02, 0x00 }, DevicePath);
-            Load.ReportProgress(0);
-            ProfileDataTemp = new byte[0x8000];
-            ProfileData = new byte[0x8000];
-            for (int i = 0; ProfileData.Length > i; i++)
+            try
             {
-                ProfileData[i] = 0xff;
-                ProfileDataTemp[i] = 0xff;
-            }
-
-            for (byte i = 0; 1 > i; i++)
-            {
-                byte[] LoadTemp = Functions.HIDSetFeature(new byte[] { 0x0c, 0xc4, 0x13, i, 0x00 }, DevicePath, 14, 0, 1000);
-                for (int j = 2048 * i; 256 + 1536 + 2048 * i > j; j++)
+                Functions.SetFeature(new byte[] { 0x0c, 0xc4, 0x14, 0x00, 0x02, 0x00 }, DevicePath);
+                Load.ReportProgress(0);
+                ProfileDataTemp = new byte[0x8000];
+                ProfileData = new byte[0x8000];
+                for (int i = 0; ProfileData.Length > i; i++)
                 {
-                    ProfileData[j] = LoadTemp[j + 4 - 2048 * i + 256];
-                    ProfileDataTemp[j] = LoadTemp[j + 4 - 2048 * i + 256];
+                    ProfileData[i] = 0xff;
+                    ProfileDataTemp[i] = 0xff;
                 }
+
+                for (byte i = 0; 1 > i; i++)
+                {
+                    byte[] LoadTemp = Functions.HIDSetFeature(new byte[] { 0x0c, 0xc4, 0x13, i, 0x00 }, DevicePath, 14, 0, 1000);
+                    for (int j = 2048 * i; 256 + 1536 + 2048 * i > j; j++)
+                    {
+                        ProfileData[j] = LoadTemp[j + 4 - 2048 * i + 256];
+                        ProfileDataTemp[j] = LoadTemp[j + 4 - 2048 * i + 256];
+                    }
+                }
+
+
+                LoadProfileNum();
+                Functions.DelayTime(50);
+
+                Functions.HIDSetFeature(new byte[] { 0x0c, 0xc4, 0x00, 0x00, 0x00 }, DevicePath, 12, 0, Delay);
+                ThreadStatus = true;
+                LoadDone = true;
             }
-
-
-            LoadProfileNum();
-            Functions.DelayTime(50);
-
-            Functions.HIDSetFeature(new byte[] { 0x0c, 0xc4, 0x00, 0x00, 0x00 }, DevicePath, 12, 0, Delay);
-            ThreadStatus = true;
-            LoadDone = true;
+            catch (Exception)
+            {
+                LoadDone = false;
+                ThreadStatus = true;
+            }
         }
         private static void LoadProgressComplete(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -378,7 +386,8 @@ namespace EvolveLib
                         case 486:
                         case 487:
                             //No key type
-                            break;
+                            readData(strDevicePath, LoadTemp);
+                            return;
                     }
                     if (byteOut[6] + byteOut[7] * 256 == 499)
                     {
@@ -582,11 +591,11 @@ namespace EvolveLib
                                     if (C[1] == 0x00)
                                     {
                                         ProfileData[NowProfile * 256 + 82 + 5 * KeyIndex] = C[2];
-                                        return;
+                                        break;
                                     }
                                     ProfileData[NowProfile * 256 + 82 + 5 * KeyIndex] = 0x00;
                                     ProfileData[NowProfile * 256 + 83 + 5 * KeyIndex] = 0x00;
-                                    return;
+                                    break;
                                 }
                                 if (C[1] == 0x00)
                                 {
