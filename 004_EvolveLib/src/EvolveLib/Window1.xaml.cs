@@ -52,7 +52,7 @@ namespace EvolveLib
                                     {
                                         string signal = str.Substring(6, 2);
                                         ByteIn[1] = 0;
-                                        ByteIn[2] = System.Convert.ToByte(signal);
+                                        ByteIn[2] = System.Convert.ToByte(signal, 16);
                                         ByteIn[3] = 0;
                                         RawData(strDevicePath, ByteIn, Read); ;
 
@@ -61,7 +61,7 @@ namespace EvolveLib
                                     else if (str.Substring(str.Length - 4, 4) == "A203")
                                     {
                                         ByteIn[1] = 0x01;
-                                        ByteIn[2] = System.Convert.ToByte(str.Substring(6, 2));
+                                        ByteIn[2] = System.Convert.ToByte(str.Substring(6, 2), 16);
                                         ByteIn[3] = 0;
                                         RawData(strDevicePath, ByteIn, Read); ;
                                     }
