@@ -139,6 +139,8 @@ namespace IxdaDex {
                 customizeRectInfo.ColorList.RemoveAt(customizeRectInfo.iCurrentMouseDownIndex);
                 if (customizeRectInfo.iCurrentMouseDownIndex == customizeRectInfo.iCurrentSelectedIndex) 
                     customizeRectInfo.iCurrentSelectedIndex = -1;
+                else if (customizeRectInfo.iCurrentMouseDownIndex < customizeRectInfo.iCurrentSelectedIndex)
+                    customizeRectInfo.iCurrentSelectedIndex -= 1;
                 customizeRectInfo.nGradientStops -= 1;
             }
 
@@ -287,6 +289,8 @@ namespace IxdaDex {
                 }
             }
             // get the point pointed by the mouse relative to the (0,0) of the screen
+            while (endPoint.Count <= index)
+                endPoint.Add(new Point());
             endPoint[index] = e.GetPosition(null);
             double destX = endPoint[index].X - startPoint[index].X;
             double destY = endPoint[index].Y - startPoint[index].Y;
@@ -325,7 +329,7 @@ namespace IxdaDex {
                 }
             }
             // Check if left mouse is pressed while mouse moving.
-            if (e.LeftButton == MouseButtonState.Pressed)
+            if (e.LeftButton == MouseButtonState.Pressed && index < startPoint.Count)
             {
                 // get the point pointed by the mouse relative to the (0,0) of the screen
                 endPoint[index] = e.GetPosition(null);
