@@ -47,7 +47,7 @@ namespace IxdaDex
             try
             {
                 InitializeComponent();
-                if (instance == null) instance = this;      //Set instance 
+                if (m_instance == null) m_instance = this;      //Set instance 
                 this.IsVisibleChanged += new DependencyPropertyChangedEventHandler(_IsVisibleChanged);
 
                 LoadProfile();
