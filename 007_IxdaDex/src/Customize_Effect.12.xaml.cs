@@ -35,6 +35,8 @@ namespace IxdaDex
                   slider_B.Value = dL;
                   int iH = Convert.ToInt32(dH);
                   TbStaticHue.Text = Convert.ToString(iH);
+
+                  ucColorR_Static.bDoNotTriggerTextChange = false;
               }
 
               if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Breathing")))
