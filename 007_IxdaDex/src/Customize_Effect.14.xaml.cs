@@ -39,9 +39,9 @@ namespace IxdaDex
                     temp.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
 
                     color = temp.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color2.IsChecked == true)
                 {
@@ -50,9 +50,9 @@ namespace IxdaDex
                     temp.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
 
                     color = temp.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color3.IsChecked == true)
                 {
@@ -61,9 +61,9 @@ namespace IxdaDex
                     temp.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
 
                     color = temp.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color4.IsChecked == true)
                 {
@@ -72,9 +72,9 @@ namespace IxdaDex
                     temp.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
 
                     color = temp.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color5.IsChecked == true)
                 {
@@ -83,9 +83,9 @@ namespace IxdaDex
                     temp.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
 
                     color = temp.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color6.IsChecked == true)
                 {
@@ -94,9 +94,9 @@ namespace IxdaDex
                     temp.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
 
                     color = temp.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2] = (byte)((Color)color.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 
                 m_colorR[lvEffect.SelectedIndex].setValue(Convert.ToInt32(Colors.R));
