@@ -144,7 +144,7 @@ namespace IxdaDex
                     ucColorG_RainDrop.setValue(m_iLastColorG_RainDrop);
                     ucColorB_RainDrop.setValue(m_iLastColorB_RainDrop);
                 }
-                if (ucColorPicker_RainDrop.RGBtoHSL(ucColorR_RainDrop.getValue(), ucColorG_RainDrop.getValue(), ucColorB_RainDrop.getValue()).Y <= ucColorPicker_Current.TriangleGrid.Height)
+                if (ucColorPicker_RainDrop.RGBtoHSL(ucColorR_RainDrop.getValue(), ucColorG_RainDrop.getValue(), ucColorB_RainDrop.getValue()).Y <= ucColorPicker_RainDrop.TriangleGrid.Height)
                 {
                     m_iLastColorR_RainDrop = ucColorR_RainDrop.getValue();
                     m_iLastColorG_RainDrop = ucColorG_RainDrop.getValue();
@@ -313,12 +313,12 @@ namespace IxdaDex
                 if ( ucColorR_RainDrop.getValue() == ucColorG_RainDrop.getValue() && ucColorG_RainDrop.getValue() == ucColorB_RainDrop.getValue())
                 {
                     ucColorPicker_RainDrop.IsEnabled = false;
-                    ucColorPicker_Current.CircleRGB.Visibility = System.Windows.Visibility.Hidden;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = System.Windows.Visibility.Hidden;
                 }
                 else
                 {
                     ucColorPicker_RainDrop.IsEnabled = true;
-                    ucColorPicker_Current.CircleRGB.Visibility = System.Windows.Visibility.Visible;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = System.Windows.Visibility.Visible;
                 }
             }
         }
@@ -348,7 +348,7 @@ namespace IxdaDex
                 {
                     slider_Saturation_RainDrop.IsEnabled = false;
                     ucColorPicker_RainDrop.IsEnabled = false;
-                    ucColorPicker_Current.CircleRGB.Visibility = System.Windows.Visibility.Hidden;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = System.Windows.Visibility.Hidden;
                 }
                 else
                 {
@@ -356,12 +356,12 @@ namespace IxdaDex
                     if (ucColorR_RainDrop.getValue() == ucColorG_RainDrop.getValue() && ucColorG_RainDrop.getValue() == ucColorB_RainDrop.getValue())
                     {
                         ucColorPicker_RainDrop.IsEnabled = false;
-                        ucColorPicker_Current.CircleRGB.Visibility = System.Windows.Visibility.Hidden;
+                        ucColorPicker_RainDrop.CircleRGB.Visibility = System.Windows.Visibility.Hidden;
                     }
                     else
                     {
                         ucColorPicker_RainDrop.IsEnabled = true;
-                        ucColorPicker_Current.CircleRGB.Visibility = System.Windows.Visibility.Visible;
+                        ucColorPicker_RainDrop.CircleRGB.Visibility = System.Windows.Visibility.Visible;
                     }
                 }
             }
