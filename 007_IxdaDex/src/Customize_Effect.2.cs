@@ -34,6 +34,7 @@ namespace IxdaDex {
 							ProtocolDefine.iEffect -= 2;
 
 						Setting setting = new Setting();
+						int iNewSelectedIndex = lvEffect.Items.Count;
 
 						if (m_bDotSetEffect)
 						{
@@ -51,6 +52,7 @@ namespace IxdaDex {
 							int existedSelectedIndex = customEffectIndexList[lvEffect.SelectedIndex];
 							//대체된 INDEX
 							int changeSelectedIndex = lvEffect.SelectedIndex;
+							iNewSelectedIndex = changeSelectedIndex;
 							//add item의 선택된 index num을 Dot item's Index에 할당
 							customEffectIndexList[lvEffect.SelectedIndex] = lvAddEffect.SelectedIndex;
 
@@ -79,7 +81,7 @@ namespace IxdaDex {
 
 						lvAddEffect.Visibility = System.Windows.Visibility.Hidden;
 						lvEffect.Visibility = System.Windows.Visibility.Visible;
-						lvEffect.SelectedIndex = lvEffect.Items.Count - 1;
+						lvEffect.SelectedIndex = iNewSelectedIndex;
 
 						if (strEffectName.Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Starry Night")))
 						{
