@@ -545,17 +545,20 @@ namespace IxdaDex
             // Pattern 00
             linearBrush[0].GradientStops.Add(new GradientStop(Color.FromRgb(255, 0, 0), 0));
             rect = cbColorPattern00_Wave.Template.FindName("Rect", cbColorPattern00_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[0];
 
             // Pattern 01
             linearBrush[1].GradientStops.Add(new GradientStop(Color.FromRgb(255, 0, 0), 0));
             linearBrush[1].GradientStops.Add(new GradientStop(Color.FromRgb(3, 94, 22), 1));
             rect = cbColorPattern01_Wave.Template.FindName("Rect", cbColorPattern01_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[1];
 
             // Pattern 02
             linearBrush[2].GradientStops.Add(new GradientStop(Color.FromRgb(13, 0, 175), 0));
             linearBrush[2].GradientStops.Add(new GradientStop(Color.FromRgb(255, 4, 0), 0.28));
             linearBrush[2].GradientStops.Add(new GradientStop(Color.FromRgb(255, 248, 0), 1));
             rect = cbColorPattern02_Wave.Template.FindName("Rect", cbColorPattern02_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[2];
 
             // Pattern 03
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(249, 230, 0), 0));
@@ -563,6 +566,7 @@ namespace IxdaDex
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(251, 124, 1), 0.48));
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(0, 40, 116), 1));
             rect = cbColorPattern03_Wave.Template.FindName("Rect", cbColorPattern03_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[3];
 
             // Pattern 04
             linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(255, 0, 16), 0));
@@ -573,6 +577,7 @@ namespace IxdaDex
             linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(233, 255, 0), 0.85));
             linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(255, 20, 0), 1));
             rect = cbColorPattern04_Wave.Template.FindName("Rect", cbColorPattern04_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[4];
         }
     }
 }
