@@ -176,7 +176,7 @@ namespace IxdaDex
                             }
                         }
                     }
-                    else if (RbtnSingle_Breathing.IsChecked == true)
+                    else if (RbtnSingle_Breathing.IsChecked == true || RbtnSingle_Reactive.IsChecked == true)
                     {
                         m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 0]);
                         m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 1]);
@@ -372,17 +372,17 @@ namespace IxdaDex
                     break;
                 case 5:
                     //ripple
-                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
                     {
-                        RbtnSpeedSlow_Wave.IsChecked = true;
+                        RbtnSpeedSlow_Ripple.IsChecked = true;
                     }
                     else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
                     {
-                        RbtnSpeedMedium_Wave.IsChecked = true;
+                        RbtnSpeedMedium_Ripple.IsChecked = true;
                     }
-                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
                     {
-                        RbtnSpeedFast_Wave.IsChecked = true;
+                        RbtnSpeedFast_Ripple.IsChecked = true;
                     }
                     if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
                     {
