@@ -523,7 +523,8 @@ namespace IxdaDex
                                 iCEColorLevel2[iListView_Star, 2] =
                                     m_settings[iListView_Star].StarryNight_Stars_Double02[2] = Convert.ToInt32(m_customEffectInfo.customEffectSettings[8 * col + row].strColorLevel2B);
                             }
-                            else if (iRandom == 1)
+
+                            if (iRandom == 1)
                             {
                                 iCEColorLevel1[iListView_Star, 0] =
                                     m_settings[iListView_Star].StarryNight_Stars_Double01[0] = 0;
