@@ -23,22 +23,26 @@ namespace IxdaDex
 
             linearBrush_Ripple[0].GradientStops.Add(new GradientStop(Color.FromRgb((byte)224, (byte)0, (byte)25), 0.0));
             rect = cbColorPattern00_Ripple.Template.FindName("Rect", cbColorPattern00_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[0];
 
 
             linearBrush_Ripple[1].GradientStops.Add(new GradientStop(Color.FromRgb((byte)224, (byte)0, (byte)25), 0.0));
             linearBrush_Ripple[1].GradientStops.Add(new GradientStop(Color.FromRgb((byte)3, (byte)94, (byte)22), 1.0));
             rect = cbColorPattern01_Ripple.Template.FindName("Rect", cbColorPattern01_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[1];
 
             linearBrush_Ripple[2].GradientStops.Add(new GradientStop(Color.FromRgb((byte)13, (byte)0, (byte)175), 0.0));
             linearBrush_Ripple[2].GradientStops.Add(new GradientStop(Color.FromRgb((byte)255, (byte)4, (byte)0), 0.28));
             linearBrush_Ripple[2].GradientStops.Add(new GradientStop(Color.FromRgb((byte)255, (byte)248, (byte)0), 1.0));
             rect = cbColorPattern02_Ripple.Template.FindName("Rect", cbColorPattern02_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[2];
 
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(Color.FromRgb((byte)249, (byte)230, (byte)0), 0.0));
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(Color.FromRgb((byte)112, (byte)25, (byte)107), 0.26));
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(Color.FromRgb((byte)251, (byte)124, (byte)1), 0.48));
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(Color.FromRgb((byte)0, (byte)40, (byte)116), 1.0));
             rect = cbColorPattern03_Ripple.Template.FindName("Rect", cbColorPattern03_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[3];
 
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(Color.FromRgb((byte)255, (byte)0, (byte)16), 0.0));
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(Color.FromRgb((byte)232, (byte)0, (byte)255), 0.17));
@@ -48,6 +52,7 @@ namespace IxdaDex
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(Color.FromRgb((byte)233, (byte)255, (byte)0), 0.85));
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(Color.FromRgb((byte)255, (byte)20, (byte)0), 1.0));
             rect = cbColorPattern04_Ripple.Template.FindName("Rect", cbColorPattern04_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[4];
 
         }
         private void MakeKey()
