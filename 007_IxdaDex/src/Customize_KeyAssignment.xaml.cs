@@ -240,7 +240,6 @@ namespace IxdaDex
                     op.Filter = "All files (*.*)|*.*";
                     if (op.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        KeyAssignment.getInstance().strLaunchProgram[m_iCol, m_iRow] = op.FileName;
                         tbProgramPath.Text = op.FileName;
                     }
 
@@ -442,22 +441,22 @@ namespace IxdaDex
                 else if (cbKeyMode.SelectedIndex == (int)KeyAssignment.tagMode.MODE_OPEN) {
 
                     im = cbKeyMode.FindName("Item5") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/switch_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/launch_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == (int)KeyAssignment.tagMode.MODE_MULTIMEDIA) {
 
                     im = cbKeyMode.FindName("Item6") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/launch_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/media_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == (int)KeyAssignment.tagMode.MODE_SHORTCUTS) {
 
                     im = cbKeyMode.FindName("Item7") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/media_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/shortcut_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == (int)KeyAssignment.tagMode.MODE_DISABLE) {
 
                     im = cbKeyMode.FindName("Item8") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/shortcut_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/disable_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == (int)KeyAssignment.tagMode.MODE_END) {
 
@@ -510,25 +509,25 @@ namespace IxdaDex
                 {
 
                     im = cbKeyMode.FindName("Item5") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/switch_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/launch_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == (int)KeyAssignment.tagMode.MODE_MULTIMEDIA)
                 {
 
                     im = cbKeyMode.FindName("Item6") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/launch_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/media_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == (int)KeyAssignment.tagMode.MODE_SHORTCUTS)
                 {
 
                     im = cbKeyMode.FindName("Item7") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/media_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/shortcut_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == (int)KeyAssignment.tagMode.MODE_DISABLE)
                 {
 
                     im = cbKeyMode.FindName("Item8") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/shortcut_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE NORTETIA LTD/Resource Flare NORTETIA LTD/ComboBox/disable_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == (int)KeyAssignment.tagMode.MODE_END)
                 {
