@@ -112,7 +112,7 @@ namespace IxdaDex
         [DllImport("kernel32.dll")]
         public static extern uint GetLastError();
 
-        [DllImport("setupapi.dll", SetLastError = true)]
+        [DllImport("setupapi.dll", SetLastError = true, CharSet = CharSet.Auto)]
         protected static extern Boolean SetupDiGetDeviceInterfaceDetail(
            IntPtr lpDeviceInfoSet,
            ref DeviceInterfaceData oInterfaceData,
@@ -133,7 +133,7 @@ namespace IxdaDex
         /// Overload that takes the detail struct directly; GetDevicePath first calls the
         /// IntPtr.Zero form to learn the size, then this one.
         /// </summary>
-        [DllImport("setupapi.dll", SetLastError = true)]
+        [DllImport("setupapi.dll", SetLastError = true, CharSet = CharSet.Auto)]
         protected static extern Boolean SetupDiGetDeviceInterfaceDetail(
            IntPtr lpDeviceInfoSet,
            ref DeviceInterfaceData oInterfaceData,
@@ -205,7 +205,7 @@ namespace IxdaDex
                 DeviceInterfaceDetailData oDetail = new DeviceInterfaceDetailData();
                 // The API checks this against the size of its fixed header, not the whole
                 // marshalled struct, and the header size depends on pointer size.
-                oDetail.Size = IntPtr.Size == 8 ? 8 : 5;
+                oDetail.Size = IntPtr.Size == 8 ? 8 : 4 + Marshal.SystemDefaultCharSize;
                 int cbSize = Marshal.SizeOf(oDetail);
                 if (SetupDiGetDeviceInterfaceDetail(hInfoSet, ref oInterface, ref oDetail, nRequiredSize, ref nRequiredSize, IntPtr.Zero))
                 {
