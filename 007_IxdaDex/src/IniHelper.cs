@@ -161,7 +161,7 @@ namespace IxdaDex
         /// </summary>
         public void CreateDefaultIni()
         {
-            string strDefaultPath = "D:\\Project\\ELVAVEL Armoury II for BRIVERIA\\Main\\ELVAVEL Armoury II for BRIVERIA\\ELVAVEL Armoury\\bin\\x86\\Debug\\Config_Claymore\\profile1.ini";
+            string strDefaultPath = PROFILE_INI_DIR + "profile1.ini";
             // Each row is one pair, with the key in column 0 and its default in column 1;
             // GetLength(0) gives the row count.
             string[,] lightingDefaults = new string[,]
