@@ -69,7 +69,9 @@ namespace IxdaDex
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Quicksand)
             {
-                double value = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double value;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out value))
+                    return;
 
                 SetRGBParamsFromHSL(value, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
 
@@ -105,7 +107,9 @@ namespace IxdaDex
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Quicksand)
             {
-                double value = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double value;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out value))
+                    return;
 
                 SetRGBParamsFromHSL(value, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
 
@@ -388,8 +392,11 @@ namespace IxdaDex
 
                 if (RbtnSingle_Quicksand.IsChecked == true)
                 {
-                    ucColorPicker_Quicksand.IsEnabled = true;
-                    ucColorPicker_Quicksand.CircleRGB.Visibility = Visibility.Visible;
+                    bool bGrey = ucColorR_Quicksand.getValue() == ucColorG_Quicksand.getValue() &&
+                                 ucColorG_Quicksand.getValue() == ucColorB_Quicksand.getValue();
+                    bool bWhiteOrBlack = bGrey && (ucColorR_Quicksand.getValue() == 255 || ucColorR_Quicksand.getValue() == 0);
+                    ucColorPicker_Quicksand.IsEnabled = !bGrey;
+                    ucColorPicker_Quicksand.CircleRGB.Visibility = bGrey ? Visibility.Hidden : Visibility.Visible;
                     RbtnQuicksand_Color1.IsEnabled = true;
                     RbtnQuicksand_Color2.IsEnabled = true;
                     RbtnQuicksand_Color3.IsEnabled = true;
@@ -399,7 +406,7 @@ namespace IxdaDex
                     BtnQuicksandImglight_r.IsEnabled = true;
                     BtnQuicksandImglight_g.IsEnabled = true;
                     BtnQuicksandImglight_b.IsEnabled = true;
-                    slider_Saturation_Quicksand.IsEnabled = true;
+                    slider_Saturation_Quicksand.IsEnabled = !bWhiteOrBlack;
                     slider_Brighness_Quicksand.IsEnabled = true;
                     TbQuicksandHue.Foreground = Brushes.LightGray;
                     ucColorR_Quicksand.tbColor.Foreground = Brushes.LightGray;
