@@ -130,7 +130,7 @@ namespace IxdaDex
             else if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Color Cycle")))
             {
                 if (RbtnSpeedSlow_ColorCycle.IsChecked.GetValueOrDefault() == true) m_effectMode[0].iSpeed = 4;
-                if (RbtnSpeedMedium_ColorCycle.IsChecked.GetValueOrDefault() == true) m_effectMode[0].byteSpeed = 2;
+                if (RbtnSpeedMedium_ColorCycle.IsChecked.GetValueOrDefault() == true) m_effectMode[0].iSpeed = 2;
                 if (RbtnSpeedFast_ColorCycle.IsChecked.GetValueOrDefault() == true) m_effectMode[0].byteSpeed = 0;
 
                 if (RBtnColorCycleBrightness_0.IsChecked.GetValueOrDefault() == true) m_effectMode[0].byteLightness = 0;
@@ -379,6 +379,12 @@ namespace IxdaDex
                 if (RbtnRandom_Ripple.IsChecked.GetValueOrDefault() == true)
                 {
                     m_effectMode[0].byteRandColor = 1;
+
+                    IniHelper.getInstance().setProfile("Lighting", "Speed", m_effectMode[0].iSpeed.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Lightness", m_effectMode[0].byteLightness.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "RandColor", m_effectMode[0].byteRandColor.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Direction", m_effectMode[0].byteDirection.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Width", m_effectMode[0].byteWidth.ToString());
                 }
                 else
                 {
