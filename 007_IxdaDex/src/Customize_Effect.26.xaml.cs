@@ -405,7 +405,9 @@ namespace IxdaDex
             if (m_sliderS_LMouseDown_Current == true)
             {
 
-                double dHueData = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double dHueData;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out dHueData))
+                    return;
 
                 SetRGBParamsFromHSL(dHueData, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
 
@@ -445,7 +447,9 @@ namespace IxdaDex
             if (m_sliderB_LMouseDown_Current == true)
             {
 
-                double dHueData = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double dHueData;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out dHueData))
+                    return;
 
                 SetRGBParamsFromHSL(dHueData, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
 
