@@ -87,6 +87,8 @@ namespace IxdaDex
                     {
                         if (PatternWaveCanvas.Children.Count < 7 && AddPositionCheck(iSelectedRadiobtn))
                             rbbtnColorBar.Add(new RadioButton());
+                        else
+                            return;
                     }
 
                     if (rbbtnColorBar[0].IsChecked == true && PatternWaveCanvas.Children.Count < 7)
@@ -220,7 +222,7 @@ namespace IxdaDex
                         }
                         LineBrushSlider();
                     }
-                    else if (rbbtnColorBar[6].IsChecked == true && count < 7)
+                    else if (rbbtnColorBar[6].IsChecked == true && PatternWaveCanvas.Children.Count < 7)
                     {
                         m_bFlag = AddPositionCheck(iSelectedRadiobtn);
                         rbbtnColorBar[PatternWaveCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
@@ -232,10 +234,10 @@ namespace IxdaDex
                             Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar[6]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += this.OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
-                            PatternRippleCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
 
-                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
-                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count - 1].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
 
                             count++;
                         }
@@ -332,7 +334,7 @@ namespace IxdaDex
 
                             double firstpos = Canvas.GetLeft(rbbtnColorBar_Ripple[0]);
                             double secondpos = Canvas.GetLeft(rbbtnColorBar_Ripple[1]);
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
 
                             count++;
 
@@ -354,7 +356,7 @@ namespace IxdaDex
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
 
                             count++;
                         }
@@ -375,7 +377,7 @@ namespace IxdaDex
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
 
                             count++;
                         }
@@ -396,7 +398,7 @@ namespace IxdaDex
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
 
                             count++;
                         }
@@ -417,7 +419,7 @@ namespace IxdaDex
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
 
 
                             count++;
@@ -439,7 +441,7 @@ namespace IxdaDex
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
 
 
                             count++;
@@ -462,7 +464,7 @@ namespace IxdaDex
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
                             lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
-                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
 
                             count++;
                         }
@@ -475,7 +477,6 @@ namespace IxdaDex
                 }
                 else if (sender == BtnDel_Ripple)
                 {
-                    m_bDelFlag = true;
                     if (PatternRippleCanvas.Children.Count == 1 || iSelectedRadiobtn == 0)
                         return;
                     m_bDelFlag = true;
