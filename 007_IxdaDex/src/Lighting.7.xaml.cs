@@ -70,11 +70,15 @@ namespace IxdaDex
                 RbtnSingleColor_Breathing.IsChecked = true;
                 RbtnDoubleColor01_Breathing.IsChecked = false;
                 RbtnDoubleColor02_Breathing.IsChecked = false;
-                ucColorPicker_Breathing.IsEnabled = true;
-                ucColorPicker_Breathing.CircleRGB.Visibility = Visibility.Visible;
+                int iSingleR = Convert.ToInt32(m_setting.BreathingColor_Single[0]);
+                int iSingleG = Convert.ToInt32(m_setting.BreathingColor_Single[1]);
+                int iSingleB = Convert.ToInt32(m_setting.BreathingColor_Single[2]);
+                bool bSingleGray = (iSingleR == iSingleG && iSingleG == iSingleB);
+                ucColorPicker_Breathing.IsEnabled = !bSingleGray;
+                ucColorPicker_Breathing.CircleRGB.Visibility = bSingleGray ? Visibility.Hidden : Visibility.Visible;
 
                 slider_Brighness_Breathing.IsEnabled = true;
-                slider_Saturation_Breathing.IsEnabled = true;
+                slider_Saturation_Breathing.IsEnabled = !(bSingleGray && (iSingleR == 0 || iSingleR == 255));
 
                 BtnBreathingImglight_r.IsEnabled = true;
                 BtnBreathingImglight_g.IsEnabled = true;
