@@ -185,7 +185,8 @@ namespace IxdaDex
 
             if (m_sliderS_LMouseDown_StarryNight)
             {
-                double hue = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text); //Hue는 Picker에서 적용이 되지 않기 때문에 및 밝기반영이 문제되기 때문에 현재 ucColorH 창에 기재된 Hue 값을 Picker 인수로 사용하여 문제를 일으키지 않도록 재계산한다.
+                double hue;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out hue)) return; //Hue는 Picker에서 적용이 되지 않기 때문에 및 밝기반영이 문제되기 때문에 현재 ucColorH 창에 기재된 Hue 값을 Picker 인수로 사용하여 문제를 일으키지 않도록 재계산한다.
 
                 SetRGBParamsFromHSL(hue, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
 
@@ -218,7 +219,8 @@ namespace IxdaDex
 
             if (m_sliderB_LMouseDown_StarryNight)
             {
-                double hue = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text); //Hue는 Picker에서 적용이 되지 않기 때문에 및 밝기반영이 문제되기 때문에 현재 ucColorH 창에 기재된 Hue 값을 Picker 인수로 사용하여 문제를 일으키지 않도록 재계산한다.
+                double hue;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out hue)) return; //Hue는 Picker에서 적용이 되지 않기 때문에 및 밝기반영이 문제되기 때문에 현재 ucColorH 창에 기재된 Hue 값을 Picker 인수로 사용하여 문제를 일으키지 않도록 재계산한다.
 
                 SetRGBParamsFromHSL(hue, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
 
@@ -296,6 +298,7 @@ namespace IxdaDex
                     RbtnDoubleColor01_StarsStarryNight.IsChecked = false;
                     RbtnDoubleColor02_StarsStarryNight.IsChecked = false;
                     RbtnSingle_StarsStarryNight.IsChecked = false;
+                    RbtnSingleColor_StarsStarryNight_Stars.IsChecked = false;
                 }         
             }
             catch (Exception error)
