@@ -253,9 +253,9 @@ namespace IxdaDex
                         mode[0].byteBackgroundR = Convert.ToByte(0);
                         mode[0].byteBackgroundG = Convert.ToByte(0);
                         mode[0].byteBackgroundB = Convert.ToByte(0);
-                        mode[0].byteColorLevel1[0] = Convert.ToByte(210);
-                        mode[0].byteColorLevel1[1] = Convert.ToByte(72);
-                        mode[0].byteColorLevel1[2] = Convert.ToByte(45);
+                        mode[0].byteColorLevel1[0] = Convert.ToByte(255);
+                        mode[0].byteColorLevel1[1] = Convert.ToByte(0);
+                        mode[0].byteColorLevel1[2] = Convert.ToByte(255);
                     IniHelper.getInstance().setProfile("Lighting", "Effect", "6"); // starry night
                     IniHelper.getInstance().setProfile("StarryNight", "ColorR", "255"); // violet
                     IniHelper.getInstance().setProfile("StarryNight", "ColorG", "0"); // violet
