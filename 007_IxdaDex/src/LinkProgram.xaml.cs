@@ -116,6 +116,8 @@ namespace IxdaDex
                     m_wUnlink[iProfileIndex].EventArrived -= UnlinkProgramToProfile;
                     m_wUnlink[iProfileIndex].Stop();
                 }
+                if (m_wLink[iProfileIndex] != null) m_wLink[iProfileIndex].Dispose();
+                if (m_wUnlink[iProfileIndex] != null) m_wUnlink[iProfileIndex].Dispose();
                 m_wLink[iProfileIndex] = new ManagementEventWatcher(q);
                 m_wUnlink[iProfileIndex] = new ManagementEventWatcher(q2);
                 m_wLink[iProfileIndex].EventArrived += LinkProgramToProfile;
@@ -135,20 +137,27 @@ namespace IxdaDex
             if (MainPage.getInstance().bSync) return;
             var baseObject = (ManagementBaseObject)e.NewEvent.Properties["TargetInstance"].Value;
             string processName = baseObject.Properties["Name"].Value.ToString();
-            for (int i = 0; i < MainPage.PROFILE.Length; i++)
+            Dispatcher.BeginInvoke(new Action(() =>
             {
-                IniHelper.getInstance().setProfileIndex(i + 1);
-                // Get each profile's LinkProgram's FileName only 
-                string strLinkProgramFileName = Path.GetFileName(IniHelper.getInstance().getProfile("Profile", "Link"));
-                if (processName.Equals(strLinkProgramFileName))
+                int index = IniHelper.getInstance().getProfileIndex();
+                int iMatch = -1;
+                for (int i = 0; i < MainPage.PROFILE.Length; i++)
                 {
-                    ThreadPool.QueueUserWorkItem(o => Dispatcher.BeginInvoke(new Action(() =>
+                    IniHelper.getInstance().setProfileIndex(i + 1);
+                    // Get each profile's LinkProgram's FileName only 
+                    string strLinkProgramFileName = Path.GetFileName(IniHelper.getInstance().getProfile("Profile", "Link"));
+                    if (processName.Equals(strLinkProgramFileName, StringComparison.OrdinalIgnoreCase))
                     {
-                        MainPage.getInstance().lvProfileOnKb.SelectedIndex = i;
-                    })));
-                    return;
+                        iMatch = i;
+                        break;
+                    }
                 }
-            }
+                IniHelper.getInstance().setProfileIndex(index);
+                if (iMatch >= 0)
+                {
+                    MainPage.getInstance().lvProfileOnKb.SelectedIndex = iMatch;
+                }
+            }));
         }
 
         private void UnlinkProgramToProfile(object sender, EventArrivedEventArgs e)
@@ -168,8 +177,8 @@ namespace IxdaDex
                 dlg.RestoreDirectory = true;
                 dlg.InitialDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location); 
                 dlg.Filter = "Exe Files (*.exe)|*.exe";
-                dlg.ShowDialog();
-                tbProgramLink.Text = dlg.FileName; 
+                if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    tbProgramLink.Text = dlg.FileName; 
             }
             else if ((Button)sender == btnOK)
             {
