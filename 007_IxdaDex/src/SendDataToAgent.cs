@@ -9,7 +9,7 @@ namespace IxdaDex
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         public static extern int SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, ref COPYDATASTRUCT lParam);
 
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
@@ -65,7 +65,7 @@ namespace IxdaDex
         {
             IntPtr intptrDest = GetAgentHandle();
 
-            byte[] byteStr = System.Text.Encoding.Unicode.GetBytes(strMsg + '\0');
+            byte[] byteStr = System.Text.Encoding.Default.GetBytes(strMsg + '\0');
             int len = byteStr.Length;
 
             COPYDATASTRUCT cds;
