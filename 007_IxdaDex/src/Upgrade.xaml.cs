@@ -80,7 +80,9 @@ namespace IxdaDex
                 GetPrivateProfileString("FWUPDATE", "PROGRESS", "0", temp,
                                         512, UPGRADE_INI_PATH);
                 string str = temp.ToString();
-                iPercent = int.Parse(str);
+                int iParsed;
+                if (int.TryParse(str, out iParsed))
+                    iPercent = iParsed;
 
                 if (iPercent < 100) // Updating...
                 {
@@ -128,8 +130,8 @@ namespace IxdaDex
             Thread t = new Thread(UpdateFwProgressThread);
             if (m_bCheckUpdate)
             {
-                m_updateToolProc = System.Diagnostics.Process.Start(PROGRESS_PATH, string.Format("-info -progress_log setLayout.ini -silent"));
                 WritePrivateProfileString("FWUPDATE", "PROGRESS", "0", UPGRADE_INI_PATH); 
+                m_updateToolProc = System.Diagnostics.Process.Start(PROGRESS_PATH, string.Format("-info -progress_log setLayout.ini -silent"));
                 t.Start();
                 m_updateToolProc.WaitForExit();
             }
