@@ -103,21 +103,25 @@ namespace IxdaDex
 
             linearBrush_Ripple[0].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(255, 0, 0), 0.0));
             rect = cbColorPattern00_Ripple.Template.FindName("Rect", cbColorPattern00_Ripple) as System.Windows.Shapes.Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[0];
 
             linearBrush_Ripple[1].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(255, 0, 0), 0.0));
             linearBrush_Ripple[1].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(3, 94, 22), 1));
             rect = cbColorPattern01_Ripple.Template.FindName("Rect", cbColorPattern01_Ripple) as System.Windows.Shapes.Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[1];
 
             linearBrush_Ripple[2].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(13, 0, 175), 0.0));
             linearBrush_Ripple[2].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(255, 4, 0), 0.28));
             linearBrush_Ripple[2].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(255, 248, 0), 1));
             rect = cbColorPattern02_Ripple.Template.FindName("Rect", cbColorPattern02_Ripple) as System.Windows.Shapes.Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[2];
 
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(249, 230, 0), 0.0));
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(112, 25, 107), 0.26));
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(251, 124, 1), 0.48));
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(0, 40, 116), 1));
             rect = cbColorPattern03_Ripple.Template.FindName("Rect", cbColorPattern03_Ripple) as System.Windows.Shapes.Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[3];
 
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(255, 0, 16), 0.0));
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(232, 0, 255), 0.17));
@@ -127,6 +131,7 @@ namespace IxdaDex
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(233, 255, 0), 0.85));
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(255, 20, 0), 1));
             rect = cbColorPattern04_Ripple.Template.FindName("Rect", cbColorPattern04_Ripple) as System.Windows.Shapes.Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[4];
         }
 
         private void _IsVisibleChanged(object sender,
