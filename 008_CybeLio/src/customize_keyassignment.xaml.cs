@@ -270,10 +270,8 @@ namespace CybeLio
                     dialog.RestoreDirectory = true;
                     dialog.InitialDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                     dialog.Filter = "All files (*.*)|*.*";
-                    dialog.ShowDialog();
-
-                    KeyAssignment.getInstance().strLaunchProgram[m_iCol, m_iRow] = dialog.FileName;
-                    tbProgramPath.Text = dialog.FileName;
+                    if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        tbProgramPath.Text = dialog.FileName;
                 }
             }
             catch (Exception ex)
@@ -476,22 +474,22 @@ namespace CybeLio
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     targetImage  = cbKeyMode.FindName("Item5") as Image;
-                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/switch_o.png"));
+                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/launch_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     targetImage  = cbKeyMode.FindName("Item6") as Image;
-                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/launch_o.png"));
+                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/media_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     targetImage  = cbKeyMode.FindName("Item7") as Image;
-                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/media_o.png"));
+                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/shortcut_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     targetImage  = cbKeyMode.FindName("Item8") as Image;
-                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/shortcut_o.png"));
+                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/disable_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
@@ -541,22 +539,22 @@ namespace CybeLio
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     targetImage  = cbKeyMode.FindName("Item5") as Image;
-                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/switch_n.png"));
+                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/launch_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     targetImage  = cbKeyMode.FindName("Item6") as Image;
-                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/launch_n.png"));
+                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/media_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     targetImage  = cbKeyMode.FindName("Item7") as Image;
-                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/media_n.png"));
+                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/shortcut_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     targetImage  = cbKeyMode.FindName("Item8") as Image;
-                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/shortcut_n.png"));
+                    targetBitmap = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR FLARE/Resource_BribetorKB/ComboBox/disable_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
