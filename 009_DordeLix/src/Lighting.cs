@@ -120,12 +120,12 @@ namespace DordeLix
                     m_setting.RainDrop_Stars_Single[0] = 244;
                     m_setting.RainDrop_Stars_Single[1] = 0;
                     m_setting.RainDrop_Stars_Single[2] = 192;
-                    m_setting.RainDrop_Stars_Double01[0] = 227;
+                    m_setting.RainDrop_Stars_Double01[0] = 255;
                     m_setting.RainDrop_Stars_Double01[1] = 0;
-                    m_setting.RainDrop_Stars_Double01[2] = 170;
-                    m_setting.RainDrop_Stars_Double02[0] = 227;
-                    m_setting.RainDrop_Stars_Double02[1] = 170;
-                    m_setting.RainDrop_Stars_Double02[2] = 0;
+                    m_setting.RainDrop_Stars_Double01[2] = 0;
+                    m_setting.RainDrop_Stars_Double02[0] = 255;
+                    m_setting.RainDrop_Stars_Double02[1] = 0;
+                    m_setting.RainDrop_Stars_Double02[2] = 255;
                     RbtnSingleColor_StarsRainDrop_Sky.Background = new SolidColorBrush(
                         Color.FromRgb(255, 0, 0));
                     RbtnSingleColor_StarsRainDrop_Stars.Background = new SolidColorBrush(
