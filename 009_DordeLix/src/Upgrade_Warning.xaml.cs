@@ -34,22 +34,22 @@ namespace DordeLix
                 return;
             RegistryKey Key;
             Key = Registry.CurrentUser;
-            Key = Key.OpenSubKey("Software", true);
-            Key = Key.CreateSubKey("BRIVERIA");
-            Key = Registry.CurrentUser;
-            Key = Key.OpenSubKey("Software", true);
-            Key = Key.OpenSubKey("BRIVERIA", true);
-            Key = Key.CreateSubKey("CysaTo");
+            Key = Swap(Key, Key.OpenSubKey("Software", true));
+            Key = Swap(Key, Key.CreateSubKey("BRIVERIA"));
+            Key = Swap(Key, Registry.CurrentUser);
+            Key = Swap(Key, Key.OpenSubKey("Software", true));
+            Key = Swap(Key, Key.OpenSubKey("BRIVERIA", true));
+            Key = Swap(Key, Key.CreateSubKey("CysaTo"));
 
-            Key = Registry.CurrentUser;
-            Key = Key.OpenSubKey("Software", true);
-            Key = Key.OpenSubKey("BRIVERIA", true);
-            Key = Key.OpenSubKey("CysaTo", true);
+            Key = Swap(Key, Registry.CurrentUser);
+            Key = Swap(Key, Key.OpenSubKey("Software", true));
+            Key = Swap(Key, Key.OpenSubKey("BRIVERIA", true));
+            Key = Swap(Key, Key.OpenSubKey("CysaTo", true));
 
-            Key = Registry.CurrentUser;
-            Key = Key.OpenSubKey("Software", true);
-            Key = Key.OpenSubKey("BRIVERIA", true);
-            Key = Key.OpenSubKey("CysaTo", true);
+            Key = Swap(Key, Registry.CurrentUser);
+            Key = Swap(Key, Key.OpenSubKey("Software", true));
+            Key = Swap(Key, Key.OpenSubKey("BRIVERIA", true));
+            Key = Swap(Key, Key.OpenSubKey("CysaTo", true));
             if (ckSkip.IsChecked == true)
             {
 
@@ -59,7 +59,14 @@ namespace DordeLix
             {
                 Key.SetValue("CheckFirmware", "TRUE");
             }
+            Key.Close();
 
+        }
+        private static RegistryKey Swap(RegistryKey oldKey, RegistryKey newKey)
+        {
+            if (oldKey != null && oldKey != Registry.CurrentUser)
+                oldKey.Close();
+            return newKey;
         }
         void OnClick(object sender, EventArgs e)
         {
