@@ -49,6 +49,7 @@ namespace CybeLioAgent
     static int iFuncId = 0;
     static FanSpeedControl m_instance = null;
     static bool m_bStart = false;
+    static readonly object m_lock = new object();
 
     public FanSpeedControl()
     {
@@ -105,15 +106,13 @@ namespace CybeLioAgent
     }
     public void AccelerateFan()
     {
-      iFuncId = ACCELERATE;
-      m_thread = new System.Threading.Thread(ThreadProc);
+      m_thread = new System.Threading.Thread(() => { lock (m_lock) { iFuncId = ACCELERATE; ThreadProc(); } });
       m_thread.Start();
 
     }
     public void DecelerateFan()
     {
-      iFuncId = DECELERATE;
-      m_thread = new System.Threading.Thread(ThreadProc);
+      m_thread = new System.Threading.Thread(() => { lock (m_lock) { iFuncId = DECELERATE; ThreadProc(); } });
       m_thread.Start();
 
     }
