@@ -471,13 +471,16 @@ namespace Fusion300
             }
             else if (cbEffect.SelectedIndex == _lv_Effect_Index_Static)
             {
-                SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
+                if (m_effectInfo != null)
+                {
+                    SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
 
-                this.ucColorR_Static.bDoNotTriggerTextChange = true;
-                this.ucColorR_Static.setValue(m_effectInfo.iColorR);
-                this.ucColorG_Static.setValue(m_effectInfo.iColorG);
-                this.ucColorB_Static.setValue(m_effectInfo.iColorB);
-                this.ucColorR_Static.bDoNotTriggerTextChange = false;
+                    this.ucColorR_Static.bDoNotTriggerTextChange = true;
+                    this.ucColorR_Static.setValue(m_effectInfo.iColorR);
+                    this.ucColorG_Static.setValue(m_effectInfo.iColorG);
+                    this.ucColorB_Static.setValue(m_effectInfo.iColorB);
+                    this.ucColorR_Static.bDoNotTriggerTextChange = false;
+                }
 
                 this.ucColorPicker_Static.IsEnabled = false;
                 this.ucColorPicker_Static.CircleRGB.Opacity = .3;
@@ -485,13 +488,16 @@ namespace Fusion300
             }
             else if (cbEffect.SelectedIndex == _lv_Effect_Index_Breathing)
             {
-                SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
+                if (m_effectInfo != null)
+                {
+                    SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
 
-                this.ucColorR_Breathing.bDoNotTriggerTextChange = true;
-                this.ucColorR_Breathing.setValue(m_effectInfo.iColorR);
-                this.ucColorG_Breathing.setValue(m_effectInfo.iColorG);
-                this.ucColorB_Breathing.setValue(m_effectInfo.iColorB);
-                this.ucColorR_Breathing.bDoNotTriggerTextChange = false;
+                    this.ucColorR_Breathing.bDoNotTriggerTextChange = true;
+                    this.ucColorR_Breathing.setValue(m_effectInfo.iColorR);
+                    this.ucColorG_Breathing.setValue(m_effectInfo.iColorG);
+                    this.ucColorB_Breathing.setValue(m_effectInfo.iColorB);
+                    this.ucColorR_Breathing.bDoNotTriggerTextChange = false;
+                }
 
                 this.ucColorPicker_Breathing.IsEnabled = false;
                 this.ucColorPicker_Breathing.CircleRGB.Opacity = .3;
@@ -604,6 +610,7 @@ namespace Fusion300
             catch (Exception ex)
             {
                 OutputDebugString("[Fusion300][Lighting][SetEffect] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
 
@@ -868,12 +875,14 @@ namespace Fusion300
                 }
                 else
                 {
+                    this.slider_S_Static.IsEnabled = true;
                     if (ucColorR_Static.getValue() == ucColorG_Static.getValue() && ucColorG_Static.getValue() == ucColorB_Static.getValue())
                     {
                         this.ucColorPicker_Static.CircleRGB.Visibility = Visibility.Hidden;
                     }
                     else
                     {
+                        this.ucColorPicker_Static.IsEnabled = true;
                         this.ucColorPicker_Static.CircleRGB.Visibility = Visibility.Visible;
                     }
                 }
@@ -1024,12 +1033,14 @@ namespace Fusion300
                 }
                 else
                 {
+                    slider_S_Breathing.IsEnabled = true;
                     if (ucColorR_Breathing.getValue() == ucColorG_Breathing.getValue() && ucColorG_Breathing.getValue() == ucColorB_Breathing.getValue())
                     {
                         this.ucColorPicker_Breathing.CircleRGB.Visibility = Visibility.Hidden;
                     }
                     else
                     {
+                        this.ucColorPicker_Breathing.IsEnabled = true;
                         this.ucColorPicker_Breathing.CircleRGB.Visibility = Visibility.Visible;
                     }
                 }
