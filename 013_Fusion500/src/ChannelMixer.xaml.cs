@@ -100,7 +100,8 @@ namespace Fusion500
                 LbSliderValue.Visibility = Visibility.Visible;
 
                 // Front Left
-                SSDeviceControl.getInstance().PlaybackChannelMixer[0].VolumeLevelScalar = (float)SbFL.Value / 100f;
+                if (SSDeviceControl.getInstance().PlaybackChannelMixer != null)
+                    SSDeviceControl.getInstance().PlaybackChannelMixer[0].VolumeLevelScalar = (float)SbFL.Value / 100f;
             }
         }
 
@@ -136,7 +137,8 @@ namespace Fusion500
                 LbSliderValue.Visibility = Visibility.Visible;
 
                 // Front Right
-                SSDeviceControl.getInstance().PlaybackChannelMixer[1].VolumeLevelScalar = (float)SbFR.Value / 100f;
+                if (SSDeviceControl.getInstance().PlaybackChannelMixer != null)
+                    SSDeviceControl.getInstance().PlaybackChannelMixer[1].VolumeLevelScalar = (float)SbFR.Value / 100f;
             }
         }
 
