@@ -686,6 +686,7 @@ namespace Fusion500
             catch (Exception ex)
             {
                 OutputDebugString("[Fusion500][Lighting][SetEffect] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
         private void SetHSLParamsFromRGB(int nR, int nG, int nB)
