@@ -85,6 +85,8 @@ namespace Fusion500
         // BPS & SR which is now working on with the HS dongle
         static int _BitsPerSampleIdx = -1;
         static int _SampleRateIdx = -1;
+        // Whether the last playback format write did not complete
+        static bool _playbackFormatFailed = false;
 
         // Device Enumerator - Share a single instance
         static MMDeviceEnumerator _deviceEnumerator = null;
@@ -128,7 +130,14 @@ namespace Fusion500
         {
             get
             {
-                MMDevice play = _deviceEnumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Console);
+                MMDevice play = null;
+                try
+                {
+                    play = _deviceEnumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Console);
+                }
+                catch (Exception e)
+                {
+                }
                 if (play != null)
                 {
                     byte[] data = (byte[])play.Properties[PropertyKeys.PKEY_AudioEngine_DeviceFormat].Value;
@@ -204,6 +213,7 @@ namespace Fusion500
 						SetPlaybackInternalFormat(PKEY_InternalAudioFormat1, SSDeviceControl._SampleRate[_SampleRateIdx], 0, 2);
 						SetPlaybackInternalFormat(PKEY_InternalAudioFormat4, SSDeviceControl._SampleRate[_SampleRateIdx], 0, 2);
 						SetPlaybackInternalFormat(PKEY_InternalAudioFormat2, SSDeviceControl._SampleRate[_SampleRateIdx], 0, 2); // PKEY_InternalAudioFormat2
+						if (_playbackFormatFailed) _BitsPerSampleIdx = BitsPerSampleIdx;
 					}
                 }
             }
@@ -265,6 +275,7 @@ namespace Fusion500
 						SetPlaybackInternalFormat(PKEY_InternalAudioFormat1, SSDeviceControl._SampleRate[_SampleRateIdx], 0, 2);
 						SetPlaybackInternalFormat(PKEY_InternalAudioFormat4, SSDeviceControl._SampleRate[_SampleRateIdx], 0, 2);
 						SetPlaybackInternalFormat(PKEY_InternalAudioFormat2, SSDeviceControl._SampleRate[_SampleRateIdx], 0, 2); // PKEY_InternalAudioFormat2
+						if (_playbackFormatFailed) _SampleRateIdx = SampleRateIdx;
 					}
                 }
             }
@@ -524,7 +535,7 @@ namespace Fusion500
             
             foreach (MMDevice md in _deviceEnumerator.EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active | DeviceState.Disabled | DeviceState.Unplugged))
             {
-                if (md.Properties[PKEY_Device_ControllerDeviceId].Value.ToString().ToUpper().Contains(_HwId))
+                if (md.Properties.Contains(PKEY_Device_ControllerDeviceId) && Convert.ToString(md.Properties[PKEY_Device_ControllerDeviceId].Value).ToUpper().Contains(_HwId))
                 {
                     _playbackDevice = md;
                     break;
@@ -551,7 +562,7 @@ namespace Fusion500
 
             foreach (MMDevice md in _deviceEnumerator.EnumerateAudioEndPoints(DataFlow.Capture, DeviceState.Active | DeviceState.Disabled | DeviceState.Unplugged))
             {
-                if (md.Properties[PKEY_Device_ControllerDeviceId].Value.ToString().ToUpper().Contains(_HwId))
+                if (md.Properties.Contains(PKEY_Device_ControllerDeviceId) && Convert.ToString(md.Properties[PKEY_Device_ControllerDeviceId].Value).ToUpper().Contains(_HwId))
                 {
                     _recordDevice = md;
                     break;
@@ -674,6 +685,10 @@ namespace Fusion500
                             catch (Exception e)
                             {
                             }
+                            finally
+                            {
+                                Marshal.FreeHGlobal(pWfe);
+                            }
                         }
                     }
                 }
@@ -685,6 +700,7 @@ namespace Fusion500
 
         private void SetPlaybackFormat(int sr, int bps, int ch)
         {
+            _playbackFormatFailed = true;
             if (_playbackDevice != null)
             {
                 try
@@ -718,9 +734,14 @@ namespace Fusion500
                             val.blobVal.Data = pWave;
                             _playbackDevice.Properties.SetValue(PropertyKeys.PKEY_AudioEngine_DeviceFormat, val);
                             _playbackDevice.Properties.Commit();
+                            _playbackFormatFailed = false;
                         }
                         catch (Exception e)
                         {
+                        }
+                        finally
+                        {
+                            Marshal.FreeHGlobal(pWave);
                         }
                     }
                 }
