@@ -73,7 +73,7 @@ namespace Fusion500
                 if (TbProfileName.Text.Length > 0)
                 {
                     // Remove illegal characters
-                    TbProfileName.Text = TbProfileName.Text.Remove(TbProfileName.Text.Length - 1);
+                    TbProfileName.Text = Regex.Replace(TbProfileName.Text, @"[^\w\- ]", "");
                     TbProfileName.CaretIndex = TbProfileName.Text.Length;
                 }
             }
