@@ -5,6 +5,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace Fusion500
 {
@@ -74,6 +75,8 @@ namespace Fusion500
             catch (Exception ex)
             {
                 Trace.WriteLine("[Fusion500][AudioProfileHelper] Exception: " + ex.Message.ToString());
+                xmlDocument.RemoveAll();
+                xmlNodeList = null;
             }
         }
 
@@ -136,9 +139,10 @@ namespace Fusion500
                 settings.Schemas.Add("", PROFILE_XML_PATH + "schemas\\profile.xsd");
                 settings.ValidationType = ValidationType.Schema;
 
-                XmlReader reader = System.Xml.XmlReader.Create(profileName, settings);
-
-                xmlImportDocument.Load(reader);
+                using (XmlReader reader = System.Xml.XmlReader.Create(profileName, settings))
+                {
+                    xmlImportDocument.Load(reader);
+                }
 
                 return true;
             }
@@ -187,7 +191,7 @@ namespace Fusion500
 
         public void SetReverbGain(float gain)
         {
-            SetValue("kNhSet_ReverbGain", gain.ToString());
+            SetValue("kNhSet_ReverbGain", gain.ToString(CultureInfo.InvariantCulture));
         }
 
         public bool GetEqualizerState()
@@ -217,7 +221,7 @@ namespace Fusion500
 
         public void SetEqualizerBandsIndexGain(int index, float gain)
         {
-            SetValue(EqualizerBands[index], gain.ToString());
+            SetValue(EqualizerBands[index], gain.ToString(CultureInfo.InvariantCulture));
         }
 
         public bool GetBassBoostState()
@@ -237,7 +241,7 @@ namespace Fusion500
 
         public void SetBassBoostGain(float gain)
         {
-            SetValue("kNhSet_BassBoostGain", gain.ToString());
+            SetValue("kNhSet_BassBoostGain", gain.ToString(CultureInfo.InvariantCulture));
         }
 
         public bool GetCompressorState()
@@ -257,7 +261,7 @@ namespace Fusion500
 
         public void SetCompressorGain(float gain)
         {
-            SetValue("kNhSet_CompressorLevel", gain.ToString());
+            SetValue("kNhSet_CompressorLevel", gain.ToString(CultureInfo.InvariantCulture));
         }
 
         public bool GetVoiceClarityState()
@@ -278,7 +282,7 @@ namespace Fusion500
 
         public void SetVoiceClarityGain(float gain)
         {
-            SetValue("kNhSet_ClarityVoiceGain", gain.ToString());
+            SetValue("kNhSet_ClarityVoiceGain", gain.ToString(CultureInfo.InvariantCulture));
         }
 
         public bool GetNoiseGateState()
@@ -298,7 +302,7 @@ namespace Fusion500
 
         public void SetNoiseGateGain(float gain)
         {
-            SetValue("kNhSet_NoiceGateGain", gain.ToString());
+            SetValue("kNhSet_NoiceGateGain", gain.ToString(CultureInfo.InvariantCulture));
         }
 
         public bool GetPrefectVoiceState()
@@ -318,7 +322,7 @@ namespace Fusion500
 
         public void SetPrefectVoiceGain(float gain)
         {
-            SetValue("kNhSet_NoiseReductionGain", gain.ToString());
+            SetValue("kNhSet_NoiseReductionGain", gain.ToString(CultureInfo.InvariantCulture));
         }
 
         private bool GetBooleanState(string strKey)
@@ -369,7 +373,7 @@ namespace Fusion500
                 float gain = 0f;
 
                 string strSettings = xmlNodeList[0].SelectSingleNode(strKey).Attributes["Value"].Value;
-                gain = Convert.ToSingle(strSettings);
+                gain = Convert.ToSingle(strSettings, CultureInfo.InvariantCulture);
 
                 return gain;
             }
