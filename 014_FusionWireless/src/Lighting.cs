@@ -693,6 +693,7 @@ namespace FusionWireless
             catch (Exception ex)
             {
                 Lighting.OutputDebugString("[FusionWireless][Lighting][SetEffect] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
 
