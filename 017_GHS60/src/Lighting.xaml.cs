@@ -646,45 +646,51 @@ namespace GHS60
             }
             else if (cbEffect.SelectedIndex == 1) //Static
             {
-                SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
+                if (m_effectInfo != null)
+                {
+                    SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
 
-                ucColorR_Static.bDoNotTriggerTextChange = true;
+                    ucColorR_Static.bDoNotTriggerTextChange = true;
 
-                ucColorR_Static.setValue(m_effectInfo.iColorR);
-                ucColorG_Static.setValue(m_effectInfo.iColorG);
-                ucColorB_Static.setValue(m_effectInfo.iColorB);
+                    ucColorR_Static.setValue(m_effectInfo.iColorR);
+                    ucColorG_Static.setValue(m_effectInfo.iColorG);
+                    ucColorB_Static.setValue(m_effectInfo.iColorB);
 
-                ucColorR_Static.bDoNotTriggerTextChange = false;
+                    ucColorR_Static.bDoNotTriggerTextChange = false;
+                }
 
                 CvStatic.Visibility = Visibility.Visible;
             }
             else if (cbEffect.SelectedIndex == 2) //Breathing
             {
-                SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
-
-                ucColorR_Breathing.bDoNotTriggerTextChange = true;
-
-                ucColorR_Breathing.setValue(m_effectInfo.iColorR);
-                ucColorG_Breathing.setValue(m_effectInfo.iColorG);
-                ucColorB_Breathing.setValue(m_effectInfo.iColorB);
-
-                ucColorR_Breathing.bDoNotTriggerTextChange = false;
-
-                if (m_effectInfo.iSpeed == 1 || m_effectInfo.iSpeed == 0x50)
+                if (m_effectInfo != null)
                 {
-                    RBtnSpeedMedium_Breathing.IsChecked = true;
-                }
-                else if (m_effectInfo.iSpeed >= 0xFF)
-                {
-                    RBtnSpeedFast_Breathing.IsChecked = true;
-                }
-                else if (m_effectInfo.iSpeed >= 0x80)
-                {
-                    RBtnSpeedMedium_Breathing.IsChecked = true;
-                }
-                else //0x00-0x7F
-                {
-                    RBtnSpeedSlow_Breathing.IsChecked = true;
+                    SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
+
+                    ucColorR_Breathing.bDoNotTriggerTextChange = true;
+
+                    ucColorR_Breathing.setValue(m_effectInfo.iColorR);
+                    ucColorG_Breathing.setValue(m_effectInfo.iColorG);
+                    ucColorB_Breathing.setValue(m_effectInfo.iColorB);
+
+                    ucColorR_Breathing.bDoNotTriggerTextChange = false;
+
+                    if (m_effectInfo.iSpeed == 1 || m_effectInfo.iSpeed == 0x50)
+                    {
+                        RBtnSpeedMedium_Breathing.IsChecked = true;
+                    }
+                    else if (m_effectInfo.iSpeed >= 0xFF)
+                    {
+                        RBtnSpeedFast_Breathing.IsChecked = true;
+                    }
+                    else if (m_effectInfo.iSpeed >= 0x80)
+                    {
+                        RBtnSpeedMedium_Breathing.IsChecked = true;
+                    }
+                    else //0x00-0x7F
+                    {
+                        RBtnSpeedSlow_Breathing.IsChecked = true;
+                    }
                 }
 
                 CvBreathing.Visibility = Visibility.Visible;
@@ -706,21 +712,24 @@ namespace GHS60
 
                 lblColor_ColorCycle.Opacity = 0.3;
 
-                if (m_effectInfo.iSpeed == 1 || m_effectInfo.iSpeed == 0x50)
+                if (m_effectInfo != null)
                 {
-                    RBtnSpeedMedium_ColorCycle.IsChecked = true;
-                }
-                else if (m_effectInfo.iSpeed >= 0xFF)
-                {
-                    RBtnSpeedFast_ColorCycle.IsChecked = true;
-                }
-                else if (m_effectInfo.iSpeed >= 0x80)
-                {
-                    RBtnSpeedMedium_ColorCycle.IsChecked = true;
-                }
-                else //0x00-0x7F
-                {
-                    RBtnSpeedSlow_ColorCycle.IsChecked = true;
+                    if (m_effectInfo.iSpeed == 1 || m_effectInfo.iSpeed == 0x50)
+                    {
+                        RBtnSpeedMedium_ColorCycle.IsChecked = true;
+                    }
+                    else if (m_effectInfo.iSpeed >= 0xFF)
+                    {
+                        RBtnSpeedFast_ColorCycle.IsChecked = true;
+                    }
+                    else if (m_effectInfo.iSpeed >= 0x80)
+                    {
+                        RBtnSpeedMedium_ColorCycle.IsChecked = true;
+                    }
+                    else //0x00-0x7F
+                    {
+                        RBtnSpeedSlow_ColorCycle.IsChecked = true;
+                    }
                 }
 
                 CvColorCycle.Visibility = Visibility.Visible;
@@ -746,12 +755,15 @@ namespace GHS60
             }
             else if (cbEffect.SelectedIndex == 3) //Strobing
             {
-                SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
-                ucColorR_Strobing.bDoNotTriggerTextChange = true;
-                ucColorR_Strobing.setValue(m_effectInfo.iColorR);
-                ucColorG_Strobing.setValue(m_effectInfo.iColorG);
-                ucColorB_Strobing.setValue(m_effectInfo.iColorB);
-                ucColorR_Strobing.bDoNotTriggerTextChange = false;
+                if (m_effectInfo != null)
+                {
+                    SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
+                    ucColorR_Strobing.bDoNotTriggerTextChange = true;
+                    ucColorR_Strobing.setValue(m_effectInfo.iColorR);
+                    ucColorG_Strobing.setValue(m_effectInfo.iColorG);
+                    ucColorB_Strobing.setValue(m_effectInfo.iColorB);
+                    ucColorR_Strobing.bDoNotTriggerTextChange = false;
+                }
 
                 CvStrobing.Visibility = Visibility.Visible;
             }
@@ -1029,6 +1041,7 @@ namespace GHS60
             catch (Exception ex)
             {
                 OutputDebugString("[GHS60][Lighting][SetEffect] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
 
