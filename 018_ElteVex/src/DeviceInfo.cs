@@ -110,6 +110,8 @@ namespace ElteVex
                     foreach (string str in Directory.GetDirectories(MODULE_DIR + "\\" + strType))
                     {
                         string strFilePath = str + "\\config.ini";                       
+                        try
+                        {
                         
                         Define.DeviceInfo eachDevice = new Define.DeviceInfo();
                         
@@ -191,15 +193,20 @@ namespace ElteVex
                                 {
                                     Process[] procss = Process.GetProcessesByName(System.IO.Path.GetFileNameWithoutExtension(eachDevice.BACKGROUND_PROCESS[i]));
                                      
-                                        if (procss.Length > 0)
+                                        for (int p = 0; p < procss.Length; p++)
                                         {
-                                            procss[0].Kill(); 
+                                            procss[p].Kill(); 
                                         }  
                                 }                               
                             }
                         }
 
                         deviceInfoList.Add(eachDevice);
+                        }
+                        catch (Exception ex)
+                        {
+                            OutputDebugString("[Query][" + strModeName + "] Exception: " + ex.Message.ToString());
+                        }
                     }
                 }
 
