@@ -318,7 +318,7 @@ namespace Gladius_II_Wireless
                     CkSync.IsChecked = false;
                 }
 
-                CheckSync();
+                if (!CheckSync()) CkSync.IsChecked = false;
 
                 cbEffect.SelectedIndex = -1;
                 if (m_effectInfo.iLogoEffectIndex == 0)
@@ -799,6 +799,7 @@ namespace Gladius_II_Wireless
                         nHue = Convert.ToInt32(dH);
                         TbStaticHue.Text = Convert.ToString((nHue));
                         ucColorPicker_Static.ColorWheelSlider.Value = nHue;
+                        ucColorR_Static.bDoNotTriggerTextChange = false;
                         break;
 
                     case 1: //Breathing
