@@ -343,6 +343,13 @@ namespace Gladius_II_Wireless
 
                     GradientSlider();
                     ucColorR_Reactive.bDoNotTriggerTextChange = false;
+
+                    // Comet Setting
+                    ucColorR_Comet.bDoNotTriggerTextChange = true;
+                    ucColorR_Comet.setValue(m_effectInfo.iLogoColorR);
+                    ucColorG_Comet.setValue(m_effectInfo.iLogoColorG);
+                    ucColorB_Comet.setValue(m_effectInfo.iLogoColorB);
+                    ucColorR_Comet.bDoNotTriggerTextChange = false;
                 }
                 else
                 {
@@ -701,6 +708,13 @@ namespace Gladius_II_Wireless
 
                     GradientSlider();
                     ucColorR_Reactive.bDoNotTriggerTextChange = false;
+
+                    // Comet Setting
+                    ucColorR_Comet.bDoNotTriggerTextChange = true;
+                    ucColorR_Comet.setValue(m_effectInfo.iMouseWheelColorR);
+                    ucColorG_Comet.setValue(m_effectInfo.iMouseWheelColorG);
+                    ucColorB_Comet.setValue(m_effectInfo.iMouseWheelColorB);
+                    ucColorR_Comet.bDoNotTriggerTextChange = false;
                 }
                 else
                 {
