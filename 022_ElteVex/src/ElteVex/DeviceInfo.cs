@@ -82,7 +82,6 @@ namespace ElteVex
         public List<Define.DeviceInfo> Query(string strType)
         {
             string strModelName = string.Empty;
-            AppDomain.CurrentDomain.ClearPrivatePath();
             List<Define.DeviceInfo> deviceInfo = new List<Define.DeviceInfo>();
 
             try
@@ -91,6 +90,8 @@ namespace ElteVex
                 {
                     foreach (string dir in Directory.GetDirectories(MODULE_DIR + "\\" + strType))
                     {
+                        try
+                        {
                         string strPath = (dir + @"\" + "config.ini");
                         Define.DeviceInfo info = new Define.DeviceInfo();
 
@@ -191,6 +192,11 @@ namespace ElteVex
                         }
 
                         deviceInfo.Add(info);
+                        }
+                        catch (Exception ex)
+                        {
+                            DeviceInfo.OutputDebugString("[Query][" + strModelName + "] Exception: " + ex.Message.ToString());
+                        }
                     }
                 }
             }
@@ -205,6 +211,7 @@ namespace ElteVex
         public List<Define.DeviceInfo> Query()
         {
             List<Define.DeviceInfo> deviceInfo = new List<Define.DeviceInfo>();
+            AppDomain.CurrentDomain.ClearPrivatePath();
             List<Define.DeviceInfo> MouseInfo = Query("Mouse");
             List<Define.DeviceInfo> KeyboardInfo = Query("Keyboard");
             List<Define.DeviceInfo> AccessoryInfo = Query("Accessory");
