@@ -102,7 +102,7 @@ namespace ElteVex
         /// unnamed positions and at named ones such as "Fn" [8,5] and "Mute" [12,3], so 0 does not
         /// prove a position is empty. Codes repeat: 29 sits at L-Ctrl [0,5], R-Ctrl [10,5] and
         /// Pause/Break [11,2], and 56 sits at both L-Alt and R-Alt. A code alone therefore does not
-        /// find one position. This table differs from SCAN_CODE at [6,7], [10,3], [11,0] and
+        /// find one position. This table differs from SCAN_CODE at [10,3], [11,0] and
         /// [11,2], so the two are not interchangeable.
         /// </summary>
         public static int[,] QUASATIA_KEY_CODE = 
@@ -786,7 +786,7 @@ namespace ElteVex
             {61,  6, 20, 34, 48, 57, 86, 44},
             {62,  7, 21, 35, 49,  0, 91, 56},
 	        {63,  8, 22, 36, 50,  0, 87, 88},
-            {64,  9, 23, 37, 51,  0,  0, 57},
+            {64,  9, 23, 37, 51,  0,  0, 14},
             {65, 10, 24, 38, 52, 56, 43, 28},
             {66, 11, 25, 39, 53,  0, 82, 83},
             {67, 12, 26, 40,  0, 93, 71, 79},
