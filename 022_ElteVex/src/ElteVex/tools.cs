@@ -116,9 +116,17 @@ namespace ElteVex
         
         public bool unzip(string strZipPath, string strTargetDir)
         {
-            AsUnZipDelegate Unzip = (AsUnZipDelegate)Marshal.GetDelegateForFunctionPointer(
-            GetProcAddress(LoadLibrary("AsZip.dll"), "AsUnZip"), typeof(AsUnZipDelegate));
-            return Unzip(strZipPath, strTargetDir);
+            IntPtr hZip = LoadLibrary("AsZip.dll");
+            try
+            {
+                AsUnZipDelegate Unzip = (AsUnZipDelegate)Marshal.GetDelegateForFunctionPointer(
+                GetProcAddress(hZip, "AsUnZip"), typeof(AsUnZipDelegate));
+                return Unzip(strZipPath, strTargetDir);
+            }
+            finally
+            {
+                FreeLibrary(hZip);
+            }
         }
 
         public double GetWinOsVersion()
