@@ -335,6 +335,41 @@ namespace MousePad_DALLATEC
                     return;
                 }
                 #endregion
+                #region -------- GlowingYoyo ---------
+                if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 6)
+                {
+                    double Hue = Convert.ToDouble(this.TbHue_GlowingYoyo.Text);
+                    //HSL 2 RGB
+                    SetRGBParamsFromHSL(Hue, this.slider_Saturation_GlowingYoyo.Value, this.slider_Brightness_GlowingYoyo.Value);
+                    int HueInt = Convert.ToInt32(Hue);
+                    this.TbHue_GlowingYoyo.Text = Convert.ToString(HueInt);
+                    GradientSlider();
+                    if ((this.ucColorR_GlowingYoyo.getValue() == 255 && this.ucColorG_GlowingYoyo.getValue() == 255 && this.ucColorB_GlowingYoyo.getValue() == 255) ||
+                        (this.ucColorR_GlowingYoyo.getValue() == 0 && this.ucColorG_GlowingYoyo.getValue() == 0 && this.ucColorB_GlowingYoyo.getValue() == 0))
+                    {
+                        this.slider_Saturation_GlowingYoyo.IsEnabled = false;
+                        this.ucColorPicker_GlowingYoyo.IsEnabled = false;
+                        this.ucColorPicker_GlowingYoyo.Opacity = 0.3;
+                        return;
+                    }
+                    else
+                    {
+                        this.slider_Saturation_GlowingYoyo.IsEnabled = true;
+                        if (this.ucColorR_GlowingYoyo.getValue() == this.ucColorG_GlowingYoyo.getValue() && this.ucColorG_GlowingYoyo.getValue() == this.ucColorB_GlowingYoyo.getValue())
+                        {
+                            this.ucColorPicker_GlowingYoyo.IsEnabled = false;
+                            this.ucColorPicker_GlowingYoyo.Opacity = 0.3;
+                        }
+                        else
+                        {
+                            this.ucColorPicker_GlowingYoyo.IsEnabled = true;
+                            this.ucColorPicker_GlowingYoyo.Opacity = 1;
+                        }
+                    }
+                    ReflashUI();
+                    return;
+                }
+                #endregion
                 #region --------- Cross ---------
                 if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 7)
                 {
