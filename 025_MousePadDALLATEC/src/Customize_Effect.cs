@@ -99,9 +99,9 @@ namespace MousePad_DALLATEC
         {
             IniHelper.getInstance().setCEProfileIndex(MainPage.m_iProfileIndex);
             this.m_bLoadProfile = true;
-            for (int i = 0; i < this.lvEffect.Items.Count; i++)
+            for (int i = this.lvEffect.Items.Count - 1; i >= 0; i--)
             {
-                this.lvEffect.Items.Remove(i);
+                this.lvEffect.Items.RemoveAt(i);
             }
             int num2 = Convert.ToInt32(IniHelper.getInstance().getCEProfile("Customize Effect", "TotalEffectCount"));
             if (num2 > 0)
@@ -432,9 +432,6 @@ namespace MousePad_DALLATEC
         private void OnClick_Dots(object sender, RoutedEventArgs e)
         {
             this.m_bDotSetEffect = false;
-            double num = this.lvEffect.SelectedIndex * 30;
-            Canvas.SetLeft(this.lvAddEffect, 220.0);
-            Canvas.SetTop(this.lvAddEffect, 381.5 + num);
             this.lvAddEffect.Visibility = Visibility.Visible;
             for (int i = 0; i < this.lvEffect.Items.Count; i++)
             {
@@ -446,6 +443,9 @@ namespace MousePad_DALLATEC
                     break;
                 }
             }
+            double num = this.lvEffect.SelectedIndex * 30;
+            Canvas.SetLeft(this.lvAddEffect, 220.0);
+            Canvas.SetTop(this.lvAddEffect, 381.5 + num);
         }
 
         private void OnCheck(object sender, RoutedEventArgs e)
