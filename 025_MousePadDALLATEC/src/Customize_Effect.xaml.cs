@@ -287,8 +287,8 @@ namespace MousePad_DALLATEC
                 {
                     this.m_bAreaChecked[this.lvEffect.SelectedIndex, i] = true;
                     this.m_iEffectId[i] = this.lvEffect.SelectedIndex;
-                    this.m_byteSelectEffectArray[i] = Convert.ToByte(this.m_iEffectId[this.lvEffect.SelectedIndex]);
-                    this.m_iAreaSelectedArray[i] = this.m_iEffectId[this.lvEffect.SelectedIndex];
+                    this.m_byteSelectEffectArray[i] = Convert.ToByte(this.m_iEffectId[i]);
+                    this.m_iAreaSelectedArray[i] = this.m_iEffectId[i];
                 }
                 else if (this.ckArea[i].IsChecked == false)
                 {
