@@ -379,7 +379,7 @@ namespace MousePad_DALLATEC
 
             for (int ii = 0; ii < 7; ii++)
             {
-                if (PatternWaveCanvas.Children.Count == 1)
+                if (PatternWaveCanvas.Children.Count == 1 && ii == 0)
                 {
                     solid = rbbtnColorBar[0].Background;       //case 1
                     if (solid is SolidColorBrush Item0)    //background : solid 상태
