@@ -493,14 +493,14 @@ namespace MousePad_DALLATEC
             //將所選取的color用矩形加入 新做 
             if (iSelected == 1)
             {
-                rectX = (Canvas.GetLeft(rbbtnColorBar[0]) + 16 + 8 ) / 140;
+                rectX = (Canvas.GetLeft(rbbtnColorBar[0]) + 16) / 140;
                 linearBrush[iSelectedCombobox].GradientStops.Add(new System.Windows.Media.GradientStop(System.Windows.Media.Color.FromRgb(bColorR, bColorG, bColorB), rectX));
                 rect = sliderColorBar_Wave.Template.FindName("RectSlider", sliderColorBar_Wave) as Rectangle;
                 rect.Fill = linearBrush[iSelectedCombobox];
             }
             else if (iSelected == 2)
             {
-                rectX = (Canvas.GetLeft(rbbtnColorBar[1]) + 16 + 8 )/ 140;
+                rectX = (Canvas.GetLeft(rbbtnColorBar[1]) + 16) / 140;
                 linearBrush[iSelectedCombobox].GradientStops.Add(new System.Windows.Media.GradientStop(System.Windows.Media.Color.FromRgb(bColorR, bColorG, bColorB), rectX));
                 rect = sliderColorBar_Wave.Template.FindName("RectSlider", sliderColorBar_Wave) as Rectangle;
                 rect.Fill = linearBrush[iSelectedCombobox];
