@@ -3093,7 +3093,7 @@ namespace MousePad_DALLATEC {
             this.RBtnCounterclockwise_Wave = ((System.Windows.Controls.RadioButton)(target));
             
             #line 741 "..\..\..\Lighting.xaml"
-            this.RBtnCounterclockwise_Wave.Checked += new System.Windows.RoutedEventHandler(this.Duration_Checked);
+            this.RBtnCounterclockwise_Wave.Checked += new System.Windows.RoutedEventHandler(this.Direction_Checked);
             
             #line default
             #line hidden
@@ -3102,7 +3102,7 @@ namespace MousePad_DALLATEC {
             this.RBtnClockwise_Wave = ((System.Windows.Controls.RadioButton)(target));
             
             #line 748 "..\..\..\Lighting.xaml"
-            this.RBtnClockwise_Wave.Checked += new System.Windows.RoutedEventHandler(this.Duration_Checked);
+            this.RBtnClockwise_Wave.Checked += new System.Windows.RoutedEventHandler(this.Direction_Checked);
             
             #line default
             #line hidden
