@@ -373,6 +373,45 @@ namespace MousePad_DALLATEC
                     }
                     ReflashUI();
                 }
+                else if (cbEffect.SelectedIndex == 6)
+                {
+                    //HSL to RGB
+                    double current_hue = Convert.ToDouble(TbHue_GlowingYoyo.Text);
+                    double hue = current_hue;
+                    double saturation = slider_Saturation_GlowingYoyo.Value;
+                    double brightness = slider_Brightness_GlowingYoyo.Value;
+                    SetRGBParamsFromHSL(hue, saturation, brightness);
+
+                    int changed_hue = Convert.ToInt32(hue);
+                    TbHue_GlowingYoyo.Text = Convert.ToString(changed_hue);
+
+
+                    GradientSlider();
+
+                    //白、黑 不能設定 Saturation
+                    if ((ucColorR_GlowingYoyo.getValue() == 255 && ucColorG_GlowingYoyo.getValue() == 255 && ucColorB_GlowingYoyo.getValue() == 255) || (ucColorR_GlowingYoyo.getValue() == 0 && ucColorG_GlowingYoyo.getValue() == 0 && ucColorB_GlowingYoyo.getValue() == 0))
+                    {
+                        slider_Saturation_GlowingYoyo.IsEnabled = false;
+                        ucColorPicker_GlowingYoyo.IsEnabled = false;
+                        ucColorPicker_GlowingYoyo.Opacity = 0.3;
+                        return;
+                    }
+                    else
+                    {
+                        slider_Saturation_GlowingYoyo.IsEnabled = true;
+                        if (ucColorR_GlowingYoyo.getValue() == ucColorG_GlowingYoyo.getValue() && ucColorG_GlowingYoyo.getValue() == ucColorB_GlowingYoyo.getValue())
+                        {
+                            ucColorPicker_GlowingYoyo.IsEnabled = false;
+                            ucColorPicker_GlowingYoyo.Opacity = 0.3;
+                        }
+                        else
+                        {
+                            ucColorPicker_GlowingYoyo.IsEnabled = true;
+                            ucColorPicker_GlowingYoyo.Opacity = 1;
+                        }
+                    }
+                    ReflashUI();
+                }
                 else if (cbEffect.SelectedIndex == 7)
                 {
                     //HSL to RGB
