@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Diagnostics;
 using System.Threading;
+using System.Runtime.InteropServices;
 
 namespace MousePad_DALLATEC
 {
@@ -63,9 +64,18 @@ namespace MousePad_DALLATEC
             m_tUpdateFwProgress.Elapsed += new ElapsedEventHandler(UpdateFwProgressTimer);
             m_tUpdateFwProgress.Start();
 
-            Process p = Process.Start(m_strFileDir + "\\Upgrade\\FWUpdateTool.exe", "-Local");
-            p.WaitForExit();
-            m_iReturnCode = p.ExitCode;
+            try
+            {
+                using (Process p = Process.Start(m_strFileDir + "\\Upgrade\\FWUpdateTool.exe", "-Local"))
+                {
+                    p.WaitForExit();
+                    m_iReturnCode = p.ExitCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_iReturnCode = Marshal.GetHRForException(ex);
+            }
         }
 
         private void UpdateFwProgressTimer(object sender, ElapsedEventArgs e)
