@@ -31,23 +31,23 @@ namespace MousePad_DALLATEC
             RegistryKey regkey;
 
             regkey = Registry.CurrentUser;
-            regkey = regkey.OpenSubKey("Software", true);
-            regkey = regkey.CreateSubKey("BRIVERIA");
+            regkey = Swap(regkey, regkey.OpenSubKey("Software", true));
+            regkey = Swap(regkey, regkey.CreateSubKey("BRIVERIA"));
 
-            regkey = Registry.CurrentUser;
-            regkey = regkey.OpenSubKey("Software", true);
-            regkey = regkey.OpenSubKey("BRIVERIA", true);
-            regkey = regkey.CreateSubKey("CysaTo");
+            regkey = Swap(regkey, Registry.CurrentUser);
+            regkey = Swap(regkey, regkey.OpenSubKey("Software", true));
+            regkey = Swap(regkey, regkey.OpenSubKey("BRIVERIA", true));
+            regkey = Swap(regkey, regkey.CreateSubKey("CysaTo"));
 
-            regkey = Registry.CurrentUser;
-            regkey = regkey.OpenSubKey("Software", true);
-            regkey = regkey.OpenSubKey("BRIVERIA", true);
-            regkey = regkey.OpenSubKey("CysaTo", true);
+            regkey = Swap(regkey, Registry.CurrentUser);
+            regkey = Swap(regkey, regkey.OpenSubKey("Software", true));
+            regkey = Swap(regkey, regkey.OpenSubKey("BRIVERIA", true));
+            regkey = Swap(regkey, regkey.OpenSubKey("CysaTo", true));
 
-            regkey = Registry.CurrentUser;
-            regkey = regkey.OpenSubKey("Software", true);
-            regkey = regkey.OpenSubKey("BRIVERIA", true);
-            regkey = regkey.OpenSubKey("CysaTo", true);
+            regkey = Swap(regkey, Registry.CurrentUser);
+            regkey = Swap(regkey, regkey.OpenSubKey("Software", true));
+            regkey = Swap(regkey, regkey.OpenSubKey("BRIVERIA", true));
+            regkey = Swap(regkey, regkey.OpenSubKey("CysaTo", true));
 
             if (ckSkip.IsChecked == true)
             {
@@ -57,6 +57,14 @@ namespace MousePad_DALLATEC
             {
                 regkey.SetValue("CheckFirmware", "TRUE");
             }
+            regkey.Close();
+        }
+
+        private static RegistryKey Swap(RegistryKey old, RegistryKey next)
+        {
+            if (old != null && old != Registry.CurrentUser)
+                old.Close();
+            return next;
         }
 
         void OnClick(object sender, EventArgs e)
