@@ -178,6 +178,10 @@ namespace ElteVex
         private static extern bool HidD_FreePreparsedData(
             ref IntPtr PreparsedData);
 
+        [DllImport(@"HID.dll", CharSet = CharSet.Auto)]
+        private static extern bool HidD_FreePreparsedData(
+            IntPtr PreparsedData);
+
         [DllImport(@"setupapi.dll", SetLastError = true)]
         private static extern int SetupDiDestroyDeviceInfoList(
             IntPtr lpInfoSet);
@@ -239,6 +243,7 @@ namespace ElteVex
                         break;
                 }
             }
+            SetupDiDestroyDeviceInfoList(hInfoSet);
             
 
             return null;
@@ -276,7 +281,7 @@ namespace ElteVex
 
             HidD_GetPreparsedData(DeviceHandle, ref PreparsedData);
             HidP_GetCaps(PreparsedData, out Capabilities);
-            HidD_FreePreparsedData(ref PreparsedData);
+            HidD_FreePreparsedData(PreparsedData);
         }
 
         /// <summary>
@@ -323,9 +328,7 @@ namespace ElteVex
                     }
 
                     deviceAttributes.Size = (UInt16)Marshal.SizeOf(deviceAttributes);
-                    bRes = HidD_GetAttributes(hDevice, out deviceAttributes);
-
-                    if (bRes)
+                    if (HidD_GetAttributes(hDevice, out deviceAttributes))
                     {
                         GetDeviceCapabilities(hDevice, ref Capabilities);
 
@@ -402,9 +405,7 @@ namespace ElteVex
                     }
 
                     deviceAttributes.Size = (UInt16)Marshal.SizeOf(deviceAttributes);
-                    bRes = HidD_GetAttributes(hDevice, out deviceAttributes);
-
-                    if (bRes)
+                    if (HidD_GetAttributes(hDevice, out deviceAttributes))
                     {
                         if (deviceAttributes.VendorID == iVid && deviceAttributes.ProductID == iPid)
                         {
