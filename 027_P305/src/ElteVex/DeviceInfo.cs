@@ -85,6 +85,8 @@ namespace ElteVex
 				{
 					foreach (String strPath in Directory.GetDirectories(MODULE_DIR + "\\" + strType))
 					{
+						try
+						{
 						String strIniPath = strPath + "\\config.ini";
 						Define.DeviceInfo config = new Define.DeviceInfo();
 						if (File.Exists(strIniPath))
@@ -154,6 +156,11 @@ namespace ElteVex
                             }
 						}
 						configList.Add(config);
+						}
+						catch (Exception ex)
+						{
+							OutputDebugString("[Query][" + strModelName + "] Exception: " + (ex.Message).ToString());
+						}
 					}
 				}
 
