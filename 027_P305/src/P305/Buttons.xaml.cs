@@ -217,10 +217,10 @@ namespace P305
                 for (int i = 0; i < keyAssignment.Length; i++)
                 {
                     int index = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1), "Function Index"));
-                    keyAssignment[i].CbFunction.SelectedIndex = index;
 
                     if (index == 1)
                     {
+                        keyAssignment[i].CbFunction.SelectedIndex = index;
                         string sName = IniHelper.getInstance().getConfig("Button " + (i + 1), "display");
 
                         keyAssignment[i].TbKeyboardName.Text = sName;
@@ -323,9 +323,9 @@ namespace P305
                 for (int i = 0; i < keyAssignment.Length; i++)
                 {
                     int index = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i+1), "Function Index"));
-                    keyAssignment[i].CbFunction.SelectedIndex = index;
                     if(index == 2)
                     {
+                        keyAssignment[i].CbFunction.SelectedIndex = index;
                         string sName = IniHelper.getInstance().getConfig("Button " + (i+1), "Macro Name");
                         int index2 = 0;
                         bool isfind = false;
@@ -387,9 +387,9 @@ namespace P305
                 for (int i = 0; i < keyAssignment.Length; i++)
                 {
                     int index = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1), "Function Index"));
-                    keyAssignment[i].CbFunction.SelectedIndex = index;
                     if (index == 3)
                     {
+                        keyAssignment[i].CbFunction.SelectedIndex = index;
                         int sIndex = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1), "Windows shortcut Index"));
                         keyAssignment[i].CbWindowsShortcuts.SelectedIndex = sIndex;
 
@@ -683,6 +683,7 @@ namespace P305
             catch (Exception ex)
             {
                 OutputDebugString("[P305][Buttons][SaveChanged] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
 
