@@ -889,6 +889,7 @@ namespace P305
             catch (Exception exception)
             {
                 OutputDebugString("[P305][Lighting][SetEffect] Exception: " + exception.Message);
+                throw;
             }
         }
         #endregion
