@@ -52,6 +52,7 @@ namespace P305
             catch (System.Exception ex)
             {
                 OutputDebugString("[P305][Performance_VisibleChanged] Exception: " + ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
