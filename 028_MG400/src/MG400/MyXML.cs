@@ -108,7 +108,7 @@ namespace MG400
             try
             {
                 CurrentLan = GetLanguage();
-                if (string.IsNullOrEmpty(CurrentLan)) CurrentLan = DefaultLanName;
+                if (string.IsNullOrEmpty(CurrentLan) || !File.Exists(Application.StartupPath + @"\DataFile\LanguageFile\" + CurrentLan + ".ini")) CurrentLan = DefaultLanName;
                 else DefaultLanName = CurrentLan;
                 SwichLanguageFont();
                 CurrentLanguage = File.ReadAllLines(Application.StartupPath + @"\DataFile\LanguageFile\" + CurrentLan + ".ini");
@@ -822,9 +822,9 @@ namespace MG400
                 //判断这个档名是不是prolife
                 string newConfigdefaultName = CurrentLanguage[0] + "1.xml";  //是否优化过
                 //初始化程序图标关联
-                if (newConfigdefaultName != ProfileName)
+                if (newConfigdefaultName != ProfileName + ".xml")
                 {
-                    if (CreateDataBaseXML(GT300CurrentDataBaseDir, newConfigdefaultName))  //创建数据档成功
+                    if (!CreateDataBaseXML(GT300CurrentDataBaseDir, newConfigdefaultName))  //创建数据档成功
                     {
                         AppticonCurrentDir = GT300CurrentDir + "//" + newConfigdefaultName; //目前使用档的路径
                         int ZeroLevel = AdSetting.DPILv1State == 1 ? 0x01 : 0x00;
@@ -854,7 +854,7 @@ namespace MG400
                 }
                 else//优化过，创建优化成功
                 {
-                    if (CreateDataBaseXML(GT300CurrentDataBaseDir, newConfigName))  //创建数据档成功
+                    if (!CreateDataBaseXML(GT300CurrentDataBaseDir, newConfigName))  //创建数据档成功
                     {
                         AppticonCurrentDir = GT300CurrentDir + "//" + ReadDataBase(GT300CurrentDataBaseDir); //目前使用档的路径
                     }
@@ -887,6 +887,7 @@ namespace MG400
                 }
             }
             m_xmlDoc.Save(AppticonCurrentDir);
+            isSuccess = true;
             return isSuccess;
         }
         /// <summary>
@@ -1260,7 +1261,7 @@ namespace MG400
             MyLight.SetAttribute("MyLightBreather", Ledentity.LightBreather.ToString());
             MyLight.SetAttribute("BreatherFrame", Ledentity.BreatherFrame.ToString());
             MyLight.SetAttribute("ColorCycleFrame", Ledentity.ColorCycleFrame.ToString());
-            MyLight.SetAttribute("customerFrame", Ledentity.ColorCycleFrame.ToString());
+            MyLight.SetAttribute("customerFrame", Ledentity.customerFrame.ToString());
             MyLight.SetAttribute("CustomizeColorIndex", Ledentity.CustomizeColorIndex.ToString());
             MyLight.InnerText = tempString.Trim();
             try
@@ -1343,7 +1344,7 @@ namespace MG400
 
                 string DPIData = AdSetting.DPIOne + " " + AdSetting.DPITwo + " " + AdSetting.DPIThree + " " + AdSetting.DPIFour + " " + AdSetting.DPISnapSwich;   //DPI
                 m_RootNode.SelectSingleNode("DPIData").InnerText = DPIData;
-                m_RootNode.SelectSingleNode("DPIData").Attributes["DPIState"].Value = (AdSetting.DPILv1State + AdSetting.DPILv2State + AdSetting.DPILv3State + AdSetting.DPILv4State).ToString(); //DPIDPIState
+                m_RootNode.SelectSingleNode("DPIData").Attributes["DPIState"].Value = ((AdSetting.DPILv1State == 1 ? 0x01 : 0x00) + (AdSetting.DPILv2State == 1 ? 0x02 : 0x00) + (AdSetting.DPILv3State == 1 ? 0x04 : 0x00) + (AdSetting.DPILv4State == 1 ? 0x08 : 0x00)).ToString(); //DPIDPIState
                 m_RootNode.SelectSingleNode("DPILevel").InnerText = AdSetting.CurrentDPILevel.ToString(); //目前LEVEL是第几阶
                 m_RootNode.SelectSingleNode("RPLevel").InnerText = AdSetting.ReportRate.ToString();   //目前回报速率
                 m_RootNode.SelectSingleNode("WheelLines").InnerText = AdSetting.WheelLines.ToString();         //滑动行数
@@ -1699,8 +1700,9 @@ namespace MG400
                 if (m_MacrosNode.ChildNodes.Count > 0)
                 {
                     //更新
-                    foreach (XmlNode mmn in m_MacrosNode)
+                    for (int n = m_MacrosNode.ChildNodes.Count - 1; n >= 0; n--)
                     {
+                        XmlNode mmn = m_MacrosNode.ChildNodes[n];
                         if (mmn.Attributes["MacroName"].Value.ToString() == mst.MacroName.ToString())
                         {
                             m_MacrosNode.RemoveChild(mmn);
@@ -1789,8 +1791,9 @@ namespace MG400
                 if (m_MacrosNode.ChildNodes.Count > 0)
                 {
                     //更新
-                    foreach (XmlNode mmn in m_MacrosNode)
+                    for (int n = m_MacrosNode.ChildNodes.Count - 1; n >= 0; n--)
                     {
+                        XmlNode mmn = m_MacrosNode.ChildNodes[n];
                         if (mmn.Attributes["MacroID"].Value.ToString() == mst.MacroID.ToString())
                         {
                             m_MacrosNode.RemoveChild(mmn);
@@ -2010,13 +2013,13 @@ namespace MG400
                 {
                     switch (m_LedNode.Attributes["MyLightMode"].Value.ToString())
                     {
-                        case "关闭": MyLEDentity.Mode = LEDentity.LightMode.Off;
+                        case "关闭": case "Off": MyLEDentity.Mode = LEDentity.LightMode.Off;
                             break;
-                        case "常亮": MyLEDentity.Mode = LEDentity.LightMode.Static;
+                        case "常亮": case "Static": MyLEDentity.Mode = LEDentity.LightMode.Static;
                             break;
-                        case "呼吸": MyLEDentity.Mode = LEDentity.LightMode.Breather;
+                        case "呼吸": case "Breather": MyLEDentity.Mode = LEDentity.LightMode.Breather;
                             break;
-                        case "七彩循环": MyLEDentity.Mode = LEDentity.LightMode.Customized;
+                        case "七彩循环": case "Customized": MyLEDentity.Mode = LEDentity.LightMode.Customized;
                             break;
                     }
                     MyLEDentity.ModeIndex = Convert.ToInt32(m_LedNode.Attributes["MyLightIndex"].Value);
@@ -2453,6 +2456,7 @@ namespace MG400
             string m_configName = string.Empty;
             liConfigName.Clear();
             liConfigIcon.Clear();
+            liConfigApp.Clear();
 
             XmlDocument m_xmlDoc = new XmlDocument();         //新建XML文档对象
             m_xmlDoc.Load(DataBaseFileDir);                  //加载DataBase档
