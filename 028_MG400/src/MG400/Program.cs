@@ -33,6 +33,8 @@ namespace MG400
                     case 1:
                         if (args[0] == "-s")
                             Application.Run(new ELVAVELFirmwareUp(true));
+                        else
+                            Application.Run(new ELVAVELFirmwareUp());
                         break;
                     default:
                         Application.Run(new ELVAVELFirmwareUp());

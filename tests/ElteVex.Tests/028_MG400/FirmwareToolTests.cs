@@ -59,11 +59,11 @@ namespace Tests_MG400
             Assert.Equal(17, Run(ToolDir(true, new[] { "0102ZZ" }), "-s"));
         }
 
-        // No mouse (19), no firmware file (18), an argument the tool does not know (10, no update).
+        // No mouse (19), no firmware file (18); an argument the tool does not know runs it as no argument does (1, updated).
         [Theory]
         [InlineData(false, true, "-s", 19)]
         [InlineData(true, false, "-s", 18)]
-        [InlineData(true, true, "-x", 10)]
+        [InlineData(true, true, "-x", 1)]
         public void Tool_ExitsWithItsCode(bool bMouse, bool bFirmware, string args, int iExitCode)
         {
             string dir = ToolDir(bMouse, bFirmware ? Rows : null);
