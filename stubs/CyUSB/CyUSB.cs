@@ -63,7 +63,7 @@ namespace CyUSB
         }
     }
 
-    public class USBDeviceList
+    public class USBDeviceList : IDisposable
     {
         private readonly byte m_deviceMask;
         private readonly List<USBDevice> m_devices = new List<USBDevice>();
@@ -102,6 +102,11 @@ namespace CyUSB
         public void Remove(IntPtr hDevice)
         {
             Add();
+        }
+
+        public void Dispose()
+        {
+            m_devices.Clear();
         }
     }
 

@@ -311,6 +311,8 @@ namespace MG400.子界面
                     _hidDevice = _hidDevices[Convert.ToInt32("0x0B05", 16), Convert.ToInt32("0x1911", 16)] as CyHidDevice;
                     if (_hidDevices.Count > 0 && _hidDevice == null)
                     {
+                        _cyDevices.Dispose();
+                        _hidDevices.Dispose();
                         _cyDevices = new USBDeviceList(CyConst.DEVICES_CYUSB, new App_PnP_Callback(PnPCyUSBEventHandler));
                         _hidDevices = new USBDeviceList(CyConst.DEVICES_HID, new App_PnP_Callback(PnPHIDEventHandler));
                     }
@@ -362,6 +364,7 @@ namespace MG400.子界面
                 labtitleone.Visible = false;
                 labtitletwo.Visible = true;
                 labIcon.Visible = false;
+                this.HexPro.Value = 0;
                 this.HexPro.Maximum = Count;
                 this.HexPro.Visible = true;
                 labCount.Text = "0%";
