@@ -188,9 +188,9 @@ namespace P506
                 for (int i = 0; i < this.keyAssignment.Length; i++)
                 {   //如果為自訂
                     int iKeyboardFunctionIndex = System.Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1).ToString(), "Function Index"));
-                    this.keyAssignment[i].CbFunction.SelectedIndex = iKeyboardFunctionIndex;
                     if (iKeyboardFunctionIndex == 1)
                     {
+                        this.keyAssignment[i].CbFunction.SelectedIndex = iKeyboardFunctionIndex;
                         this.keyAssignment[i].TbKeyboardName.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, IniHelper.getInstance().getConfig("Button " + (i + 1).ToString(), "Display"));                        
                         this.keyAssignment[i].reSetCombinedKey();
 
@@ -277,9 +277,9 @@ namespace P506
                 for (int i = 0; i < this.keyAssignment.Length; i++)
                 {
                     int iKeyboardFunctionIndex = System.Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1).ToString(), "Function Index"));
-                    this.keyAssignment[i].CbFunction.SelectedIndex = iKeyboardFunctionIndex;
                     if (iKeyboardFunctionIndex == 2)
                     {
+                        this.keyAssignment[i].CbFunction.SelectedIndex = iKeyboardFunctionIndex;
                         string sMacroName = IniHelper.getInstance().getConfig("Button " + (i + 1).ToString(), "Macro Name");
                         int iListIndex = 0;
                         bool bIsExist = false;
@@ -334,9 +334,9 @@ namespace P506
                 for (int i = 0; i < this.keyAssignment.Length; i++)
                 {
                     int iKeyboardFunctionIndex = System.Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1).ToString(), "Function Index"));
-                    this.keyAssignment[i].CbFunction.SelectedIndex = iKeyboardFunctionIndex;
                     if (iKeyboardFunctionIndex == 3)
                     {
+                        this.keyAssignment[i].CbFunction.SelectedIndex = iKeyboardFunctionIndex;
                         int iWindowsShortcutsSelectedIndex = System.Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1).ToString(), "Windows shortcut Index"));
                         this.keyAssignment[i].CbWindowsShortcuts.SelectedIndex = iWindowsShortcutsSelectedIndex;
                         if (i == 0)
@@ -510,6 +510,7 @@ namespace P506
                         if (keyAssignment[i].keyboard_count == 1)
                         {
                             bool bFlag = false;
+                            iMouseKeyCode = Define.KeyTable.MOUSE_KEY_CODE[9];
                             for (int x = 0; x < 16; x++)
                             {
                                 if (bFlag)
