@@ -782,6 +782,8 @@ namespace P506
         // Selected Effect > cbEffect
         private void cbEffect_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            try
+            {
             if (sender == cbEffect)
             {
                 CkSync.IsEnabled = true;
@@ -855,6 +857,11 @@ namespace P506
 
             }
             GradientSlider();
+            }
+            catch (Exception Exception)
+            {
+                OutputDebugString("[P506][Lighting][cbEffect_SelectionChanged] Exception: " + Exception.Message);
+            }
         }
 
         // Load Effect Settings For Logo Area
@@ -1481,7 +1488,7 @@ namespace P506
                         this.ucColorB_Reactive.setValue(255);
                         this.ucColorR_Reactive.bDoNotTriggerTextChange = false;
                         SetHSLParamsFromRGB(Convert.ToInt32(ucColorR_Breathing.TbColor.Text), Convert.ToInt32(ucColorG_Breathing.TbColor.Text), Convert.ToInt32(ucColorB_Breathing.TbColor.Text));
-                        this.ucColorPicker_Static.RGBtoHSL(ucColorR_Breathing.getValue(), ucColorG_Breathing.getValue(), ucColorB_Breathing.getValue());
+                        this.ucColorPicker_Breathing.RGBtoHSL(ucColorR_Breathing.getValue(), ucColorG_Breathing.getValue(), ucColorB_Breathing.getValue());
                         GradientSlider();
                         break;
                     case 2: //Blue
@@ -1508,7 +1515,7 @@ namespace P506
                         this.ucColorB_Reactive.setValue(255);
                         this.ucColorR_Reactive.bDoNotTriggerTextChange = false;
                         SetHSLParamsFromRGB(Convert.ToInt32(ucColorR_Reactive.TbColor.Text), Convert.ToInt32(ucColorG_Reactive.TbColor.Text), Convert.ToInt32(ucColorB_Reactive.TbColor.Text));
-                        this.ucColorPicker_Static.RGBtoHSL(ucColorR_Reactive.getValue(), ucColorG_Reactive.getValue(), ucColorB_Reactive.getValue());
+                        this.ucColorPicker_Reactive.RGBtoHSL(ucColorR_Reactive.getValue(), ucColorG_Reactive.getValue(), ucColorB_Reactive.getValue());
                         GradientSlider();
                         break;
                 }
@@ -1731,6 +1738,7 @@ namespace P506
                         dHH = Convert.ToInt32(dH);
                         TbStaticHue.Text = Convert.ToString(dHH);
                         ucColorPicker_Static.ColorWheelSlider.Value = dHH;
+                        ucColorR_Static.bDoNotTriggerTextChange = false;
                         break;
                     //breathing
                     case 1:
@@ -1744,6 +1752,7 @@ namespace P506
                         dHH = Convert.ToInt32(dH);
                         TbBreathingHue.Text = Convert.ToString(dHH);
                         ucColorPicker_Breathing.ColorWheelSlider.Value = dHH;
+                        ucColorR_Breathing.bDoNotTriggerTextChange = false;
                         break;
                     //color cycle
                     case 2:
@@ -1760,6 +1769,7 @@ namespace P506
                         dHH = Convert.ToInt32(dH);
                         TbReactiveHue.Text = Convert.ToString(dHH);
                         ucColorPicker_Reactive.ColorWheelSlider.Value = dHH;
+                        ucColorR_Reactive.bDoNotTriggerTextChange = false;
 
                         break;
                 }
