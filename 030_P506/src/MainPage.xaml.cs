@@ -150,24 +150,26 @@ namespace P506
             if ( !DeviceInfo.getInstance().bBootloaderMode )
             {
                 RegistryKey myregkey = Registry.CurrentUser;
-                myregkey = myregkey.OpenSubKey("Software", true);
-                myregkey = myregkey.CreateSubKey("BRIVERIA");
-                myregkey = Registry.CurrentUser;
-                myregkey = myregkey.OpenSubKey("Software", true);
-                myregkey = myregkey.OpenSubKey("BRIVERIA", true);
-                myregkey = myregkey.CreateSubKey("CysaTo");
-                myregkey = Registry.CurrentUser;
-                myregkey = myregkey.OpenSubKey("Software", true);
-                myregkey = myregkey.OpenSubKey("BRIVERIA", true);
-                myregkey = myregkey.OpenSubKey("CysaTo", true);
-                myregkey = Registry.CurrentUser;
-                myregkey = myregkey.OpenSubKey("Software", true);
-                myregkey = myregkey.OpenSubKey("BRIVERIA", true);
-                myregkey = myregkey.OpenSubKey("CysaTo", true);
+                myregkey = CloseAndReturn(myregkey, myregkey.OpenSubKey("Software", true));
+                myregkey = CloseAndReturn(myregkey, myregkey.CreateSubKey("BRIVERIA"));
+                myregkey = CloseAndReturn(myregkey, Registry.CurrentUser);
+                myregkey = CloseAndReturn(myregkey, myregkey.OpenSubKey("Software", true));
+                myregkey = CloseAndReturn(myregkey, myregkey.OpenSubKey("BRIVERIA", true));
+                myregkey = CloseAndReturn(myregkey, myregkey.CreateSubKey("CysaTo"));
+                myregkey = CloseAndReturn(myregkey, Registry.CurrentUser);
+                myregkey = CloseAndReturn(myregkey, myregkey.OpenSubKey("Software", true));
+                myregkey = CloseAndReturn(myregkey, myregkey.OpenSubKey("BRIVERIA", true));
+                myregkey = CloseAndReturn(myregkey, myregkey.OpenSubKey("CysaTo", true));
+                myregkey = CloseAndReturn(myregkey, Registry.CurrentUser);
+                myregkey = CloseAndReturn(myregkey, myregkey.OpenSubKey("Software", true));
+                myregkey = CloseAndReturn(myregkey, myregkey.OpenSubKey("BRIVERIA", true));
+                myregkey = CloseAndReturn(myregkey, myregkey.OpenSubKey("CysaTo", true));
+                object checkFirmware = myregkey.GetValue("CheckFirmware");
+                CloseAndReturn(myregkey, null);
 
-                if (myregkey.GetValue("CheckFirmware") != null)
+                if (checkFirmware != null)
                 {
-                    if (myregkey.GetValue("CheckFirmware").ToString() == "FALSE")
+                    if (checkFirmware.ToString() == "FALSE")
                     {
                         return false;
                     }
@@ -179,6 +181,12 @@ namespace P506
             }
 
             return false;
+        }
+        private static RegistryKey CloseAndReturn(RegistryKey oldKey, RegistryKey newKey)
+        {
+            if (oldKey != Registry.CurrentUser)
+                oldKey.Close();
+            return newKey;
         }
         void _IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
@@ -286,7 +294,7 @@ namespace P506
                              m_tbProfileName[i].IsReadOnly = true;
                              m_tbProfileName[i].Focusable = false;
 
-                             m_tbProfileName[index].Cursor = Cursors.Hand;
+                             m_tbProfileName[i].Cursor = Cursors.Hand;
                          }
 
                          var bgChangeProfile = new BackgroundWorker();
@@ -300,10 +308,7 @@ namespace P506
  
         private void dowork(object sender, DoWorkEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem(
-                delegate
-                {
-                    this.Dispatcher.BeginInvoke(
+                    this.Dispatcher.Invoke(
                     new Action(
                     delegate
                          {
@@ -316,7 +321,6 @@ namespace P506
                             Buttons.getInstance().CreateLabelButton();
                             Performance.getInstance().LoadPerformanceSettings();
                         }));
-                });
                   
         }
         private void dowork_completed(object sender, RunWorkerCompletedEventArgs e)
@@ -330,8 +334,7 @@ namespace P506
             {
                 if (e.Error != null)
                 {
-                    // this won't happen either
-                    return;
+                    OutputDebugString("P506][MainPage_dowork] Exception: " + e.Error.Message.ToString());
                 }
                 // Update UI
                 Animation.getInstance().HideAnimation();
