@@ -234,7 +234,7 @@ namespace P506
                 {
                     m_bLoadDefault = false;
 
-                    LoadDefault();
+                    SaveChanged();
                     BtnSave.IsEnabled = false;
                 }
                 else
