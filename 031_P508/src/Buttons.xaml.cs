@@ -616,6 +616,7 @@ namespace P508
             catch (Exception e)
             {
                 OutputDebugString("[P508][Buttons][SaveChanged] Exception: " + e.Message.ToString());
+                throw;
             }
         }
 
