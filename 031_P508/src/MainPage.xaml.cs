@@ -76,21 +76,27 @@ namespace P508
             CvMain.Visibility = System.Windows.Visibility.Hidden;
 
             // Add children.
-            CvFunction.Children.Add(Buttons.getInstance());
-            CvFunction.Children.Add(Performance.getInstance());
-            CvFunction.Children.Add(Calibration.getInstance());
-            CvFunction.Children.Add(Power.getInstance());
+            if (!CvFunction.Children.Contains(Buttons.getInstance()))
+                CvFunction.Children.Add(Buttons.getInstance());
+            if (!CvFunction.Children.Contains(Performance.getInstance()))
+                CvFunction.Children.Add(Performance.getInstance());
+            if (!CvFunction.Children.Contains(Calibration.getInstance()))
+                CvFunction.Children.Add(Calibration.getInstance());
+            if (!CvFunction.Children.Contains(Power.getInstance()))
+                CvFunction.Children.Add(Power.getInstance());
 
             Canvas.SetLeft(LinkProgram.getInstance(), 230);
             Canvas.SetTop(LinkProgram.getInstance(), 100);
 
             Canvas.SetLeft(Animation.getInstance(), 7);
-            CvMain.Children.Add(Animation.getInstance());
+            if (!CvMain.Children.Contains(Animation.getInstance()))
+                CvMain.Children.Add(Animation.getInstance());
 
             // Hide animation.
             Animation.getInstance().HideAnimation();
 
-            CreateProfileList();
+            if (LvProfile.Items.Count == 0)
+                CreateProfileList();
             
         }
         //===================================
@@ -313,7 +319,7 @@ namespace P508
                             {
                                 m_tbProfileName[i].IsReadOnly = true;
                                 m_tbProfileName[i].Focusable = false;
-                                m_tbProfileName[index].Cursor = Cursors.Hand;
+                                m_tbProfileName[i].Cursor = Cursors.Hand;
                             }
 
                             Protocol.getInstance().ChangeProfile(index);
