@@ -27,7 +27,7 @@ namespace P508
         [DllImport("User32.dll", EntryPoint = "ChangeWindowMessageFilter", SetLastError = true)]
         public static extern IntPtr ChangeWindowMessageFilter(uint message, uint dwFlag);
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
