@@ -134,7 +134,10 @@ namespace P508
             if (MainPage.getInstance() != null) 
             {
                 if (!DeviceInfo.getInstance().bMouseIsAlive)
+                {
+                    MainPage.LANGUAGE_CODE = iLanguageCode;
                     return;
+                }
 
                 MainPage.getInstance().LoadMultiLanguages(iLanguageCode);
             }
