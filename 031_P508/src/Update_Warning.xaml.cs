@@ -23,29 +23,36 @@ namespace P508
             DragMove();
         }
 
+        private static RegistryKey Swap(RegistryKey oldKey, RegistryKey newKey)
+        {
+            if (oldKey != null && oldKey != Registry.CurrentUser)
+                oldKey.Dispose();
+            return newKey;
+        }
+
         private void Skip_Checked(object sender, RoutedEventArgs e)
         {
             if (ckSkip == null)
                 return;
 
             RegistryKey HKCU_Key = Registry.CurrentUser;
-            HKCU_Key = HKCU_Key.OpenSubKey("Software", true);
-            HKCU_Key = HKCU_Key.CreateSubKey("BRIVERIA");
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.OpenSubKey("Software", true));
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.CreateSubKey("BRIVERIA"));
 
-            HKCU_Key = Registry.CurrentUser;
-            HKCU_Key = HKCU_Key.OpenSubKey("Software", true);
-            HKCU_Key = HKCU_Key.OpenSubKey("BRIVERIA", true);
-            HKCU_Key = HKCU_Key.CreateSubKey("CysaTo");
+            HKCU_Key = Swap(HKCU_Key, Registry.CurrentUser);
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.OpenSubKey("Software", true));
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.OpenSubKey("BRIVERIA", true));
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.CreateSubKey("CysaTo"));
 
-            HKCU_Key = Registry.CurrentUser;
-            HKCU_Key = HKCU_Key.OpenSubKey("Software", true);
-            HKCU_Key = HKCU_Key.OpenSubKey("BRIVERIA", true);
-            HKCU_Key = HKCU_Key.OpenSubKey("CysaTo", true);
+            HKCU_Key = Swap(HKCU_Key, Registry.CurrentUser);
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.OpenSubKey("Software", true));
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.OpenSubKey("BRIVERIA", true));
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.OpenSubKey("CysaTo", true));
 
-            HKCU_Key = Registry.CurrentUser;
-            HKCU_Key = HKCU_Key.OpenSubKey("Software", true);
-            HKCU_Key = HKCU_Key.OpenSubKey("BRIVERIA", true);
-            HKCU_Key = HKCU_Key.OpenSubKey("CysaTo", true);
+            HKCU_Key = Swap(HKCU_Key, Registry.CurrentUser);
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.OpenSubKey("Software", true));
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.OpenSubKey("BRIVERIA", true));
+            HKCU_Key = Swap(HKCU_Key, HKCU_Key.OpenSubKey("CysaTo", true));
 
             if (ckSkip.IsChecked == true)
             {
@@ -55,6 +62,7 @@ namespace P508
             {
                 HKCU_Key.SetValue("CheckFirmware", "TRUE");
             }
+            HKCU_Key.Dispose();
         }
 
         private void OnClick(object sender, EventArgs e)
