@@ -20,7 +20,7 @@ namespace P508LocalUpdate
             win2.ShowDialog();
 
             int Exitcode = 0;
-            if(!win2.bSuccessful)
+            if(!win.bSuccessful || !win2.bSuccessful)
             {
                 Exitcode = 1111;
             }
