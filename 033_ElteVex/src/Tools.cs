@@ -43,6 +43,9 @@ namespace ElteVex
         [DllImport("kernel32.dll")]
         public static extern IntPtr GetProcAddress(IntPtr hModule, string procedureName);
 
+        [DllImport("kernel32.dll")]
+        private static extern bool FreeLibrary(IntPtr hModule);
+
         [DllImport(@"\InstallShield\FilterDriver\AsFilterDriver.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern double GetOsVersion();
         #endregion
@@ -156,9 +159,16 @@ namespace ElteVex
         public bool unzip(string strZipPath, string strTargetDir)
         {
             IntPtr lib = LoadLibrary("AsZip.dll");
-            IntPtr addr = GetProcAddress(lib, "AsUnZip");
-            AsUnZipDelegate func = (AsUnZipDelegate)Marshal.GetDelegateForFunctionPointer(addr, typeof(AsUnZipDelegate));
-            return func(strZipPath, strTargetDir);
+            try
+            {
+                IntPtr addr = GetProcAddress(lib, "AsUnZip");
+                AsUnZipDelegate func = (AsUnZipDelegate)Marshal.GetDelegateForFunctionPointer(addr, typeof(AsUnZipDelegate));
+                return func(strZipPath, strTargetDir);
+            }
+            finally
+            {
+                FreeLibrary(lib);
+            }
         }
         
 
