@@ -324,6 +324,10 @@ namespace Claymore
                 }
             }
 
+            if (index >= startPoint.Count || index >= endPoint.Count)
+            {
+                return;
+            }
             endPoint[index] = e.GetPosition(null);
             double X = endPoint[index].X - startPoint[index].X;
             double Y = endPoint[index].Y - startPoint[index].Y;      
@@ -364,7 +368,7 @@ namespace Claymore
                 }
                 
             }
-            if(e.LeftButton == MouseButtonState.Pressed) //放开滑鼠拖动
+            if(e.LeftButton == MouseButtonState.Pressed && index < startPoint.Count) //放开滑鼠拖动
             {
                 endPoint[index] = e.GetPosition(null);
                 double X = endPoint[index].X - startPoint[index].X;
