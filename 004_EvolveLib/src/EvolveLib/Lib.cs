@@ -499,7 +499,8 @@ namespace EvolveLib
                         case 486:
                         case 487:
                             //No key type
-                            break;
+                            readData(strDevicePath, LoadTemp);
+                            return;
                     }
                     if (byteOut[6] + byteOut[7] * 256 == 499)
                     {
@@ -786,7 +787,7 @@ namespace EvolveLib
                 case 486:
                 case 487:
                     //No key type
-                    break;
+                    return false;
             }
 
 
