@@ -10,7 +10,7 @@ namespace Claymore
     /// </summary>
     public class SendDataToAgent
     {
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
