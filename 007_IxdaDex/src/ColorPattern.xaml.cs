@@ -121,7 +121,7 @@ namespace IxdaDex {
             if (strType.Equals("Increase"))
             {
                 // Create up to 7 color points in a given color pattern
-                if (customizeRectInfo.nGradientStops >= MAX_GRADIENT_STOPS_SIZE)
+                if (customizeRectInfo.ColorList == null || customizeRectInfo.nGradientStops >= MAX_GRADIENT_STOPS_SIZE)
                     return;
 
                 // Allow's color pattern to be available for a given range
