@@ -678,7 +678,8 @@ namespace IxdaDex
                                 iCEColorLevel2[iListView_Current, 2] =
                                     m_settings[iListView_Current].Current_Stars_Double02[2] = Convert.ToInt32(m_customEffectInfo.customEffectSettings[8 * col + row].strColorLevel2B);
                             }
-                            else if (iRandom == 1)
+
+                            if (iRandom == 1)
                             {
                                 iCEColorLevel1[iListView_Current, 0] =
                                     m_settings[iListView_Current].Current_Stars_Double01[0] = 0;
@@ -773,7 +774,8 @@ namespace IxdaDex
                                 iCEColorLevel2[iListView_RainDrop, 2] =
                                     m_settings[iListView_RainDrop].RainDrop_Stars_Double02[2] = Convert.ToInt32(m_customEffectInfo.customEffectSettings[8 * col + row].strColorLevel2B);
                             }
-                            else if (iRandom == 1)
+
+                            if (iRandom == 1)
                             {
                                 iCEColorLevel1[iListView_RainDrop, 0] =
                                     m_settings[iListView_RainDrop].RainDrop_Stars_Double01[0] = 0;
