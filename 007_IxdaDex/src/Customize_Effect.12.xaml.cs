@@ -50,6 +50,8 @@ namespace IxdaDex
                   slider_Brighness_Breathing.Value = dL;
                   int iH = Convert.ToInt32(dH);
                   TbBreathingHue.Text = Convert.ToString(iH);
+
+                  ucColorR_Breathing.bDoNotTriggerTextChange = false;
               }
 
               if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Reactive")))
@@ -63,6 +65,8 @@ namespace IxdaDex
                   slider_Brighness_Reactive.Value = dL;
                   int iH = Convert.ToInt32(dH);
                   TbReactiveHue.Text = Convert.ToString(iH);
+
+                  ucColorR_Reactive.bDoNotTriggerTextChange = false;
               }
 
               if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Wave")))
@@ -117,6 +121,8 @@ namespace IxdaDex
                   slider_Brighness_Quicksand.Value = dL;
                   int iH = Convert.ToInt32(dH);
                   TbQuicksandHue.Text = Convert.ToString(iH);
+
+                  ucColorR_Quicksand.bDoNotTriggerTextChange = false;
               }
 
               if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Current")))
@@ -143,6 +149,8 @@ namespace IxdaDex
                   slider_Brighness_RainDrop.Value = dL;
                   int iH = Convert.ToInt32(dH);
                   TbRainDropHue.Text = Convert.ToString(iH);
+
+                  ucColorR_RainDrop.bDoNotTriggerTextChange = false;
               }
           }
           catch (Exception ex)
@@ -428,7 +436,9 @@ namespace IxdaDex
               return;
           }
 
-          double dH = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+          double dH;
+          if (!double.TryParse(ucColorH_Static.tbColor.Text, out dH))
+              return;
           SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
           int iH = Convert.ToInt32(dH);
           TbStaticHue.Text = Convert.ToString(iH);
@@ -464,7 +474,9 @@ namespace IxdaDex
               return;
           }
 
-          double dH = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+          double dH;
+          if (!double.TryParse(ucColorH_Static.tbColor.Text, out dH))
+              return;
           SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
           int iH = Convert.ToInt32(dH);
           TbStaticHue.Text = Convert.ToString(iH);
