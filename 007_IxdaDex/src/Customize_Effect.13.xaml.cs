@@ -22,7 +22,9 @@ namespace IxdaDex
 
             if (m_sliderB_LMouseDown_StarryNight == true)
             {
-                double color_H = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text);
+                double color_H;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out color_H))
+                    return;
                 SetRGBParamsFromHSL(color_H, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
 
                 int j = Convert.ToInt32(color_H);
@@ -246,9 +248,9 @@ namespace IxdaDex
                     rec.Fill = new SolidColorBrush(Color.FromRgb(colorelement.R, colorelement.G, colorelement.B));
                     b = rec.Fill;
 
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (true == RbtnQuicksand_Color2.IsChecked)
                 {
@@ -256,9 +258,9 @@ namespace IxdaDex
                     rec.Fill = new SolidColorBrush(Color.FromRgb(colorelement.R, colorelement.G, colorelement.B));
                     b = rec.Fill;
 
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (true == RbtnQuicksand_Color3.IsChecked)
                 {
@@ -266,9 +268,9 @@ namespace IxdaDex
                     rec.Fill = new SolidColorBrush(Color.FromRgb(colorelement.R, colorelement.G, colorelement.B));
                     b = rec.Fill;
 
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (true == RbtnQuicksand_Color4.IsChecked)
                 {
@@ -276,9 +278,9 @@ namespace IxdaDex
                     rec.Fill = new SolidColorBrush(Color.FromRgb(colorelement.R, colorelement.G, colorelement.B));
                     b = rec.Fill;
 
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (true == RbtnQuicksand_Color5.IsChecked)
                 {
@@ -286,9 +288,9 @@ namespace IxdaDex
                     rec.Fill = new SolidColorBrush(Color.FromRgb(colorelement.R, colorelement.G, colorelement.B));
                     b = rec.Fill;
 
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (true == RbtnQuicksand_Color6.IsChecked)
                 {
@@ -296,9 +298,9 @@ namespace IxdaDex
                     rec.Fill = new SolidColorBrush(Color.FromRgb(colorelement.R, colorelement.G, colorelement.B));
                     b = rec.Fill;
 
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2] = ((Color)b.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
 
                 this.m_colorR[lvEffect.SelectedIndex].setValue(Convert.ToInt32(colorelement.R));
