@@ -273,7 +273,8 @@ namespace IxdaDex
             if (m_sliderS_LMouseDown_Quicksand)
             {
                 double flHue;
-                flHue = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out flHue))
+                    return;
 
                 SetRGBParamsFromHSL(flHue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
 
@@ -307,7 +308,8 @@ namespace IxdaDex
             if (m_sliderB_LMouseDown_Quicksand)
             {
                 double flHue;
-                flHue = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out flHue))
+                    return;
 
                 SetRGBParamsFromHSL(flHue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
 
