@@ -303,7 +303,9 @@ namespace IxdaDex
             m_bRainDropColor = true;
             if (m_sliderS_LMouseDown_RainDrop == true)
             {
-                double Hue = Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                double Hue;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out Hue))
+                    return;
 
                 SetRGBParamsFromHSL(Hue, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
 
@@ -337,7 +339,9 @@ namespace IxdaDex
             m_bRainDropColor = true;
             if (m_sliderB_LMouseDown_RainDrop == true)
             {
-                double Hue = Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                double Hue;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out Hue))
+                    return;
                 SetRGBParamsFromHSL(Hue, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
 
                 int iHue = Convert.ToInt32(Hue);
