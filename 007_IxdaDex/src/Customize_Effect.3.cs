@@ -33,7 +33,9 @@ namespace IxdaDex
 
             if (m_sliderS_LMouseDown_Reactive)
             {
-                double tempHue01 = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double tempHue01;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out tempHue01))
+                    return;
                 SetRGBParamsFromHSL(tempHue01, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
 
                 int tempHue02 = Convert.ToInt32(tempHue01);
@@ -66,7 +68,9 @@ namespace IxdaDex
 
             if (m_sliderB_LMouseDown_Reactive)
             {
-                double tempHue01 = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double tempHue01;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out tempHue01))
+                    return;
                 SetRGBParamsFromHSL(tempHue01, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
 
                 int tempHue02 = Convert.ToInt32(tempHue01);
@@ -434,7 +438,9 @@ namespace IxdaDex
 
             if (m_sliderS_LMouseDown_StarryNight)
             {
-                double tempHue01 = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text);
+                double tempHue01;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out tempHue01))
+                    return;
                 SetRGBParamsFromHSL(tempHue01, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
 
                 int tempHue02 = Convert.ToInt32(tempHue01);
