@@ -668,7 +668,9 @@ namespace IxdaDex
             this.m_bBreathingColor = true;
             if (this.m_sliderS_LMouseDown_Breathing)
             {
-                double hue = Convert.ToDouble(this.ucColorH_Breathing.tbColor.Text);
+                double hue;
+                if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out hue))
+                    return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
                 int num2 = Convert.ToInt32(hue);
                 this.TbBreathingHue.Text = Convert.ToString(num2);
@@ -701,7 +703,9 @@ namespace IxdaDex
             this.m_bBreathingColor = true;
             if (this.m_sliderB_LMouseDown_Breathing)
             {
-                double hue = Convert.ToDouble(this.ucColorH_Breathing.tbColor.Text);
+                double hue;
+                if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out hue))
+                    return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
                 int num2 = Convert.ToInt32(hue);
                 this.TbBreathingHue.Text = Convert.ToString(num2);
@@ -1053,7 +1057,9 @@ namespace IxdaDex
             Lighting.getInstance().m_bColorPicker = false;
             if (this.m_sliderS_LMouseDown_Wave)
             {
-                double hue = Convert.ToDouble(this.ucColorH_Wave.tbColor.Text);
+                double hue;
+                if (!double.TryParse(this.ucColorH_Wave.tbColor.Text, out hue))
+                    return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Wave.Value, this.slider_Brighness_Wave.Value);
                 int num2 = Convert.ToInt32(hue);
                 this.TbWaveHue.Text = Convert.ToString(num2);
@@ -1085,7 +1091,9 @@ namespace IxdaDex
             Lighting.getInstance().m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Wave)
             {
-                double dH = System.Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
                 int iH = System.Convert.ToInt32(dH);
                 TbWaveHue.Text = System.Convert.ToString(iH);
@@ -1240,7 +1248,9 @@ namespace IxdaDex
 
             if (m_sliderS_LMouseDown_Ripple)
             {
-                double dH = System.Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
                 int iH = System.Convert.ToInt32(dH);
                 TbRippleHue.Text = System.Convert.ToString(iH);
@@ -1268,7 +1278,9 @@ namespace IxdaDex
 
             if (m_sliderB_LMouseDown_Ripple)
             {
-                double dH = System.Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
                 int iH = System.Convert.ToInt32(dH);
                 TbRippleHue.Text = System.Convert.ToString(iH);
