@@ -315,6 +315,8 @@ namespace IxdaDex
                     {
                         if (PatternRippleCanvas.Children.Count < 7 && AddPositionCheck_Ripple(iSelectedRadiobtn))
                             rbbtnColorBar_Ripple.Add(new RadioButton());
+                        else
+                            return;
                     }
 
                     if (rbbtnColorBar_Ripple[0].IsChecked == true && PatternRippleCanvas.Children.Count < 7)
@@ -449,7 +451,7 @@ namespace IxdaDex
                         LineBrushSlider_Ripple();
 
                     }
-                    else if (rbbtnColorBar_Ripple[6].IsChecked == true && count < 7)
+                    else if (rbbtnColorBar_Ripple[6].IsChecked == true && PatternRippleCanvas.Children.Count < 7)
                     {
                         m_bFlag = AddPositionCheck_Ripple(iSelectedRadiobtn);
                         rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Style = this.FindResource("rbbtnColorBar") as Style;
