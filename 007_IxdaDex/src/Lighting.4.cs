@@ -471,7 +471,8 @@ public partial class Lighting : UserControl
 
               if (m_sliderS_LMouseDown)
               {
-                     var H_x = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                     double H_x;
+                     if (!double.TryParse(ucColorH_Static.tbColor.Text, out H_x)) return;
 
                      SetRGBParamsFromHSL(Convert.ToDouble(H_x), slider_S.Value, slider_B.Value); // MouseMove
 
@@ -509,7 +510,8 @@ public partial class Lighting : UserControl
 
               if (m_sliderB_LMouseDown)
               {
-                     var H_x = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                     double H_x;
+                     if (!double.TryParse(ucColorH_Static.tbColor.Text, out H_x)) return;
 
                      SetRGBParamsFromHSL(Convert.ToDouble(H_x), slider_S.Value, slider_B.Value); // MouseMove
 
@@ -725,7 +727,8 @@ public partial class Lighting : UserControl
 
               if(m_sliderS_LMouseDown_Breathing)
               {
-                     var H_x = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                     double H_x;
+                     if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out H_x)) return;
 
                      SetRGBParamsFromHSL(Convert.ToDouble(H_x), slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value); // MouseMove
 
@@ -763,7 +766,8 @@ public partial class Lighting : UserControl
 
               if (m_sliderB_LMouseDown_Breathing)
               {
-                     var H_x = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                     double H_x;
+                     if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out H_x)) return;
 
                      SetRGBParamsFromHSL(Convert.ToDouble(H_x), slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value); // MouseMove
 
