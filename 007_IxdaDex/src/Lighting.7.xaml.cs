@@ -413,7 +413,8 @@ namespace IxdaDex
 
             if (m_sliderS_LMouseDown_Wave == true)
             {
-                double h = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double h;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out h)) return;
                 SetRGBParamsFromHSL(h, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
 
                 int iH = Convert.ToInt32(h);
@@ -448,7 +449,8 @@ namespace IxdaDex
 
             if (m_sliderB_LMouseDown_Wave == true)
             {
-               double h = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+               double h;
+               if (!double.TryParse(ucColorH_Wave.tbColor.Text, out h)) return;
                 SetRGBParamsFromHSL(h, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
 
                 int iH = Convert.ToInt32(h);
@@ -642,7 +644,8 @@ namespace IxdaDex
 
             if (m_sliderS_LMouseDown_Ripple == true)
             {
-                double h = Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double h;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out h)) return;
                 SetRGBParamsFromHSL(h, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
 
                 int iH = Convert.ToInt32(h);
@@ -677,7 +680,8 @@ namespace IxdaDex
 
             if (m_sliderB_LMouseDown_Ripple == true)
             {
-                double h = Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double h;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out h)) return;
                 SetRGBParamsFromHSL(h, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
 
                 int iH = Convert.ToInt32(h);
