@@ -234,7 +234,8 @@ namespace IxdaDex
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Reactive == true)
             {
-                double dHueColor = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double dHueColor;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHueColor)) return;
                 SetRGBParamsFromHSL(dHueColor, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int iHueColor = Convert.ToInt32(dHueColor);
                 TbReactiveHue.Text = Convert.ToString(iHueColor);
@@ -266,7 +267,8 @@ namespace IxdaDex
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Reactive == true)
             {
-                double dHueColor = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double dHueColor;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHueColor)) return;
                 SetRGBParamsFromHSL(dHueColor, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int iHueColor = Convert.ToInt32(dHueColor);
                 TbReactiveHue.Text = Convert.ToString(iHueColor);
@@ -348,10 +350,14 @@ namespace IxdaDex
                     RbtnDoubleColor01_Reactive.IsChecked = false;
                     RbtnDoubleColor02_Reactive.IsChecked = false;
 
-                    ucColorPicker_Reactive.IsEnabled = true;
-                    ucColorPicker_Reactive.CircleRGB.Visibility = Visibility.Visible;
+                    int iSingleR = Convert.ToInt32(m_setting.ReactiveColor_Single[0]);
+                    int iSingleG = Convert.ToInt32(m_setting.ReactiveColor_Single[1]);
+                    int iSingleB = Convert.ToInt32(m_setting.ReactiveColor_Single[2]);
+                    bool bSingleGray = (iSingleR == iSingleG && iSingleG == iSingleB);
+                    ucColorPicker_Reactive.IsEnabled = !bSingleGray;
+                    ucColorPicker_Reactive.CircleRGB.Visibility = bSingleGray ? Visibility.Hidden : Visibility.Visible;
                     slider_Brighness_Reactive.IsEnabled = true;
-                    slider_Saturation_Reactive.IsEnabled = true;
+                    slider_Saturation_Reactive.IsEnabled = !(bSingleGray && (iSingleR == 0 || iSingleR == 255));
                     BtnReactiveImglight_r.IsEnabled = true;
                     BtnReactiveImglight_g.IsEnabled = true;
                     BtnReactiveImglight_b.IsEnabled = true;
