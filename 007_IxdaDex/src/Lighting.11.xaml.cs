@@ -21,7 +21,8 @@ namespace IxdaDex
 
             if (m_sliderS_LMouseDown_Current == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out dH)) return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
                 int iColor = Convert.ToInt32(dH);
                 TbCurrentHue.Text = Convert.ToString(iColor);
@@ -53,7 +54,8 @@ namespace IxdaDex
 
             if (m_sliderB_LMouseDown_Current == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out dH)) return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
                 int iColor = Convert.ToInt32(dH);
                 TbCurrentHue.Text = Convert.ToString(iColor);
@@ -476,7 +478,8 @@ namespace IxdaDex
 
             if (m_sliderS_LMouseDown_RainDrop == true)
             {
-                double dH = Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out dH)) return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
                 int iColor = Convert.ToInt32(dH);
                 TbRainDropHue.Text = Convert.ToString(iColor);
@@ -509,7 +512,8 @@ namespace IxdaDex
 
             if (m_sliderB_LMouseDown_RainDrop == true)
             {
-                double dH = Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out dH)) return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
                 int iColor = Convert.ToInt32(dH);
                 TbRainDropHue.Text = Convert.ToString(iColor);
