@@ -128,7 +128,7 @@ namespace IxdaDex
                         IniHelper.getInstance().setProfile("Lighting", "RandColor", "0");
                         IniHelper.getInstance().setProfile("Lighting", "Direction", "0");
                         IniHelper.getInstance().setProfile("Lighting", "Width", "0");
-                        mode[0].byteSpeed = 2;
+                        mode[0].iSpeed = 2;
                         mode[0].byteSelectedEffect = Convert.ToByte(2);
                         mode[0].byteLightness = 100;
                         Interface.getInstance().setEffect(2, mode);
