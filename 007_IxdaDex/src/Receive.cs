@@ -6,7 +6,7 @@ namespace IxdaDex
 {
     class Receive
     {
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
              public IntPtr dwData;
