@@ -12,7 +12,7 @@ namespace CybeLio
         const int RESPONSE_KEYBOARD_NAME = 0x7008; // receive keyboard device name response
         public const int RESPONSE_KEYBOARD_CLICK_NAME = 0x7009; // receive keyboard device key clicked
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;// pointer works like unsigned long
