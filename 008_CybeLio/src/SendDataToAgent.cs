@@ -25,7 +25,7 @@ namespace CybeLio
         public const int DESTROY_AGENT = 0x70FF;
 
         //自訂的資料傳輸類別
-        [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
