@@ -85,7 +85,9 @@ namespace CybeLio
                 GetPrivateProfileString("FWUPDATE", "PROGRESS", "0", retVal, 512, UPGRADE_INI_PATH);
                 string strRetVal = retVal.ToString();
 
-                iPercent = System.Int32.Parse(strRetVal);
+                int iParsed;
+                if (System.Int32.TryParse(strRetVal, out iParsed))
+                    iPercent = iParsed;
 
                 if (iPercent < 100)
                 {
@@ -134,10 +136,10 @@ namespace CybeLio
            
             if (m_bCheckUpdate)
             {
-                m_updateToolProc = Process.Start(PROGRESS_PATH, "-info -progress_log setLayout.ini -silent");
-
                 // clean ini INFO
                 WritePrivateProfileString("FWUPDATE", "PROGRESS", "0", UPGRADE_INI_PATH);
+
+                m_updateToolProc = Process.Start(PROGRESS_PATH, "-info -progress_log setLayout.ini -silent");
 
                 // PROGRESS THREAD START
                 updateFWProgThread.Start();
