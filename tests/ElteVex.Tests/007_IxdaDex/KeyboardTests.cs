@@ -153,4 +153,39 @@ namespace Tests_IxdaDex
             Assert.Equal("Static", lang.getLanguageString(1036, "Static"));
         }
     }
+
+    // IniHelper (007's, built into 009) keeps its profiles in the Config_FlareNORTETIA folder of its instance; its
+    // default profile lands there as profile1.ini.
+    public class ProfileFileTests
+    {
+        [Fact]
+        public void DefaultIni_WrittenInTheProfileFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "IxdaDexIni" + Guid.NewGuid().ToString("N"));
+            IniHelper ini = new IniHelper(dir);
+            try
+            {
+                ini.CreateDefaultIni();
+                ini.setProfileIndex(1);
+                Assert.Equal("255", ini.getProfile("Lighting", "ColorR"));
+                Assert.Equal("-1", ini.getProfile("KeyAssignment-15,7", "Launch"));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+
+    // The agent messages (SendDataToAgent out, Receive in) go as COPYDATASTRUCT, which Windows reads in its native
+    // layout: on the 64-bit host the data pointer sits after the padded count.
+    public class AgentMessageTests
+    {
+        [Fact]
+        public void CopyData_DataPointerAtNativeOffset()
+        {
+            foreach (string name in new[] { "IxdaDex.SendDataToAgent+COPYDATASTRUCT", "IxdaDex.Receive+COPYDATASTRUCT" })
+                Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(ProtocolDefine).Assembly.GetType(name), "lpData").ToInt32());
+        }
+    }
 }
