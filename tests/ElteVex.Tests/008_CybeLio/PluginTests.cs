@@ -163,4 +163,16 @@ namespace Tests_CybeLio
         }
 
     }
+
+    // The agent messages (SendDataToAgent out, Receive in) go as COPYDATASTRUCT, which Windows reads in its native
+    // layout: on the 64-bit host the data pointer sits after the padded count.
+    public class AgentMessageTests
+    {
+        [Fact]
+        public void CopyData_DataPointerAtNativeOffset()
+        {
+            foreach (string name in new[] { "CybeLio.SendDataToAgent+COPYDATASTRUCT", "CybeLio.Receive+COPYDATASTRUCT" })
+                Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(global::CybeLio.KeyTable).Assembly.GetType(name), "lpData").ToInt32());
+        }
+    }
 }
