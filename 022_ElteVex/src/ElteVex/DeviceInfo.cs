@@ -183,9 +183,9 @@ namespace ElteVex
                                 for (int iProcess = 0; iProcess < info.BACKGROUND_PROCESS.Count(); iProcess++)
                                 {
                                     Process[] procs = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(info.BACKGROUND_PROCESS[iProcess]));
-                                    if (procs.Length > 0)
+                                    for (int iProc = 0; iProc < procs.Length; iProc++)
                                     {
-                                        procs[0].Kill();
+                                        procs[iProc].Kill();
                                     }
                                 }
                             }
