@@ -100,8 +100,6 @@ namespace ElteVex
             string strModeName = string.Empty;
             List<Define.DeviceInfo> deviceInfoList = new List<Define.DeviceInfo>();
 
-            AppDomain.CurrentDomain.ClearPrivatePath();
-
             
             try
             {
@@ -223,6 +221,7 @@ namespace ElteVex
         public List<Define.DeviceInfo> Query()
         {
             List<Define.DeviceInfo> deviceInfoList = new List<Define.DeviceInfo>();
+            AppDomain.CurrentDomain.ClearPrivatePath();
             List<Define.DeviceInfo> MouseDeviceInfoList = Query("Mouse");
             List<Define.DeviceInfo> KeyboardDeviceInfoList = Query("Keyboard");
             List<Define.DeviceInfo> AccessoryDeviceInfoList = Query("Accessory");
