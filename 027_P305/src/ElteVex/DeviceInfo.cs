@@ -75,7 +75,6 @@ namespace ElteVex
 		public List<Define.DeviceInfo> Query(String strType)
 		{
             AppDomain MyDomain = AppDomain.CurrentDomain;
-            MyDomain.ClearPrivatePath();
 
 			String strModelName = String.Empty;
 			List<Define.DeviceInfo> configList = new List<Define.DeviceInfo>();
@@ -175,6 +174,7 @@ namespace ElteVex
 		public List<Define.DeviceInfo> Query()
 		{
 			List<Define.DeviceInfo> configList = new List<Define.DeviceInfo>();
+			AppDomain.CurrentDomain.ClearPrivatePath();
 
 			List<Define.DeviceInfo> configList_mouse = Query("Mouse");
 			List<Define.DeviceInfo> configList_keyboard = Query("Keyboard");
