@@ -87,7 +87,6 @@ namespace ElteVex
         public List<Define.DeviceInfo> Query(string strType)
         {
             string strModelName = string.Empty;
-            AppDomain.CurrentDomain.ClearPrivatePath();
 
             List<Define.DeviceInfo> listDeviceInfo = new List<Define.DeviceInfo>();
 
@@ -98,6 +97,8 @@ namespace ElteVex
                     string[] strConfigFolder = Directory.GetDirectories(MODULE_DIR + "\\" + strType);
                     for (int i = 0; i < strConfigFolder.Length; i++)
                     {
+                        try
+                        {
                         string strFolderName = strConfigFolder[i];
                         string strConfigPath = strFolderName + "\\config.ini";
 
@@ -175,12 +176,17 @@ namespace ElteVex
                                 for (int j = 0; j < di.BACKGROUND_PROCESS.Count(); j++)
                                 {
                                     Process[] p = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(di.BACKGROUND_PROCESS[j]));
-                                    if (p.Length > 0)
-                                        p[0].Kill();
+                                    for (int k = 0; k < p.Length; k++)
+                                        p[k].Kill();
                                 }
                             }
                         }
                         listDeviceInfo.Add(di);
+                        }
+                        catch (Exception ex)
+                        {
+                            OutputDebugString("[Query][" + strModelName + "] Exception: " + ex.Message.ToString());
+                        }
                     }
                 }
             }
@@ -194,6 +200,7 @@ namespace ElteVex
         public List<Define.DeviceInfo> Query()
         {
             List<Define.DeviceInfo> listDeviceInfo = new List<Define.DeviceInfo>();
+            AppDomain.CurrentDomain.ClearPrivatePath();
 
             List<Define.DeviceInfo> listMouse = Query("Mouse");
             List<Define.DeviceInfo> listKeyboard = Query("Keyboard");
