@@ -159,7 +159,7 @@ namespace ElteVex
 
         [System.Runtime.InteropServices.DllImport("HID.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         static extern bool HidD_FreePreparsedData(
-             ref IntPtr PreparsedData);
+             IntPtr PreparsedData);
 
 
         [System.Runtime.InteropServices.DllImport("setupapi.dll", SetLastError = true)]
@@ -229,6 +229,7 @@ namespace ElteVex
 
                 String szHardwareId = propertyValueBuffer.ToString();
             }
+            SetupDiDestroyDeviceInfoList(hInfoSet);
             return null;
         }
 
@@ -253,7 +254,7 @@ namespace ElteVex
             IntPtr pointerToPreparsedData = System.IntPtr.Zero;
             HidD_GetPreparsedData(DeviceHandle, ref pointerToPreparsedData);
             HidP_GetCaps(pointerToPreparsedData, out Capabilities);
-            HidD_FreePreparsedData(ref pointerToPreparsedData);
+            HidD_FreePreparsedData(pointerToPreparsedData);
         }
 
         public List<string> QueryDevicePath(int iVid, int iPid, int iUsage, int iUsagePage)
