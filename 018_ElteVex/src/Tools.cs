@@ -38,6 +38,9 @@ namespace ElteVex
 		[DllImport("kernel32.dll", EntryPoint = "GetProcAddress")]
 		public static extern IntPtr GetProcAddress(IntPtr hModule, string procedureName);
 
+		[DllImport("kernel32.dll", EntryPoint = "FreeLibrary")]
+		public static extern bool FreeLibrary(IntPtr hModule);
+
 		[DllImport("\\InstallShield\\FilterDriver\\AsFilterDriver.dll", EntryPoint = "GetOsVersion", CallingConvention = CallingConvention.StdCall)]
 		public static extern double GetOsVersion();
 
@@ -111,6 +114,7 @@ namespace ElteVex
 			IntPtr hModule = LoadLibrary("AsZip.dll");
 			AsUnZipDelegate asUnZipDelegate = (AsUnZipDelegate)Marshal.GetDelegateForFunctionPointer(GetProcAddress(hModule, "AsUnZip"), typeof(AsUnZipDelegate));
 			result = asUnZipDelegate(strZipPath, strTargetDir);
+			FreeLibrary(hModule);
 			return result;
 		}
 
