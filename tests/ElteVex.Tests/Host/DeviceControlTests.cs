@@ -44,5 +44,14 @@ namespace Tests_Host
 
             Assert.Equal("K 30 0\nK 30 1\nK 75 2\nK 75 3\nM 0 1\n", events);
         }
+
+        [Fact]
+        public void SendMacroKey_SendsBackspaceAsItsOwnScanCode()
+        {
+            // 'A', then Backspace (VK 8), whose scan code is 14
+            string events = Play("KeyPress,65\r\nKeyRelease,65\r\nKeyPress,8\r\nKeyRelease,8\r\n1");
+
+            Assert.Equal("K 30 0\nK 30 1\nK 14 0\nK 14 1\n", events);
+        }
     }
 }
