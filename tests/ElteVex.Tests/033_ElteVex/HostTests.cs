@@ -33,6 +33,8 @@ namespace Tests_HostProgram
             "public class Layout { public int iLayout = 2; public string strLanguage = \"DE\"; }\n" +
             "public class MainPage { static MainPage m; public MainPage() { m = m ?? this; } public static MainPage getInstance() { return m; } }\n";
 
+        [DllImport("libhiddevice.so")] static extern int HidStub_PreparsedHeld();
+
         private readonly string moduleDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly string oldModuleDir = Define.MODULE_DIR;
 
@@ -93,6 +95,34 @@ namespace Tests_HostProgram
             FwInfo fw = manager.Present().Single().fwInfo;
             Assert.Equal(new[] { "1.0" }, fw.VERSION);
             Assert.Equal(new[] { 1 }, fw.AVAILABLE);
+        }
+
+        [Fact]
+        public void Scan_FindsDeviceByUsage_AndFreesItsPreparsedData()
+        {
+            AddModel("Mouse", "U1", "", "Device Modes=1\r\nVid_0=0x1234\r\nPid_0=0x5678\r\nUsage_0=1\r\nUsagePage_0=0xFF01\r\n");
+            int held = HidStub_PreparsedHeld();
+            PluginManager manager = new PluginManager();
+
+            manager.Scan();
+
+            Assert.True(manager.devices.Single().bExist);
+            Assert.Equal(held, HidStub_PreparsedHeld());
+        }
+
+        [Fact]
+        public void Scan_ListsTheOtherModels_WhenOnePluginFailsToLoad()
+        {
+            AddModel("Mouse", "B1", "");
+            AddModel("Mouse", "B2", "");
+            // the folder the scan meets first holds a plug-in that is no assembly
+            string[] dirs = Directory.GetDirectories(Path.Combine(moduleDir, "Mouse"));
+            File.WriteAllText(Path.Combine(dirs[0], Path.GetFileName(dirs[0]) + ".dll"), "not a plug-in");
+            PluginManager manager = new PluginManager();
+
+            manager.Scan();
+
+            Assert.Equal(Path.GetFileName(dirs[1]), manager.devices.Single().MODEL_NAME);
         }
 
         [Fact]
