@@ -43,7 +43,7 @@ namespace Delta
 
         private System.Windows.Threading.DispatcherTimer _timer = new System.Windows.Threading.DispatcherTimer();
 
-        EffectInfo m_effectInfo;
+        EffectInfo m_effectInfo = new EffectInfo();
         public bool m_bColorPicker;
         public bool m_bDefaultButtonClicked;
         public bool m_bGetEffectInfoInit;
