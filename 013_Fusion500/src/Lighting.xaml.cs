@@ -24,7 +24,7 @@ namespace Fusion500
         const int _lv_Effect_Index_ColorCycle = 3;
         const int _lv_Effect_Index_Music = 4;
 
-        private EffectInfo m_effectInfo;
+        private EffectInfo m_effectInfo = new EffectInfo();
 
 
 
