@@ -34,7 +34,7 @@ namespace FusionWireless
         private int m_iLastBreathingColorG = 0;
         private int m_iLastBreathingColorB = 0;
      
-        private EffectInfo m_effectInfo;
+        private EffectInfo m_effectInfo = new EffectInfo();
         public bool m_bColorPicker = false;
         
         private const int _lv_Effect_Index_Off        = 0;
