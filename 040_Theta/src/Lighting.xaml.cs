@@ -61,7 +61,7 @@ namespace Theta
         private DispatcherTimer _timer = new DispatcherTimer();
         private bool m_bCurrentLedSwitch = true;
         private Rectangle rect = new Rectangle();
-        private EffectInfo m_effectInfo;
+        private EffectInfo m_effectInfo = new EffectInfo();
         public bool m_bColorPicker = false;
 
         public bool m_bDefaultButtonClicked = false;
@@ -923,6 +923,7 @@ namespace Theta
             catch (Exception e)
             {
                 OutputDebugString("[Theta][Lighting][SetEffect] Exception: " + e.Message.ToString());
+                throw;
             }
         }
         
