@@ -772,6 +772,7 @@ namespace Gladius_II_Wireless
             catch (Exception ex)
             {
                 OutputDebugString("[GladiusII Wireless][Lighting][SetEffect] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
 
@@ -818,6 +819,7 @@ namespace Gladius_II_Wireless
                         nHue = Convert.ToInt32(dH);
                         TbBreathingHue.Text = Convert.ToString((nHue));
                         ucColorPicker_Breathing.ColorWheelSlider.Value = nHue;
+                        ucColorR_Breathing.bDoNotTriggerTextChange = false;
                         break;
 
  
@@ -837,6 +839,7 @@ namespace Gladius_II_Wireless
                         nHue = Convert.ToInt32(dH);
                         TbReactiveHue.Text = Convert.ToString((nHue));
                         ucColorPicker_Reactive.ColorWheelSlider.Value = nHue;
+                        ucColorR_Reactive.bDoNotTriggerTextChange = false;
                         break;
 
 
@@ -856,6 +859,7 @@ namespace Gladius_II_Wireless
                         nHue = Convert.ToInt32(dH);
                         TbCometHue.Text = Convert.ToString((nHue));
                         ucColorPicker_Comet.ColorWheelSlider.Value = nHue;
+                        ucColorR_Comet.bDoNotTriggerTextChange = false;
                         break;
 
                 }
