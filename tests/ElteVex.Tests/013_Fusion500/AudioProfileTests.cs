@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Fusion500;
@@ -120,6 +121,51 @@ namespace Tests_Fusion500
 
             Assert.Equal("", helper.ImportProfile(strPath));
             Assert.DoesNotContain("Fusion500 Bad", helper.GetSupportAudioProfiles());
+            File.Delete(strPath);
+        }
+
+        [Fact]
+        public void AProfileThatFailsToLoad_ShowsNothingOfThePreviousOne()
+        {
+            Select("Communications");
+            string strPath = Path.Combine(Path.GetTempPath(), "Fusion500 Lost.nsx");
+            helper.ExportProfile(strPath);
+            Assert.Equal("Fusion500 Lost", helper.ImportProfile(strPath));
+            File.Delete(Path.Combine(UserDir, "Fusion500 Lost.nsx"));   // gone since the list was read
+
+            Select("Gaming");
+            Select("Fusion500 Lost");
+            Assert.False(helper.SurroundState);   // Gaming's is on
+            Assert.Equal(50, helper.EQ1);         // Gaming's is 6 dB
+
+            Assert.True(helper.DeleteProfile());
+            File.Delete(strPath);
+        }
+
+        [Fact]
+        public void FractionalGains_ReadAndWriteTheSchemasDecimalPoint_InACommaCulture()
+        {
+            string strPath = Path.Combine(Path.GetTempPath(), "Fusion500 Fine.nsx");
+            string strPreset = Path.Combine(UserDir, "Presets", "Default.nsx");
+            File.WriteAllText(strPath, File.ReadAllText(strPreset).Replace("<kNhSet_EQ31HzGain Value=\"0\"", "<kNhSet_EQ31HzGain Value=\"1.5\""));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal("Fusion500 Fine", helper.ImportProfile(strPath));
+                Select("Fusion500 Fine");
+                Assert.Equal(56.25, helper.EQ1, 3);   // 1.5 dB
+
+                helper.EQ2 = 56.25;
+                helper.SaveAudioProfile();
+                Assert.Contains("kNhSet_EQ62HzGain Value=\"1.5\"", File.ReadAllText(Path.Combine(UserDir, "Fusion500 Fine.nsx")));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            Assert.True(helper.DeleteProfile());
             File.Delete(strPath);
         }
     }
