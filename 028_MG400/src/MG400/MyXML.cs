@@ -906,6 +906,7 @@ namespace MG400
                 m_DPINode.InnerText = AdSetting.DPIOne + " " + AdSetting.DPITwo + " " + AdSetting.DPIThree + " " + AdSetting.DPIFour + " " + AdSetting.DPISnapSwich;
             }
             m_xmlDoc.Save(AppticonCurrentDir);
+            isSuccess = true;
             return isSuccess;
         }
         /// <summary>
@@ -1314,7 +1315,7 @@ namespace MG400
                         m_LedNode.Attributes["MyLightBreather"].Value = Ledentity.LightBreather.ToString();
                         m_LedNode.Attributes["BreatherFrame"].Value = Ledentity.BreatherFrame.ToString();
                         m_LedNode.Attributes["ColorCycleFrame"].Value = Ledentity.ColorCycleFrame.ToString();
-                        m_LedNode.Attributes["customerFrame"].Value = Ledentity.ColorCycleFrame.ToString();
+                        m_LedNode.Attributes["customerFrame"].Value = Ledentity.customerFrame.ToString();
                         m_LedNode.Attributes["CustomizeColorIndex"].Value = Ledentity.CustomizeColorIndex.ToString();
                         m_LedNode.InnerText = tempString.Trim();
                     }
@@ -1382,7 +1383,7 @@ namespace MG400
                 MyLight.SetAttribute("MyLightBreather", Ledentity.LightBreather.ToString());
                 MyLight.SetAttribute("BreatherFrame", Ledentity.BreatherFrame.ToString());
                 MyLight.SetAttribute("ColorCycleFrame", Ledentity.ColorCycleFrame.ToString());
-                MyLight.SetAttribute("customerFrame", Ledentity.ColorCycleFrame.ToString());
+                MyLight.SetAttribute("customerFrame", Ledentity.customerFrame.ToString());
                 MyLight.SetAttribute("CustomizeColorIndex", Ledentity.CustomizeColorIndex.ToString());
                 MyLight.InnerText = tempString.Trim();
                 m_xmlDoc.DocumentElement.AppendChild(MyLight);
@@ -1404,7 +1405,7 @@ namespace MG400
                         m_LedNode.Attributes["MyLightBreather"].Value = Ledentity.LightBreather.ToString();
                         m_LedNode.Attributes["BreatherFrame"].Value = Ledentity.BreatherFrame.ToString();
                         m_LedNode.Attributes["ColorCycleFrame"].Value = Ledentity.ColorCycleFrame.ToString();
-                        m_LedNode.Attributes["customerFrame"].Value = Ledentity.ColorCycleFrame.ToString();
+                        m_LedNode.Attributes["customerFrame"].Value = Ledentity.customerFrame.ToString();
                         m_LedNode.Attributes["CustomizeColorIndex"].Value = Ledentity.CustomizeColorIndex.ToString();
                         m_LedNode.Attributes["ColorIndex"].Value = Ledentity.ColorIndex.ToString();
                         m_LedNode.InnerText = tempString.Trim();
@@ -1525,7 +1526,7 @@ namespace MG400
                 MyLight.SetAttribute("MyLightBreather", Ledentity.LightBreather.ToString());
                 MyLight.SetAttribute("BreatherFrame", Ledentity.BreatherFrame.ToString());
                 MyLight.SetAttribute("ColorCycleFrame", Ledentity.ColorCycleFrame.ToString());
-                MyLight.SetAttribute("customerFrame", Ledentity.ColorCycleFrame.ToString());
+                MyLight.SetAttribute("customerFrame", Ledentity.customerFrame.ToString());
                 MyLight.SetAttribute("CustomizeColorIndex", Ledentity.CustomizeColorIndex.ToString());
                 MyLight.InnerText = tempString.Trim();
                 m_xmlDoc.DocumentElement.AppendChild(MyLight);
@@ -1547,7 +1548,7 @@ namespace MG400
                         m_LedNode.Attributes["MyLightBreather"].Value = Ledentity.LightBreather.ToString();
                         m_LedNode.Attributes["BreatherFrame"].Value = Ledentity.BreatherFrame.ToString();
                         m_LedNode.Attributes["ColorCycleFrame"].Value = Ledentity.ColorCycleFrame.ToString();
-                        m_LedNode.Attributes["customerFrame"].Value = Ledentity.ColorCycleFrame.ToString();
+                        m_LedNode.Attributes["customerFrame"].Value = Ledentity.customerFrame.ToString();
                         m_LedNode.Attributes["CustomizeColorIndex"].Value = Ledentity.CustomizeColorIndex.ToString();
                         m_LedNode.Attributes["ColorIndex"].Value = Ledentity.ColorIndex.ToString();
                         m_LedNode.InnerText = tempString.Trim();
@@ -1572,8 +1573,9 @@ namespace MG400
                 if (m_MacrosNode.ChildNodes.Count > 0)
                 {
                     //更新
-                    foreach (XmlNode mmn in m_MacrosNode)
+                    for (int n = m_MacrosNode.ChildNodes.Count - 1; n >= 0; n--)
                     {
+                        XmlNode mmn = m_MacrosNode.ChildNodes[n];
                         if (mmn.Attributes["MacroName"].Value.ToString() == mst.MacroName.ToString())
                         {
                             m_MacrosNode.RemoveChild(mmn);
@@ -2027,7 +2029,7 @@ namespace MG400
                     MyLEDentity.LightBreather = Convert.ToInt32(m_LedNode.Attributes["MyLightBreather"].Value);
                     MyLEDentity.BreatherFrame = Convert.ToInt32(m_LedNode.Attributes["BreatherFrame"].Value);
                     MyLEDentity.ColorCycleFrame = Convert.ToInt32(m_LedNode.Attributes["ColorCycleFrame"].Value);
-                    MyLEDentity.customerFrame = Convert.ToInt32(m_LedNode.Attributes["ColorCycleFrame"].Value);
+                    MyLEDentity.customerFrame = Convert.ToInt32(m_LedNode.Attributes["customerFrame"].Value);
                     MyLEDentity.CustomizeColorIndex = Convert.ToInt32(m_LedNode.Attributes["CustomizeColorIndex"].Value);
                     string[] customizeRGB = m_LedNode.InnerText.Split(' ');
                     MyLEDentity.ColorBuff = Array.ConvertAll<string, byte>(customizeRGB, CustomizeRGB => Byte.Parse(CustomizeRGB));
@@ -2148,13 +2150,13 @@ namespace MG400
                 {
                     switch (m_LedNode.Attributes["MyLightMode"].Value.ToString())
                     {
-                        case "关闭": MyLEDentity.Mode = LEDentity.LightMode.Off;
+                        case "关闭": case "Off": MyLEDentity.Mode = LEDentity.LightMode.Off;
                             break;
-                        case "常亮": MyLEDentity.Mode = LEDentity.LightMode.Static;
+                        case "常亮": case "Static": MyLEDentity.Mode = LEDentity.LightMode.Static;
                             break;
-                        case "呼吸": MyLEDentity.Mode = LEDentity.LightMode.Breather;
+                        case "呼吸": case "Breather": MyLEDentity.Mode = LEDentity.LightMode.Breather;
                             break;
-                        case "七彩循环": MyLEDentity.Mode = LEDentity.LightMode.Customized;
+                        case "七彩循环": case "Customized": MyLEDentity.Mode = LEDentity.LightMode.Customized;
                             break;
                     }
                     MyLEDentity.ModeIndex = Convert.ToInt32(m_LedNode.Attributes["MyLightIndex"].Value);
@@ -2162,7 +2164,7 @@ namespace MG400
                     MyLEDentity.LightBreather = Convert.ToInt32(m_LedNode.Attributes["MyLightBreather"].Value);
                     MyLEDentity.BreatherFrame = Convert.ToInt32(m_LedNode.Attributes["BreatherFrame"].Value);
                     MyLEDentity.ColorCycleFrame = Convert.ToInt32(m_LedNode.Attributes["ColorCycleFrame"].Value);
-                    MyLEDentity.customerFrame = Convert.ToInt32(m_LedNode.Attributes["ColorCycleFrame"].Value);
+                    MyLEDentity.customerFrame = Convert.ToInt32(m_LedNode.Attributes["customerFrame"].Value);
                     MyLEDentity.CustomizeColorIndex = Convert.ToInt32(m_LedNode.Attributes["CustomizeColorIndex"].Value);
                     string[] customizeRGB = m_LedNode.InnerText.Split(' ');
                     MyLEDentity.ColorBuff = Array.ConvertAll<string, byte>(customizeRGB, CustomizeRGB => Byte.Parse(CustomizeRGB));
@@ -2315,13 +2317,13 @@ namespace MG400
                 {
                     switch (m_LedNode.Attributes["MyLightMode"].Value.ToString())
                     {
-                        case "关闭": MyLEDentity.Mode = LEDentity.LightMode.Off;
+                        case "关闭": case "Off": MyLEDentity.Mode = LEDentity.LightMode.Off;
                             break;
-                        case "常亮": MyLEDentity.Mode = LEDentity.LightMode.Static;
+                        case "常亮": case "Static": MyLEDentity.Mode = LEDentity.LightMode.Static;
                             break;
-                        case "呼吸": MyLEDentity.Mode = LEDentity.LightMode.Breather;
+                        case "呼吸": case "Breather": MyLEDentity.Mode = LEDentity.LightMode.Breather;
                             break;
-                        case "七彩循环": MyLEDentity.Mode = LEDentity.LightMode.Customized;
+                        case "七彩循环": case "Customized": MyLEDentity.Mode = LEDentity.LightMode.Customized;
                             break;
                     }
                     MyLEDentity.ModeIndex = Convert.ToInt32(m_LedNode.Attributes["MyLightIndex"].Value);
@@ -2329,7 +2331,7 @@ namespace MG400
                     MyLEDentity.LightBreather = Convert.ToInt32(m_LedNode.Attributes["MyLightBreather"].Value);
                     MyLEDentity.BreatherFrame = Convert.ToInt32(m_LedNode.Attributes["BreatherFrame"].Value);
                     MyLEDentity.ColorCycleFrame = Convert.ToInt32(m_LedNode.Attributes["ColorCycleFrame"].Value);
-                    MyLEDentity.customerFrame = Convert.ToInt32(m_LedNode.Attributes["ColorCycleFrame"].Value);
+                    MyLEDentity.customerFrame = Convert.ToInt32(m_LedNode.Attributes["customerFrame"].Value);
                     MyLEDentity.CustomizeColorIndex = Convert.ToInt32(m_LedNode.Attributes["CustomizeColorIndex"].Value);
                     string[] customizeRGB = m_LedNode.InnerText.Split(' ');
                     MyLEDentity.ColorBuff = Array.ConvertAll<string, byte>(customizeRGB, CustomizeRGB => Byte.Parse(CustomizeRGB));
@@ -3762,8 +3764,9 @@ namespace MG400
 
             XmlNode m_MacrosNode = m_xmlDoc.SelectSingleNode("//MyMacros");
 
-            foreach (XmlNode mmn in m_MacrosNode)
+            for (int n = m_MacrosNode.ChildNodes.Count - 1; n >= 0; n--)
             {
+                XmlNode mmn = m_MacrosNode.ChildNodes[n];
                 if (mmn.Attributes != null)
                 {
                     if (mmn.Attributes["MacroID"].Value == ID.ToString())
@@ -3785,8 +3788,9 @@ namespace MG400
 
             XmlNode m_MacrosNode = m_xmlDoc.SelectSingleNode("//MyMacros");
 
-            foreach (XmlNode mmn in m_MacrosNode)
+            for (int n = m_MacrosNode.ChildNodes.Count - 1; n >= 0; n--)
             {
+                XmlNode mmn = m_MacrosNode.ChildNodes[n];
                 if (mmn.Attributes != null)
                 {
                     if (mmn.Attributes["MacroName"].Value == name.ToString())
@@ -4070,8 +4074,9 @@ namespace MG400
             XmlNode m_MacrosNode = m_xmlDoc.SelectSingleNode("//MyMacros");
             if (m_MacrosNode != null)
             {
-                foreach (XmlNode m in m_MacrosNode)
+                for (int n = m_MacrosNode.ChildNodes.Count - 1; n >= 0; n--)
                 {
+                    XmlNode m = m_MacrosNode.ChildNodes[n];
                     if (m.Attributes["MacroID"].Value == MacroID.ToString() && m.Attributes["MacroName"].Value == MacroName)
                     {
                         m_MacrosNode.RemoveChild(m);
