@@ -195,10 +195,10 @@ namespace P508
                 for (int index = 0; index < keyAssignment.Length; index++)
                 {
                     int iFunctionIndex = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (index + 1).ToString(), "Function Index"));
-                    keyAssignment[index].CbFunction.SelectedIndex = iFunctionIndex;
 
                     if (iFunctionIndex == 1) //is keyboard
                     {
+                        keyAssignment[index].CbFunction.SelectedIndex = iFunctionIndex;
                         keyAssignment[index].TbKeyboardName.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, IniHelper.getInstance().getConfig("Button " + (index + 1).ToString(), "Display"));
                         keyAssignment[index].reSetCombinedKey();
 
@@ -290,9 +290,9 @@ namespace P508
                 for (int index = 0; index < keyAssignment.Length; index++)
                 {
                     int iFunctionIndex = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (index + 1).ToString(), "Function Index"));
-                    keyAssignment[index].CbFunction.SelectedIndex = iFunctionIndex;
                     if (iFunctionIndex == 2) //is macro
                     {
+                        keyAssignment[index].CbFunction.SelectedIndex = iFunctionIndex;
                         string sMacroName = IniHelper.getInstance().getConfig("Button " + (index + 1).ToString(), "Macro Name");
                         int iMacroNameIndex = 0;
                         bool bFindMacroName = false;
@@ -345,9 +345,9 @@ namespace P508
                 for (int index = 0; index < keyAssignment.Length; index++)
                 {
                     int FunctionIndex = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (index + 1).ToString(), "Function Index"));
-                    keyAssignment[index].CbFunction.SelectedIndex = FunctionIndex;
                     if (FunctionIndex == 3) //is Windows shortcuts
                     {
+                        keyAssignment[index].CbFunction.SelectedIndex = FunctionIndex;
                         int FunctionShortcutsIndex = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (index + 1).ToString(), "Windows shortcut Index"));
                         keyAssignment[index].CbWindowsShortcuts.SelectedIndex = FunctionShortcutsIndex;
 
@@ -530,6 +530,7 @@ namespace P508
                         if (keyAssignment[index].keyboard_count == 1)
                         {
                             bool bFind = false;
+                            iChangeValue = Define.KeyTable.MOUSE_KEY_CODE[9];
                             for (int indexH = 0; indexH < 16; indexH++)
                             {
                                 if (bFind)
