@@ -188,27 +188,13 @@ namespace P508
 
             if (DeviceInfo.getInstance().bBootloaderMode == false)
             {
-                Microsoft.Win32.RegistryKey RegistryKey = Microsoft.Win32.Registry.CurrentUser;
-                RegistryKey = RegistryKey.OpenSubKey("Software", true);
-                RegistryKey = RegistryKey.CreateSubKey("BRIVERIA");
-
-                RegistryKey = Microsoft.Win32.Registry.CurrentUser;
-                RegistryKey = RegistryKey.OpenSubKey("Software", true);
-                RegistryKey = RegistryKey.OpenSubKey("BRIVERIA", true);
-                RegistryKey = RegistryKey.CreateSubKey("CysaTo");
-
-                RegistryKey = Microsoft.Win32.Registry.CurrentUser;
-                RegistryKey = RegistryKey.OpenSubKey("Software", true);
-                RegistryKey = RegistryKey.OpenSubKey("BRIVERIA", true);
-                RegistryKey = RegistryKey.OpenSubKey("CysaTo", true);
-                RegistryKey = Microsoft.Win32.Registry.CurrentUser;
-                RegistryKey = RegistryKey.OpenSubKey("Software", true);
-                RegistryKey = RegistryKey.OpenSubKey("BRIVERIA", true);
-                RegistryKey = RegistryKey.OpenSubKey("CysaTo", true);
-                if (RegistryKey.GetValue("CheckFirmware") != null)
+                using (Microsoft.Win32.RegistryKey RegistryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\BRIVERIA\CysaTo"))
                 {
-                    if (RegistryKey.GetValue("CheckFirmware").ToString() == "FALSE")
-                        return false;
+                    if (RegistryKey.GetValue("CheckFirmware") != null)
+                    {
+                        if (RegistryKey.GetValue("CheckFirmware").ToString() == "FALSE")
+                            return false;
+                    }
                 }
             }
             else
