@@ -126,6 +126,7 @@ namespace P508
                 {
                     p.WaitForExit();
                     m_iReturnCode = p.ExitCode;
+                    p.Dispose();
                 }
                 else
                 {
