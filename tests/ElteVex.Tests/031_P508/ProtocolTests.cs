@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 using GladiusII_Origin_COD;
 using P508;
 using Xunit;
@@ -176,6 +177,15 @@ namespace Tests_P508
             Assert.False(protocol.ChangeProfile(1));
             Assert.Equal(new byte[] { 0x50, 0x02, 1 }, Head(mouse.Written[0], 3));
             Assert.Null(protocol.GetKeyInfo());
+        }
+
+        [Fact]
+        public void CopyData_StringPointerWhereWindowsReadsIt()
+        {
+            // WM_COPYDATA to the host (SendDataToMainFrame) and the macro agent (SendDataToAgent) in the native
+            // COPYDATASTRUCT layout of the process, 64-bit too (the host runs as AnyCPU): lpData after dwData and cbData.
+            foreach (string name in new[] { "P508.SendDataToMainFrame+COPYDATASTRUCT", "P508.SendDataToAgent+COPYDATASTRUCT" })
+                Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(Protocol).Assembly.GetType(name), "lpData").ToInt32());
         }
     }
 }
