@@ -33,23 +33,23 @@ namespace ALROVAN
 
             //create key
             Microsoft.Win32.RegistryKey key32 = Microsoft.Win32.Registry.CurrentUser;
-            key32 = key32.OpenSubKey("Software", true);
-            key32 = key32.CreateSubKey("BRIVERIA");
+            key32 = Next(key32, key32.OpenSubKey("Software", true));
+            key32 = Next(key32, key32.CreateSubKey("BRIVERIA"));
 
-            key32 = Microsoft.Win32.Registry.CurrentUser;
-            key32 = key32.OpenSubKey("Software", true);
-            key32 = key32.OpenSubKey("BRIVERIA", true);
-            key32 = key32.CreateSubKey("ELVAVEL Armoury");
+            key32 = Next(key32, Microsoft.Win32.Registry.CurrentUser);
+            key32 = Next(key32, key32.OpenSubKey("Software", true));
+            key32 = Next(key32, key32.OpenSubKey("BRIVERIA", true));
+            key32 = Next(key32, key32.CreateSubKey("ELVAVEL Armoury"));
 
-            key32 = Microsoft.Win32.Registry.CurrentUser;
-            key32 = key32.OpenSubKey("Software", true);
-            key32 = key32.OpenSubKey("BRIVERIA", true);
-            key32 = key32.OpenSubKey("ELVAVEL Armoury", true);
+            key32 = Next(key32, Microsoft.Win32.Registry.CurrentUser);
+            key32 = Next(key32, key32.OpenSubKey("Software", true));
+            key32 = Next(key32, key32.OpenSubKey("BRIVERIA", true));
+            key32 = Next(key32, key32.OpenSubKey("ELVAVEL Armoury", true));
 
-            key32 = Microsoft.Win32.Registry.CurrentUser;
-            key32 = key32.OpenSubKey("Software", true);
-            key32 = key32.OpenSubKey("BRIVERIA", true);
-            key32 = key32.OpenSubKey("ELVAVEL Armoury", true);
+            key32 = Next(key32, Microsoft.Win32.Registry.CurrentUser);
+            key32 = Next(key32, key32.OpenSubKey("Software", true));
+            key32 = Next(key32, key32.OpenSubKey("BRIVERIA", true));
+            key32 = Next(key32, key32.OpenSubKey("ELVAVEL Armoury", true));
 
             if (this.ckSkip.IsChecked == true)
             {
@@ -59,6 +59,13 @@ namespace ALROVAN
             {
                 key32.SetValue("CheckFirmware", "TRUE");
             }
+            key32.Close();
+        }
+        private static Microsoft.Win32.RegistryKey Next(Microsoft.Win32.RegistryKey parent, Microsoft.Win32.RegistryKey child)
+        {
+            if (parent != Microsoft.Win32.Registry.CurrentUser)
+                parent.Close();
+            return child;
         }
         private void OnClick(object sender, EventArgs e)
         {
