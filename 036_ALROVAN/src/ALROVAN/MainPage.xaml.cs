@@ -87,21 +87,28 @@ namespace ALROVAN
             DeviceInfo.m_bDEVICE_COUNT = m_bWndInput;
 
             CvMain.Visibility = Visibility.Hidden;
-            CvFunction.Children.Add(Buttons.getInstance());
-            CvFunction.Children.Add(Performance.getInstance());
-            CvFunction.Children.Add(Lighting.getInstance());
-            CvFunction.Children.Add(Calibration.getInstance());
-            CvFunction.Children.Add(Power.getInstance());
+            if (!CvFunction.Children.Contains(Buttons.getInstance()))
+                CvFunction.Children.Add(Buttons.getInstance());
+            if (!CvFunction.Children.Contains(Performance.getInstance()))
+                CvFunction.Children.Add(Performance.getInstance());
+            if (!CvFunction.Children.Contains(Lighting.getInstance()))
+                CvFunction.Children.Add(Lighting.getInstance());
+            if (!CvFunction.Children.Contains(Calibration.getInstance()))
+                CvFunction.Children.Add(Calibration.getInstance());
+            if (!CvFunction.Children.Contains(Power.getInstance()))
+                CvFunction.Children.Add(Power.getInstance());
             CvFunction.Children.Add(LinkProgram.getInstance());
             Canvas.SetLeft(LinkProgram.getInstance(), 230.0);
             Canvas.SetTop(LinkProgram.getInstance(), 100.0);
 
             Canvas.SetLeft(Animation.getInstance(), 7.0);
 
-            CvMain.Children.Add(Animation.getInstance());
+            if (!CvMain.Children.Contains(Animation.getInstance()))
+                CvMain.Children.Add(Animation.getInstance());
 
             /* create profile list item  */
-            CreateProfileList();
+            if (LvProfile.Items.Count == 0)
+                CreateProfileList();
         }
 
         public  void CreateProfileList()
@@ -177,29 +184,14 @@ namespace ALROVAN
 
             if (DeviceInfo.getInstance().bBootloaderMode == false)
             {
-                RegistryKey MyReg = Registry.CurrentUser;
-                MyReg = MyReg.OpenSubKey("Software", true);
-                MyReg = MyReg.CreateSubKey("BRIVERIA");
-
-                MyReg = Registry.CurrentUser;
-                MyReg = MyReg.OpenSubKey("Software", true);
-                MyReg = MyReg.OpenSubKey("BRIVERIA", true);
-                MyReg = MyReg.CreateSubKey("ELVAVEL Armoury");
-
                 //Get Value
-                MyReg = Registry.CurrentUser;
-                MyReg = MyReg.OpenSubKey("Software", true);
-                MyReg = MyReg.OpenSubKey("BRIVERIA", true);
-                MyReg = MyReg.OpenSubKey("ELVAVEL Armoury", true);
-                MyReg = Registry.CurrentUser;
-                MyReg = MyReg.OpenSubKey("Software", true);
-                MyReg = MyReg.OpenSubKey("BRIVERIA", true);
-                MyReg = MyReg.OpenSubKey("ELVAVEL Armoury", true);
-
-                if (MyReg.GetValue("CheckFirmware") != null)
+                using (RegistryKey MyReg = Registry.CurrentUser.CreateSubKey(@"Software\BRIVERIA\ELVAVEL Armoury"))
                 {
-                    if (MyReg.GetValue("CheckFirmware").ToString() == "FALSE")
-                        return false;
+                    if (MyReg.GetValue("CheckFirmware") != null)
+                    {
+                        if (MyReg.GetValue("CheckFirmware").ToString() == "FALSE")
+                            return false;
+                    }
                 }
 
             }
@@ -340,9 +332,7 @@ namespace ALROVAN
         }
         private void dowork(object sender, DoWorkEventArgs e)
         {
-            System.Threading.ThreadPool.QueueUserWorkItem(delegate (object o)
-            {
-                Dispatcher.BeginInvoke(new Action(() =>
+                Dispatcher.Invoke(new Action(() =>
                 {
                     Protocol.getInstance().ChangeProfile(iProfileIndex);
 
@@ -358,7 +348,6 @@ namespace ALROVAN
 
 
                 }));
-            });
         }
         void dowork_completed(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -369,7 +358,7 @@ namespace ALROVAN
 
             if (e.Error != null)
             {
-                return;
+                OutputDebugString("[ELVAVEL PUGIO II][MainPage_dowork] Exception: " + e.Error.Message.ToString());
             }
 
             Animation.getInstance().HideAnimation();
