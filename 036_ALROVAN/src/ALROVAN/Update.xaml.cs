@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Input;
 using System.Threading;
+using System.Runtime.InteropServices;
 using ALROVAN;
 
 using Window = System.Windows.Window;
@@ -74,10 +75,18 @@ namespace ALROVAN
             m_tUpdateFwProgress.Elapsed += new System.Timers.ElapsedEventHandler(this.UpdateFwProgressTimer);
             m_tUpdateFwProgress.Start();
 
-            Process p;
-            p = Process.Start(m_strFileDir + "\\Upgrade_Pugio_II\\Mouse\\FW_Update_Tool_P705.exe", "-s");
-            p.WaitForExit();
-            m_iReturnCode = p.ExitCode;
+            try
+            {
+                using (Process p = Process.Start(m_strFileDir + "\\Upgrade_Pugio_II\\Mouse\\FW_Update_Tool_P705.exe", "-s"))
+                {
+                    p.WaitForExit();
+                    m_iReturnCode = p.ExitCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_iReturnCode = Marshal.GetHRForException(ex);
+            }
         }
 
 		private void UpdateDGFwThread(Object obj)
@@ -91,10 +100,18 @@ namespace ALROVAN
 			m_tUpdateFwProgress.Elapsed += new System.Timers.ElapsedEventHandler(this.UpdateFwProgressTimer);
 			m_tUpdateFwProgress.Start();
 
-			Process p;
-			p = Process.Start(m_strFileDir + "\\Upgrade_Pugio_II\\Mouse\\FW_Update_Tool_P705_Dongle.exe", "-s");
-			p.WaitForExit();
-			m_iReturnCode = p.ExitCode;
+			try
+			{
+				using (Process p = Process.Start(m_strFileDir + "\\Upgrade_Pugio_II\\Mouse\\FW_Update_Tool_P705_Dongle.exe", "-s"))
+				{
+					p.WaitForExit();
+					m_iReturnCode = p.ExitCode;
+				}
+			}
+			catch (Exception ex)
+			{
+				m_iReturnCode = Marshal.GetHRForException(ex);
+			}
 		}
 
         private void UpdateFwProgressTimer(object sender, System.Timers.ElapsedEventArgs e)
