@@ -220,6 +220,7 @@ namespace ALROVAN
             catch (Exception ex)
             {
                 OutputDebugString("[ELVAVEL PUGIO II][Lighting][SetEffect] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
         private void SetHSLParamsFromRGB(int nR, int nG, int nB)
@@ -242,6 +243,7 @@ namespace ALROVAN
                         iDisplayHue = Convert.ToInt32(dH);
                         TbStaticHue.Text = Convert.ToString(iDisplayHue);
                         ucColorPicker_Static.ColorWheelSlider.Value = iDisplayHue;
+                        ucColorR_Static.bDoNotTriggerTextChange = false;
                         break;
                     case 1:// Breathing
                         ucColorR_Breathing.bDoNotTriggerTextChange = true;
@@ -254,6 +256,7 @@ namespace ALROVAN
                         iDisplayHue = Convert.ToInt32(dH);
                         TbBreathingHue.Text = Convert.ToString(iDisplayHue);
                         ucColorPicker_Breathing.ColorWheelSlider.Value = iDisplayHue;
+                        ucColorR_Breathing.bDoNotTriggerTextChange = false;
                         break;
                     case 2:// Color Cycle
 
@@ -271,6 +274,7 @@ namespace ALROVAN
                         iDisplayHue = Convert.ToInt32(dH);
                         TbReactiveHue.Text = Convert.ToString(iDisplayHue);
                         ucColorPicker_Reactive.ColorWheelSlider.Value = iDisplayHue;
+                        ucColorR_Reactive.bDoNotTriggerTextChange = false;
                         break;
                     case 5:// Comet
                         ucColorR_Comet.bDoNotTriggerTextChange = true;
@@ -283,6 +287,7 @@ namespace ALROVAN
                         iDisplayHue = Convert.ToInt32(dH);
                         TbCometHue.Text = Convert.ToString(iDisplayHue);
                         ucColorPicker_Comet.ColorWheelSlider.Value = iDisplayHue;
+                        ucColorR_Comet.bDoNotTriggerTextChange = false;
                         break;
                 }
             }
@@ -462,7 +467,9 @@ namespace ALROVAN
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown)
             {
-                double dCurrHue = Convert.ToDouble(ucColorH_Static.TbColor.Text);
+                double dCurrHue;
+                if (!double.TryParse(ucColorH_Static.TbColor.Text, out dCurrHue))
+                    return;
                 SetRGBParamsFromHSL(dCurrHue, slider_S.Value, slider_B.Value);
                 int iDisplayHue = Convert.ToInt32(dCurrHue);
                 TbStaticHue.Text = Convert.ToString(iDisplayHue);
@@ -491,7 +498,9 @@ namespace ALROVAN
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown)
             {
-                double dCurrHue = Convert.ToDouble(ucColorH_Static.TbColor.Text);
+                double dCurrHue;
+                if (!double.TryParse(ucColorH_Static.TbColor.Text, out dCurrHue))
+                    return;
                 SetRGBParamsFromHSL(dCurrHue, slider_S.Value, slider_B.Value);
                 int iDisplayHue = Convert.ToInt32(dCurrHue);
                 TbStaticHue.Text = Convert.ToString(iDisplayHue);
@@ -623,7 +632,9 @@ namespace ALROVAN
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Breathing)
             {
-                double dCurrHue = Convert.ToDouble(ucColorH_Breathing.TbColor.Text);
+                double dCurrHue;
+                if (!double.TryParse(ucColorH_Breathing.TbColor.Text, out dCurrHue))
+                    return;
                 SetRGBParamsFromHSL(dCurrHue, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iDisplayHue = Convert.ToInt32(dCurrHue);
                 TbBreathingHue.Text = Convert.ToString(iDisplayHue);
