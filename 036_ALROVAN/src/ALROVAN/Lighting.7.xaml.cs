@@ -22,7 +22,8 @@ namespace ALROVAN
             if (m_sliderB_LMouseDown_Breathing == true)
             {
                 double dHSL = 0;
-                dHSL = Convert.ToDouble(ucColorH_Breathing.TbColor.Text);
+                if (!double.TryParse(ucColorH_Breathing.TbColor.Text, out dHSL))
+                    return;
                 SetRGBParamsFromHSL(dHSL, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
 
                 int iHue = Convert.ToInt32(dHSL);
@@ -234,7 +235,8 @@ namespace ALROVAN
             if (m_sliderS_LMouseDown_Comet == true)
             {
                 double dHSL = 0;
-                dHSL = Convert.ToDouble(ucColorH_Comet.TbColor.Text);
+                if (!double.TryParse(ucColorH_Comet.TbColor.Text, out dHSL))
+                    return;
                 SetRGBParamsFromHSL(dHSL, slider_Saturation_Comet.Value, slider_Brighness_Comet.Value);
 
                 int iHue = Convert.ToInt32(dHSL);
@@ -270,7 +272,8 @@ namespace ALROVAN
             if (m_sliderB_LMouseDown_Comet == true)
             {
                 double dHSL = 0;
-                dHSL = Convert.ToDouble(ucColorH_Comet.TbColor.Text);
+                if (!double.TryParse(ucColorH_Comet.TbColor.Text, out dHSL))
+                    return;
                 SetRGBParamsFromHSL(dHSL, slider_Saturation_Comet.Value, slider_Brighness_Comet.Value);
 
                 int iHue = Convert.ToInt32(dHSL);
@@ -429,7 +432,8 @@ namespace ALROVAN
             if (m_sliderS_LMouseDown_Reactive == true)
             {
                 double dHSL = 0;
-                dHSL = Convert.ToDouble(ucColorH_Reactive.TbColor.Text);
+                if (!double.TryParse(ucColorH_Reactive.TbColor.Text, out dHSL))
+                    return;
                 SetRGBParamsFromHSL(dHSL, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
 
                 int iHue = Convert.ToInt32(dHSL);
@@ -465,7 +469,8 @@ namespace ALROVAN
             if (m_sliderB_LMouseDown_Reactive == true)
             {
                 double dHSL = 0;
-                dHSL = Convert.ToDouble(ucColorH_Reactive.TbColor.Text);
+                if (!double.TryParse(ucColorH_Reactive.TbColor.Text, out dHSL))
+                    return;
                 SetRGBParamsFromHSL(dHSL, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
 
                 int iHue = Convert.ToInt32(dHSL);
