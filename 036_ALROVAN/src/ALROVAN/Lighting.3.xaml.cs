@@ -19,6 +19,8 @@ namespace ALROVAN
         /// </summary>
         private void cbEffect_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            try
+            {
             if ((ComboBox)sender == this.cbEffect)
             {
                 this.CkSync.IsEnabled = true;
@@ -125,6 +127,11 @@ namespace ALROVAN
                 }
             }
             GradientSlider();   // 刷新渐变滑块颜色
+            }
+            catch (Exception ex)
+            {
+                OutputDebugString("[ELVAVEL PUGIO II][Lighting][cbEffect_SelectionChanged] Exception: " + ex.Message.ToString());
+            }
         }
 
         // 重新加载上一次的特效设置
