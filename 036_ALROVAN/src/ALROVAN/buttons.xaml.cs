@@ -328,10 +328,10 @@ namespace ALROVAN
                 for (int i = 0; i < keyAssignment.Length; i++)
                 {
                     int function_index = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1), "Function Index"));
-                    keyAssignment[i].CbFunction.SelectedIndex = function_index;
 
                     if (function_index == 1)
                     {
+                        keyAssignment[i].CbFunction.SelectedIndex = function_index;
                         keyAssignment[i].TbKeyboardName.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, IniHelper.getInstance().getConfig("Button " + (i + 1), "Display"));
                         keyAssignment[i].reSetCombinedKey();
 
@@ -433,10 +433,10 @@ namespace ALROVAN
                 for (int i = 0; i < keyAssignment.Length;i++ )
                 {
                     int function_index = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1), "Function Index"));
-                    keyAssignment[i].CbFunction.SelectedIndex = function_index;
 
                     if (function_index == 2)
                     {
+                        keyAssignment[i].CbFunction.SelectedIndex = function_index;
                         string macro_name = IniHelper.getInstance().getConfig("Button " + (i + 1), "Macro Name");
 
                         int index = 0;
@@ -496,11 +496,11 @@ namespace ALROVAN
                 for (int i = 0; i < keyAssignment.Length; i++)
                 {
                     int function_index = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1), "Function Index"));
-                    keyAssignment[i].CbFunction.SelectedIndex = function_index;
 
 
                     if (function_index == 3)
                     {
+                        keyAssignment[i].CbFunction.SelectedIndex = function_index;
                         int windows_shortcut_index = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (i + 1), "Windows shortcut Index"));
                         keyAssignment[i].CbWindowsShortcuts.SelectedIndex = windows_shortcut_index;
                         
@@ -667,6 +667,7 @@ namespace ALROVAN
                         if (keyAssignment[i].keyboard_count == 1)
                         {
                             bool bFind = false;
+                            key_value = Define.KeyTable.MOUSE_KEY_CODE[10];
                             for (int j = 0; j < 16; j++)
                             {
                                 if (bFind)
@@ -744,6 +745,7 @@ namespace ALROVAN
             catch (Exception e)
             {
                 OutputDebugString("[ELVAVEL PUGIO II][Buttons][SaveChanged] Exception: " + e.Message.ToString());
+                throw;
             }
         }
         
