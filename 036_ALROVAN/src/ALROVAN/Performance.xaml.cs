@@ -198,7 +198,7 @@ namespace ALROVAN
                 if (m_bLoadDefault == true)
                 {
                     m_bLoadDefault = false;
-                    LoadDefault();
+                    SaveChanged();
                     BtnSave.IsEnabled = false;
                 }
                 else
