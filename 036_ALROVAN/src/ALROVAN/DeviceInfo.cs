@@ -221,7 +221,7 @@ namespace ALROVAN
         [DllImport("HID.DLL")]
         private static extern int HidP_GetCaps(IntPtr PreparsedData, out HidCaps Capabilities);
         [DllImport("HID.DLL")]
-        private static extern bool HidD_FreePreparsedData(ref IntPtr PreparsedData);
+        private static extern bool HidD_FreePreparsedData(IntPtr PreparsedData);
 
         /// <summary>
         /// Mirrors HIDP_CAPS field for field, including the 17 reserved shorts, so HidP_GetCaps can
@@ -287,7 +287,7 @@ namespace ALROVAN
             IntPtr PreparsedData = new IntPtr();
             HidD_GetPreparsedData(DeviceHandle, ref PreparsedData);
             HidP_GetCaps(PreparsedData, out Capabilities);
-            HidD_FreePreparsedData(ref PreparsedData);
+            HidD_FreePreparsedData(PreparsedData);
         }
 
         public static bool m_bDEVICE_COUNT = false;
