@@ -94,6 +94,7 @@ namespace ALROVAN
             {
 
                 Calibration.OutputDebugString("[ELVAVEL PUGIO II][Calibration][SaveChanged] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
         private void Button_Click(object sender, EventArgs e)
