@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 using ALROVAN;
 using Xunit;
 
@@ -101,6 +102,15 @@ namespace Tests_ALROVAN
             Assert.Equal(1200, stats.iLeftButton);
             Assert.Equal(34, stats.iRightButton);
             Assert.Equal(254, stats.iDistance);   // 80000 counts / 800 DPI = 100 inches
+        }
+
+        [Fact]
+        public void CopyData_StringPointerWhereWindowsReadsIt()
+        {
+            // WM_COPYDATA to the host (SendDataToMainFrame) and the macro agent (SendDataToAgent) in the native
+            // COPYDATASTRUCT layout of the process, 64-bit too: lpData after dwData and cbData.
+            foreach (string name in new[] { "ALROVAN.SendDataToMainFrame+COPYDATASTRUCT", "ALROVAN.SendDataToAgent+COPYDATASTRUCT" })
+                Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(Protocol).Assembly.GetType(name), "lpData").ToInt32());
         }
     }
 }
