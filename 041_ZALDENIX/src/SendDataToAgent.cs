@@ -11,7 +11,7 @@ namespace ZALDENIX
         [DllImport("User32.dll")]
         public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
 
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
@@ -38,7 +38,7 @@ namespace ZALDENIX
             COPYDATASTRUCT cds;
             cds.dwData = (IntPtr)messageID;
             cds.lpData = strMsg;
-            cds.cbData = System.Text.Encoding.Unicode.GetBytes(strMsg + '\0').Length;
+            cds.cbData = System.Text.Encoding.Default.GetBytes(strMsg + '\0').Length;
             if (intptrDest != IntPtr.Zero)
                 SendMessage(intptrDest, WM_COPYDATA, IntPtr.Zero, ref cds);
         }
