@@ -39,7 +39,7 @@ namespace PRIVALIO
         [DllImport("user32.dll", SetLastError = true)]
         public static extern IntPtr ChangeWindowMessageFilter(uint message, uint dwFlag);
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
