@@ -362,6 +362,7 @@ namespace PRIVALIO
                         int iHShow_Static = Convert.ToInt32(dH);
                         TbStaticHue.Text = Convert.ToString(iHShow_Static);
                         ucColorPicker_Static.ColorWheelSlider.Value = iHShow_Static;
+                        ucColorR_Static.bDoNotTriggerTextChange = false;
 
                         break;
                     case 1:
@@ -377,6 +378,7 @@ namespace PRIVALIO
                         int iHShow_Breathing = Convert.ToInt32(dH);
                         TbBreathingHue.Text = Convert.ToString(iHShow_Breathing);
                         ucColorPicker_Breathing.ColorWheelSlider.Value = iHShow_Breathing;
+                        ucColorR_Breathing.bDoNotTriggerTextChange = false;
 
                         break;
                     case 2:
@@ -394,6 +396,7 @@ namespace PRIVALIO
                         int iHShow_Wave = Convert.ToInt32(dH);
                         TbWaveHue.Text = Convert.ToString(iHShow_Wave);
                         ucColorPicker_Wave.ColorWheelSlider.Value = iHShow_Wave;
+                        ucColorR_Wave.bDoNotTriggerTextChange = false;
 
                         break;
                 }
