@@ -42,6 +42,7 @@ namespace PRIVALIO
                     iTempHue = Convert.ToInt32(h);
                     TbStaticHue.Text = Convert.ToString(iTempHue);
                     ucColorPicker_Static.ColorWheelSlider.Value = Convert.ToDouble(iTempHue);
+                    ucColorR_Static.bDoNotTriggerTextChange = false;
                 }
 
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Breathing")))//////////////////BREATHING
@@ -59,6 +60,7 @@ namespace PRIVALIO
                     iTempHue = Convert.ToInt32(h);
                     TbBreathingHue.Text = Convert.ToString(iTempHue);
                     ucColorPicker_Breathing.ColorWheelSlider.Value = Convert.ToDouble(iTempHue);
+                    ucColorR_Breathing.bDoNotTriggerTextChange = false;
                 }
 
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Wave")))//////////////////WAVE
@@ -76,6 +78,7 @@ namespace PRIVALIO
                     iTempHue = Convert.ToInt32(h);
                     TbWaveHue.Text = Convert.ToString(iTempHue);
                     ucColorPicker_Wave.ColorWheelSlider.Value = Convert.ToDouble(iTempHue);
+                    ucColorR_Wave.bDoNotTriggerTextChange = false;
                 }
             }
             catch (Exception ex)
