@@ -30,6 +30,7 @@ namespace ZALDENIX
                     this.slider_B.Value = dL;
                     iHueToColor = Convert.ToInt32(dH);
                     TbStaticHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_Static.bDoNotTriggerTextChange = false;
                 }
 
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "Breathing")))
@@ -43,6 +44,7 @@ namespace ZALDENIX
                     slider_Brighness_Breathing.Value = dL;
                     iHueToColor = Convert.ToInt32(dH);
                     TbBreathingHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_Breathing.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "Reactive")))
                 {
@@ -56,6 +58,7 @@ namespace ZALDENIX
                     slider_Brighness_Reactive.Value = dL;
                     iHueToColor = Convert.ToInt32(dH);
                     TbReactiveHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_Reactive.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "Wave")))
                 {
@@ -109,6 +112,7 @@ namespace ZALDENIX
                     slider_Brighness_Quicksand.Value = dL;
                     iHueToColor = Convert.ToInt32(dH);
                     TbQuicksandHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_Quicksand.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "Current")))
                 {
@@ -135,6 +139,7 @@ namespace ZALDENIX
                     slider_Brighness_RainDrop.Value = dL;
                     iHueToColor = Convert.ToInt32(dH);
                     TbRainDropHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_RainDrop.bDoNotTriggerTextChange = false;
                 }
             }
             catch (Exception ex)
