@@ -99,7 +99,9 @@ namespace ZALDENIX
             {
                 GradientSlider();
 
-                double Hue_Degree = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double Hue_Degree;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out Hue_Degree))
+                    return;
 
                 SetRGBParamsFromHSL(Hue_Degree, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
 
@@ -137,7 +139,9 @@ namespace ZALDENIX
             m_bBreathingColor = true;
             if (m_sliderB_LMouseDown_Breathing)
             {
-                double Hue_Degree = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double Hue_Degree;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out Hue_Degree))
+                    return;
 
                 SetRGBParamsFromHSL(Hue_Degree, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
 
@@ -484,7 +488,9 @@ namespace ZALDENIX
             {
                 GradientSlider();
 
-                double Hue_Degree = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double Hue_Degree;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out Hue_Degree))
+                    return;
 
                 SetRGBParamsFromHSL(Hue_Degree, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
 
