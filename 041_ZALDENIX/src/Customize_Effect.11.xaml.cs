@@ -411,7 +411,9 @@ namespace ZALDENIX
             if (this.m_sliderS_LMouseDown)
             {
                 GradientSlider();
-                double dHue = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_S.Value, slider_B.Value);
                 int iHueToColor = Convert.ToInt32(dHue);
                 TbStaticHue.Text = Convert.ToString(iHueToColor);
@@ -444,7 +446,9 @@ namespace ZALDENIX
             this.m_bStaticColor = true;
             if (this.m_sliderB_LMouseDown)
             {
-                double dHue = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_S.Value, slider_B.Value);
                 int iHueToColor = Convert.ToInt32(dHue);
                 TbStaticHue.Text = Convert.ToString(iHueToColor);
