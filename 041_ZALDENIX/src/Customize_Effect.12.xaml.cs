@@ -93,7 +93,9 @@ namespace ZALDENIX
             if (m_sliderS_LMouseDown_Reactive == true)
             {
                 GradientSlider();
-                double dHue = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
 
                 int iHue = Convert.ToInt32(dHue);
@@ -125,7 +127,9 @@ namespace ZALDENIX
 
             if (m_sliderB_LMouseDown_Reactive == true)
             {
-                double dHue = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
 
                 int iHue = Convert.ToInt32(dHue);
