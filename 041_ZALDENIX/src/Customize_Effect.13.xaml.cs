@@ -114,7 +114,9 @@ namespace ZALDENIX
             {
                 GradientSlider();
                 double dS = slider_Saturation_StarryNight.Value;
-                double dH = Convert.ToDouble(this.ucColorH_StarryNight.tbColor.Text);
+                double dH;
+                if (!double.TryParse(this.ucColorH_StarryNight.tbColor.Text, out dH))
+                    return;
                 double dL = slider_Brighness_StarryNight.Value;
                 SetRGBParamsFromHSL(dH, dS, dL);
 
@@ -152,7 +154,9 @@ namespace ZALDENIX
             if (m_sliderB_LMouseDown_StarryNight == true)
             {
                 double dS = slider_Saturation_StarryNight.Value;
-                double dH = Convert.ToDouble(this.ucColorH_StarryNight.tbColor.Text);
+                double dH;
+                if (!double.TryParse(this.ucColorH_StarryNight.tbColor.Text, out dH))
+                    return;
                 double dL = slider_Brighness_StarryNight.Value;
                 SetRGBParamsFromHSL(dH, dS, dL);
 
