@@ -333,7 +333,9 @@ namespace ZALDENIX
 			if (m_sliderS_LMouseDown_Quicksand)
 			{
                 GradientSlider();
-				double num = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+				double num;
+				if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out num))
+					return;
                 SetRGBParamsFromHSL(num, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
 				int num1 = Convert.ToInt32(num);
 				TbQuicksandHue.Text = Convert.ToString(num1);
@@ -372,7 +374,9 @@ namespace ZALDENIX
             m_bQuicksandColor = true;
 			if (m_sliderB_LMouseDown_Quicksand)
 			{
-				double num = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+				double num;
+				if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out num))
+					return;
                 SetRGBParamsFromHSL(num, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
 				int num1 = Convert.ToInt32(num);
 				TbQuicksandHue.Text = Convert.ToString(num1);
