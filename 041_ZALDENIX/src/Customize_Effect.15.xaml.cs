@@ -297,7 +297,9 @@ namespace ZALDENIX
             if (m_sliderS_LMouseDown_Current)
             {
                 GradientSlider();
-                double dHue = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
 
                 int iHue = Convert.ToInt32(dHue);
@@ -332,7 +334,9 @@ namespace ZALDENIX
             m_bCurrentColor = true;
             if (m_sliderB_LMouseDown_Current)
             {
-                double dHue = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
 
                 int iHue = Convert.ToInt32(dHue);
