@@ -284,7 +284,9 @@ namespace ZALDENIX
                 return;
             GradientSlider();
 
-            double dColorH = System.Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+            double dColorH;
+            if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out dColorH))
+                return;
             SetRGBParamsFromHSL(dColorH, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
             Int32 iColorH = System.Convert.ToInt32(dColorH);
             TbRainDropHue.Text = System.Convert.ToString(iColorH);
@@ -316,7 +318,9 @@ namespace ZALDENIX
             if (m_sliderB_LMouseDown_RainDrop == false)
                 return;
 
-            double dColorH = System.Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+            double dColorH;
+            if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out dColorH))
+                return;
             SetRGBParamsFromHSL(dColorH, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
             Int32 iColorH = System.Convert.ToInt32(dColorH);
             TbRainDropHue.Text = System.Convert.ToString(iColorH);
