@@ -23,7 +23,9 @@ namespace ZALDENIX
             Lighting.getInstance().m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Wave == true)
             {
-                double d_H = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double d_H;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out d_H))
+                    return;
                 SetRGBParamsFromHSL(d_H, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
 
                 int i = Convert.ToInt32(d_H);
@@ -301,7 +303,9 @@ namespace ZALDENIX
             if (m_sliderS_LMouseDown_Ripple == true)
             {
                 GradientSlider();
-                double d = Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double d;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out d))
+                    return;
                 SetRGBParamsFromHSL(d, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
                 int i = Convert.ToInt32(d);
                 TbRippleHue.Text = Convert.ToString(i);
@@ -329,7 +333,9 @@ namespace ZALDENIX
             Lighting.getInstance().m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Ripple == true)
             {
-                double d = Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double d;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out d))
+                    return;
 
                 SetRGBParamsFromHSL(d, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
                 int i = Convert.ToInt32(d);
