@@ -387,7 +387,9 @@ namespace ZALDENIX
             {
                 GradientSlider();
 
-                double fHue = System.Convert.ToDouble(ucColorH_StarryNight.tbColor.Text); //0
+                double fHue; //0
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out fHue))
+                    return;
                 double fS = this.slider_Saturation_StarryNight.Value;
                 double fL = this.slider_Brighness_StarryNight.Value;
 
@@ -428,7 +430,9 @@ namespace ZALDENIX
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_StarryNight == true)
             {
-                double fHue = System.Convert.ToDouble(ucColorH_StarryNight.tbColor.Text);
+                double fHue;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out fHue))
+                    return;
 
                 SetRGBParamsFromHSL(fHue, this.slider_Saturation_StarryNight.Value, this.slider_Brighness_StarryNight.Value);
 
