@@ -401,7 +401,9 @@ namespace ZALDENIX
             if (m_sliderS_LMouseDown_Quicksand)
             {
                 GradientSlider();
-                double dHue = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
 
                 int iHue = Convert.ToInt32(dHue);
@@ -440,7 +442,9 @@ namespace ZALDENIX
 
             if (m_sliderB_LMouseDown_Quicksand)
             {
-                double dHue = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
 
                 int iHue = Convert.ToInt32(dHue);
