@@ -438,7 +438,9 @@ namespace ZALDENIX
             {
                 GradientSlider();
 
-                double H = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double H;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out H))
+                    return;
 
                 SetRGBParamsFromHSL(H, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
 
@@ -471,7 +473,9 @@ namespace ZALDENIX
             this.m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Current)
             {
-                double H = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double H;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out H))
+                    return;
 
                 SetRGBParamsFromHSL(H, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
 
