@@ -318,7 +318,9 @@ namespace ZALDENIX
             {
                 GradientSlider();
 
-                Double hue = Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                Double hue;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out hue))
+                    return;
                 SetRGBParamsFromHSL(hue, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
                 int hueInt = Convert.ToInt32(hue);
                 TbRainDropHue.Text = Convert.ToString(hueInt);
@@ -352,7 +354,9 @@ namespace ZALDENIX
 
             if (m_sliderB_LMouseDown_RainDrop)
             {
-                Double hue = Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                Double hue;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out hue))
+                    return;
                 SetRGBParamsFromHSL(hue, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
                 int hueInt = Convert.ToInt32(hue);
                 TbRainDropHue.Text = Convert.ToString(hueInt);
