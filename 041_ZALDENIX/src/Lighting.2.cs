@@ -19,7 +19,9 @@ namespace ZALDENIX
 			if (this.m_sliderS_LMouseDown_Breathing)
 			{
 				this.GradientSlider();
-				double num = Convert.ToDouble(this.ucColorH_Breathing.tbColor.Text);
+				double num;
+				if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out num))
+					return;
 				this.SetRGBParamsFromHSL(num, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
 				int num2 = Convert.ToInt32(num);
 				this.TbBreathingHue.Text = Convert.ToString(num2);
@@ -49,7 +51,9 @@ namespace ZALDENIX
 			this.m_bColorPicker = false;
 			if (this.m_sliderB_LMouseDown_Breathing)
 			{
-				double num = Convert.ToDouble(this.ucColorH_Breathing.tbColor.Text);
+				double num;
+				if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out num))
+					return;
 				this.SetRGBParamsFromHSL(num, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
 				int num2 = Convert.ToInt32(num);
 				this.TbBreathingHue.Text = Convert.ToString(num2);
@@ -415,7 +419,9 @@ namespace ZALDENIX
 			if (this.m_sliderS_LMouseDown_Wave)
 			{
 				this.GradientSlider();
-				double num = Convert.ToDouble(this.ucColorH_Wave.tbColor.Text);
+				double num;
+				if (!double.TryParse(this.ucColorH_Wave.tbColor.Text, out num))
+					return;
 				this.SetRGBParamsFromHSL(num, this.slider_Saturation_Wave.Value, this.slider_Brighness_Wave.Value);
 				int num2 = Convert.ToInt32(num);
 				this.TbWaveHue.Text = Convert.ToString(num2);
@@ -445,7 +451,9 @@ namespace ZALDENIX
 			this.m_bColorPicker = false;
 			if (this.m_sliderB_LMouseDown_Wave)
 			{
-				double num = Convert.ToDouble(this.ucColorH_Wave.tbColor.Text);
+				double num;
+				if (!double.TryParse(this.ucColorH_Wave.tbColor.Text, out num))
+					return;
 				this.SetRGBParamsFromHSL(num, this.slider_Saturation_Wave.Value, this.slider_Brighness_Wave.Value);
 				int num2 = Convert.ToInt32(num);
 				this.TbWaveHue.Text = Convert.ToString(num2);
