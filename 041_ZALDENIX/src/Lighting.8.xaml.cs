@@ -379,7 +379,9 @@ namespace ZALDENIX
             if (m_sliderS_LMouseDown)
             {
                 GradientSlider();
-                double dHue = Convert.ToDouble(this.ucColorH_Static.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(this.ucColorH_Static.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_S.Value, slider_B.Value);
                 int dHue_1 = Convert.ToInt32(dHue);
                 TbStaticHue.Text = Convert.ToString(dHue_1);
@@ -411,7 +413,9 @@ namespace ZALDENIX
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown)
             {
-                double dHue = Convert.ToDouble(this.ucColorH_Static.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(this.ucColorH_Static.tbColor.Text, out dHue))
+                    return;
                 SetRGBParamsFromHSL(dHue, slider_S.Value, slider_B.Value);
                 int dHue_1 = Convert.ToInt32(dHue);
                 TbStaticHue.Text = Convert.ToString(dHue_1);
