@@ -24,7 +24,9 @@ namespace ZALDENIX
             if (m_sliderS_LMouseDown_Ripple)
             {
                 GradientSlider();
-                double dHValue = System.Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double dHValue;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out dHValue))
+                    return;
                 double dSValue = slider_Saturation_Ripple.Value;
                 double dLValue = slider_Brighness_Ripple.Value;
                 SetRGBParamsFromHSL(dHValue, dSValue, dLValue);
@@ -69,7 +71,9 @@ namespace ZALDENIX
             m_bColorPicker = false; //使用顏色滑桿插換顏色，所以非使用_Color_PreviewMouse的方法
             if (m_sliderB_LMouseDown_Ripple)
             {
-            double dHValue = System.Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+            double dHValue;
+            if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out dHValue))
+                return;
             double dSValue = slider_Saturation_Ripple.Value;
             double dLValue = slider_Brighness_Ripple.Value;
             SetRGBParamsFromHSL(dHValue, dSValue, dLValue);
@@ -376,7 +380,9 @@ namespace ZALDENIX
             if (m_sliderS_LMouseDown_Reactive)
             {
                 GradientSlider();
-                double dHValue = System.Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double dHValue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHValue))
+                    return;
                 double dSValue = slider_Saturation_Reactive.Value;
                 double dLValue = slider_Brighness_Reactive.Value;
                 SetRGBParamsFromHSL(dHValue, dSValue, dLValue);
@@ -422,7 +428,9 @@ namespace ZALDENIX
 
             if (m_sliderB_LMouseDown_Reactive)
             {
-                double dHValue = System.Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double dHValue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHValue))
+                    return;
                 double dSValue = slider_Saturation_Reactive.Value;
                 double dLValue = slider_Brighness_Reactive.Value;
                 SetRGBParamsFromHSL(dHValue, dSValue, dLValue);
