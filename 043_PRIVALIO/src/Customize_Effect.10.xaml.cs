@@ -255,7 +255,9 @@ namespace PRIVALIO
 
             if (m_sliderS_LMouseDown_Wave)
             {
-                double H = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double H;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out H))
+                    return;
                 SetRGBParamsFromHSL(H, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
                 int iSyncHueValue = Convert.ToInt32(H);
                 TbWaveHue.Text = Convert.ToString(iSyncHueValue);
@@ -283,7 +285,9 @@ namespace PRIVALIO
 
             if (m_sliderB_LMouseDown_Wave)
             {
-                double H = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double H;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out H))
+                    return;
                 SetRGBParamsFromHSL(H, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
                 int iSyncHueValue = Convert.ToInt32(H);
                 TbWaveHue.Text = Convert.ToString(iSyncHueValue);
