@@ -283,7 +283,9 @@ namespace PRIVALIO
             m_bStaticColor = true;
             if (m_sliderS_LMouseDown)
             {
-                double dHueTemp = Convert.ToDouble( ucColorH_Static.tbColor.Text );
+                double dHueTemp;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dHueTemp))
+                    return;
                 SetRGBParamsFromHSL( dHueTemp, slider_S.Value, slider_B.Value );
                 int iTempHue = Convert.ToInt32(dHueTemp);
                 TbStaticHue.Text = Convert.ToString(iTempHue);
@@ -319,7 +321,9 @@ namespace PRIVALIO
 
             if (m_sliderB_LMouseDown)
             {
-                double dHueTemp = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double dHueTemp;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dHueTemp))
+                    return;
                 SetRGBParamsFromHSL(dHueTemp, slider_S.Value, slider_B.Value);
                 int iTempHue = Convert.ToInt32(dHueTemp);
                 TbStaticHue.Text = Convert.ToString(iTempHue);
@@ -525,7 +529,9 @@ namespace PRIVALIO
 
             if (m_sliderS_LMouseDown_Breathing)
             {
-                double dHueTemp = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double dHueTemp;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out dHueTemp))
+                    return;
                 SetRGBParamsFromHSL(dHueTemp, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iTempHue = Convert.ToInt32(dHueTemp);
                 TbBreathingHue.Text = Convert.ToString(iTempHue);
@@ -562,7 +568,9 @@ namespace PRIVALIO
 
             if (m_sliderB_LMouseDown_Breathing)
             {
-                double dHueTemp = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double dHueTemp;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out dHueTemp))
+                    return;
                 SetRGBParamsFromHSL(dHueTemp, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iTempHue = Convert.ToInt32(dHueTemp);
                 TbBreathingHue.Text = Convert.ToString(iTempHue);
