@@ -105,7 +105,9 @@ namespace PRIVALIO
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown)
             {
-                double hueValue = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double hueValue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out hueValue))
+                    return;
                 SetRGBParamsFromHSL(hueValue, slider_S.Value, slider_B.Value);
                 int iHueValue = Convert.ToInt32(hueValue);
                 TbStaticHue.Text = Convert.ToString(iHueValue);
@@ -140,7 +142,9 @@ namespace PRIVALIO
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown)
             {
-                double hueValue = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double hueValue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out hueValue))
+                    return;
                 SetRGBParamsFromHSL(hueValue, slider_S.Value, slider_B.Value);
                 int iHueValue = Convert.ToInt32(hueValue);
                 TbStaticHue.Text = Convert.ToString(iHueValue);
@@ -300,7 +304,9 @@ namespace PRIVALIO
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Breathing)
             {
-                double hueValue = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double hueValue;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out hueValue))
+                    return;
                 SetRGBParamsFromHSL(hueValue, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iHueValue = Convert.ToInt32(hueValue);
                 TbBreathingHue.Text = Convert.ToString(iHueValue);
@@ -335,7 +341,9 @@ namespace PRIVALIO
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Breathing)
             {
-                double hueValue = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double hueValue;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out hueValue))
+                    return;
                 SetRGBParamsFromHSL(hueValue, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iHueValue = Convert.ToInt32(hueValue);
                 TbBreathingHue.Text = Convert.ToString(iHueValue);
@@ -623,7 +631,9 @@ namespace PRIVALIO
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Wave)
             {
-                double hueValue = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double hueValue;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out hueValue))
+                    return;
                 SetRGBParamsFromHSL(hueValue, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
                 int iHueValue = Convert.ToInt32(hueValue);
                 TbWaveHue.Text = Convert.ToString(iHueValue);
