@@ -20,7 +20,9 @@ namespace PRIVALIO
 
             if (m_sliderB_LMouseDown_Wave)
             {
-                var H = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double H;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out H))
+                    return;
 
                 this.SetRGBParamsFromHSL(H, this.slider_Saturation_Wave.Value, this.slider_Brighness_Wave.Value);
 
