@@ -251,10 +251,8 @@ namespace PRIVALIO
                     ofd.RestoreDirectory = true;
                     ofd.InitialDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                     ofd.Filter = "All files (*.*)|*.*";
-                    ofd.ShowDialog();
-
-                    KeyAssignment.getInstance().strLaunchProgram[m_iCol, m_iRow] = ofd.FileName;
-                    tbProgramPath.Text = ofd.FileName;
+                    if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        tbProgramPath.Text = ofd.FileName;
                 }
             }
             catch (Exception ex)
@@ -446,22 +444,22 @@ namespace PRIVALIO
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     tmpImage = cbKeyMode.FindName("Item5") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/switch_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/launch_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     tmpImage = cbKeyMode.FindName("Item6") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/launch_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/media_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     tmpImage = cbKeyMode.FindName("Item7") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/media_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/shortcut_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     tmpImage = cbKeyMode.FindName("Item8") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/shortcut_o.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/disable_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
@@ -507,22 +505,22 @@ namespace PRIVALIO
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     tmpImage = cbKeyMode.FindName("Item5") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/switch_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/launch_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     tmpImage = cbKeyMode.FindName("Item6") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/launch_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/media_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     tmpImage = cbKeyMode.FindName("Item7") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/media_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/shortcut_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     tmpImage = cbKeyMode.FindName("Item8") as Image;
-                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/shortcut_n.png"));
+                    bmp = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/PRIVALIO/Resource_PRIVALIO/ComboBox/disable_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
