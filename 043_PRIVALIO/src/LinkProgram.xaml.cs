@@ -147,6 +147,8 @@ namespace PRIVALIO
                     m_wUnlink[iProfileIndex].EventArrived -= new EventArrivedEventHandler(UnlinkProgramToProfile);
                     m_wUnlink[iProfileIndex].Stop();
                 }
+                if (m_wLink[iProfileIndex] != null) m_wLink[iProfileIndex].Dispose();
+                if (m_wUnlink[iProfileIndex] != null) m_wUnlink[iProfileIndex].Dispose();
 
                 m_wLink[iProfileIndex] = new ManagementEventWatcher(wLink);
                 m_wUnlink[iProfileIndex] = new ManagementEventWatcher(wUnlink);
@@ -174,22 +176,26 @@ namespace PRIVALIO
             ManagementBaseObject targetInstance = (ManagementBaseObject)e.NewEvent.Properties["TargetInstance"].Value;
             
             string svalue = targetInstance.Properties["Name"].Value.ToString();
-            for (int i = 0; i < MainPage.PROFILE.Length; i++)
+            this.Dispatcher.BeginInvoke((System.Action)(() =>
             {
-                IniHelper.getInstance().setProfileIndex(i + 1);
-                string strProfileName = Path.GetFileName(IniHelper.getInstance().getProfile("Profile", "Link"));
-                if (svalue.Equals(strProfileName))
+                int piProfileIndex_Back = IniHelper.getInstance().getProfileIndex();
+                int iMatch = -1;
+                for (int i = 0; i < MainPage.PROFILE.Length; i++)
                 {
-                    ThreadPool.QueueUserWorkItem(o =>
+                    IniHelper.getInstance().setProfileIndex(i + 1);
+                    string strProfileName = Path.GetFileName(IniHelper.getInstance().getProfile("Profile", "Link"));
+                    if (svalue.Equals(strProfileName, StringComparison.OrdinalIgnoreCase))
                     {
-                        this.Dispatcher.BeginInvoke((System.Action)(() =>
-                        {
-                            MainPage.getInstance().lvProfileOnKb.SelectedIndex = i;
-                        }));
-                    });
-                    break;
+                        iMatch = i;
+                        break;
+                    }
                 }
-            }
+                IniHelper.getInstance().setProfileIndex(piProfileIndex_Back);
+                if (iMatch >= 0)
+                {
+                    MainPage.getInstance().lvProfileOnKb.SelectedIndex = iMatch;
+                }
+            }));
         }
 
         private void UnlinkProgramToProfile(object sender, EventArrivedEventArgs e)
@@ -211,8 +217,8 @@ namespace PRIVALIO
                 openFileDialog.RestoreDirectory = true;
                 openFileDialog.InitialDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 openFileDialog.Filter = "Exe Files (*.exe)|*.exe";
-                openFileDialog.ShowDialog();
-                tbProgramLink.Text = openFileDialog.FileName;
+                if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    tbProgramLink.Text = openFileDialog.FileName;
             }
             else if ((Button)sender == btnOK)
             {
