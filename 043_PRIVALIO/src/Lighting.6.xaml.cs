@@ -134,7 +134,7 @@ namespace PRIVALIO {
             {
 
 
-                if (PatternWaveCanvas.Children.Count == 1)
+                if (PatternWaveCanvas.Children.Count == 1 && cb == 0)
                 {
                     m_setting.SeparateLocation[0]= 255;
                     mibrush = rbbtnColorBar[0].Background as SolidColorBrush;
