@@ -198,7 +198,7 @@ namespace PRIVALIO
 
                 for (int count = 0; count < Count; count++)
                 {
-                    if (PatternWaveCanvas.Children.Count == 1)
+                    if (PatternWaveCanvas.Children.Count == 1 && count == 0)
                     {
                         m_settings[lvEffect.SelectedIndex].SeparateLocation[0] = (byte)255;
                         var brush = rbbtnColorBar[0].Background;
