@@ -35,7 +35,7 @@ namespace ZALDENIX
 
                 for (int i = 0; i < 7; i++)
                 {
-                    if (PatternWaveCanvas.Children.Count == 1)
+                    if (PatternWaveCanvas.Children.Count == 1 && i == 0)
                     {
 
                         m_setting.SeparateLocation[0] = 0xFF;
@@ -121,7 +121,7 @@ namespace ZALDENIX
 
                 for (int i = 0; i < 7; i++)
                 {
-                    if (PatternRippleCanvas.Children.Count == 1)
+                    if (PatternRippleCanvas.Children.Count == 1 && i == 0)
                     {
 
                         m_setting.SeparateLocation_Ripple[0] = 0xFF;
