@@ -40,7 +40,7 @@ namespace ZALDENIX
                 // 將以上整理好的XX值和xxTag值依順序代入ColorData[]中
                 for (int i = 0; i < 7; i++)
                 {
-                    if (PatternWaveCanvas.Children.Count == 1)
+                    if (PatternWaveCanvas.Children.Count == 1 && i == 0)
                     {
                         m_settings[lvEffect.SelectedIndex].SeparateLocation[0] = 255;
                         color = rbbtnColorBar[0].Background;
@@ -125,7 +125,7 @@ namespace ZALDENIX
                 // 將以上整理好的XX值和xxTag值依順序代入ColorData[]中
                 for (int i = 0; i < 7; i++)
                 {
-                    if (PatternRippleCanvas.Children.Count == 1)
+                    if (PatternRippleCanvas.Children.Count == 1 && i == 0)
                     {
                         m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[0] = 255;
                         color = rbbtnColorBar_Ripple[0].Background;
