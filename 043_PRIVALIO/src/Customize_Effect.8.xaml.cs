@@ -438,6 +438,12 @@ namespace PRIVALIO
             catch (Exception ex)
             {
                 OutputDebugString("[PRIVALIO][Customize_Effect][OnClick] Exception: " + ex.Message.ToString());
+                if (sender == btnSave)
+                {
+                    loadingCEanimation.Visibility = System.Windows.Visibility.Hidden;
+                    btnBack.IsEnabled = true;
+                    btnSave.IsEnabled = true;
+                }
             }
         }
 
