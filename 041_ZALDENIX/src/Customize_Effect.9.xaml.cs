@@ -672,6 +672,12 @@ namespace ZALDENIX
             catch (Exception e1)
             {
                 OutputDebugString("[ZALDENIX][Customize_Effect][OnClick] Exception: " + e1.Message.ToString());
+                if (sender == btnSave)
+                {
+                    loadingCEanimation.Visibility = Visibility.Hidden;
+                    btnBack.IsEnabled = true;
+                    btnSave.IsEnabled = true;
+                }
             }
         }
     }
