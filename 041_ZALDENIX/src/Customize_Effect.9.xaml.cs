@@ -331,15 +331,15 @@ namespace ZALDENIX
                             Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar[6]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown);
-                            PatternRippleCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
-                            lineGradientBrush_Ripple(iSelectedRadiobtn,
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn,
                                                 Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
-                                                Convert.ToByte(ucColorR_Ripple.getValue()),
-                                                Convert.ToByte(ucColorG_Ripple.getValue()),
-                                                Convert.ToByte(ucColorB_Ripple.getValue()),
+                                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                                Convert.ToByte(ucColorB_Wave.getValue()),
                                                 0
                                                 );
-                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             count++;
                         }
                         LineBrushSlider();
@@ -437,7 +437,7 @@ namespace ZALDENIX
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown_Ripple);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                                 Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -462,7 +462,7 @@ namespace ZALDENIX
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown_Ripple);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                                 Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -487,7 +487,7 @@ namespace ZALDENIX
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown_Ripple);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                                 Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -512,7 +512,7 @@ namespace ZALDENIX
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown_Ripple);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                                 Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -537,7 +537,7 @@ namespace ZALDENIX
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown_Ripple);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                                 Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -562,7 +562,7 @@ namespace ZALDENIX
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown_Ripple);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                                 Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -594,7 +594,7 @@ namespace ZALDENIX
                                                 Convert.ToByte(ucColorB_Ripple.getValue()),
                                                 0
                                                 );
-                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             count++;
                         }
                         LineBrushSlider_Ripple();
