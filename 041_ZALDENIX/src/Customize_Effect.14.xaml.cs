@@ -28,54 +28,54 @@ namespace ZALDENIX
 					Rectangle rectangle = RbtnQuicksand_Color1.Template.FindName("Rect", RbtnQuicksand_Color1) as Rectangle;
 					rectangle.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 					Brush brush = rectangle.Fill;
-					m_settings[lvEffect.SelectedIndex].iColorRow1[0] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-					m_settings[lvEffect.SelectedIndex].iColorRow1[1] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-					m_settings[lvEffect.SelectedIndex].iColorRow1[2] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 				}
 				else if (RbtnQuicksand_Color2.IsChecked == true)
 				{
 					Rectangle rectangle1 = RbtnQuicksand_Color2.Template.FindName("Rect", RbtnQuicksand_Color2) as Rectangle;
 					rectangle1.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 					Brush brush1 = rectangle1.Fill;
-					m_settings[lvEffect.SelectedIndex].iColorRow2[0] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-					m_settings[lvEffect.SelectedIndex].iColorRow2[1] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-					m_settings[lvEffect.SelectedIndex].iColorRow2[2] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 				}
 				else if (RbtnQuicksand_Color3.IsChecked == true)
 				{
 					Rectangle rectangle2 = RbtnQuicksand_Color3.Template.FindName("Rect", RbtnQuicksand_Color3) as Rectangle;
 					rectangle2.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 					Brush brush2 = rectangle2.Fill;
-					m_settings[lvEffect.SelectedIndex].iColorRow3[0] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-					m_settings[lvEffect.SelectedIndex].iColorRow3[1] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-					m_settings[lvEffect.SelectedIndex].iColorRow3[2] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 				}
 				else if (RbtnQuicksand_Color4.IsChecked == true)
 				{
 					Rectangle rectangle3 = RbtnQuicksand_Color4.Template.FindName("Rect", RbtnQuicksand_Color4) as Rectangle;
 					rectangle3.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 					Brush brush3 = rectangle3.Fill;
-					m_settings[lvEffect.SelectedIndex].iColorRow4[0] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-					m_settings[lvEffect.SelectedIndex].iColorRow4[1] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-					m_settings[lvEffect.SelectedIndex].iColorRow4[2] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 				}
 				else if (RbtnQuicksand_Color5.IsChecked == true)
 				{
 					Rectangle rectangle4 = RbtnQuicksand_Color5.Template.FindName("Rect", RbtnQuicksand_Color5) as Rectangle;
 					rectangle4.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 					Brush brush4 = rectangle4.Fill;
-					m_settings[lvEffect.SelectedIndex].iColorRow5[0] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-					m_settings[lvEffect.SelectedIndex].iColorRow5[1] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-					m_settings[lvEffect.SelectedIndex].iColorRow5[2] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 				}
 				else if (RbtnQuicksand_Color6.IsChecked == true)
 				{
 					Rectangle rectangle5 = RbtnQuicksand_Color6.Template.FindName("Rect", RbtnQuicksand_Color6) as Rectangle;
 					rectangle5.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 					Brush brush5 = rectangle5.Fill;
-					m_settings[lvEffect.SelectedIndex].iColorRow6[0] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-					m_settings[lvEffect.SelectedIndex].iColorRow6[1] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-					m_settings[lvEffect.SelectedIndex].iColorRow6[2] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+					m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 				}
 				m_colorR[lvEffect.SelectedIndex].setValue(Convert.ToInt32(colorElements.R));
 				m_colorG[lvEffect.SelectedIndex].setValue(Convert.ToInt32(colorElements.G));
@@ -111,54 +111,54 @@ namespace ZALDENIX
 						Rectangle rectangle = RbtnQuicksand_Color1.Template.FindName("Rect", RbtnQuicksand_Color1) as Rectangle;
 						rectangle.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 						Brush brush = rectangle.Fill;
-						m_settings[lvEffect.SelectedIndex].iColorRow1[0] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-						m_settings[lvEffect.SelectedIndex].iColorRow1[1] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-						m_settings[lvEffect.SelectedIndex].iColorRow1[2] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2] = (brush.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 					}
 					else if (RbtnQuicksand_Color2.IsChecked == true)
 					{
 						Rectangle rectangle1 = RbtnQuicksand_Color2.Template.FindName("Rect", RbtnQuicksand_Color2) as Rectangle;
 						rectangle1.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 						Brush brush1 = rectangle1.Fill;
-						m_settings[lvEffect.SelectedIndex].iColorRow2[0] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-						m_settings[lvEffect.SelectedIndex].iColorRow2[1] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-						m_settings[lvEffect.SelectedIndex].iColorRow2[2] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2] = (brush1.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 					}
 					else if (RbtnQuicksand_Color3.IsChecked == true)
 					{
 						Rectangle rectangle2 = RbtnQuicksand_Color3.Template.FindName("Rect", RbtnQuicksand_Color3) as Rectangle;
 						rectangle2.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 						Brush brush2 = rectangle2.Fill;
-						m_settings[lvEffect.SelectedIndex].iColorRow3[0] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-						m_settings[lvEffect.SelectedIndex].iColorRow3[1] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-						m_settings[lvEffect.SelectedIndex].iColorRow3[2] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2] = (brush2.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 					}
 					else if (RbtnQuicksand_Color4.IsChecked == true)
 					{
 						Rectangle rectangle3 = RbtnQuicksand_Color4.Template.FindName("Rect", RbtnQuicksand_Color4) as Rectangle;
 						rectangle3.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 						Brush brush3 = rectangle3.Fill;
-						m_settings[lvEffect.SelectedIndex].iColorRow4[0] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-						m_settings[lvEffect.SelectedIndex].iColorRow4[1] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-						m_settings[lvEffect.SelectedIndex].iColorRow4[2] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2] = (brush3.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 					}
 					else if (RbtnQuicksand_Color5.IsChecked == true)
 					{
 						Rectangle rectangle4 = RbtnQuicksand_Color5.Template.FindName("Rect", RbtnQuicksand_Color5) as Rectangle;
 						rectangle4.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 						Brush brush4 = rectangle4.Fill;
-						m_settings[lvEffect.SelectedIndex].iColorRow5[0] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-						m_settings[lvEffect.SelectedIndex].iColorRow5[1] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-						m_settings[lvEffect.SelectedIndex].iColorRow5[2] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2] = (brush4.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 					}
 					else if (RbtnQuicksand_Color6.IsChecked == true)
 					{
 						Rectangle rectangle5 = RbtnQuicksand_Color6.Template.FindName("Rect", RbtnQuicksand_Color6) as Rectangle;
 						rectangle5.Fill = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorElements.R, colorElements.G, colorElements.B));
 						Brush brush5 = rectangle5.Fill;
-						m_settings[lvEffect.SelectedIndex].iColorRow6[0] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
-						m_settings[lvEffect.SelectedIndex].iColorRow6[1] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
-						m_settings[lvEffect.SelectedIndex].iColorRow6[2] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.R;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.G;
+						m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2] = (brush5.GetValue(SolidColorBrush.ColorProperty) as System.Windows.Media.Color?).Value.B;
 					}
 					m_colorR[lvEffect.SelectedIndex].setValue(Convert.ToInt32(colorElements.R));
 					m_colorG[lvEffect.SelectedIndex].setValue(Convert.ToInt32(colorElements.G));
