@@ -175,7 +175,7 @@ namespace ZALDENIX
                             }
                         }
                     }
-                    else if (RbtnSingle_Breathing.IsChecked == true)
+                    else if (RbtnSingle_Breathing.IsChecked == true || RbtnSingle_Reactive.IsChecked == true)
                     {
                         m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 0]);
                         m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 1]);
