@@ -485,12 +485,14 @@ namespace PRIVALIO
             #region 圖案 1 Red
             linearBrush[0].GradientStops.Add(new GradientStop(Color.FromRgb((byte)0xff, (byte)0, (byte)0), 0));
             rect = cbColorPattern00_Wave.Template.FindName("Rect", cbColorPattern00_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[0];
             #endregion
 
             #region 圖案 2 Red & Green
             linearBrush[1].GradientStops.Add(new GradientStop(Color.FromRgb((byte)0xff, (byte)0x00, (byte)0), 0));
             linearBrush[1].GradientStops.Add(new GradientStop(Color.FromRgb((byte)0x03, (byte)94, (byte)0x16), 1));
             rect = cbColorPattern01_Wave.Template.FindName("Rect", cbColorPattern01_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[1];
             #endregion
 
             #region 圖案 3
@@ -498,6 +500,7 @@ namespace PRIVALIO
             linearBrush[2].GradientStops.Add(new GradientStop(Color.FromRgb((byte)0xff, (byte)4, (byte)0), 0.28));
             linearBrush[2].GradientStops.Add(new GradientStop(Color.FromRgb((byte)0xff, (byte)0xf8, (byte)0), 1));
             rect = cbColorPattern02_Wave.Template.FindName("Rect", cbColorPattern02_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[2];
             #endregion
 
             #region 圖案 4
@@ -506,6 +509,7 @@ namespace PRIVALIO
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb((byte)0xfb, (byte)0x7c, (byte)0x01), 0.48));
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb((byte)0x00, (byte)0x28, (byte)0x74), 1));
             rect = cbColorPattern03_Wave.Template.FindName("Rect", cbColorPattern03_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[3];
             #endregion
  
 
