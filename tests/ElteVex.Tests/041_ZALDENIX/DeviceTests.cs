@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 using IxdaDex;
 using Xunit;
 
@@ -65,6 +67,18 @@ namespace Tests_ZALDENIX
             Assert.Equal(new[] { 3 }, Keyboard.Written.Select((r, i) => r[1] == 0x91 ? i : -1).Where(i => i >= 0));
             Assert.Equal(new byte[] { 0xA0, 0x01, 0x04, 0xFF }, new[] { Keyboard.Written[4][1], Keyboard.Written[4][0x04], Keyboard.Written[4][0x13], Keyboard.Written[4][0x22] });
             Assert.Equal(new byte[] { 0x50, 0x55 }, Keyboard.Written.Last().Take(2).ToArray());
+        }
+    }
+
+    // The agent messages (SendDataToAgent) go as COPYDATASTRUCT, which Windows reads in its native layout: on the
+    // 64-bit host the data pointer sits after the padded count.
+    public class AgentMessageTests
+    {
+        [Fact]
+        public void CopyData_DataPointerAtNativeOffset()
+        {
+            Type cds = typeof(Interface).Assembly.GetType("ZALDENIX.SendDataToAgent+COPYDATASTRUCT");
+            Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(cds, "lpData").ToInt32());
         }
     }
 }
