@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using DordeLix;
 using IxdaDex;
 using PRIVALIO;
@@ -122,6 +123,15 @@ namespace Tests_PRIVALIO
             call("SetFrame", new object[] { 3, 7 });                         // host id 3: colour cycle
             Assert.Equal(7, call("GetFrame", new object[] { 3 }));
             Assert.Equal(0, call("GetFrame", new object[] { 1 }));           // static has no frame
+        }
+
+        // The agent messages (SendDataToAgent out, Receive in) go as COPYDATASTRUCT, which Windows reads in its
+        // native layout: on the 64-bit host the data pointer sits after the padded count.
+        [Fact]
+        public void CopyData_DataPointerAtNativeOffset()
+        {
+            foreach (string name in new[] { "PRIVALIO.SendDataToAgent+COPYDATASTRUCT", "PRIVALIO.Receive+COPYDATASTRUCT" })
+                Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(Interface).Assembly.GetType(name), "lpData").ToInt32());
         }
     }
 }
