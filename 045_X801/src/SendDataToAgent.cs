@@ -10,7 +10,7 @@ namespace X801
         private static SendDataToAgent m_instance = null;
 
         #region Global variable
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;  //4 byte in 32bit,8 byte in 64bit
