@@ -12,7 +12,7 @@ namespace X801
         private const int RESPONSE_KEYBOARD_NAME = (0x7000 + 0x0008);
         public const int RESPONSE_KEYBOARD_CLICK_NAME = (0x7000 + 0x0009);
 
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;  //4 byte in 32bit,8 byte in 64bit
