@@ -126,8 +126,8 @@ namespace X801
             try 
             {
                 InitializeComponent();
-                if (instance == null)
-                    instance = this;
+                if (m_instance == null)
+                    m_instance = this;
 
                 IsVisibleChanged += new DependencyPropertyChangedEventHandler(_IsVisibleChanged);
 
