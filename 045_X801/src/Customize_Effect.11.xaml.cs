@@ -37,6 +37,7 @@ namespace X801
                     slider_B.Value = dL;
                     intH = Convert.ToInt32(dH);
                     TbStaticHue.Text = Convert.ToString(intH);
+                    ucColorR_Static.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Breathing")))
                 {
@@ -49,6 +50,7 @@ namespace X801
                     slider_Brighness_Breathing.Value = dL;
                     intH = Convert.ToInt32(dH);
                     TbBreathingHue.Text = Convert.ToString(intH);
+                    ucColorR_Breathing.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Reactive")))
                 {
@@ -61,6 +63,7 @@ namespace X801
                     slider_Brighness_Reactive.Value = dL;
                     intH = Convert.ToInt32(dH);
                     TbReactiveHue.Text = Convert.ToString(intH);
+                    ucColorR_Reactive.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Wave")))
                 {
@@ -73,6 +76,7 @@ namespace X801
                     slider_Brighness_Wave.Value = dL;
                     intH = Convert.ToInt32(dH);
                     TbWaveHue.Text = Convert.ToString(intH);
+                    ucColorR_Wave.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Ripple")))
                 {
@@ -110,6 +114,7 @@ namespace X801
                     slider_Brighness_Quicksand.Value = dL;
                     intH = Convert.ToInt32(dH);
                     TbQuicksandHue.Text = Convert.ToString(intH);
+                    ucColorR_Quicksand.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Current")))
                 {
@@ -122,6 +127,7 @@ namespace X801
                     slider_Brighness_Current.Value = dL;
                     intH = Convert.ToInt32(dH);
                     TbCurrentHue.Text = Convert.ToString(intH);
+                    ucColorR_Current.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Rain Drop")))
                 {
@@ -134,6 +140,7 @@ namespace X801
                     slider_Brighness_RainDrop.Value = dL;
                     intH = Convert.ToInt32(dH);
                     TbRainDropHue.Text = Convert.ToString(intH);
+                    ucColorR_RainDrop.bDoNotTriggerTextChange = false;
                 }
             }
             catch (Exception ex)
@@ -255,6 +262,7 @@ namespace X801
                     ucColorL_Current.setValue(dL);
                     int intH = Convert.ToInt32(dH);
                     TbCurrentHue.Text = Convert.ToString(intH);
+                    ucColorR_Current.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Rain Drop")))
                 {
@@ -268,6 +276,7 @@ namespace X801
                     ucColorL_RainDrop.setValue(dL);
                     int intH = Convert.ToInt32(dH);
                     TbRainDropHue.Text = Convert.ToString(intH);
+                    ucColorR_RainDrop.bDoNotTriggerTextChange = false;
                 }
             }
             catch (Exception ex)
@@ -403,7 +412,8 @@ namespace X801
             {
                 double dH;
                 int intH;
-                dH = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 intH = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(intH);
@@ -439,7 +449,8 @@ namespace X801
             {
                 double dH;
                 int intH;
-                dH = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 intH = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(intH);
