@@ -20,7 +20,9 @@ namespace X801
 			Lighting.getInstance().m_bColorPicker = false;
 			if (m_sliderB_LMouseDown_Wave)
 			{
-				double dH = System.Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+				double dH;
+				if (!double.TryParse(ucColorH_Wave.tbColor.Text, out dH))
+					return;
 				SetRGBParamsFromHSL(dH, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
 				int iH = System.Convert.ToInt32(dH);
 				TbWaveHue.Text = System.Convert.ToString(iH);
@@ -225,7 +227,9 @@ namespace X801
 
 			if (m_sliderS_LMouseDown_Ripple)
 			{
-				double dH = System.Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+				double dH;
+				if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out dH))
+					return;
 				SetRGBParamsFromHSL(dH, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
 				int iH = System.Convert.ToInt32(dH);
 				TbRippleHue.Text = System.Convert.ToString(iH);
@@ -253,7 +257,9 @@ namespace X801
 
 			if (m_sliderB_LMouseDown_Ripple)
 			{
-				double dH = System.Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+				double dH;
+				if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out dH))
+					return;
 				SetRGBParamsFromHSL(dH, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
 				int iH = System.Convert.ToInt32(dH);
 				TbRippleHue.Text = System.Convert.ToString(iH);
