@@ -98,7 +98,9 @@ namespace X801
             this.m_bReactiveColor = true;
             if (this.m_sliderS_LMouseDown_Reactive)
             {
-                double hue = System.Convert.ToDouble(this.ucColorH_Reactive.tbColor.Text);
+                double hue;
+                if (!double.TryParse(this.ucColorH_Reactive.tbColor.Text, out hue))
+                    return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Reactive.Value, this.slider_Brighness_Reactive.Value);
                 int iHue = System.Convert.ToInt32(hue);
                 this.TbReactiveHue.Text = System.Convert.ToString(iHue);
@@ -131,7 +133,9 @@ namespace X801
             this.m_bReactiveColor = true;
             if (this.m_sliderB_LMouseDown_Reactive)
             {
-                double hue = System.Convert.ToDouble(this.ucColorH_Reactive.tbColor.Text);
+                double hue;
+                if (!double.TryParse(this.ucColorH_Reactive.tbColor.Text, out hue))
+                    return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Reactive.Value, this.slider_Brighness_Reactive.Value);
                 int iHue = System.Convert.ToInt32(hue);
                 this.TbReactiveHue.Text = System.Convert.ToString(iHue);
