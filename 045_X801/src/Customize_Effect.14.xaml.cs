@@ -130,7 +130,9 @@ namespace X801
             if (m_sliderS_LMouseDown_StarryNight)
             {
                 // Saturation slider
-                double hue = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text);
+                double hue;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out hue))
+                    return;
                 SetRGBParamsFromHSL(hue, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
                 Int32 H = Convert.ToInt32(hue);
                 TbStarryNightHue.Text = Convert.ToString(H);
@@ -173,7 +175,9 @@ namespace X801
             if (m_sliderB_LMouseDown_StarryNight)
             {
                 // Brightness slider
-                double hue = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text);
+                double hue;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out hue))
+                    return;
                 SetRGBParamsFromHSL(hue, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
                 Int32 H = Convert.ToInt32(hue);
                 TbStarryNightHue.Text = Convert.ToString(H);
