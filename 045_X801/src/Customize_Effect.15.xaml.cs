@@ -26,54 +26,54 @@ namespace X801
                     Rectangle rect = RbtnQuicksand_Color1.Template.FindName("Rect", RbtnQuicksand_Color1) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color2.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color2.Template.FindName("Rect", RbtnQuicksand_Color2) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color3.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color3.Template.FindName("Rect", RbtnQuicksand_Color3) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color4.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color4.Template.FindName("Rect", RbtnQuicksand_Color4) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color5.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color5.Template.FindName("Rect", RbtnQuicksand_Color5) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color6.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color6.Template.FindName("Rect", RbtnQuicksand_Color6) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 m_colorR[lvEffect.SelectedIndex].setValue(Convert.ToInt32(settings_new.R));
                 m_colorG[lvEffect.SelectedIndex].setValue(Convert.ToInt32(settings_new.G));
@@ -100,54 +100,54 @@ namespace X801
                     Rectangle rect = RbtnQuicksand_Color1.Template.FindName("Rect", RbtnQuicksand_Color1) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow1[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor01[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color2.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color2.Template.FindName("Rect", RbtnQuicksand_Color2) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow2[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor02[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color3.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color3.Template.FindName("Rect", RbtnQuicksand_Color3) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow3[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor03[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color4.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color4.Template.FindName("Rect", RbtnQuicksand_Color4) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow4[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor04[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color5.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color5.Template.FindName("Rect", RbtnQuicksand_Color5) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow5[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor05[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 else if (RbtnQuicksand_Color6.IsChecked == true)
                 {
                     Rectangle rect = RbtnQuicksand_Color6.Template.FindName("Rect", RbtnQuicksand_Color6) as Rectangle;
                     rect.Fill = new SolidColorBrush(Color.FromRgb(settings_new.R, settings_new.G, settings_new.B));
                     Brush br = rect.Fill;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
-                    m_settings[lvEffect.SelectedIndex].iColorRow6[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[0] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).R;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[1] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).G;
+                    m_settings[lvEffect.SelectedIndex].iQuicksandColor06[2] = ((Color)br.GetValue(SolidColorBrush.ColorProperty)).B;
                 }
                 m_colorR[lvEffect.SelectedIndex].setValue(Convert.ToInt32(settings_new.R));
                 m_colorG[lvEffect.SelectedIndex].setValue(Convert.ToInt32(settings_new.G));
@@ -276,7 +276,9 @@ namespace X801
             m_bQuicksandColor = true;
             if (m_sliderS_LMouseDown_Quicksand)
             {
-                double iTemp = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double iTemp;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out iTemp))
+                    return;
                 SetRGBParamsFromHSL(iTemp, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
                 int iTemp2 = Convert.ToInt32(iTemp);
                 TbQuicksandHue.Text = Convert.ToString(iTemp2);
@@ -300,7 +302,9 @@ namespace X801
             m_bQuicksandColor = true;
             if (m_sliderB_LMouseDown_Quicksand)
             {
-                double iTemp = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double iTemp;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out iTemp))
+                    return;
                 SetRGBParamsFromHSL(iTemp, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
                 int iTemp2 = Convert.ToInt32(iTemp);
                 TbQuicksandHue.Text = Convert.ToString(iTemp2);
