@@ -286,7 +286,9 @@ namespace X801
 
             if (m_sliderS_LMouseDown_RainDrop == true)
             {
-                double hVal = System.Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                double hVal;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out hVal))
+                    return;
                 SetRGBParamsFromHSL(hVal, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
                 int iHue = System.Convert.ToInt32(hVal);
                 TbRainDropHue.Text = System.Convert.ToString(iHue);
@@ -322,7 +324,9 @@ namespace X801
 
             if (m_sliderB_LMouseDown_RainDrop == true)
             {
-                double hVal = System.Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                double hVal;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out hVal))
+                    return;
                 SetRGBParamsFromHSL(hVal, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
                 int iHue = System.Convert.ToInt32(hVal);
                 TbRainDropHue.Text = System.Convert.ToString(iHue);
