@@ -585,17 +585,20 @@ namespace X801
             //--Color Pattern 00 Rainbow---
             linearBrush[0].GradientStops.Add(new GradientStop(Color.FromRgb(0xFF, 0x00, 0x00), 0)); //R+  
             rect = cbColorPattern00_Wave.Template.FindName("Rect", cbColorPattern00_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[0];
 
             //--Color Pattern 01 R2G---
             linearBrush[1].GradientStops.Add(new GradientStop(Color.FromRgb(0xFF, 0x00, 0x00), 0)); //R+
             linearBrush[1].GradientStops.Add(new GradientStop(Color.FromRgb(0x03, 0x5E, 0x16), 1));
             rect = cbColorPattern01_Wave.Template.FindName("Rect", cbColorPattern01_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[1];
 
             //--Color Pattern 02 R2Y---
             linearBrush[2].GradientStops.Add(new GradientStop(Color.FromRgb(0x0D, 0x00, 0xAF), 0)); //B
             linearBrush[2].GradientStops.Add(new GradientStop(Color.FromRgb(0xFF, 0x04, 0x00), 0.28)); //R
             linearBrush[2].GradientStops.Add(new GradientStop(Color.FromRgb(0xFF, 0xF8, 0x00), 1)); //Y
             rect = cbColorPattern02_Wave.Template.FindName("Rect", cbColorPattern02_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[2];
 
             //--Color Pattern 03 Fusion---
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(0xF9, 0xE6, 0x00), 0));    //Yellow
@@ -603,6 +606,7 @@ namespace X801
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(0xFB, 0x7C, 0x01), 0.48)); //Orange
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(0x00, 0x28, 0x74), 1)); //Lake Blue
             rect = cbColorPattern03_Wave.Template.FindName("Rect", cbColorPattern03_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[3];
 
             //--Color Pattern 04 Pixel Fusion---
             linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xFF, 0x00, (byte)COL), 0));
@@ -613,6 +617,7 @@ namespace X801
             linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xE9, 0xFF, 0x00), 0.85));  //Yellow
             linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xFF, 0x14, 0x00), 1));    //Red
             rect = cbColorPattern04_Wave.Template.FindName("Rect", cbColorPattern04_Wave) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush[4];
         }
 
         //=============================================================================================//
