@@ -30,7 +30,7 @@ namespace X801 {
 
                 for (int i = 0; i < 7; ++i)
                 {
-                    if (PatternWaveCanvas.Children.Count == 1)
+                    if (PatternWaveCanvas.Children.Count == 1 && i == 0)
                     {
                         m_settings[lvEffect.SelectedIndex].SeparateLocation[0] = 255;
                         Brush tmp = rbbtnColorBar[0].Background;
@@ -116,7 +116,7 @@ namespace X801 {
 
                 for (int i = 0; i < 7; ++i)
                 {
-                    if (PatternRippleCanvas.Children.Count == 1)
+                    if (PatternRippleCanvas.Children.Count == 1 && i == 0)
                     {
                         m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[0] = 255;
                         Brush tmp = rbbtnColorBar_Ripple[0].Background;
