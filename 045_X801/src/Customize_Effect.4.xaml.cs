@@ -187,7 +187,7 @@ namespace X801
                     }
                 }
                 // Single
-                else if (RbtnSingle_Breathing.IsChecked == true)
+                else if (RbtnSingle_Breathing.IsChecked == true || RbtnSingle_Reactive.IsChecked == true)
                 {
                     // Color
                     m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 0]);
