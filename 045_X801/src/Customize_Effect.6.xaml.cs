@@ -523,7 +523,8 @@ namespace X801
                                     iCEColorLevel2[group_h, 1] = Convert.ToInt32(m_settings[group_h].StarryNight_Stars_Double02[1] = Convert.ToInt32(m_customEffectInfo.customEffectSettings[(8 * row) + column].strColorLevel2G));
                                     iCEColorLevel2[group_h, 2] = Convert.ToInt32(m_settings[group_h].StarryNight_Stars_Double02[2] = Convert.ToInt32(m_customEffectInfo.customEffectSettings[(8 * row) + column].strColorLevel2B));
                                 }
-                                else if (iRandom == 1)
+
+                                if (iRandom == 1)
                                 {
                                     iCEColorLevel1[group_h, 0] = Convert.ToInt32(m_settings[group_h].StarryNight_Stars_Double01[0] = 0);
                                     iCEColorLevel1[group_h, 1] = Convert.ToInt32(m_settings[group_h].StarryNight_Stars_Double01[1] = 0);
@@ -668,7 +669,8 @@ namespace X801
                                     iCEColorLevel2[group_k, 1] = Convert.ToInt32(m_settings[group_k].Current_Stars_Double02[1] = Convert.ToInt32(m_customEffectInfo.customEffectSettings[(8 * row) + column].strColorLevel2G));
                                     iCEColorLevel2[group_k, 2] = Convert.ToInt32(m_settings[group_k].Current_Stars_Double02[2] = Convert.ToInt32(m_customEffectInfo.customEffectSettings[(8 * row) + column].strColorLevel2B));
                                 }
-                                else if (iRandom == 1)
+
+                                if (iRandom == 1)
                                 {
                                     iCEColorLevel1[group_k, 0] = Convert.ToInt32(m_settings[group_k].Current_Stars_Double01[0] = 0);
                                     iCEColorLevel1[group_k, 1] = Convert.ToInt32(m_settings[group_k].Current_Stars_Double01[1] = 0);
@@ -748,7 +750,8 @@ namespace X801
                                     iCEColorLevel2[group_d, 1] = Convert.ToInt32(m_settings[group_d].RainDrop_Stars_Double02[1] = Convert.ToInt32(m_customEffectInfo.customEffectSettings[(8 * row) + column].strColorLevel2G));
                                     iCEColorLevel2[group_d, 2] = Convert.ToInt32(m_settings[group_d].RainDrop_Stars_Double02[2] = Convert.ToInt32(m_customEffectInfo.customEffectSettings[(8 * row) + column].strColorLevel2B));
                                 }
-                                else if (iRandom == 1)
+
+                                if (iRandom == 1)
                                 {
                                     iCEColorLevel1[group_d, 0] = Convert.ToInt32(m_settings[group_d].RainDrop_Stars_Double01[0] = 0);
                                     iCEColorLevel1[group_d, 1] = Convert.ToInt32(m_settings[group_d].RainDrop_Stars_Double01[1] = 0);
