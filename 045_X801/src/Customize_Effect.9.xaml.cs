@@ -335,15 +335,15 @@ namespace X801
                                 Canvas.GetLeft(rbbtnColorBar[6]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += new RoutedEventHandler(OnChecked);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(PreviewMouseDown);
-                            PatternRippleCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
-                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
-                                Convert.ToByte(ucColorR_Ripple.getValue()),
-                                Convert.ToByte(ucColorG_Ripple.getValue()),
-                                Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
-                               Convert.ToByte(ucColorR_Ripple.getValue()),
-                               Convert.ToByte(ucColorG_Ripple.getValue()),
-                               Convert.ToByte(ucColorB_Ripple.getValue())));
+                               Convert.ToByte(ucColorR_Wave.getValue()),
+                               Convert.ToByte(ucColorG_Wave.getValue()),
+                               Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
+                                Convert.ToByte(ucColorR_Wave.getValue()),
+                                Convert.ToByte(ucColorG_Wave.getValue()),
+                                Convert.ToByte(ucColorB_Wave.getValue()), 0);
                             count++;
                         }
                         LineBrushSlider();
@@ -439,7 +439,7 @@ namespace X801
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue()), 0);
@@ -465,7 +465,7 @@ namespace X801
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue()), 0);
@@ -491,7 +491,7 @@ namespace X801
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue()), 0);
@@ -517,7 +517,7 @@ namespace X801
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue()), 0);
@@ -543,7 +543,7 @@ namespace X801
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue()), 0);
@@ -569,7 +569,7 @@ namespace X801
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
+                            lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue()), 0);
@@ -595,7 +595,7 @@ namespace X801
                                 Convert.ToByte(ucColorR_Ripple.getValue()),
                                 Convert.ToByte(ucColorG_Ripple.getValue()),
                                 Convert.ToByte(ucColorB_Ripple.getValue()), 0);
-                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
+                            rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(
                                Convert.ToByte(ucColorR_Ripple.getValue()),
                                Convert.ToByte(ucColorG_Ripple.getValue()),
                                Convert.ToByte(ucColorB_Ripple.getValue())));
@@ -667,6 +667,12 @@ namespace X801
             catch (Exception ex)
             {
                 OutputDebugString("[CybeLio][Customize_Effect][OnClick] Exception: " + ex.Message.ToString());
+                if (sender == btnSave)
+                {
+                    loadingCEanimation.Visibility = Visibility.Hidden;
+                    btnBack.IsEnabled = true;
+                    btnSave.IsEnabled = true;
+                }
             }
         }
     }
