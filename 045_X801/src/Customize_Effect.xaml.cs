@@ -28,22 +28,26 @@ namespace X801
 
             linearBrush_Ripple[0].GradientStops.Add(new GradientStop(Color.FromRgb(0xe0, 0x0, Brightness_25), 0));
             rect = cbColorPattern00_Ripple.Template.FindName("Rect", cbColorPattern00_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[0];
 
             linearBrush_Ripple[1].GradientStops.Add(new GradientStop(Color.FromRgb(0xe0, 0x0, Brightness_25), 0));
             linearBrush_Ripple[1].GradientStops.Add(new GradientStop(Color.FromRgb(0x03, 0x5e, 0x16), 1));
             rect = cbColorPattern01_Ripple.Template.FindName("Rect", cbColorPattern01_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[1];
 
 
             linearBrush_Ripple[2].GradientStops.Add(new GradientStop(Color.FromRgb(0x0d, 0x0, 0xaf), 0));
             linearBrush_Ripple[2].GradientStops.Add(new GradientStop(Color.FromRgb(0xff, 0x04, 0x00), 0.28));
             linearBrush_Ripple[2].GradientStops.Add(new GradientStop(Color.FromRgb(0xff, 0xf8, 0x00), 1));
             rect = cbColorPattern02_Ripple.Template.FindName("Rect", cbColorPattern02_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[2];
 
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(Color.FromRgb(0xf9, 0xe6, 0x00), 0));
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(Color.FromRgb(0x70, 0x19, 0x6b), 0.26));
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(Color.FromRgb(0xfb, 0x7c, 0x01), 0.48));
             linearBrush_Ripple[3].GradientStops.Add(new GradientStop(Color.FromRgb(0x00, 0x28, 0x74), 1));
             rect = cbColorPattern03_Ripple.Template.FindName("Rect", cbColorPattern03_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[3];
 
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xff, 0x00, 0x010), 0));
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xe8, 0x00, 0xff), 0.17));
@@ -53,6 +57,7 @@ namespace X801
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xe9, 0xff, 0x00), 0.85));
             linearBrush_Ripple[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xff, 0x14, 0x00), 1));
             rect = cbColorPattern04_Ripple.Template.FindName("Rect", cbColorPattern04_Ripple) as Rectangle;
+            if (rect != null) rect.Fill = linearBrush_Ripple[4];
         }
         #endregion
 
