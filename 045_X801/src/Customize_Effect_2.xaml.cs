@@ -377,7 +377,9 @@ namespace X801
             m_bCurrentColor = true;
             if (m_sliderS_LMouseDown_Current)
             {
-                double h = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double h;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out h))
+                    return;
                 SetRGBParamsFromHSL(h, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
                 int nHue = Convert.ToInt32(h);
                 TbCurrentHue.Text = Convert.ToString(nHue);
@@ -415,7 +417,9 @@ namespace X801
             m_bCurrentColor = true;
             if (m_sliderB_LMouseDown_Current)
             {
-                double h = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double h;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out h))
+                    return;
                 SetRGBParamsFromHSL(h, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
                 int nHue = Convert.ToInt32(h);
                 TbCurrentHue.Text = Convert.ToString(nHue);
