@@ -237,7 +237,6 @@ namespace X801
                     openFileDlg.Filter = "All files (*.*)|*.*";
                     if (openFileDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        KeyAssignment.getInstance().strLaunchProgram[m_iCol, m_iRow] = openFileDlg.FileName;
                         tbProgramPath.Text = openFileDlg.FileName;
                     }
                 }
@@ -432,22 +431,22 @@ namespace X801
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     img = cbKeyMode.FindName("Item5") as Image;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/switch_o.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/launch_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     img = cbKeyMode.FindName("Item6") as Image;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/launch_o.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/media_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     img = cbKeyMode.FindName("Item7") as Image;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/media_o.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/shortcut_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     img = cbKeyMode.FindName("Item8") as Image;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/shortcut_o.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/disable_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
@@ -494,22 +493,22 @@ namespace X801
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     img = cbKeyMode.FindName("Item5") as Image;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/switch_n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/launch_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     img = cbKeyMode.FindName("Item6") as Image;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/launch_n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/media_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     img = cbKeyMode.FindName("Item7") as Image;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/media_n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/shortcut_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     img = cbKeyMode.FindName("Item8") as Image;
-                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/shortcut_n.png"));
+                    bitmapImage = new BitmapImage(new Uri(@"pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE TKL/Resource_X801/ComboBox/disable_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
