@@ -46,7 +46,7 @@ namespace X801
 
                 for (int i = 0; i < 7; i++)
                 {
-                    if (PatternWaveCanvas.Children.Count == 1)
+                    if (PatternWaveCanvas.Children.Count == 1 && i == 0)
                     {
                         m_setting.SeparateLocation[0] = 255;
 
@@ -141,7 +141,7 @@ namespace X801
 
                 for (int i = 0; i < 7; i++)
                 {
-                    if (PatternRippleCanvas.Children.Count == 1)
+                    if (PatternRippleCanvas.Children.Count == 1 && i == 0)
                     {
                         m_setting.SeparateLocation_Ripple[0] = 255;
 
