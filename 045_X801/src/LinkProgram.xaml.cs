@@ -125,6 +125,8 @@ namespace X801
                     m_wUnlink[iProfileIndex].Stop();
                 }
 
+                if (m_wLink[iProfileIndex] != null) m_wLink[iProfileIndex].Dispose();
+                if (m_wUnlink[iProfileIndex] != null) m_wUnlink[iProfileIndex].Dispose();
                 m_wLink[iProfileIndex] = new ManagementEventWatcher(queryLink);
                 m_wUnlink[iProfileIndex] = new ManagementEventWatcher(queryUnlink);
                 m_wLink[iProfileIndex].EventArrived += new EventArrivedEventHandler(LinkProgramToProfile);
@@ -146,23 +148,24 @@ namespace X801
             ManagementBaseObject targetInstance = (ManagementBaseObject)e.NewEvent.Properties["TargetInstance"].Value;
             string strProcessName = targetInstance.Properties["Name"].Value.ToString();
 
-            for (int i = 0; i < MainPage.PROFILE.Length; i++)
+            this.Dispatcher.BeginInvoke(new Action(() =>
             {
-                IniHelper.getInstance().setProfileIndex(i + 1);
-                string strLinkName = System.IO.Path.GetFileName(IniHelper.getInstance().getProfile("Profile", "Link"));
-                if (strProcessName.Equals(strLinkName))
+                int iCurrentIndex = IniHelper.getInstance().getProfileIndex();
+                int iSelected = -1;
+                for (int i = 0; i < MainPage.PROFILE.Length; i++)
                 {
-                    int iSelected = i;
-                    ThreadPool.QueueUserWorkItem(new WaitCallback((object o) =>
+                    IniHelper.getInstance().setProfileIndex(i + 1);
+                    string strLinkName = System.IO.Path.GetFileName(IniHelper.getInstance().getProfile("Profile", "Link"));
+                    if (strProcessName.Equals(strLinkName, StringComparison.OrdinalIgnoreCase))
                     {
-                        this.Dispatcher.BeginInvoke(new Action(() =>
-                        {
-                            MainPage.getInstance().lvProfileOnKb.SelectedIndex = iSelected;
-                        }));
-                    }));
-                    return;
+                        iSelected = i;
+                        break;
+                    }
                 }
-            }
+                IniHelper.getInstance().setProfileIndex(iCurrentIndex);
+                if (iSelected >= 0)
+                    MainPage.getInstance().lvProfileOnKb.SelectedIndex = iSelected;
+            }));
         }
 
         private void UnlinkProgramToProfile(object sender, EventArrivedEventArgs e)
