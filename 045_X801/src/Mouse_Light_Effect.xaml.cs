@@ -104,7 +104,9 @@ namespace X801
             this.m_bBreathingColor = true;
             if (this.m_sliderS_LMouseDown_Breathing)
             {
-                double hue = Convert.ToDouble(this.ucColorH_Breathing.tbColor.Text);
+                double hue;
+                if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out hue))
+                    return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
                 int num2 = Convert.ToInt32(hue);
                 this.TbBreathingHue.Text = Convert.ToString(num2);
@@ -137,7 +139,9 @@ namespace X801
             this.m_bBreathingColor = true;
             if (this.m_sliderB_LMouseDown_Breathing)
             {
-                double hue = Convert.ToDouble(this.ucColorH_Breathing.tbColor.Text);
+                double hue;
+                if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out hue))
+                    return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
                 int num2 = Convert.ToInt32(hue);
                 this.TbBreathingHue.Text = Convert.ToString(num2);
@@ -536,7 +540,9 @@ namespace X801
             X801.Lighting.getInstance().m_bColorPicker = false;
             if (this.m_sliderS_LMouseDown_Wave)
             {
-                double hue = Convert.ToDouble(this.ucColorH_Wave.tbColor.Text);
+                double hue;
+                if (!double.TryParse(this.ucColorH_Wave.tbColor.Text, out hue))
+                    return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Wave.Value, this.slider_Brighness_Wave.Value);
                 int num2 = Convert.ToInt32(hue);
                 this.TbWaveHue.Text = Convert.ToString(num2);
