@@ -145,9 +145,18 @@ namespace X801
             m_tUpdateFwProgress.Start();
 
             m_strFileDir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            m_updateToolProc = Process.Start(m_strFileDir + "\\Upgrade_X801\\My_FW_Update_X801.exe", "-s");
-            m_updateToolProc.WaitForExit();
-            m_iReturnCode = m_updateToolProc.ExitCode;
+            try
+            {
+                using (m_updateToolProc = Process.Start(m_strFileDir + "\\Upgrade_X801\\My_FW_Update_X801.exe", "-s"))
+                {
+                    m_updateToolProc.WaitForExit();
+                    m_iReturnCode = m_updateToolProc.ExitCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_iReturnCode = Marshal.GetHRForException(ex);
+            }
         }
 
         private void UpdateFwProgressTimer(object sender, ElapsedEventArgs e)
