@@ -134,5 +134,14 @@ namespace Tests_X801
                 Stub<SetLayoutFn>("ITStub_SetLayout")(1, 2);
             }
         }
+
+        [Fact]
+        public void CopyData_DataPointerAtNativeOffset()
+        {
+            // The agent messages (SendDataToAgent out, Receive in) in the native COPYDATASTRUCT layout of the
+            // process, 64-bit too: lpData after dwData and the padded cbData.
+            foreach (string name in new[] { "X801.SendDataToAgent+COPYDATASTRUCT", "X801.Receive+COPYDATASTRUCT" })
+                Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(Interface).Assembly.GetType(name), "lpData").ToInt32());
+        }
     }
 }
