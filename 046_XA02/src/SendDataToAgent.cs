@@ -13,7 +13,7 @@ namespace XA02
         public const string XA02_AGENT_NAME = "XA02AgentName";
         public const int WM_COPYDATA = 0x4A;
 
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
