@@ -21,7 +21,7 @@ namespace XA03
         public const int RESPONSE_KEYBOARD_CLICK_NAME = 0x7009;
         public const int DESTROY_AGENT = 0x70FF;
 
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;    // any value
