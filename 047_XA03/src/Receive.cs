@@ -11,7 +11,7 @@ namespace XA03
         const int REQUEST_KEYBOARD_NAME = 0x7006;
         const int RESPONSE_KEYBOARD_NAME = 0x7008;
         public const int RESPONSE_KEYBOARD_CLICK_NAME = 0x7009;
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;    // any value
