@@ -13,7 +13,7 @@ namespace FlareNORTETIAAgent
         public const string PLUGIN_CLASS = "CybeLioClass";
         public const string PLUGIN_NAME = "CybeLioName";
 
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
@@ -35,7 +35,7 @@ namespace FlareNORTETIAAgent
             COPYDATASTRUCT cds;
             cds.dwData = (IntPtr)iMsg;
             cds.lpData = strText;
-            cds.cbData = System.Text.Encoding.Unicode.GetBytes(strText + '\0').Length;
+            cds.cbData = System.Text.Encoding.Default.GetBytes(strText + '\0').Length;
             SendMessage(hWnd, WM_COPYDATA, IntPtr.Zero, ref cds);
         }
 
