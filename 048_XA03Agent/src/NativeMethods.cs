@@ -14,7 +14,7 @@ namespace XA03Agent
         public const string PLUGIN_CLASS = "XA03Class";
         public const string PLUGIN_NAME = "XA03Name";
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
