@@ -18,7 +18,7 @@ namespace ElteVex
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
         private static extern int WritePrivateProfileString(string strSection, string strKey, string strValue, string strFilePath);
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct COPYDATASTRUCT
         {
             public IntPtr dwData;
