@@ -217,9 +217,8 @@ namespace XA03
                     openFileDialog.RestoreDirectory    = true;
                     openFileDialog.InitialDirectory    = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                     openFileDialog.Filter              = "All files (*.*)|*.*";
-                    openFileDialog.ShowDialog();
-                    KeyAssignment.getInstance().strLaunchProgram[m_iCol, m_iRow] = openFileDialog.FileName;
-                    tbProgramPath.Text = openFileDialog.FileName;
+                    if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        tbProgramPath.Text = openFileDialog.FileName;
                 }
             }
             catch (System.Exception excep)
@@ -428,22 +427,22 @@ namespace XA03
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     ImEntry = this.cbKeyMode.FindName("Item5") as System.Windows.Controls.Image;
-                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/switch_o.png"));
+                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/launch_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     ImEntry = this.cbKeyMode.FindName("Item6") as System.Windows.Controls.Image;
-                    img = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/launch_o.png"));
+                    img = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/media_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     ImEntry = this.cbKeyMode.FindName("Item7") as System.Windows.Controls.Image;
-                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/media_o.png"));
+                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/shortcut_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     ImEntry = this.cbKeyMode.FindName("Item8") as System.Windows.Controls.Image;
-                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/shortcut_o.png"));
+                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/disable_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
@@ -488,22 +487,22 @@ namespace XA03
                 else if (cbKeyMode.SelectedIndex == 4)
                 {
                     ImEntry = this.cbKeyMode.FindName("Item5") as System.Windows.Controls.Image;
-                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/switch_n.png"));
+                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/launch_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5)
                 {
                     ImEntry = this.cbKeyMode.FindName("Item6") as System.Windows.Controls.Image;
-                    img = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/launch_n.png"));
+                    img = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/media_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6)
                 {
                     ImEntry = this.cbKeyMode.FindName("Item7") as System.Windows.Controls.Image;
-                    img = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/media_n.png"));
+                    img = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/shortcut_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7)
                 {
                     ImEntry = this.cbKeyMode.FindName("Item8") as System.Windows.Controls.Image;
-                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/shortcut_n.png"));
+                    img     = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE PBT/Resource_XA03/ComboBox/disable_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8)
                 {
