@@ -219,7 +219,6 @@ namespace XA02 {
                         OFD.InitialDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                         OFD.Filter = "All files (*.*)|*.*";
                         if (OFD.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                            KeyAssignment.getInstance().strLaunchProgram[m_iCol, m_iRow] = OFD.FileName;
                             tbProgramPath.Text = OFD.FileName;
                         }
                     }
@@ -392,19 +391,19 @@ namespace XA02 {
                 }
                 else if (cbKeyMode.SelectedIndex == 4) {
                     img = cbKeyMode.FindName("Item5") as Image;
-                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/switch_o.png"));
+                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/launch_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5) {
                     img = cbKeyMode.FindName("Item6") as Image;
-                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/launch_o.png"));
+                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/media_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6) {
                     img = cbKeyMode.FindName("Item7") as Image;
-                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/media_o.png"));
+                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/shortcut_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7) {
                     img = cbKeyMode.FindName("Item8") as Image;
-                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/shortcut_o.png"));
+                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/disable_o.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8) {
                     img = cbKeyMode.FindName("Item9") as Image;
@@ -444,19 +443,19 @@ namespace XA02 {
                 }
                 else if (cbKeyMode.SelectedIndex == 4) {
                     img = cbKeyMode.FindName("Item5") as Image;
-                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/switch_n.png"));
+                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/launch_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 5) {
                     img = cbKeyMode.FindName("Item6") as Image;
-                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/launch_n.png"));
+                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/media_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 6) {
                     img = cbKeyMode.FindName("Item7") as Image;
-                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/media_n.png"));
+                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/shortcut_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 7) {
                     img = cbKeyMode.FindName("Item8") as Image;
-                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/shortcut_n.png"));
+                    bi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Keyboard/ELVAVEL BRIBETOR SCOPE/Resource_XA02/ComboBox/disable_n.png"));
                 }
                 else if (cbKeyMode.SelectedIndex == 8) {
                     img = cbKeyMode.FindName("Item9") as Image;
