@@ -47,8 +47,8 @@ namespace XA02
 
 
 
-                if (instance == null)
-                    instance = this;
+                if (m_instance == null)
+                    m_instance = this;
 
                 this.IsVisibleChanged += new DependencyPropertyChangedEventHandler(_IsVisibleChanged);
 
