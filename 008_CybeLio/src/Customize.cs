@@ -57,7 +57,7 @@ namespace CybeLio
         {
             try{                
                 InitializeComponent();
-                if (instance == null)   instance = this;
+                if (m_instance == null)   m_instance = this;
                 this.IsVisibleChanged += new DependencyPropertyChangedEventHandler(_IsVisibleChanged);
                 LoadProfile();
                 MakeKey();
