@@ -58,6 +58,7 @@ namespace XA03Agent
 
         private static FanSpeedControl m_instance = null;
         private static bool m_bStart = false;
+        private static readonly object m_lock = new object();
 
         public static FanSpeedControl getInstance()
         {
@@ -117,18 +118,14 @@ namespace XA03Agent
 
         public void AccelerateFan()
         {
-            iFuncId = ACCELERATE;
-
-            m_thread = new Thread(new ThreadStart(ThreadProc));
+            m_thread = new Thread(() => { lock (m_lock) { iFuncId = ACCELERATE; ThreadProc(); } });
             m_thread.Start();
 
         }
 
         public void DecelerateFan()
         {
-            iFuncId = DECELERATE;
-
-            m_thread = new Thread(new ThreadStart(ThreadProc));
+            m_thread = new Thread(() => { lock (m_lock) { iFuncId = DECELERATE; ThreadProc(); } });
             m_thread.Start(); 
         }
 
