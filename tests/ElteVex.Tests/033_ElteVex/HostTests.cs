@@ -209,6 +209,13 @@ namespace Tests_HostProgram
         }
 
         [Fact]
+        public void CopyData_DataPointerAtNativeOffset()
+        {
+            // the plug-ins send CMD_QUERY in the native COPYDATASTRUCT layout: lpData after dwData and cbData
+            Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(PluginManager.COPYDATASTRUCT), "lpData").ToInt32());
+        }
+
+        [Fact]
         public void UpdateFirmware_ComparesExitCodeWithUpdateSuccessCode()
         {
             Define.DeviceInfo info = new Define.DeviceInfo { UPDATE_SUCCESS_CODE = "3" };
