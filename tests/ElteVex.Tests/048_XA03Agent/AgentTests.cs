@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 using XA03Agent;
 using Xunit;
 
@@ -65,6 +67,13 @@ namespace Tests_XA03Agent
             Assert.True(File.Exists(Path.Combine(dir, "profile1.ini")));
             agent.KeyDown(0x51, false);
             Assert.Empty(launched);
+        }
+
+        [Fact]
+        public void CopyData_DataPointerAtNativeOffset()
+        {
+            // WM_COPYDATA both ways (also in the agents that link NativeMethods): lpData after dwData and cbData
+            Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(Agent).Assembly.GetType("XA03Agent.NativeMethods+COPYDATASTRUCT"), "lpData").ToInt32());
         }
 
         [Fact]
