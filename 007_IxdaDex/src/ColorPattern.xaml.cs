@@ -288,6 +288,8 @@ namespace IxdaDex {
                     break;
                 }
             }
+            if (index >= startPoint.Count)
+                return;
             // get the point pointed by the mouse relative to the (0,0) of the screen
             while (endPoint.Count <= index)
                 endPoint.Add(new Point());
