@@ -49,9 +49,11 @@ namespace Evolve
         // is newer than the mouse's firmware.
         private bool CheckFW()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\BRIVERIA\\CysaTo");
-            if (key != null && "FALSE".Equals(key.GetValue("CheckFirmware")))
-                return false;
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\BRIVERIA\\CysaTo"))
+            {
+                if (key != null && "FALSE".Equals(key.GetValue("CheckFirmware")))
+                    return false;
+            }
 
             string strDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Upgrade_Evolve";
             if (!File.Exists(strDir + "\\Evolve Firmware Update.exe"))
