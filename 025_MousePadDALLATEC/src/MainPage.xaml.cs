@@ -103,9 +103,11 @@ namespace MousePad_DALLATEC
         {
             if (!(bool)e.NewValue || Protocol.getInstance().bUpdating || !DeviceInfo.getInstance().bBootloaderMode)
                 return;
-            RegistryKey regkey = Registry.CurrentUser.OpenSubKey("Software\\BRIVERIA\\CysaTo");
-            if (regkey != null && "FALSE".Equals(regkey.GetValue("CheckFirmware")))
-                return;
+            using (RegistryKey regkey = Registry.CurrentUser.OpenSubKey("Software\\BRIVERIA\\CysaTo"))
+            {
+                if (regkey != null && "FALSE".Equals(regkey.GetValue("CheckFirmware")))
+                    return;
+            }
             if (new Update_Warning().ShowDialog() == true)
                 new Update(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)).ShowDialog();
         }
