@@ -91,8 +91,8 @@ namespace P305
         {
             if (Protocol.getInstance().bUpdating || !DeviceInfo.getInstance().bBootloaderMode)
                 return false;
-            RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\BRIVERIA\\ELVAVEL Armoury");
-            return key == null || !"FALSE".Equals(key.GetValue("CheckFirmware"));
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\BRIVERIA\\ELVAVEL Armoury"))
+                return key == null || !"FALSE".Equals(key.GetValue("CheckFirmware"));
         }
 
         private void _IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
