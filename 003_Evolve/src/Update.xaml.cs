@@ -77,9 +77,18 @@ namespace Evolve {
             m_tUpdateFwProgress.Elapsed += new ElapsedEventHandler(UpdateFwProgressTimer);
             m_tUpdateFwProgress.Start();
             
-            Process p = System.Diagnostics.Process.Start(m_strFileDir + "\\Upgrade_Evolve\\Evolve Firmware Update.exe", "-s");
-            p.WaitForExit();
-            m_iReturnCode = p.ExitCode;
+            try
+            {
+                using (Process p = System.Diagnostics.Process.Start(m_strFileDir + "\\Upgrade_Evolve\\Evolve Firmware Update.exe", "-s"))
+                {
+                    p.WaitForExit();
+                    m_iReturnCode = p.ExitCode;
+                }
+            }
+            catch (Exception)
+            {
+                m_iReturnCode = 2;
+            }
 
         }
 
