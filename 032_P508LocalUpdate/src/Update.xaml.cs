@@ -102,6 +102,7 @@ namespace P508LocalUpdate
                 {
                     _process.WaitForExit();
                     m_iReturnCode = _process.ExitCode;
+                    _process.Dispose();
                 }
                 else
                 {
@@ -134,6 +135,7 @@ namespace P508LocalUpdate
                 {
                     _process.WaitForExit();
                     m_iReturnCode = _process.ExitCode;
+                    _process.Dispose();
                 }
                 else
                 {
