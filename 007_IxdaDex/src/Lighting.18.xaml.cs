@@ -39,7 +39,7 @@ list1.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, do
 list1.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Value)).ToList<double>();
                 for (int index = 0; index < 7; ++index)
                 {
-                    if (this.PatternWaveCanvas.Children.Count == 1)
+                    if (this.PatternWaveCanvas.Children.Count == 1 && index == 0)
                     {
                         this.m_setting.SeparateLocation[0] = (double)byte.MaxValue;
                         Brush background = this.rbbtnColorBar[0].Background;
@@ -131,7 +131,7 @@ list1.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, do
 list1.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Value)).ToList<double>();
                 for (int index = 0; index < 7; ++index)
                 {
-                    if (this.PatternRippleCanvas.Children.Count == 1)
+                    if (this.PatternRippleCanvas.Children.Count == 1 && index == 0)
                     {
                         this.m_setting.SeparateLocation_Ripple[0] = (double)byte.MaxValue;
                         Brush background = this.rbbtnColorBar_Ripple[0].Background;
