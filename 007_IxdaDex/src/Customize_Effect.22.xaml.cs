@@ -41,7 +41,7 @@ namespace IxdaDex
                 Brush bg;
                 for (int i = 0; i < 7; i++)
                 {
-                    if (PatternWaveCanvas.Children.Count == 1)
+                    if (PatternWaveCanvas.Children.Count == 1 && i == 0)
                     {
                         m_settings[lvEffect.SelectedIndex].SeparateLocation[0] = 255;
                         bg = rbbtnColorBar[0].Background;
@@ -120,7 +120,7 @@ namespace IxdaDex
                 Brush bg;
                 for (int i = 0; i < 7; i++)
                 {
-                    if (PatternRippleCanvas.Children.Count == 1)
+                    if (PatternRippleCanvas.Children.Count == 1 && i == 0)
                     {
                         m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[0] = 255;
                         bg = rbbtnColorBar_Ripple[0].Background;
