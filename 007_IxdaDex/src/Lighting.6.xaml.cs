@@ -160,6 +160,7 @@ namespace IxdaDex
                         this.TbStaticHue.Text = System.Convert.ToString(hue);
 
                         this.ucColorPicker_Static.ColorWheelSlider.Value = hue;
+                        this.ucColorR_Static.bDoNotTriggerTextChange = false;
 
                         break;
                     case 1:
@@ -176,6 +177,7 @@ namespace IxdaDex
                         this.TbBreathingHue.Text = System.Convert.ToString(hue_breathing);
 
                         this.ucColorPicker_Breathing.ColorWheelSlider.Value = hue_breathing;
+                        this.ucColorR_Breathing.bDoNotTriggerTextChange = false;
                         break;
                     case 2:
 
@@ -195,6 +197,7 @@ namespace IxdaDex
                         this.TbWaveHue.Text = System.Convert.ToString(hue_wave);
 
                         this.ucColorPicker_Wave.ColorWheelSlider.Value = hue_wave;
+                        this.ucColorR_Wave.bDoNotTriggerTextChange = false;
                         break;
                     case 4: //reactive
                         this.ucColorR_Reactive.bDoNotTriggerTextChange = true;
@@ -210,6 +213,7 @@ namespace IxdaDex
                         this.TbReactiveHue.Text = System.Convert.ToString(hue_reactive);
 
                         this.ucColorPicker_Reactive.ColorWheelSlider.Value = hue_reactive;
+                        this.ucColorR_Reactive.bDoNotTriggerTextChange = false;
                         break;
                     case 5: //ripple
 
@@ -226,6 +230,7 @@ namespace IxdaDex
                         this.TbRippleHue.Text = System.Convert.ToString(hue_ripple);
 
                         this.ucColorPicker_Ripple.ColorWheelSlider.Value = hue_ripple;
+                        this.ucColorR_Ripple.bDoNotTriggerTextChange = false;
                         break;
                     case 6: //starrynight
                         this.ucColorR_StarryNight.bDoNotTriggerTextChange = true;
@@ -241,6 +246,7 @@ namespace IxdaDex
                         this.TbStarryNightHue.Text = System.Convert.ToString(hue_starrynight);
 
                         this.ucColorPicker_StarryNight.ColorWheelSlider.Value = hue_starrynight;
+                        this.ucColorR_StarryNight.bDoNotTriggerTextChange = false;
                         break;
                     case 7://quicksand
                         this.ucColorR_Quicksand.bDoNotTriggerTextChange = true;
@@ -256,6 +262,7 @@ namespace IxdaDex
                         this.TbQuicksandHue.Text = System.Convert.ToString(hue_quicksand);
 
                         this.ucColorPicker_Quicksand.ColorWheelSlider.Value = hue_quicksand;
+                        this.ucColorR_Quicksand.bDoNotTriggerTextChange = false;
                         break;
                     case 8: //current
                         this.ucColorR_Current.bDoNotTriggerTextChange = true;
@@ -271,6 +278,7 @@ namespace IxdaDex
                         this.TbCurrentHue.Text = System.Convert.ToString(hue_current);
 
                         this.ucColorPicker_Current.ColorWheelSlider.Value = hue_current;
+                        this.ucColorR_Current.bDoNotTriggerTextChange = false;
                         break;
                     case 9://Raindrop
                         this.ucColorR_RainDrop.bDoNotTriggerTextChange = true;
@@ -286,6 +294,7 @@ namespace IxdaDex
                         this.TbRainDropHue.Text = System.Convert.ToString(hue_rainDrop);
 
                         this.ucColorPicker_RainDrop.ColorWheelSlider.Value = hue_rainDrop;
+                        this.ucColorR_RainDrop.bDoNotTriggerTextChange = false;
                         break;
                 }
 
