@@ -80,6 +80,8 @@ namespace IxdaDex
                   slider_Brighness_Wave.Value = dL;
                   int iH = Convert.ToInt32(dH);
                   TbWaveHue.Text = Convert.ToString(iH);
+
+                  ucColorR_Wave.bDoNotTriggerTextChange = false;
               }
 
               if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Ripple")))
@@ -93,6 +95,8 @@ namespace IxdaDex
                   slider_Brighness_Ripple.Value = dL;
                   int iH = Convert.ToInt32(dH);
                   TbRippleHue.Text = Convert.ToString(iH);
+
+                  ucColorR_Ripple.bDoNotTriggerTextChange = false;
               }
 
               if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Starry Night")))
@@ -136,6 +140,8 @@ namespace IxdaDex
                   slider_Brighness_Current.Value = dL;
                   int iH = Convert.ToInt32(dH);
                   TbCurrentHue.Text = Convert.ToString(iH);
+
+                  ucColorR_Current.bDoNotTriggerTextChange = false;
               }
 
               if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Rain Drop")))
