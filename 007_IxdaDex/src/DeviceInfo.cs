@@ -161,7 +161,7 @@ namespace IxdaDex
             IntPtr PreparsedData,    out HidCaps Capabilities);
         [DllImport("HID.dll", CharSet = CharSet.Auto)]
         private static extern bool HidD_FreePreparsedData(
-            ref IntPtr PreparsedData);
+            IntPtr PreparsedData);
         
 
         [DllImport("setupapi.dll", SetLastError = true)]
@@ -224,7 +224,7 @@ namespace IxdaDex
             IntPtr lpData = IntPtr.Zero;
             HidD_GetPreparsedData(DeviceHandle, ref lpData);
             HidP_GetCaps(lpData, out Capabilities);
-            HidD_FreePreparsedData(ref lpData);
+            HidD_FreePreparsedData(lpData);
         }
 
         /// <summary>
