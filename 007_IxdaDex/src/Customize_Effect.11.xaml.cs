@@ -562,6 +562,12 @@ namespace IxdaDex
             catch (Exception ex)
             {
                 OutputDebugString("[CybeLio][Customize_Effect][OnClick] Exception: " + ex.Message.ToString());
+                if ((Button)sender == btnSave)
+                {
+                    loadingCEanimation.Visibility = Visibility.Hidden;
+                    btnBack.IsEnabled = true;
+                    btnSave.IsEnabled = true;
+                }
             }
         }
 	}
