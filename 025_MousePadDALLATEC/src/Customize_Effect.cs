@@ -426,6 +426,12 @@ namespace MousePad_DALLATEC
             catch (Exception exception)
             {
                 OutputDebugString("[PadLight][CE_OnClick] Exception: " + exception.Message.ToString());
+                if (sender == this.BtnSave)
+                {
+                    this.loadingCEanimation.Visibility = Visibility.Hidden;
+                    this.BtnBack.IsEnabled = true;
+                    this.BtnSave.IsEnabled = true;
+                }
             }
         }
 
