@@ -594,6 +594,7 @@ namespace P305
                         if (keyAssignment[i].keyboard_count == 1)
                         {
                             bool bflag = false;
+                            digital = 511;
                             for (int row = 0; row < 16; row++)
                             {
                                 if (bflag)
