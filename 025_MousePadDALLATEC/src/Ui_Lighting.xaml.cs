@@ -18,7 +18,9 @@ namespace MousePad_DALLATEC
                 if (cbEffect.SelectedIndex == 0)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Static.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Static.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Static.Value;
                     double brightness = slider_Brightness_Static.Value;
@@ -44,7 +46,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 1)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Breathing.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Breathing.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Breathing.Value;
                     double brightness = slider_Brightness_Breathing.Value;
@@ -70,7 +74,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 3)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Wave.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Wave.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Wave.Value;
                     double brightness = slider_Brightness_Wave.Value;
@@ -96,7 +102,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 5)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Comet.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Comet.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Comet.Value;
                     double brightness = slider_Brightness_Comet.Value;
@@ -122,7 +130,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 6)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_GlowingYoyo.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_GlowingYoyo.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_GlowingYoyo.Value;
                     double brightness = slider_Brightness_GlowingYoyo.Value;
@@ -148,7 +158,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 7)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Cross.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Cross.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Cross.Value;
                     double brightness = slider_Brightness_Cross.Value;
@@ -174,7 +186,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 8)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_StarryNight.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_StarryNight.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_StarryNight.Value;
                     double brightness = slider_Brightness_StarryNight.Value;
@@ -219,7 +233,9 @@ namespace MousePad_DALLATEC
                 if (cbEffect.SelectedIndex == 0)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Static.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Static.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Static.Value;
                     double brightness = slider_Brightness_Static.Value;
@@ -258,7 +274,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 1)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Breathing.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Breathing.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Breathing.Value;
                     double brightness = slider_Brightness_Breathing.Value;
@@ -298,7 +316,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 3)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Wave.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Wave.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Wave.Value;
                     double brightness = slider_Brightness_Wave.Value;
@@ -337,7 +357,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 5)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Comet.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Comet.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Comet.Value;
                     double brightness = slider_Brightness_Comet.Value;
@@ -376,7 +398,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 6)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_GlowingYoyo.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_GlowingYoyo.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_GlowingYoyo.Value;
                     double brightness = slider_Brightness_GlowingYoyo.Value;
@@ -415,7 +439,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 7)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_Cross.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_Cross.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_Cross.Value;
                     double brightness = slider_Brightness_Cross.Value;
@@ -454,7 +480,9 @@ namespace MousePad_DALLATEC
                 else if (cbEffect.SelectedIndex == 8)
                 {
                     //HSL to RGB
-                    double current_hue = Convert.ToDouble(TbHue_StarryNight.Text);
+                    double current_hue;
+                    if (!double.TryParse(TbHue_StarryNight.Text, out current_hue))
+                        return;
                     double hue = current_hue;
                     double saturation = slider_Saturation_StarryNight.Value;
                     double brightness = slider_Brightness_StarryNight.Value;
