@@ -22,7 +22,9 @@ namespace MousePad_DALLATEC
                 #region -------- Static ---------
                 if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 0)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Static.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Static.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Static.Value, this.slider_Brightness_Static.Value);
 
@@ -44,7 +46,9 @@ namespace MousePad_DALLATEC
                 #region ------- Breathing --------
                 else if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 1)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Breathing.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Breathing.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Breathing.Value, this.slider_Brightness_Breathing.Value);
 
@@ -66,7 +70,9 @@ namespace MousePad_DALLATEC
                 #region ------- Wave -----------
                 else if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 3)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Wave.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Wave.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Wave.Value, this.slider_Brightness_Wave.Value);
 
@@ -88,7 +94,9 @@ namespace MousePad_DALLATEC
                 #region ------- Comet ----------
                 else if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 5)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Comet.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Comet.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Comet.Value, this.slider_Brightness_Comet.Value);
 
@@ -110,7 +118,9 @@ namespace MousePad_DALLATEC
                 #region -------- GlowingYoyo ----------
                 else if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 6)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_GlowingYoyo.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_GlowingYoyo.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_GlowingYoyo.Value, this.slider_Brightness_GlowingYoyo.Value);
 
@@ -132,7 +142,9 @@ namespace MousePad_DALLATEC
                 #region ------- Cross -----------
                 else if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 7)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Cross.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Cross.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Cross.Value, this.slider_Brightness_Cross.Value);
 
@@ -154,7 +166,9 @@ namespace MousePad_DALLATEC
                 #region -------- StarryNight ----------
                 else if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 8)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_StarryNight.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_StarryNight.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_StarryNight.Value, this.slider_Brightness_StarryNight.Value);
 
@@ -197,7 +211,9 @@ namespace MousePad_DALLATEC
                 #region --------- Static ---------
                 if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 0)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Static.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Static.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Static.Value, this.slider_Brightness_Static.Value);
                     int HueInt = Convert.ToInt32(Hue);
@@ -232,7 +248,9 @@ namespace MousePad_DALLATEC
                 #region --------- Breathing ---------
                 if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 1)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Breathing.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Breathing.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Breathing.Value, this.slider_Brightness_Breathing.Value);
                     int HueInt = Convert.ToInt32(Hue);
@@ -268,7 +286,9 @@ namespace MousePad_DALLATEC
                 #region --------- Wave ---------
                 if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 3)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Wave.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Wave.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Wave.Value, this.slider_Brightness_Wave.Value);
                     int HueInt = Convert.ToInt32(Hue);
@@ -303,7 +323,9 @@ namespace MousePad_DALLATEC
                 #region ------- Comet ---------
                 if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 5)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Comet.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Comet.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Comet.Value, this.slider_Brightness_Comet.Value);
                     int HueInt = Convert.ToInt32(Hue);
@@ -338,7 +360,9 @@ namespace MousePad_DALLATEC
                 #region -------- GlowingYoyo ---------
                 if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 6)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_GlowingYoyo.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_GlowingYoyo.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_GlowingYoyo.Value, this.slider_Brightness_GlowingYoyo.Value);
                     int HueInt = Convert.ToInt32(Hue);
@@ -373,7 +397,9 @@ namespace MousePad_DALLATEC
                 #region --------- Cross ---------
                 if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 7)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_Cross.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_Cross.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_Cross.Value, this.slider_Brightness_Cross.Value);
                     int HueInt = Convert.ToInt32(Hue);
@@ -408,7 +434,9 @@ namespace MousePad_DALLATEC
                 #region ----------- StarryNight ---------
                 if (m_settings[this.lvEffect.SelectedIndex].iWhichEffect == 8)
                 {
-                    double Hue = Convert.ToDouble(this.TbHue_StarryNight.Text);
+                    double Hue;
+                    if (!double.TryParse(this.TbHue_StarryNight.Text, out Hue))
+                        return;
                     //HSL 2 RGB
                     SetRGBParamsFromHSL(Hue, this.slider_Saturation_StarryNight.Value, this.slider_Brightness_StarryNight.Value);
                     int HueInt = Convert.ToInt32(Hue);
