@@ -1163,7 +1163,9 @@ namespace P305
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown)
             {
-                double dH = Convert.ToDouble(ucColorH_Static.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 int iColorHValue = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(iColorHValue);
@@ -1197,7 +1199,9 @@ namespace P305
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown)
             {
-                double dH = Convert.ToDouble(ucColorH_Static.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 int iColorHValue = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(iColorHValue);
@@ -1366,7 +1370,9 @@ namespace P305
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Breathing)
             {
-                double dH = Convert.ToDouble(ucColorH_Breathing.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Breathing.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iColorHValue = Convert.ToInt32(dH);
                 TbBreathingHue.Text = Convert.ToString(iColorHValue);
@@ -1400,7 +1406,9 @@ namespace P305
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Breathing)
             {
-                double dH = Convert.ToDouble(ucColorH_Breathing.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Breathing.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iColorHValue = Convert.ToInt32(dH);
                 TbBreathingHue.Text = Convert.ToString(iColorHValue);
@@ -1585,7 +1593,9 @@ namespace P305
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Reactive)
             {
-                double dH = Convert.ToDouble(ucColorH_Reactive.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Reactive.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int iColorHValue = Convert.ToInt32(dH);
                 TbReactiveHue.Text = Convert.ToString(iColorHValue);
@@ -1619,7 +1629,9 @@ namespace P305
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Reactive)
             {
-                double dH = Convert.ToDouble(ucColorH_Reactive.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Reactive.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int iColorHValue = Convert.ToInt32(dH);
                 TbReactiveHue.Text = Convert.ToString(iColorHValue);
