@@ -1955,7 +1955,9 @@ namespace P506
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Static.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 int dHH = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(dHH);
@@ -1988,7 +1990,9 @@ namespace P506
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Static.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 int dHH = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(dHH);
@@ -2132,7 +2136,9 @@ namespace P506
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Breathing == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Breathing.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Breathing.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int dHH = Convert.ToInt32(dH);
                 TbBreathingHue.Text = Convert.ToString(dHH);
@@ -2165,7 +2171,9 @@ namespace P506
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Breathing == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Breathing.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Breathing.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int dHH = Convert.ToInt32(dH);
                 TbBreathingHue.Text = Convert.ToString(dHH);
@@ -2324,7 +2332,9 @@ namespace P506
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Reactive == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Reactive.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Reactive.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int dHH = Convert.ToInt32(dH);
                 TbReactiveHue.Text = Convert.ToString(dHH);
@@ -2357,7 +2367,9 @@ namespace P506
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Reactive == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Reactive.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Reactive.TbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int dHH = Convert.ToInt32(dH);
                 TbReactiveHue.Text = Convert.ToString(dHH);
