@@ -125,6 +125,8 @@ namespace P305
                     m_wUnlink[iProfileIndex].Stop();
                 }
 
+                if (m_wLink[iProfileIndex] != null) m_wLink[iProfileIndex].Dispose();
+                if (m_wUnlink[iProfileIndex] != null) m_wUnlink[iProfileIndex].Dispose();
                 m_wLink[iProfileIndex] = new ManagementEventWatcher(query_link);
                 m_wUnlink[iProfileIndex] = new ManagementEventWatcher(query_unlink);
                 m_wLink[iProfileIndex].EventArrived += LinkProgramToProfile;
@@ -156,7 +158,7 @@ namespace P305
             for (int i = 0; i < 1; i++)
             {
                 string strLinkProgram = System.IO.Path.GetFileName(IniHelper.getInstance().getCommonConfig("Link Program", (i + 1).ToString()));
-                if (strBinaryName.Equals(strLinkProgram))
+                if (strBinaryName.Equals(strLinkProgram, StringComparison.OrdinalIgnoreCase))
                 {
                     ThreadPool.QueueUserWorkItem((o1) =>
                     {                    
@@ -188,8 +190,8 @@ namespace P305
                 OpenFile.RestoreDirectory = true;
                 OpenFile.InitialDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 OpenFile.Filter = "Exe Files (*.exe)|*.exe";
-                OpenFile.ShowDialog();
-                tbProgramLink.Text = OpenFile.FileName;
+                if (OpenFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    tbProgramLink.Text = OpenFile.FileName;
             }
             else if (sender as Button == btnOK)
             {
