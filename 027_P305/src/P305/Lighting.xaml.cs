@@ -575,6 +575,8 @@ namespace P305
         #region [Event Handler: cbEffect_SelectionChanged]
         private void cbEffect_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            try
+            {
             CvStatic.Visibility = Visibility.Hidden;
             CvBreathing.Visibility = Visibility.Hidden;
             CvColorCycle.Visibility = Visibility.Hidden;
@@ -669,6 +671,11 @@ namespace P305
                 CvReactive.Visibility = Visibility.Visible;
             }
             GradientSlider();
+            }
+            catch (Exception exception)
+            {
+                OutputDebugString("[P305][Lighting][cbEffect_SelectionChanged] Exception: " + exception.Message);
+            }
         }
         #endregion
         /****************************************************************************************************/
