@@ -1713,6 +1713,7 @@ namespace P506
             catch (Exception Exception)
             {
                 OutputDebugString("[P506][Lighting][SetEffect] Exception: " + Exception.Message);
+                throw;
             }
         }
 
