@@ -585,7 +585,7 @@ namespace P506
                 m_keyCode = Protocol.getInstance().GetKeyInfo();
             }
             catch (Exception e)
-            { Buttons.OutputDebugString("[P506 Origin][Buttons][SaveChanged] Exception: " + e.Message.ToString()); }
+            { Buttons.OutputDebugString("[P506 Origin][Buttons][SaveChanged] Exception: " + e.Message.ToString()); throw; }
         }
 
         void LoadDefaultUI()
