@@ -287,6 +287,8 @@ namespace P508
             catch (Exception ex)
             {
                 OutputDebugString("[P508][Calibration][SaveChanged] Exception: " + ex.Message.ToString());
+                Animation.getInstance().HideAnimation();
+                throw;
             }
         }
 
