@@ -506,6 +506,7 @@ namespace MousePad_DALLATEC
             catch (Exception ex)
             {
                 OutputDebugString("[ELVAVEL BALTEUS][Lighting][SetEffect] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
 
