@@ -310,6 +310,7 @@ namespace IxdaDex
 
                   int iH = Convert.ToInt32(dH);
                   TbRainDropHue.Text = Convert.ToString(iH);
+                  ucColorR_RainDrop.bDoNotTriggerTextChange = false;
               }
           }
           catch (Exception ex)
