@@ -72,6 +72,7 @@ namespace ZALDENIX
                     slider_Brighness_Wave.Value = dL;
                     iHueToColor = Convert.ToInt32(dH);
                     TbWaveHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_Wave.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "Ripple")))
                 {
@@ -85,6 +86,7 @@ namespace ZALDENIX
                     slider_Brighness_Ripple.Value = dL;
                     iHueToColor = Convert.ToInt32(dH);
                     TbRippleHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_Ripple.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "Starry Night")))
                 {
@@ -277,6 +279,7 @@ namespace ZALDENIX
                     ucColorL_RainDrop.setValue(dL);
                     iHueToColor = Convert.ToInt32(dH);
                     TbRainDropHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_RainDrop.bDoNotTriggerTextChange = false;
                 }
             }
             catch (Exception ex)
