@@ -46,33 +46,16 @@ namespace P704
             {
                 return;
             }
-            Microsoft.Win32.RegistryKey oReg  = Microsoft.Win32.Registry.CurrentUser;
-
-            oReg = oReg.OpenSubKey("Software", true);
-            oReg = oReg.CreateSubKey("BRIVERIA");
-
-            oReg = Microsoft.Win32.Registry.CurrentUser;
-            oReg = oReg.OpenSubKey("Software", true);
-            oReg = oReg.OpenSubKey("BRIVERIA", true);
-            oReg = oReg.CreateSubKey("ELVAVEL Armoury");
-
-            oReg = Microsoft.Win32.Registry.CurrentUser;
-            oReg = oReg.OpenSubKey("Software", true);
-            oReg = oReg.OpenSubKey("BRIVERIA", true);
-            oReg = oReg.OpenSubKey("ELVAVEL Armoury", true);
-
-            oReg = Microsoft.Win32.Registry.CurrentUser;
-            oReg = oReg.OpenSubKey("Software", true);
-            oReg = oReg.OpenSubKey("BRIVERIA", true);
-            oReg = oReg.OpenSubKey("ELVAVEL Armoury", true);
-
-            if (ckSkip.IsChecked == true)
+            using (Microsoft.Win32.RegistryKey oReg = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\ELVAVEL Armoury"))
             {
-                oReg.SetValue("CheckFirmware", "FALSE");
-            }
-            else
-            {
-                oReg.SetValue("CheckFirmware", "TRUE");
+                if (ckSkip.IsChecked == true)
+                {
+                    oReg.SetValue("CheckFirmware", "FALSE");
+                }
+                else
+                {
+                    oReg.SetValue("CheckFirmware", "TRUE");
+                }
             }
         }
         #endregion
