@@ -44,9 +44,9 @@ namespace P704
             if (DeviceInfo.getInstance().bBootloaderMode || DeviceInfo.getInstance().bWirelessBootloaderMode)
                 return true;
 
-            RegistryKey reg = Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\ELVAVEL Armoury");
-            if (reg.GetValue("CheckFirmware") != null && reg.GetValue("CheckFirmware").ToString() == "FALSE")
-                return false;
+            using (RegistryKey reg = Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\ELVAVEL Armoury"))
+                if (reg.GetValue("CheckFirmware") != null && reg.GetValue("CheckFirmware").ToString() == "FALSE")
+                    return false;
             return Protocol.getInstance().CheckLocalFwVersion();
         }
 
