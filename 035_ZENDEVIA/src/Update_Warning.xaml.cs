@@ -30,39 +30,16 @@ namespace ZENDEVIA
             if (ckSkip == null) return;
 
             //Create
-            Registry
-                .CurrentUser
-                .OpenSubKey("Software", true)
-                .CreateSubKey("BRIVERIA");
-
-            //Create
-            Registry
-                .CurrentUser
-                .OpenSubKey("Software", true)
-                .OpenSubKey("BRIVERIA", true)
-                .CreateSubKey("CysaTo");
-
-            //Open
-            Registry
-                .CurrentUser
-                .OpenSubKey("Software", true)
-                .OpenSubKey("BRIVERIA", true)
-                .OpenSubKey("CysaTo", true);
-
-            RegistryKey rootRGB =
-                Registry
-                .CurrentUser
-                .OpenSubKey("Software", true)
-                .OpenSubKey("BRIVERIA", true)
-                .OpenSubKey("CysaTo", true);
-
-            if (ckSkip.IsChecked == true)
+            using (RegistryKey rootRGB = Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\CysaTo"))
             {
-                rootRGB.SetValue("CheckFirmware", "FALSE");
-            }
-            else
-            {
-                rootRGB.SetValue("CheckFirmware", "TRUE");
+                if (ckSkip.IsChecked == true)
+                {
+                    rootRGB.SetValue("CheckFirmware", "FALSE");
+                }
+                else
+                {
+                    rootRGB.SetValue("CheckFirmware", "TRUE");
+                }
             }
         }
 
