@@ -42,9 +42,9 @@ namespace ZENDEVIA
             if (DeviceInfo.getInstance().bBootloaderMode)
                 return true;
 
-            RegistryKey MyReg = Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\CysaTo");
-            if (MyReg.GetValue("CheckFirmware") != null && MyReg.GetValue("CheckFirmware").ToString() == "FALSE")
-                return false;
+            using (RegistryKey MyReg = Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\CysaTo"))
+                if (MyReg.GetValue("CheckFirmware") != null && MyReg.GetValue("CheckFirmware").ToString() == "FALSE")
+                    return false;
 
             return Protocol.getInstance().CheckLocalFwVersion();
         }
