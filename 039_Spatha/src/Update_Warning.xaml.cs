@@ -27,11 +27,11 @@ namespace Spatha
             if (ckSkip == null)
                 return;
 
-            RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\CysaTo");
-            if (ckSkip.IsChecked == true)
-                key.SetValue("CheckFirmware", "FALSE");
-            else
-                key.SetValue("CheckFirmware", "TRUE");
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\CysaTo"))
+                if (ckSkip.IsChecked == true)
+                    key.SetValue("CheckFirmware", "FALSE");
+                else
+                    key.SetValue("CheckFirmware", "TRUE");
         }
 
         private void OnClick(object sender, EventArgs e)
