@@ -32,32 +32,16 @@ namespace EVSATEC
                 return;
 
             //create key
-            Microsoft.Win32.RegistryKey key32 = Microsoft.Win32.Registry.CurrentUser;
-            key32 = key32.OpenSubKey("Software", true);
-            key32 = key32.CreateSubKey("BRIVERIA");
-
-            key32 = Microsoft.Win32.Registry.CurrentUser;
-            key32 = key32.OpenSubKey("Software", true);
-            key32 = key32.OpenSubKey("BRIVERIA", true);
-            key32 = key32.CreateSubKey("ELVAVEL Armoury");
-
-            key32 = Microsoft.Win32.Registry.CurrentUser;
-            key32 = key32.OpenSubKey("Software", true);
-            key32 = key32.OpenSubKey("BRIVERIA", true);
-            key32 = key32.OpenSubKey("ELVAVEL Armoury", true);
-
-            key32 = Microsoft.Win32.Registry.CurrentUser;
-            key32 = key32.OpenSubKey("Software", true);
-            key32 = key32.OpenSubKey("BRIVERIA", true);
-            key32 = key32.OpenSubKey("ELVAVEL Armoury", true);
-
-            if (this.ckSkip.IsChecked == true)
+            using (Microsoft.Win32.RegistryKey key32 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\ELVAVEL Armoury"))
             {
-                key32.SetValue("CheckFirmware", "FALSE");
-            }
-            else
-            {
-                key32.SetValue("CheckFirmware", "TRUE");
+                if (this.ckSkip.IsChecked == true)
+                {
+                    key32.SetValue("CheckFirmware", "FALSE");
+                }
+                else
+                {
+                    key32.SetValue("CheckFirmware", "TRUE");
+                }
             }
         }
         private void OnClick(object sender, EventArgs e)
