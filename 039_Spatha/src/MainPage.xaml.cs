@@ -117,9 +117,9 @@ namespace Spatha
 
         private bool CheckFW()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\BRIVERIA\\CysaTo");
-            if (key != null && "FALSE".Equals(key.GetValue("CheckFirmware")))
-                return false;
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\BRIVERIA\\CysaTo"))
+                if (key != null && "FALSE".Equals(key.GetValue("CheckFirmware")))
+                    return false;
 
             // An update is offered where GetFwInfo marks the device's firmware with AVAILABLE 2 and Update's tool is there.
             ElteVex.FwInfo fwInfo = new UniversalInterface().GetFwInfo();
