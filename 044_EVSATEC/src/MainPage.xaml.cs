@@ -162,27 +162,12 @@ namespace EVSATEC
 
             if (DeviceInfo.getInstance().bBootloaderMode == false)
             {
-                RegistryKey rk = Registry.CurrentUser;
-                rk = rk.OpenSubKey("Software", true);
-                rk = rk.CreateSubKey("BRIVERIA");
-
-                rk = Registry.CurrentUser;
-                rk = rk.OpenSubKey("Software", true);
-                rk = rk.OpenSubKey("BRIVERIA", true);
-                rk = rk.CreateSubKey("ELVAVEL Armoury");
-
-                rk = Registry.CurrentUser;
-                rk = rk.OpenSubKey("Software", true);
-                rk = rk.OpenSubKey("BRIVERIA", true);
-                rk = rk.OpenSubKey("ELVAVEL Armoury", true);
-                rk = Registry.CurrentUser;
-                rk = rk.OpenSubKey("Software", true);
-                rk = rk.OpenSubKey("BRIVERIA", true);
-                rk = rk.OpenSubKey("ELVAVEL Armoury", true);
-
-                if (rk.GetValue("CheckFirmware") != null)
+                using (RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\BRIVERIA\\ELVAVEL Armoury"))
                 {
-                    if (rk.GetValue("CheckFirmware").ToString() == "FALSE") return false;
+                    if (rk.GetValue("CheckFirmware") != null)
+                    {
+                        if (rk.GetValue("CheckFirmware").ToString() == "FALSE") return false;
+                    }
                 }
 
                 if (Protocol.getInstance().CheckLocalFwVersion()) return true;
