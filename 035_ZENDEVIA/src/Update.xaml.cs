@@ -82,10 +82,18 @@ namespace ZENDEVIA
             m_tUpdateFwProgress.Elapsed += new ElapsedEventHandler(UpdateFwProgressTimer);
             m_tUpdateFwProgress.Start();
 
-            Process proc = System.Diagnostics.Process.Start(m_strFileDir + "\\Upgrade_GladiusII_Core\\FW_Update_Tool_P507.exe", "-s");
-
-            proc.WaitForExit();
-            m_iReturnCode = proc.ExitCode;
+            try
+            {
+                using (Process proc = System.Diagnostics.Process.Start(m_strFileDir + "\\Upgrade_GladiusII_Core\\FW_Update_Tool_P507.exe", "-s"))
+                {
+                    proc.WaitForExit();
+                    m_iReturnCode = proc.ExitCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_iReturnCode = Marshal.GetHRForException(ex);
+            }
         }
 
         private void UpdateFwProgressTimer(object sender, ElapsedEventArgs e)
