@@ -99,9 +99,18 @@ namespace P704
             m_tUpdateFwProgress.Elapsed += new System.Timers.ElapsedEventHandler(UpdateFwProgressTimer);
             m_tUpdateFwProgress.Start();
 
-            System.Diagnostics.Process p = System.Diagnostics.Process.Start(m_strFileDir + "\\Upgrade\\Mouse\\FW_Update_Tool_P704_Mouse.exe", "-s");
-            p.WaitForExit();
-            m_iReturnCode = p.ExitCode;
+            try
+            {
+                using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(m_strFileDir + "\\Upgrade\\Mouse\\FW_Update_Tool_P704_Mouse.exe", "-s"))
+                {
+                    p.WaitForExit();
+                    m_iReturnCode = p.ExitCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_iReturnCode = System.Runtime.InteropServices.Marshal.GetHRForException(ex);
+            }
         }
 
         private void UpdateDGFwThread(object obj)
@@ -118,9 +127,18 @@ namespace P704
             m_tUpdateFwProgress.Elapsed += new System.Timers.ElapsedEventHandler(UpdateFwProgressTimer);
             m_tUpdateFwProgress.Start();
 
-            System.Diagnostics.Process p = System.Diagnostics.Process.Start(m_strFileDir + "\\Upgrade\\Mouse\\FW_Update_Tool_P704_Dongle.exe", "-s");
-            p.WaitForExit();
-            m_iReturnCode = p.ExitCode;
+            try
+            {
+                using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(m_strFileDir + "\\Upgrade\\Mouse\\FW_Update_Tool_P704_Dongle.exe", "-s"))
+                {
+                    p.WaitForExit();
+                    m_iReturnCode = p.ExitCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_iReturnCode = System.Runtime.InteropServices.Marshal.GetHRForException(ex);
+            }
         }
 
         private void UpdateFwProgressTimer(object sender, ElapsedEventArgs e)
