@@ -73,17 +73,35 @@ namespace Spatha
         private void WireModeUpdate()
         {
             DeviceInfo.getInstance().update = true;
-            Process process = Process.Start(m_strFileDir + "\\SPATHA Mouse Firmware Update.exe", "-s");
-            process.WaitForExit();
-            m_iReturnCode = process.ExitCode;
+            try
+            {
+                using (Process process = Process.Start(m_strFileDir + "\\SPATHA Mouse Firmware Update.exe", "-s"))
+                {
+                    process.WaitForExit();
+                    m_iReturnCode = process.ExitCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_iReturnCode = System.Runtime.InteropServices.Marshal.GetHRForException(ex);
+            }
         }
 
         private void WirelessModeUpdate()
         {
             DeviceInfo.getInstance().update = true;
-            Process process = Process.Start(m_strFileDir + "\\SPATHAReceiverFirmwareUpdate.exe", "-s");
-            process.WaitForExit();
-            m_iReturnCode = process.ExitCode;
+            try
+            {
+                using (Process process = Process.Start(m_strFileDir + "\\SPATHAReceiverFirmwareUpdate.exe", "-s"))
+                {
+                    process.WaitForExit();
+                    m_iReturnCode = process.ExitCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_iReturnCode = System.Runtime.InteropServices.Marshal.GetHRForException(ex);
+            }
         }
 
         private void UpdateFwProgressTimer(object sender, System.Timers.ElapsedEventArgs e)
