@@ -49,6 +49,7 @@ namespace EVSATEC
                 Process p = Process.Start(m_strFileDir + "\\Upgrade_EVSATEC\\FW_UPDATE.exe", "-s");
                 p.WaitForExit();
                 m_iReturnCode = p.ExitCode;
+                p.Dispose();
             }
             catch (Exception ex)
             {
