@@ -434,7 +434,9 @@ namespace Spatha
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 int HtoString = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(HtoString);
@@ -468,7 +470,9 @@ namespace Spatha
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 int HtoString = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(HtoString);
@@ -652,7 +656,9 @@ namespace Spatha
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Breathing == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S_Breathing.Value, slider_B_Breathing.Value);
                 int HtoString = Convert.ToInt32(dH);
                 TbBreathingHue.Text = Convert.ToString(HtoString);
@@ -687,7 +693,9 @@ namespace Spatha
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Breathing == true)
             {
-                double dH = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S_Breathing.Value, slider_B_Breathing.Value);
                 int HtoString = Convert.ToInt32(dH);
                 TbBreathingHue.Text = Convert.ToString(HtoString);
