@@ -470,7 +470,9 @@ namespace Spatha
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Reactive)
             {
-                double hue = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double hue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out hue))
+                    return;
                 SetRGBParamsFromHSL(hue, slider_S_Reactive.Value, slider_B_Reactive.Value);
                 int currentHue = Convert.ToInt32(hue);
                 TbReactiveHue.Text = Convert.ToString(currentHue);
@@ -501,7 +503,9 @@ namespace Spatha
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Reactive)
             {
-                double hue = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double hue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out hue))
+                    return;
                 SetRGBParamsFromHSL(hue, slider_S_Reactive.Value, slider_B_Reactive.Value);
                 int currentHue = Convert.ToInt32(hue);
                 TbReactiveHue.Text = Convert.ToString(currentHue);
