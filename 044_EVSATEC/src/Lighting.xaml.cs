@@ -623,6 +623,7 @@ namespace EVSATEC
                         iTempHue = System.Convert.ToInt32(dH);
                         this.TbStaticHue.Text = System.Convert.ToString(iTempHue);
                         this.ucColorPicker_Static.ColorWheelSlider.Value = System.Convert.ToDouble(iTempHue);
+                        this.ucColorR_Static.bDoNotTriggerTextChange = false;
                         break;
                     case 1:
                         this.ucColorR_Breathing.bDoNotTriggerTextChange = true;
@@ -635,6 +636,7 @@ namespace EVSATEC
                         iTempHue = System.Convert.ToInt32(dH);
                         this.TbBreathingHue.Text = System.Convert.ToString(iTempHue);
                         this.ucColorPicker_Breathing.ColorWheelSlider.Value = System.Convert.ToDouble(iTempHue);
+                        this.ucColorR_Breathing.bDoNotTriggerTextChange = false;
                         break;
                     case 2:
                         break;
@@ -826,7 +828,9 @@ namespace EVSATEC
             this.m_bColorPicker = false;
             if (m_sliderS_LMouseDown)
             {
-                double dTempHue = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double dTempHue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dTempHue))
+                    return;
                 this.SetRGBParamsFromHSL(dTempHue, this.slider_S.Value, slider_B.Value);
                 int iTempHue = Convert.ToInt32(dTempHue);
                 this.TbStaticHue.Text = Convert.ToString(iTempHue);
@@ -860,7 +864,9 @@ namespace EVSATEC
             this.m_bColorPicker = false;
             if (m_sliderB_LMouseDown)
             {
-                double dTempHue = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double dTempHue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dTempHue))
+                    return;
                 this.SetRGBParamsFromHSL(dTempHue, this.slider_S.Value, slider_B.Value);
                 int iTempHue = Convert.ToInt32(dTempHue);
                 this.TbStaticHue.Text = Convert.ToString(iTempHue);
@@ -992,7 +998,9 @@ namespace EVSATEC
             this.m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Breathing)
             {
-                double dTempHue = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double dTempHue;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out dTempHue))
+                    return;
                 this.SetRGBParamsFromHSL(dTempHue, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
                 int iTempHue = Convert.ToInt32(dTempHue);
                 this.TbBreathingHue.Text = Convert.ToString(iTempHue);
@@ -1026,7 +1034,9 @@ namespace EVSATEC
             this.m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Breathing)
             {
-                double dTempHue = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double dTempHue;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out dTempHue))
+                    return;
                 this.SetRGBParamsFromHSL(dTempHue, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
                 int iTempHue = Convert.ToInt32(dTempHue);
                 this.TbBreathingHue.Text = Convert.ToString(iTempHue);
@@ -1170,7 +1180,9 @@ namespace EVSATEC
             this.m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Reactive)
             {
-                double dTempHue = Convert.ToDouble(this.ucColorH_Reactive.tbColor.Text);
+                double dTempHue;
+                if (!double.TryParse(this.ucColorH_Reactive.tbColor.Text, out dTempHue))
+                    return;
                 this.SetRGBParamsFromHSL(dTempHue, this.slider_Saturation_Reactive.Value, this.slider_Brighness_Reactive.Value);
                 int iTempHue = Convert.ToInt32(dTempHue);
                 this.TbReactiveHue.Text = Convert.ToString(iTempHue);
@@ -1204,7 +1216,9 @@ namespace EVSATEC
             this.m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Reactive)
             {
-                double dTempHue = Convert.ToDouble(this.ucColorH_Reactive.tbColor.Text);
+                double dTempHue;
+                if (!double.TryParse(this.ucColorH_Reactive.tbColor.Text, out dTempHue))
+                    return;
                 this.SetRGBParamsFromHSL(dTempHue, this.slider_Saturation_Reactive.Value, this.slider_Brighness_Reactive.Value);
                 int iTempHue = Convert.ToInt32(dTempHue);
                 this.TbReactiveHue.Text = Convert.ToString(iTempHue);
