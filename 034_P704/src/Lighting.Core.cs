@@ -436,10 +436,11 @@ namespace P704
         private void SliderChanged(object sender)
         {
             ColorSet cs = Array.Find(m_colorSets, c => sender == c.SliderS || sender == c.SliderL);
-            if (cs == null || sender != m_sliderDragged)
+            double dH;
+            if (cs == null || sender != m_sliderDragged || !double.TryParse(cs.H.TbColor.Text, out dH))
                 return;
             BtnSave.IsEnabled = true;
-            SetRGBParamsFromHSL(cs, Convert.ToDouble(cs.H.TbColor.Text), cs.SliderS.Value, cs.SliderL.Value);
+            SetRGBParamsFromHSL(cs, dH, cs.SliderS.Value, cs.SliderL.Value);
             GradientSlider();
         }
 
