@@ -222,10 +222,10 @@ namespace EVSATEC
                 {
                    
                     int iFuncIndex = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (iCnt + 1).ToString(), "Function Index"));
-                    keyAssignment[iCnt].CbFunction.SelectedIndex = iFuncIndex;
                    
                     if (iFuncIndex == 1)
                     {
+                        keyAssignment[iCnt].CbFunction.SelectedIndex = iFuncIndex;
                         keyAssignment[iCnt].TbKeyboardName.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, IniHelper.getInstance().getConfig("Button " + (iCnt + 1).ToString(), "Display"));
                         keyAssignment[iCnt].reSetCombinedKey();
 
@@ -254,10 +254,10 @@ namespace EVSATEC
                 {
                   
                     int iFuncIndex = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (iCnt + 1).ToString(), "Function Index"));
-                    keyAssignment[iCnt].CbFunction.SelectedIndex = iFuncIndex;
                     
                     if (iFuncIndex == 2)
                     {
+                        keyAssignment[iCnt].CbFunction.SelectedIndex = iFuncIndex;
                         string sSearchStr = IniHelper.getInstance().getConfig("Button " + (iCnt + 1).ToString(), "Macro Name");
 
                        
@@ -311,10 +311,9 @@ namespace EVSATEC
                    
                     int iFuncIndex = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (iCnt + 1).ToString(), "Function Index"));
 
-                    keyAssignment[iCnt].CbFunction.SelectedIndex = iFuncIndex;
-
                     if (iFuncIndex == 3)
                     {
+                        keyAssignment[iCnt].CbFunction.SelectedIndex = iFuncIndex;
                         int iWindowsShortCutIndex = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + (iCnt + 1).ToString(), "Windows shortcut Index"));
                         keyAssignment[iCnt].CbWindowsShortcuts.SelectedIndex = iWindowsShortCutIndex;
 
@@ -539,6 +538,7 @@ namespace EVSATEC
                         if (keyAssignment[i].keyboard_count == 1)
                         {
                             Boolean findit = false;
+                            iNewIndex = Define.KeyTable.MOUSE_KEY_CODE[9];
 
                             for (int iCnt1 = 0; iCnt1 < 16; iCnt1++)
                             {
