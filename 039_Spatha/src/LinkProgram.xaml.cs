@@ -128,6 +128,8 @@ namespace Spatha
                     m_wUnlink[iProfileIndex].EventArrived -= new EventArrivedEventHandler(UnlinkProgramToProfile);
                     m_wUnlink[iProfileIndex].Stop();
                 }                
+                if (m_wLink[iProfileIndex] != null) m_wLink[iProfileIndex].Dispose();
+                if (m_wUnlink[iProfileIndex] != null) m_wUnlink[iProfileIndex].Dispose();
        
                 m_wLink[iProfileIndex] = new ManagementEventWatcher(lq);
                 m_wUnlink[iProfileIndex] = new ManagementEventWatcher(uq);
@@ -153,7 +155,7 @@ namespace Spatha
             for (int i = 0; i < 6; ++i)
             {
                 String strLink = System.IO.Path.GetFileName(IniHelper.getInstance().getCommonConfig("Link Program", (i + 1).ToString()));
-                if (strFound.Equals(strLink))
+                if (strFound.Equals(strLink, StringComparison.OrdinalIgnoreCase))
                 {
                     ThreadPool.QueueUserWorkItem(o =>
                     {
@@ -185,8 +187,8 @@ namespace Spatha
                 ofd.InitialDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 ofd.Filter = "Exe Files (*.exe)|*.exe";
 
-                ofd.ShowDialog();
-                tbProgramLink.Text = ofd.FileName;
+                if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    tbProgramLink.Text = ofd.FileName;
             }
             else if (sender == btnOK)
             {
