@@ -135,6 +135,8 @@ namespace EVSATEC
                     m_wUnlink[iProfileIndex].EventArrived -= UnlinkProgramToProfile;
                     m_wUnlink[iProfileIndex].Stop();
                 }
+                if (m_wLink[iProfileIndex] != null) m_wLink[iProfileIndex].Dispose();
+                if (m_wUnlink[iProfileIndex] != null) m_wUnlink[iProfileIndex].Dispose();
 
                 m_wLink[iProfileIndex] = new ManagementEventWatcher(wqlEvent_Link);
                 m_wUnlink[iProfileIndex] = new ManagementEventWatcher(wqlEvent_Unlink);
@@ -162,7 +164,7 @@ namespace EVSATEC
             for (int i = 0; i < 3; i++)
             {
                 strProfileProcessName = System.IO.Path.GetFileName(IniHelper.getInstance().getCommonConfig("Link Program", (i + 1).ToString()));
-                if (strProcessName.Equals(strProfileProcessName))
+                if (strProcessName.Equals(strProfileProcessName, StringComparison.OrdinalIgnoreCase))
                 {
                     ThreadPool.QueueUserWorkItem(o =>
                     {
