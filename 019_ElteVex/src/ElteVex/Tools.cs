@@ -16,6 +16,9 @@ namespace ElteVex
         [DllImport("kernel32.dll")]
         public static extern IntPtr GetProcAddress(IntPtr hModule, string procedureName);       
 
+        [DllImport("kernel32.dll")]
+        public static extern bool FreeLibrary(IntPtr hModule);
+
         /// <summary>
         /// This delegate is used to unpack the zip file .
         /// </summary>
@@ -143,9 +146,16 @@ namespace ElteVex
             bool res = false;
 
             IntPtr pDll = LoadLibrary("AsZip.dll");
-            IntPtr pAddressOfFunctionToCall = GetProcAddress(pDll, "AsUnZip");
-            AsUnZipDelegate AsUnZip = (AsUnZipDelegate)Marshal.GetDelegateForFunctionPointer(pAddressOfFunctionToCall,typeof(AsUnZipDelegate));
-            res = AsUnZip(strZipPath, strTargetDir);
+            try
+            {
+                IntPtr pAddressOfFunctionToCall = GetProcAddress(pDll, "AsUnZip");
+                AsUnZipDelegate AsUnZip = (AsUnZipDelegate)Marshal.GetDelegateForFunctionPointer(pAddressOfFunctionToCall,typeof(AsUnZipDelegate));
+                res = AsUnZip(strZipPath, strTargetDir);
+            }
+            finally
+            {
+                FreeLibrary(pDll);
+            }
             return res;
 
         }
