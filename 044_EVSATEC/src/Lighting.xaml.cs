@@ -599,6 +599,7 @@ namespace EVSATEC
             catch (Exception ex)
             {
                 Lighting.OutputDebugString("[EVSATEC][Lighting][SetEffect] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
 
