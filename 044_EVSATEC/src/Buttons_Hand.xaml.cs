@@ -625,6 +625,7 @@ namespace EVSATEC
             catch (Exception ex)
             {
                 Buttons.OutputDebugString("[EVSATEC][Buttons][SaveChanged] Exception: " + ex.Message.ToString());
+                throw;
             }
         }
 
