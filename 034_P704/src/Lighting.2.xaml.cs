@@ -305,7 +305,7 @@ namespace P704
                                 ucColorG_Comet.setValue(m_effectInfo.iMouseWheelColorG);
                                 ucColorB_Comet.setValue(m_effectInfo.iMouseWheelColorB);
                                 SetHSLParamsFromRGB(Convert.ToInt32(ucColorR_Comet.TbColor.Text), Convert.ToInt32(ucColorG_Comet.TbColor.Text), Convert.ToInt32(ucColorB_Comet.TbColor.Text));
-                                ucColorPicker_Reactive.RGBtoHSL(ucColorR_Comet.getValue(), ucColorG_Comet.getValue(), ucColorB_Comet.getValue());
+                                ucColorPicker_Comet.RGBtoHSL(ucColorR_Comet.getValue(), ucColorG_Comet.getValue(), ucColorB_Comet.getValue());
                                 GradientSlider();
                                 ucColorR_Comet.bDoNotTriggerTextChange = false;
                                 break;
@@ -695,7 +695,7 @@ namespace P704
                                 ucColorG_Comet.setValue(m_effectInfo.iBaseColorG);
                                 ucColorB_Comet.setValue(m_effectInfo.iBaseColorB);
                                 SetHSLParamsFromRGB(Convert.ToInt32(ucColorR_Comet.TbColor.Text), Convert.ToInt32(ucColorG_Comet.TbColor.Text), Convert.ToInt32(ucColorB_Comet.TbColor.Text));
-                                ucColorPicker_Reactive.RGBtoHSL(ucColorR_Comet.getValue(), ucColorG_Comet.getValue(), ucColorB_Comet.getValue());
+                                ucColorPicker_Comet.RGBtoHSL(ucColorR_Comet.getValue(), ucColorG_Comet.getValue(), ucColorB_Comet.getValue());
                                 GradientSlider();
                                 ucColorR_Comet.bDoNotTriggerTextChange = false;
                                 break;
