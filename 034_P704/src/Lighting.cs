@@ -587,7 +587,7 @@ namespace P704
                 {
                     if (m_effectInfo.iLogoColorR != 0 || m_effectInfo.iLogoColorG != 0 || m_effectInfo.iLogoColorB != 0)  //24bit color palette mode
                     {
-                        switch (m_effectInfo.iLogoEffectIndex)
+                        switch (iLogoEffectIndex == 240 ? m_effectInfo.iLogoEffectIndex : iLogoEffectIndex)
                         {
                             case 0:
                                 ucColorR_Static.bDoNotTriggerTextChange = true;
