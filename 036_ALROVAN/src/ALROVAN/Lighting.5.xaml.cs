@@ -74,7 +74,7 @@ namespace ALROVAN
             {
                 if (m_effectInfo == null) return;
 
-                cbEffect.SelectedIndex = m_effectInfo.iBaseEffectEffectIndex;
+                cbEffect.SelectedIndex = m_effectInfo.iBaseEffectEffectIndex == 3 ? 4 : m_effectInfo.iBaseEffectEffectIndex == 4 ? 3 : m_effectInfo.iBaseEffectEffectIndex;
 
                 switch (m_effectInfo.iBaseEffectEffectIndex)
                 {
