@@ -183,26 +183,27 @@ namespace ALROVAN
             // Carriage returns become spaces, and outer whitespace is trimmed so a trailing
             // newline adds no empty entry. The text is then split on line feeds, one entry per
             // recorded line.
-            m_strMacroData = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\ELVAVEL Armoury\\Common\\Macro\\" + strMacroName + ".GMAC").Replace('\r', ' ').Trim().Split('\n');
-            // The last line must be a plain integer. Both shared fields are replaced before the
-            // running-thread check, while an earlier thread may still be reading them.
-            m_iMacroType = Convert.ToInt32(m_strMacroData[m_strMacroData.Length - 1].Trim());
+            string[] strMacroData = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\ELVAVEL Armoury\\Common\\Macro\\" + strMacroName + ".GMAC").Replace('\r', ' ').Trim().Split('\n');
+            // The last line must be a plain integer. Both shared fields are replaced only after
+            // any earlier thread has stopped.
+            int iMacroType = Convert.ToInt32(strMacroData[strMacroData.Length - 1].Trim());
 
             if (m_tdMacro != null) {
-                // With a repeat setting of 0, a second trigger works as a toggle: if the previous
-                // thread is still alive, it is aborted and joined, and no new thread starts. For
-                // any other value a new thread starts even if an old one is still running.
-                if (m_iMacroType == 0) {
-                    if (m_tdMacro.IsAlive) {
-                        try {
-                            m_tdMacro.Abort();
-                            m_tdMacro.Join();
-                        }
-                        catch (ThreadAbortException) { }
-                        return;
+                // A previous thread that is still alive is aborted and joined. With a repeat
+                // setting of 0, a second trigger works as a toggle and no new thread starts.
+                if (m_tdMacro.IsAlive) {
+                    try {
+                        m_tdMacro.Abort();
+                        m_tdMacro.Join();
                     }
+                    catch (ThreadAbortException) { }
+                    if (iMacroType == 0)
+                        return;
                 }
             }
+
+            m_strMacroData = strMacroData;
+            m_iMacroType = iMacroType;
 
             // Passes the button index as the thread argument. New threads are foreground threads
             // by default, so an endless macro keeps the process alive until it is aborted.
