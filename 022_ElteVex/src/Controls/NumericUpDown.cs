@@ -116,6 +116,9 @@ namespace ElteVex
 
         private void OnMouseWheel(object sender, MouseWheelEventArgs e)
         {
+            Int32 iCurrent;
+            if (!Int32.TryParse(TbColor.Text, out iCurrent))
+                return;
             if (e.Delta > 0)
             {
                 if (Convert.ToInt32(TbColor.Text) >= MAX)
@@ -132,6 +135,9 @@ namespace ElteVex
 
         public void OnClick(object sender, EventArgs e)
         {
+            Int32 iCurrent;
+            if (!Int32.TryParse(TbColor.Text, out iCurrent))
+                return;
             if ((Button)sender == BtnUp)
             {
                 TbColor.Text = (Convert.ToInt32(TbColor.Text) + 1).ToString();
