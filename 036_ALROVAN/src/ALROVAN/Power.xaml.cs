@@ -43,6 +43,7 @@ namespace ALROVAN
         }
 
         private PowerSetting mPowerSetting = new PowerSetting();
+        private readonly Object m_lockPower = new Object();
         public Power()
         {
             InitializeComponent();
@@ -80,6 +81,9 @@ namespace ALROVAN
         public void LoadPowerSettings()
         {
             m_power_WirelessInfo = Protocol.getInstance().GetPower_WirelessInfo();
+
+            if (m_power_WirelessInfo == null)
+                return;
 
             // Sleep
             if (m_power_WirelessInfo.iSleepMode == 0x00)
@@ -197,7 +201,10 @@ namespace ALROVAN
         void Task()
         {
             var m_bDongleIsPair = false;
-            m_bDongleIsPair = Protocol.getInstance().SetPower(mPowerSetting);
+            lock (m_lockPower)
+            {
+                m_bDongleIsPair = Protocol.getInstance().SetPower(mPowerSetting);
+            }
 
             Animation.getInstance().HideAnimation();
 
@@ -258,7 +265,7 @@ namespace ALROVAN
         {
             if (sender == BtnDefault)
             {
-                lock (new Object())
+                lock (m_lockPower)
                 {
                     m_bLoadDefault = true;
                     LoadDefaultUI();
@@ -270,7 +277,7 @@ namespace ALROVAN
                 if(threadDonglePair != null)
                     threadDonglePair.Abort();
 
-                lock (new Object())
+                lock (m_lockPower)
                 {
                     mPowerSetting.bDonglePairExcept = true;
                     SaveChanged();
