@@ -80,6 +80,10 @@ namespace S54WL
             }
             catch (Exception e)
             {
+                m_power_wirelessInfo.bDonglePair = false;
+                m_power_wirelessInfo.bCharging = false;
+                m_power_wirelessInfo.iBattery = 0;
+                OutputDebugString(e.Message);
             }
         }
 
@@ -139,19 +143,22 @@ namespace S54WL
             DeviceMatchData deviceMatchData = new DeviceMatchData();
             deviceMatchData.devtype = DeviceType.DeviceType_Internal;
             deviceMatchData.serial = 184883414;
-            m_power_wirelessInfo.iSleepTime = time;
 
             try
             {
                 if ((Common.Status.Status_SUCCESS == HOSTAPI.AvDllFindDevice(DeviceMatchBits.DeviceMatchBits_Serial, ref deviceMatchData, ref iCount))
                     && (Common.Status.Status_SUCCESS == HOSTAPI.AvDllOpenDevice(ref deviceMatchData, iCount, ref iDevHandle)))
                 {
-                    HOSTAPI.commandSend(iDevHandle, bSetSleepTimeData);
+                    if (Common.Status.Status_SUCCESS == HOSTAPI.commandSend(iDevHandle, bSetSleepTimeData))
+                    {
+                        m_power_wirelessInfo.iSleepTime = time;
+                    }
                     HOSTAPI.AvDllCloseHandle(iDevHandle);
                 }
             }
             catch (Exception e)
             {
+                OutputDebugString(e.Message);
             }
         }
 
