@@ -23,6 +23,7 @@ namespace SICA
         private int m_iLastMultimediaSelectedIndex = -1;
         private int m_iLastWindowsShortcutsSelectedIndex = -1;
         private int m_iLastMacroSelectedIndex = -1;
+        private int[] m_iLastMyCode = new int[3];
 
         int sys_count = 0;
         public int keyboard_count = 0;
@@ -138,6 +139,7 @@ namespace SICA
                     m_iLastMultimediaSelectedIndex = CbMultimedia.SelectedIndex;
                     m_iLastWindowsShortcutsSelectedIndex = CbWindowsShortcuts.SelectedIndex;
                     m_iLastMacroSelectedIndex = CbMacro.SelectedIndex;
+                    My_code.CopyTo(m_iLastMyCode, 0);
 
                     BtnCancel.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "CANCEL");
                     BtnOK.Content = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "OK");
@@ -255,6 +257,9 @@ namespace SICA
                 CbMultimedia.SelectedIndex = m_iLastMultimediaSelectedIndex;
                 CbWindowsShortcuts.SelectedIndex = m_iLastWindowsShortcutsSelectedIndex;
                 CbMacro.SelectedIndex = m_iLastMacroSelectedIndex;
+                keyboard_count_temp = 0;
+                reSetCombinedKey();
+                m_iLastMyCode.CopyTo(My_code, 0);
             }
             this.Visibility = Visibility.Hidden;
         }
