@@ -64,14 +64,11 @@ namespace ElteVex
 
         public void ShowAnimation(string strContent)
         {
-            ThreadPool.QueueUserWorkItem(o =>
+            this.Dispatcher.BeginInvoke(new Action(() =>
             {
-                this.Dispatcher.BeginInvoke(new Action(() =>
-                {
-                    TbContent.Text = strContent;
-                    CvMain.Visibility = Visibility.Visible;
-                }));
-            });
+                TbContent.Text = strContent;
+                CvMain.Visibility = Visibility.Visible;
+            }));
             m_timer.Start();
         }
 
@@ -79,15 +76,12 @@ namespace ElteVex
         {
             m_count = 0;
             m_timer.Stop();
-            ThreadPool.QueueUserWorkItem(o =>
+            this.Dispatcher.BeginInvoke(new Action(() =>
             {
-                this.Dispatcher.BeginInvoke(new Action(() =>
-                {
-                    CvMain.Visibility = Visibility.Hidden;
-                    for (int i = 0; i < 8; i++)
-                        loadAnimation[i].Visibility = Visibility.Hidden;
-                }));
-            });
+                CvMain.Visibility = Visibility.Hidden;
+                for (int i = 0; i < 8; i++)
+                    loadAnimation[i].Visibility = Visibility.Hidden;
+            }));
         }
     }
 }
