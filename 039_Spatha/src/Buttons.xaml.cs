@@ -551,7 +551,7 @@ namespace Spatha
 						//change keyboard buttons
 						if(keyAssignment[p].CbFunction.SelectedIndex == (int) Define.Function.KEYBOARD)
 						{
-							if(keyAssignment[p].TbKeyboardName.Equals("") == false)
+							if(keyAssignment[p].TbKeyboardName.Text.Equals("") == false)
 							{
 								byteOut[4] = Convert.ToByte(Define.KeyTable.MOUSE_KEY_CODE_LOW[p]);
 								byteOut[5] = Convert.ToByte(Define.KeyTable.MOUSE_KEY_CODE_HIGH[p]);
@@ -569,7 +569,7 @@ namespace Spatha
 						//change Macro
 						if(keyAssignment[p].CbFunction.SelectedIndex == (int) Define.Function.MACRO)
 						{
-							if(keyAssignment[p].TbKeyboardName.Equals("") == false)
+							if(keyAssignment[p].CbMacro.SelectedIndex != -1)
 							{
 								String [] MacroData = new String[1024];
 								int maxrow = 0;
@@ -577,13 +577,15 @@ namespace Spatha
 								Int32 MacroIndex;
 
 								String MacroName = keyAssignment[p].CbMacro.SelectionBoxItem.ToString();
-								System.IO.StreamReader sr = new System.IO.StreamReader(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro\\" + MacroName + ".GMAC");
+								using (System.IO.StreamReader sr = new System.IO.StreamReader(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro\\" + MacroName + ".GMAC"))
+								{
 			
 			
 								while((ReadMacroText = sr.ReadLine()) != null)
 								{
 									MacroData[maxrow] = ReadMacroText;
 									maxrow++;
+								}
 								}
 								// write to device
 								if(maxrow > 0)
@@ -978,6 +980,7 @@ namespace Spatha
 			}
 			catch(Exception exception)
 			{
+				new Warning(exception.Message).ShowDialog();
 			}
 		}
 
