@@ -258,7 +258,7 @@ namespace Spatha
                             else if (Logo[5] == 1) RBtnStaticBrightness_Wireless_25.IsChecked = true;
                             else if (Logo[5] == 2) RBtnStaticBrightness_Wireless_50.IsChecked = true;
                             else if (Logo[5] == 3) RBtnStaticBrightness_Wireless_75.IsChecked = true;
-                            else if (Logo[5] == 4) RBtnStaticBrightness_Wire_100.IsChecked = true;
+                            else if (Logo[5] == 4) RBtnStaticBrightness_Wireless_100.IsChecked = true;
                             S1_color.Background = new SolidColorBrush(Color.FromArgb(255, (byte)Logo[6], (byte)Logo[7], (byte)Logo[8])); SetHSLParamsFromRGB(Convert.ToInt32(Logo[6]), Convert.ToInt32(Logo[7]), Convert.ToInt32(Logo[8]));
                             break;
                         }
