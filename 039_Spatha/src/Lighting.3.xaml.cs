@@ -231,7 +231,8 @@ namespace Spatha
                 UcReactiveColorR.setValue(LastReactiveColor_R);
                 UcReactiveColorG.setValue(LastReactiveColor_G);
                 UcReactiveColorB.setValue(LastReactiveColor_B);
-                cbEffect.SelectedIndex = 1;
+                if (MainPage.getInstance().LvProfile.SelectedIndex != 5)
+                    cbEffect.SelectedIndex = 1;
                 CkLogoArea.IsChecked = true;
                 CkSync.IsChecked = true;
             }
