@@ -103,7 +103,7 @@ namespace Spatha
             byteOut[53] = LastReactiveColor_B;
             
             Lib.WriteData(strDevicePath, byteOut, new Lib.ReadData(ReadData));
-            save_profile(byteOut);
+            save_profile((byte[])byteOut.Clone());
 
 
             byteOut[0] = 0x72;//report ID
@@ -114,27 +114,27 @@ namespace Spatha
         {
                 if (byteOut[1] == 0x00)   //Sync
                 {
-                    MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_Logo = byteOut;
+                    MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_Logo = (byte[])byteOut.Clone();
                     MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_Logo[0] = (byte)0x01; //index
                     MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_Logo[1] = byteOut[2];//index
 
-                    MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_ScrollWheel = byteOut;
+                    MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_ScrollWheel = (byte[])byteOut.Clone();
                     MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_ScrollWheel[0] = (byte)0x02; //index
                     MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_ScrollWheel[1] = byteOut[2];//index
 
-                    MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_SideButton = byteOut;
+                    MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_SideButton = (byte[])byteOut.Clone();
                     MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_SideButton[0] = (byte)0x03; //index
                     MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_SideButton[1] = byteOut[2];//index
                     
-                    Logo = byteOut;
+                    Logo = (byte[])byteOut.Clone();
                     Logo[0] = (byte)0x01; //index
                     Logo[1] = byteOut[2];//index
 
-                    Scroll = byteOut;
+                    Scroll = (byte[])byteOut.Clone();
                     Scroll[0] = (byte)0x02; //index
                     Scroll[1] = byteOut[2];//index
 
-                    Side = byteOut;
+                    Side = (byte[])byteOut.Clone();
                     Side[0] = (byte)0x03; //index
                     Side[1] = byteOut[2];//index
                     
