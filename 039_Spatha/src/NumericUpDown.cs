@@ -76,13 +76,13 @@ namespace Spatha
         {
             if (e.Delta > 0)
             {
-                if (Convert.ToInt32(tbColor.Text) >= MAX ) return;
-                tbColor.Text = (Convert.ToInt32(tbColor.Text) + 1).ToString();
+                if (getValue() >= MAX ) return;
+                tbColor.Text = (getValue() + 1).ToString();
             }
             else
             {
-                if (Convert.ToInt32(tbColor.Text) <= MIN) return;
-                tbColor.Text = (Convert.ToInt32(tbColor.Text) - 1).ToString();
+                if (getValue() <= MIN) return;
+                tbColor.Text = (getValue() - 1).ToString();
             }
         }
 
@@ -90,11 +90,11 @@ namespace Spatha
         {
             if (sender as Button == btnUp)
             {
-                tbColor.Text = (Convert.ToInt32(tbColor.Text) + 1).ToString();
+                tbColor.Text = (getValue() + 1).ToString();
             }
             else if (sender as Button == btnDown)
             {
-                tbColor.Text = (Convert.ToInt32(tbColor.Text) - 1).ToString();
+                tbColor.Text = (getValue() - 1).ToString();
             }
 
             if (Convert.ToInt32(tbColor.Text) <= MIN) tbColor.Text = MIN.ToString();
