@@ -295,12 +295,12 @@ namespace ZALDENIX
                 ucColorG_RainDrop.getValue() == ucColorB_RainDrop.getValue())
             {
                 ucColorPicker_RainDrop.IsEnabled = false;
-                ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Hidden;
             }
             else
             {
                 ucColorPicker_RainDrop.IsEnabled = true;
-                ucColorPicker_Current.CircleRGB.Visibility = Visibility.Visible;
+                ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Visible;
             }
         }
         private void slider_B_PreviewMouseLeftButtonDown_RainDrop(object sender, MouseButtonEventArgs e)
@@ -335,7 +335,7 @@ namespace ZALDENIX
             {
                 slider_Saturation_RainDrop.IsEnabled = false;
                 ucColorPicker_RainDrop.IsEnabled = false;
-                ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Hidden;
             }
             else
             {
@@ -344,12 +344,12 @@ namespace ZALDENIX
                     ucColorG_RainDrop.getValue() == ucColorB_RainDrop.getValue())
                 {
                     ucColorPicker_RainDrop.IsEnabled = false;
-                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Hidden;
                 }
                 else
                 {
                     ucColorPicker_RainDrop.IsEnabled = true;
-                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Visible;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Visible;
                 }
             }
         }
