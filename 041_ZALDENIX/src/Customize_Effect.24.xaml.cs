@@ -289,12 +289,12 @@ namespace ZALDENIX
                 for (int i = 0; i < PATTERN_COUNT; i++)
                 {
                     PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[i]);
-                    Canvas.SetLeft(rbbtnColorBar_Ripple[i], (double)m_settings[lvEffect.SelectedIndex].SeparateLocation[i] / 100 * 154); //上一次關閉設定時Canvas.Left的位置
+                    Canvas.SetLeft(rbbtnColorBar_Ripple[i], (double)m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[i] / 100 * 154); //上一次關閉設定時Canvas.Left的位置
                     rbbtnColorBar_Ripple[i].Checked += new RoutedEventHandler(OnChecked);
                     rbbtnColorBar_Ripple[i].PreviewMouseDown += new MouseButtonEventHandler(PreviewMouseDown_Ripple);
                     rbbtnColorBar_Ripple[i].Style = this.FindResource("rbbtnColorBar") as Style;
-                    rbbtnColorBar_Ripple[i].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 2])));
-                    lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[i]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[i, 2]), 0);
+                    rbbtnColorBar_Ripple[i].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[i, 2])));
+                    lineGradientBrush_Ripple(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar_Ripple[i]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[i, 0]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[i, 1]), Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[i, 2]), 0);
                     count++;
                 }
                 LineBrushSlider_Ripple();
