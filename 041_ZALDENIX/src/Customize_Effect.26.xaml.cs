@@ -531,9 +531,9 @@ namespace ZALDENIX
             RBtnStarryNightBrightness_100 = NewRadioButton(StarryNightBrightness_Checked, StarryNightBrightness_Checked);
             LblSpeed_StarryNight = new Label();
             img_Dir_StarryNight = new Image();
-            RbtnSpeedShort_DURATION_StarryNight = NewRadioButton(StarryNightSpeed_Checked, StarryNightBrightness_Checked);
-            RbtnSpeedMedium_DURATION_StarryNight = NewRadioButton(StarryNightSpeed_Checked, StarryNightBrightness_Checked);
-            RbtnSpeedLong_DURATION_StarryNight = NewRadioButton(StarryNightSpeed_Checked, StarryNightBrightness_Checked);
+            RbtnSpeedShort_DURATION_StarryNight = NewRadioButton(StarryNightSpeed_Checked, StarryNightSpeed_Checked);
+            RbtnSpeedMedium_DURATION_StarryNight = NewRadioButton(StarryNightSpeed_Checked, StarryNightSpeed_Checked);
+            RbtnSpeedLong_DURATION_StarryNight = NewRadioButton(StarryNightSpeed_Checked, StarryNightSpeed_Checked);
             mask_StarryNight = new Border();
             #endregion StarryNight
 
