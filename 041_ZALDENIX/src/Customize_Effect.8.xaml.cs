@@ -35,7 +35,7 @@ namespace ZALDENIX
                     {
                         if (this.iLeftBorder > -1)
                         {
-                            if ((point.X - this.targetPoint.X) < (Canvas.GetLeft(this.rbbtnColorBar[this.iLeftBorder]) + 10.0))
+                            if ((point.X - this.targetPoint.X) < (Canvas.GetLeft(this.rbbtnColorBar[this.iLeftBorder]) + 16.0))
                             {
                                 this.dColorLenght = Canvas.GetLeft(this.rbbtnColorBar[this.iLeftBorder]) + 0x10;
                                 if (this.dColorLenght < 0.0)
@@ -50,7 +50,7 @@ namespace ZALDENIX
                         }
                         if (this.iRightBorder > -1)
                         {
-                            if ((point.X - this.targetPoint.X) > (Canvas.GetLeft(this.rbbtnColorBar[this.iRightBorder]) - 10.0))
+                            if ((point.X - this.targetPoint.X) > (Canvas.GetLeft(this.rbbtnColorBar[this.iRightBorder]) - 16.0))
                             {
                                 this.dColorLenght = Canvas.GetLeft(this.rbbtnColorBar[this.iRightBorder]) - 0x10;
                                 if (this.dColorLenght > 154.0)
@@ -88,7 +88,7 @@ namespace ZALDENIX
                     {
                         if (this.iLeftBorder > -1)
                         {
-                            if ((point.X - this.targetPoint.X) < (Canvas.GetLeft(this.rbbtnColorBar_Ripple[this.iLeftBorder]) + 10.0))
+                            if ((point.X - this.targetPoint.X) < (Canvas.GetLeft(this.rbbtnColorBar_Ripple[this.iLeftBorder]) + 16.0))
                             {
                                 this.dColorLenght = Canvas.GetLeft(this.rbbtnColorBar_Ripple[this.iLeftBorder]) + 0x10;
                                 if (this.dColorLenght < 0.0)
@@ -103,7 +103,7 @@ namespace ZALDENIX
                         }
                         if (this.iRightBorder > -1)
                         {
-                            if ((point.X - this.targetPoint.X) > (Canvas.GetLeft(this.rbbtnColorBar_Ripple[this.iRightBorder]) - 10.0))
+                            if ((point.X - this.targetPoint.X) > (Canvas.GetLeft(this.rbbtnColorBar_Ripple[this.iRightBorder]) - 16.0))
                             {
                                 this.dColorLenght = Canvas.GetLeft(this.rbbtnColorBar_Ripple[this.iRightBorder]) - 0x10;
                                 if (this.dColorLenght > 154.0)
