@@ -512,6 +512,7 @@ namespace ZALDENIX
                         this.RbtnDoubleColor01_StarsStarryNight.IsChecked = false;
                         this.RbtnDoubleColor02_StarsStarryNight.IsChecked = false;
                         this.RbtnSingle_StarsStarryNight.IsChecked = false;
+                        this.RbtnSingleColor_StarsStarryNight_Stars.IsChecked = false;
                     }
                 }
             }
