@@ -466,7 +466,7 @@ namespace ZALDENIX
               this.ucColorL_Static.setValue(0.41);
               this.TbStaticHue.Text = Convert.ToString(23);
               this.slider_S.Value = 1.0;
-              this.slider_B.Value = 0.5;
+              this.slider_B.Value = 0.41;
               this.ucColorPicker_Static.ColorWheelSlider.Value = 23.0;
               this.ucColorPicker_Static.CircleRGB.Fill = (System.Windows.Media.Brush) new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte((int) (byte) 209), Convert.ToByte(80), Convert.ToByte(0)));
               this.GradientSlider();
