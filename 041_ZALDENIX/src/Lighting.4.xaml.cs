@@ -414,7 +414,7 @@ namespace ZALDENIX
 
         public void SetSyncEffect(int iEffectIndex, int iColorR, int iColorG, int iColorB)
         {
-            IniHelper.getInstance().setProfile("Lighting", "Effect", iEffectIndex.ToString());
+            IniHelper.getInstance().setProfile("Lighting", "Effect", (iEffectIndex - 1).ToString());
             EffectModeData[] data = null;
             data = new EffectModeData[5];
 
