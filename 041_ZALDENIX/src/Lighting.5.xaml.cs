@@ -68,7 +68,7 @@ namespace ZALDENIX
                 if (RbtnSpeedShort_DURATION_Breathing.IsChecked == true) { EModeData[0].iSpeed = 2; }
                 if (RbtnSpeedMedium_DURATION_Breathing.IsChecked == true) { EModeData[0].iSpeed = 4; }
                 if (RbtnSpeedLong_DURATION_Breathing.IsChecked == true) { EModeData[0].iSpeed = 7; }
-                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { EModeData[0].iSpeed = Convert.ToInt32(AdjustSpeed.Text); }
+                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { int iManualSpeed; if (int.TryParse(AdjustSpeed.Text, out iManualSpeed)) { EModeData[0].iSpeed = iManualSpeed; } }
                 if (RBtnBreathingBrightness_0.IsChecked == true) { EModeData[0].byteLightness = 0; }
                 if (RBtnBreathingBrightness_25.IsChecked == true) { EModeData[0].byteLightness = 25; }
                 if (RBtnBreathingBrightness_50.IsChecked == true) { EModeData[0].byteLightness = 50; }
@@ -144,7 +144,7 @@ namespace ZALDENIX
                 if (RbtnSpeedSlow_ColorCycle.IsChecked == true) { EModeData[0].iSpeed = 6; }
                 if (RbtnSpeedMedium_ColorCycle.IsChecked == true) { EModeData[0].iSpeed = 3; }
                 if (RbtnSpeedFast_ColorCycle.IsChecked == true) { EModeData[0].iSpeed = 1; }
-                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { EModeData[0].iSpeed = Convert.ToInt32(AdjustSpeed.Text); }
+                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { int iManualSpeed; if (int.TryParse(AdjustSpeed.Text, out iManualSpeed)) { EModeData[0].iSpeed = iManualSpeed; } }
                 if (RBtnColorCycleBrightness_0.IsChecked == true) { EModeData[0].byteLightness = 0; }
                 if (RBtnColorCycleBrightness_25.IsChecked == true) { EModeData[0].byteLightness = 25; }
                 if (RBtnColorCycleBrightness_50.IsChecked == true) { EModeData[0].byteLightness = 50; }
@@ -177,7 +177,7 @@ namespace ZALDENIX
                 if (RbtnSpeedSlow_Wave.IsChecked == true) { EModeData[0].iSpeed = 15; }
                 if (RbtnSpeedMedium_Wave.IsChecked == true) { EModeData[0].iSpeed = 10; }
                 if (RbtnSpeedFast_Wave.IsChecked == true) { EModeData[0].iSpeed = 5; }
-                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { EModeData[0].iSpeed = Convert.ToInt32(AdjustSpeed.Text); }
+                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { int iManualSpeed; if (int.TryParse(AdjustSpeed.Text, out iManualSpeed)) { EModeData[0].iSpeed = iManualSpeed; } }
                 if (RBtnWaveBrightness_0.IsChecked == true) { EModeData[0].byteLightness = 0; }
                 if (RBtnWaveBrightness_25.IsChecked == true) { EModeData[0].byteLightness = 25; }
                 if (RBtnWaveBrightness_50.IsChecked == true) { EModeData[0].byteLightness = 50; }
@@ -297,7 +297,7 @@ namespace ZALDENIX
                 if (RbtnSpeedShort_DURATION_Reactive.IsChecked == true) { EModeData[0].iSpeed = 5; }
                 if (RbtnSpeedMedium_DURATION_Reactive.IsChecked == true) { EModeData[0].iSpeed = 9; }
                 if (RbtnSpeedLong_DURATION_Reactive.IsChecked == true) { EModeData[0].iSpeed = 14; }
-                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { EModeData[0].iSpeed = Convert.ToInt32(AdjustSpeed.Text); }
+                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { int iManualSpeed; if (int.TryParse(AdjustSpeed.Text, out iManualSpeed)) { EModeData[0].iSpeed = iManualSpeed; } }
                 if (RBtnReactiveBrightness_0.IsChecked == true) { EModeData[0].byteLightness = 0; }
                 if (RBtnReactiveBrightness_25.IsChecked == true) { EModeData[0].byteLightness = 25; }
                 if (RBtnReactiveBrightness_50.IsChecked == true) { EModeData[0].byteLightness = 50; }
@@ -376,7 +376,7 @@ namespace ZALDENIX
                 if (RbtnSpeedSlow_Ripple.IsChecked == true) { EModeData[0].iSpeed = 9; }
                 if (RbtnSpeedMedium_Ripple.IsChecked == true) { EModeData[0].iSpeed = 6; }
                 if (RbtnSpeedFast_Ripple.IsChecked == true) { EModeData[0].iSpeed = 3; }
-                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { EModeData[0].iSpeed = Convert.ToInt32(AdjustSpeed.Text); }
+                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { int iManualSpeed; if (int.TryParse(AdjustSpeed.Text, out iManualSpeed)) { EModeData[0].iSpeed = iManualSpeed; } }
 
                 if (RbtnWidthNarrow_Ripple.IsChecked == true) { EModeData[0].byteWidth = 0; }
                 if (RbtnWidthMedium_Ripple.IsChecked == true) { EModeData[0].byteWidth = 1; }
@@ -390,6 +390,12 @@ namespace ZALDENIX
                 if (RbtnRandom_Ripple.IsChecked == true)
                 {
                     EModeData[0].byteRandColor = 0x01;
+
+                    IniHelper.getInstance().setProfile("Lighting", "Speed", EModeData[0].iSpeed.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Lightness", EModeData[0].byteLightness.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "RandColor", EModeData[0].byteRandColor.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Direction", EModeData[0].byteDirection.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Width", EModeData[0].byteWidth.ToString());
                 }
                 else
                 {
@@ -480,7 +486,7 @@ namespace ZALDENIX
                 if (RbtnSpeedShort_DURATION_StarryNight.IsChecked == true) { EModeData[0].iSpeed = 2; }
                 if (RbtnSpeedMedium_DURATION_StarryNight.IsChecked == true) { EModeData[0].iSpeed = 5; }
                 if (RbtnSpeedLong_DURATION_StarryNight.IsChecked == true) { EModeData[0].iSpeed = 8; }
-                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { EModeData[0].iSpeed = Convert.ToInt32(AdjustSpeed.Text); }
+                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { int iManualSpeed; if (int.TryParse(AdjustSpeed.Text, out iManualSpeed)) { EModeData[0].iSpeed = iManualSpeed; } }
                 if (RBtnStarryNightBrightness_0.IsChecked == true) { EModeData[0].byteLightness = 0; }
                 if (RBtnStarryNightBrightness_25.IsChecked == true) { EModeData[0].byteLightness = 25; }
                 if (RBtnStarryNightBrightness_50.IsChecked == true) { EModeData[0].byteLightness = 50; }
@@ -584,7 +590,7 @@ namespace ZALDENIX
                 if (RbtnSpeedSlow_Quicksand.IsChecked == true) { EModeData[0].iSpeed = 11; }
                 if (RbtnSpeedMedium_Quicksand.IsChecked == true) { EModeData[0].iSpeed = 7; }
                 if (RbtnSpeedFast_Quicksand.IsChecked == true) { EModeData[0].iSpeed = 5; }
-                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { EModeData[0].iSpeed = Convert.ToInt32(AdjustSpeed.Text); }
+                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { int iManualSpeed; if (int.TryParse(AdjustSpeed.Text, out iManualSpeed)) { EModeData[0].iSpeed = iManualSpeed; } }
                 if (RBtnQuicksandBrightness_0.IsChecked == true) { EModeData[0].byteLightness = 0; }
                 if (RBtnQuicksandBrightness_25.IsChecked == true) { EModeData[0].byteLightness = 25; }
                 if (RBtnQuicksandBrightness_50.IsChecked == true) { EModeData[0].byteLightness = 50; }
@@ -682,7 +688,7 @@ namespace ZALDENIX
                 if (RbtnSpeedShort_DURATION_Current.IsChecked == true) { EModeData[0].iSpeed = 7; }
                 if (RbtnSpeedMedium_DURATION_Current.IsChecked == true) { EModeData[0].iSpeed = 11; }
                 if (RbtnSpeedLong_DURATION_Current.IsChecked == true) { EModeData[0].iSpeed = 15; }
-                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { EModeData[0].iSpeed = Convert.ToInt32(AdjustSpeed.Text); }
+                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { int iManualSpeed; if (int.TryParse(AdjustSpeed.Text, out iManualSpeed)) { EModeData[0].iSpeed = iManualSpeed; } }
                 if (RBtnCurrentBrightness_0.IsChecked == true) { EModeData[0].byteLightness = 0; }
                 if (RBtnCurrentBrightness_25.IsChecked == true) { EModeData[0].byteLightness = 25; }
                 if (RBtnCurrentBrightness_50.IsChecked == true) { EModeData[0].byteLightness = 50; }
@@ -784,7 +790,7 @@ namespace ZALDENIX
                 if (RbtnSpeedShort_DURATION_RainDrop.IsChecked == true) { EModeData[0].iSpeed = 6; }
                 if (RbtnSpeedMedium_DURATION_RainDrop.IsChecked == true) { EModeData[0].iSpeed = 9; }
                 if (RbtnSpeedLong_DURATION_RainDrop.IsChecked == true) { EModeData[0].iSpeed = 13; }
-                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { EModeData[0].iSpeed = Convert.ToInt32(AdjustSpeed.Text); }
+                if ((byte)AdjustSpeed.Visibility == (byte)Visibility.Visible) { int iManualSpeed; if (int.TryParse(AdjustSpeed.Text, out iManualSpeed)) { EModeData[0].iSpeed = iManualSpeed; } }
                 if (RBtnRainDropBrightness_0.IsChecked == true) { EModeData[0].byteLightness = 0; }
                 if (RBtnRainDropBrightness_25.IsChecked == true) { EModeData[0].byteLightness = 25; }
                 if (RBtnRainDropBrightness_50.IsChecked == true) { EModeData[0].byteLightness = 50; }
