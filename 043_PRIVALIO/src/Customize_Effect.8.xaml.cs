@@ -97,7 +97,7 @@ namespace PRIVALIO
                         RBtnStaticBrightness_100.IsChecked = true;
 
                         ucColorR_Static.setValue(Byte.MaxValue);
-                        ucColorB_Static.setValue(0);
+                        ucColorG_Static.setValue(0);
                         ucColorB_Static.setValue(0);
 
                         SetHSLParamsFromRGB(Convert.ToInt32(Byte.MaxValue), Convert.ToInt32(0), Convert.ToInt32(0));
