@@ -234,7 +234,7 @@ namespace PRIVALIO
 
                     /*Breathing*/
                     // Set Breathing Effect default
-                    RbtnDoubleColor01_Breathing.Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(255), Convert.ToByte(0), Convert.ToByte(0)));
+                    RbtnDoubleColor01_Breathing.Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(209), Convert.ToByte(80), Convert.ToByte(0)));
                     RbtnDoubleColor02_Breathing.Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(255), Convert.ToByte(0), Convert.ToByte(255)));
                     m_setting.BreathingColor_Double01[0] = 209; m_setting.BreathingColor_Double01[1] = 80; m_setting.BreathingColor_Double01[2] = 0;
                     m_setting.BreathingColor_Double02[0] = 255; m_setting.BreathingColor_Double02[1] = 0; m_setting.BreathingColor_Double02[2] = 255;
@@ -298,7 +298,7 @@ namespace PRIVALIO
 
         public void SetSyncEffect(int iEffectIndex, int iColorR, int iColorG, int iColorB)
         {
-            IniHelper.getInstance().setProfile("Lighting", "Effect", iEffectIndex.ToString());
+            IniHelper.getInstance().setProfile("Lighting", "Effect", (iEffectIndex - 1).ToString());
 
             EffectModeData[] idata = null;
             idata = new EffectModeData[5];
@@ -313,7 +313,7 @@ namespace PRIVALIO
             IniHelper.getInstance().setProfile("Lighting", "ColorG", iColorG.ToString());
             IniHelper.getInstance().setProfile("Lighting", "ColorB", iColorB.ToString());
 
-            cbEffect.SelectedIndex = iEffectIndex;
+            cbEffect.SelectedIndex = iEffectIndex - 1;
            
             if (iEffectIndex == 1)
             {
