@@ -485,6 +485,7 @@ namespace PRIVALIO
                 }
                 else if (cbEffect.SelectedIndex == 1)
                 {
+                    BtnSave.IsEnabled = true;
                     Canvas_Breathing.Visibility = Visibility.Visible;
                 }
                 else if (cbEffect.SelectedIndex == 2)
