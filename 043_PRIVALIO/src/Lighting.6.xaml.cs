@@ -156,9 +156,12 @@ namespace PRIVALIO {
                     m_setting.SeparateColor[cb, 0] = 0;
                     m_setting.SeparateColor[cb, 1] = 0;
                     m_setting.SeparateColor[cb, 2] = 0;
-                    IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                    IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                    IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                    if (PatternWaveCanvas.Children.Count == 0)
+                    {
+                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                    }
                 }
                 else if (PatternWaveCanvas.Children.Count > cb)
                 {
