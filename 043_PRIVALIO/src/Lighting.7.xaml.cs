@@ -117,6 +117,7 @@ namespace PRIVALIO
                 if (ucColorR_Static.getValue() == 255 && ucColorG_Static.getValue() == 255 && ucColorB_Static.getValue() == 255 || ucColorR_Static.getValue() == 0 && ucColorG_Static.getValue() == 0 && ucColorB_Static.getValue() == 0)
                 {
                     slider_S.IsEnabled = false;
+                    ucColorPicker_Static.IsEnabled = false;
                     ucColorPicker_Static.Opacity = 0.3;
                 }
                 else
