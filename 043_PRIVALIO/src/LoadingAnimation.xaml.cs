@@ -61,14 +61,17 @@ namespace PRIVALIO
 
         private void OnTimer(Object sender, EventArgs e)
         {
+            int frame = m_count;
             ThreadPool.QueueUserWorkItem(o =>
             {
                 this.Dispatcher.BeginInvoke((System.Action)(() =>
                 {
+                    if (!m_timer.Enabled)
+                        return;
                     for (int i = 0; i < 8; i++)
                         loadAnimation[i].Visibility = System.Windows.Visibility.Hidden;
 
-                    loadAnimation[m_count].Visibility = System.Windows.Visibility.Visible;
+                    loadAnimation[frame].Visibility = System.Windows.Visibility.Visible;
                 }));
             });
             if (m_count < 7)
