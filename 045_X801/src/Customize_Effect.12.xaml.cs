@@ -65,6 +65,7 @@ namespace X801
 				}
 				if (RbtnRandom_Wave.IsChecked == true)
 				{
+					mask_Wave.Visibility = Visibility.Visible;
 					m_settings[lvEffect.SelectedIndex].iTypeRandom = 1;
 				}
 			}
