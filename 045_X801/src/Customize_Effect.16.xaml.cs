@@ -296,12 +296,12 @@ namespace X801
                 if (ucColorR_RainDrop.getValue() == ucColorG_RainDrop.getValue() && ucColorG_RainDrop.getValue() == ucColorB_RainDrop.getValue())
                 {
                     ucColorPicker_RainDrop.IsEnabled = false;
-                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Hidden;
                 }
                 else
                 {
                     ucColorPicker_RainDrop.IsEnabled = true;
-                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Visible;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Visible;
                 }
             }
         }
@@ -335,7 +335,7 @@ namespace X801
                 {
                     slider_Saturation_RainDrop.IsEnabled = false;
                     ucColorPicker_RainDrop.IsEnabled = false;
-                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Hidden;
                 }
                 else
                 {
@@ -343,12 +343,12 @@ namespace X801
                     if (ucColorR_RainDrop.getValue() == ucColorG_RainDrop.getValue() && ucColorG_RainDrop.getValue() == ucColorB_RainDrop.getValue())
                     {
                         ucColorPicker_RainDrop.IsEnabled = false;
-                        ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                        ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Hidden;
                     }
                     else
                     {
                         ucColorPicker_RainDrop.IsEnabled = true;
-                        ucColorPicker_Current.CircleRGB.Visibility = Visibility.Visible;
+                        ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Visible;
                     }
                 }
             }
