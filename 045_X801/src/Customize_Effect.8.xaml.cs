@@ -43,6 +43,7 @@ namespace X801
                     else if (ProtocolDefine.iEffect == 4) ProtocolDefine.iEffect++;
                     else if (ProtocolDefine.iEffect == 5) ProtocolDefine.iEffect = ProtocolDefine.iEffect - 2;
                     Customize_Effect.Setting newsetting = new Customize_Effect.Setting();
+                    int iTargetIndex = m_bDotSetEffect ? lvEffect.Items.Count : lvEffect.SelectedIndex;
                     if (m_bDotSetEffect == true)
                     {
                         customEffectIndexList.Add(lvAddEffect.SelectedIndex);
@@ -62,6 +63,7 @@ namespace X801
                         AddColorPicker(lvAddEffect, index2);
                         ListViewItem SetEnableItem = (ListViewItem)lvAddEffect.Items[index];
                         SetEnableItem.IsEnabled = true;
+                        effectuse[index] = false;
                         m_bDotSetEffect = true;
                     }
                     ListViewItem Item = (ListViewItem)lvAddEffect.Items[lvAddEffect.SelectedIndex];
@@ -73,7 +75,7 @@ namespace X801
                     Item.IsSelected = false;
                     lvAddEffect.Visibility = Visibility.Hidden;
                     lvEffect.Visibility = Visibility.Visible;
-                    lvEffect.SelectedIndex = (lvEffect.Items.Count - 1);
+                    lvEffect.SelectedIndex = iTargetIndex;
                     if (value.Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Starry Night")))
                     {
                         RBtnStarryNightBrightness_100.IsChecked = true;
