@@ -19,7 +19,7 @@ namespace ALROVAN
                     return;
                 }
 
-                cbEffect.SelectedIndex = m_effectInfo.iLogoEffectIndex;
+                cbEffect.SelectedIndex = m_effectInfo.iLogoEffectIndex == 3 ? 4 : m_effectInfo.iLogoEffectIndex == 4 ? 3 : m_effectInfo.iLogoEffectIndex;
 
                 switch (m_effectInfo.iLogoEffectIndex)
                 {
@@ -318,7 +318,7 @@ namespace ALROVAN
                     return;
                 }
 
-                cbEffect.SelectedIndex = m_effectInfo.iMouseWheelEffectIndex;
+                cbEffect.SelectedIndex = m_effectInfo.iMouseWheelEffectIndex == 3 ? 4 : m_effectInfo.iMouseWheelEffectIndex == 4 ? 3 : m_effectInfo.iMouseWheelEffectIndex;
 
                 switch (m_effectInfo.iMouseWheelEffectIndex)
                 {
