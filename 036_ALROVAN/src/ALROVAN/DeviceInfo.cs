@@ -23,14 +23,15 @@ namespace ALROVAN
         public class SP_DEVINFO_DATA
         {
             /// <summary>
-            /// Marshal.SizeOf gives 28 bytes here (4 + 16 + 4 + 4), and SetupAPI expects cbSize to
-            /// match its own layout. Because this is a formatted class rather than a struct, it is
-            /// passed to SetupAPI as a pointer without ref, and the call fills it in place.
+            /// Marshal.SizeOf gives 28 bytes on 32-bit (4 + 16 + 4 + 4) and 32 on 64-bit, where the
+            /// pointer-sized reserved is aligned to 8: the cbSize SetupAPI expects on each. Because
+            /// this is a formatted class rather than a struct, it is passed to SetupAPI as a pointer
+            /// without ref, and the call fills it in place.
             /// </summary>
             public int cbSize = Marshal.SizeOf(typeof(SP_DEVINFO_DATA));
             public Guid classGuid = Guid.Empty;
             public int devInst = 0;
-            public int reserved = 0;
+            public IntPtr reserved = IntPtr.Zero;
         }
 
         /// <summary>
@@ -332,12 +333,12 @@ namespace ALROVAN
                 SP_DEVINFO_DATA oDevData = new SP_DEVINFO_DATA();
 
                 //自行定SP_DEVINFO_DATA大小
-                oDevData.cbSize = 28;
-                // cbSize was just set to 28, which equals Marshal.SizeOf for this class. The other
+                oDevData.cbSize = Marshal.SizeOf(typeof(SP_DEVINFO_DATA));
+                // cbSize was just set to Marshal.SizeOf for this class. The other
                 // fields start empty, and SetupDiEnumDeviceInfo overwrites them for each index.
                 oDevData.devInst = 0;
                 oDevData.classGuid = Guid.Empty;
-                oDevData.reserved = 0;
+                oDevData.reserved = IntPtr.Zero;
 
                 StringBuilder str = new StringBuilder(MAX_DEVICE_SIZE);
 
@@ -367,11 +368,14 @@ namespace ALROVAN
                                      IntPtr.Zero);
                             // A matching filter returns at once. Any other device falls through to
                             // the next index.
-                            if (str2.ToString().ToUpper().Contains("ROGMS"))
+                            if (str2.ToString().ToUpper().Contains("ROGMS")) {
+                                SetupDiDestroyDeviceInfoList(hInfoSet);
                                 return true;
+                            }
                         }
                     }
                 }
+                SetupDiDestroyDeviceInfoList(hInfoSet);
             }
             catch (Exception ex) {
                 OutputDebugString("[ELVAVEL PUGIO II][CheckFilterDriverExist] Exception: " + ex.Message.ToString());
