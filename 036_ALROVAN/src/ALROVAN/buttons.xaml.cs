@@ -980,7 +980,7 @@ namespace ALROVAN
                     {
                         m_bkeyAssignmentChange[8] = true;
                         keyAssignment[8].SetButtonName(BtnBigLabelButton9, "Button 9");
-                        keyAssignment[8].Visibility = Visibility.Visible;
+                        keyAssignment[8].ShowDialog();
                     }
                 }
                 else if (sender as Button == BtnSave)
