@@ -19,7 +19,7 @@ namespace ElteVex
             public int cbSize;
             public Guid ClassGuid;
             public int DevInst;
-            public int Reserved;
+            public IntPtr Reserved;
         }
 
         public struct DeviceInterfaceData
@@ -195,10 +195,10 @@ namespace ElteVex
 
             IntPtr hInfoSet = IntPtr.Zero;
             SP_DEVINFO_DATA devInfoData = new SP_DEVINFO_DATA();
-            devInfoData.cbSize = 28;//(Windows32bit:28;Windows64:32;)
+            devInfoData.cbSize = System.Runtime.InteropServices.Marshal.SizeOf(devInfoData);//(Windows32bit:28;Windows64:32;)
             devInfoData.ClassGuid = Guid.Empty;
             devInfoData.DevInst = 0;
-            devInfoData.Reserved = 0;
+            devInfoData.Reserved = IntPtr.Zero;
             if (iType == MOUSE)
                 hInfoSet = SetupDiGetClassDevs(ref GUID_MOUSE, null, IntPtr.Zero, DIGCF_PRESENT | DIGCF_DEVICEINTERFACE);
             else if (iType == KEYBOARD)
@@ -220,7 +220,7 @@ namespace ElteVex
                             propertySize,
                             out propertySize))
                 {
-                    if (GetLastError() != ERROR_INSUFFICIENT_BUFFER)
+                    if (System.Runtime.InteropServices.Marshal.GetLastWin32Error() != ERROR_INSUFFICIENT_BUFFER)
                     {
                         // Didn't find any here; try next one
                         break;
