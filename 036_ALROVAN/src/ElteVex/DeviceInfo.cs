@@ -52,6 +52,8 @@ namespace ElteVex
                     string[] strConfigFolder = Directory.GetDirectories(MODULE_DIR + "\\" + strType);
                     for (int i = 0; i < strConfigFolder.Length; i++)
                     {
+                        try
+                        {
                         string strFolderName = strConfigFolder[i];
                         string strConfigPath = strFolderName + "\\config.ini";
 
@@ -74,6 +76,11 @@ namespace ElteVex
                             }
                         }
                         listDeviceInfo.Add(di);
+                        }
+                        catch (Exception ex)
+                        {
+                            OutputDebugString("[Query_With][" + strModelName + "] Exception: " + ex.Message.ToString());
+                        }
                     }
                 }
             }
