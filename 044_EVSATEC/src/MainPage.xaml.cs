@@ -75,18 +75,22 @@ namespace EVSATEC
             DeviceInfo.m_bDEVICE_COUNT = m_bWndInput;
             CvMain.Visibility = Visibility.Hidden;
 
-			CvFunction.Children.Add(Buttons.getInstance());
-            CvFunction.Children.Add(Performance.getInstance());
-            CvFunction.Children.Add(Lighting.getInstance());
-            CvFunction.Children.Add(LinkProgram.getInstance());
+			if (!CvFunction.Children.Contains(Buttons.getInstance()))
+				CvFunction.Children.Add(Buttons.getInstance());
+            if (!CvFunction.Children.Contains(Performance.getInstance()))
+                CvFunction.Children.Add(Performance.getInstance());
+            if (!CvFunction.Children.Contains(Lighting.getInstance()))
+                CvFunction.Children.Add(Lighting.getInstance());
 
 
             Canvas.SetLeft(Animation.getInstance(), 7);
-            CvMain.Children.Add(Animation.getInstance());
+            if (!CvMain.Children.Contains(Animation.getInstance()))
+                CvMain.Children.Add(Animation.getInstance());
 
             Animation.getInstance().HideAnimation();
 
-            CreateProfileList();
+            if (LvProfile.Items.Count == 0)
+                CreateProfileList();
         }
 
         public void CreateProfileList()
