@@ -425,11 +425,11 @@ namespace ZALDENIX
                     {
 
                         if (m_settings[lvEffect.SelectedIndex].iSpeed == 6)
-                            RbtnSpeedShort_DURATION_StarryNight.IsChecked = true;
+                            RbtnSpeedShort_DURATION_RainDrop.IsChecked = true;
                         else if (m_settings[lvEffect.SelectedIndex].iSpeed == 9)
-                            RbtnSpeedMedium_DURATION_StarryNight.IsChecked = true;
+                            RbtnSpeedMedium_DURATION_RainDrop.IsChecked = true;
                         else if (m_settings[lvEffect.SelectedIndex].iSpeed == 13)
-                            RbtnSpeedLong_DURATION_StarryNight.IsChecked = true;
+                            RbtnSpeedLong_DURATION_RainDrop.IsChecked = true;
 
                         if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
                             RBtnRainDropBrightness_0.IsChecked = true;
