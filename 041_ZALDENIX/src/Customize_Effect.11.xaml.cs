@@ -128,6 +128,7 @@ namespace ZALDENIX
                     slider_Brighness_Current.Value = dL;
                     iHueToColor = Convert.ToInt32(dH);
                     TbCurrentHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_Current.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "Rain Drop")))
                 {
@@ -266,6 +267,7 @@ namespace ZALDENIX
                     ucColorL_Current.setValue(dL);
                     iHueToColor = Convert.ToInt32(dH);
                     TbCurrentHue.Text = Convert.ToString(iHueToColor);
+                    this.ucColorR_Current.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGECODE, "Rain Drop")))
                 {
