@@ -514,7 +514,6 @@ namespace ZALDENIX
                 }
                 else if (sender == BtnDel_Ripple)
                 {
-                    m_bDelFlag = true;
                     if (PatternRippleCanvas.Children.Count == 1 || iSelectedRadiobtn == 0)
                         return;
 
