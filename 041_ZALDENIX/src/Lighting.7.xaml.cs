@@ -50,7 +50,7 @@ namespace ZALDENIX
                     {
                         if (iLeftBorder > -1)//left
                         {
-                            if (currentPosition.X - targetPoint.X < Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 10)
+                            if (currentPosition.X - targetPoint.X < Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 16)
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 16;
 
@@ -68,7 +68,7 @@ namespace ZALDENIX
 
                         if (iRightBorder > -1)//right
                         {
-                            if (currentPosition.X - targetPoint.X > Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 10)
+                            if (currentPosition.X - targetPoint.X > Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 16)
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 16;
 
@@ -113,7 +113,7 @@ namespace ZALDENIX
                     {
                         if (iLeftBorder > -1)//left
                         {
-                            if (currentPosition.X - targetPoint.X < Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 10)
+                            if (currentPosition.X - targetPoint.X < Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 16)
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 16;
 
@@ -131,7 +131,7 @@ namespace ZALDENIX
 
                         if (iRightBorder > -1)//right
                         {
-                            if (currentPosition.X - targetPoint.X > Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 10)
+                            if (currentPosition.X - targetPoint.X > Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 16)
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 16;
 
