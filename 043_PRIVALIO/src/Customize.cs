@@ -1432,77 +1432,77 @@ namespace PRIVALIO
             int iTop = 170;
             Canvas.SetLeft(btnKey[12, 4], 803);
             Canvas.SetTop(btnKey[12, 4], iTop);
-            btnKey[12, 4].Visibility = Visibility.Visible;
+            btnKey[12, 4].Visibility = Visibility.Hidden;
             //num pad 7
             Canvas.SetLeft(btnKey[13, 4], 835);
             Canvas.SetTop(btnKey[13, 4], iTop);
-            btnKey[13, 4].Visibility = Visibility.Visible;
+            btnKey[13, 4].Visibility = Visibility.Hidden;
             //num pad 8
             Canvas.SetLeft(btnKey[14, 4], 868);
             Canvas.SetTop(btnKey[14, 4], iTop);
-            btnKey[14, 4].Visibility = Visibility.Visible;
+            btnKey[14, 4].Visibility = Visibility.Hidden;
             //num pad 9
             Canvas.SetLeft(btnKey[15, 4], 900);
             Canvas.SetTop(btnKey[15, 4], iTop);
-            btnKey[15, 4].Visibility = Visibility.Visible;
+            btnKey[15, 4].Visibility = Visibility.Hidden;
             //num /
             iTop = 203;
             Canvas.SetLeft(btnKey[12, 0], 803);
             Canvas.SetTop(btnKey[12, 0], iTop);
-            btnKey[12, 0].Visibility = Visibility.Visible;
+            btnKey[12, 0].Visibility = Visibility.Hidden;
             //num pad 4
             Canvas.SetLeft(btnKey[13, 0], 835);
             Canvas.SetTop(btnKey[13, 0], iTop);
-            btnKey[13, 0].Visibility = Visibility.Visible;
+            btnKey[13, 0].Visibility = Visibility.Hidden;
             //num pad 5
             Canvas.SetLeft(btnKey[14, 0], 868);
             Canvas.SetTop(btnKey[14, 0], iTop);
-            btnKey[14, 0].Visibility = Visibility.Visible;
+            btnKey[14, 0].Visibility = Visibility.Hidden;
             //num pad +
             btnKey[15, 0].Height = 55;
             Canvas.SetLeft(btnKey[15, 0], 900);
             Canvas.SetTop(btnKey[15, 0], iTop);
-            btnKey[15, 0].Visibility = Visibility.Visible;
+            btnKey[15, 0].Visibility = Visibility.Hidden;
             //num pad *
             iTop = 235;
             Canvas.SetLeft(btnKey[12, 1], 803);
             Canvas.SetTop(btnKey[12, 1], iTop);
-            btnKey[12, 1].Visibility = Visibility.Visible;
+            btnKey[12, 1].Visibility = Visibility.Hidden;
             //num pad 1
             Canvas.SetLeft(btnKey[13, 1], 835);
             Canvas.SetTop(btnKey[13, 1], iTop);
-            btnKey[13, 1].Visibility = Visibility.Visible;
+            btnKey[13, 1].Visibility = Visibility.Hidden;
             //num pad 2
             Canvas.SetLeft(btnKey[14, 1], 868);
             Canvas.SetTop(btnKey[14, 1], iTop);
-            btnKey[14, 1].Visibility = Visibility.Visible;
+            btnKey[14, 1].Visibility = Visibility.Hidden;
             //num pad num pad enter
             iTop = 267;
             Canvas.SetLeft(btnKey[12, 2], 803);
             Canvas.SetTop(btnKey[12, 2], iTop);
-            btnKey[12, 2].Visibility = Visibility.Visible;
+            btnKey[12, 2].Visibility = Visibility.Hidden;
             //num pad 3
             Canvas.SetLeft(btnKey[13, 2], 835);
             Canvas.SetTop(btnKey[13, 2], iTop);
-            btnKey[13, 2].Visibility = Visibility.Visible;
+            btnKey[13, 2].Visibility = Visibility.Hidden;
             //num pad -
             Canvas.SetLeft(btnKey[14, 2], 868);
             Canvas.SetTop(btnKey[14, 2], iTop);
-            btnKey[14, 2].Visibility = Visibility.Visible;
+            btnKey[14, 2].Visibility = Visibility.Hidden;
             btnKey[15, 2].Height = 55;
             Canvas.SetLeft(btnKey[15, 2], 900);
             Canvas.SetTop(btnKey[15, 2], iTop);
-            btnKey[15, 2].Visibility = Visibility.Visible;
+            btnKey[15, 2].Visibility = Visibility.Hidden;
             //num pad 0
             iTop = 302;
             btnKey[13, 3].Width = 55;
             Canvas.SetLeft(btnKey[13, 3], 803);
             Canvas.SetTop(btnKey[13, 3], iTop);
-            btnKey[13, 3].Visibility = Visibility.Visible;
+            btnKey[13, 3].Visibility = Visibility.Hidden;
             //num pad .
             Canvas.SetLeft(btnKey[14, 3], 868);
             Canvas.SetTop(btnKey[14, 3], iTop);
-            btnKey[14, 3].Visibility = Visibility.Visible;
+            btnKey[14, 3].Visibility = Visibility.Hidden;
         }
         private void ShowKeyPad_105()
         {
@@ -1589,77 +1589,77 @@ namespace PRIVALIO
             int iTop = 170;
             Canvas.SetLeft(btnKey[12, 4], 803);
             Canvas.SetTop(btnKey[12, 4], iTop);
-            btnKey[12, 4].Visibility = Visibility.Visible;
+            btnKey[12, 4].Visibility = Visibility.Hidden;
             //num pad 7
             Canvas.SetLeft(btnKey[13, 4], 835);
             Canvas.SetTop(btnKey[13, 4], iTop);
-            btnKey[13, 4].Visibility = Visibility.Visible;
+            btnKey[13, 4].Visibility = Visibility.Hidden;
             //num pad 8
             Canvas.SetLeft(btnKey[14, 4], 868);
             Canvas.SetTop(btnKey[14, 4], iTop);
-            btnKey[14, 4].Visibility = Visibility.Visible;
+            btnKey[14, 4].Visibility = Visibility.Hidden;
             //num pad 9
             Canvas.SetLeft(btnKey[15, 4], 900);
             Canvas.SetTop(btnKey[15, 4], iTop);
-            btnKey[15, 4].Visibility = Visibility.Visible;
+            btnKey[15, 4].Visibility = Visibility.Hidden;
             //num /
             iTop = 203;
             Canvas.SetLeft(btnKey[12, 0], 803);
             Canvas.SetTop(btnKey[12, 0], iTop);
-            btnKey[12, 0].Visibility = Visibility.Visible;
+            btnKey[12, 0].Visibility = Visibility.Hidden;
             //num pad 4
             Canvas.SetLeft(btnKey[13, 0], 835);
             Canvas.SetTop(btnKey[13, 0], iTop);
-            btnKey[13, 0].Visibility = Visibility.Visible;
+            btnKey[13, 0].Visibility = Visibility.Hidden;
             //num pad 5
             Canvas.SetLeft(btnKey[14, 0], 868);
             Canvas.SetTop(btnKey[14, 0], iTop);
-            btnKey[14, 0].Visibility = Visibility.Visible;
+            btnKey[14, 0].Visibility = Visibility.Hidden;
             //num pad +
             btnKey[15, 0].Height = 55;
             Canvas.SetLeft(btnKey[15, 0], 900);
             Canvas.SetTop(btnKey[15, 0], iTop);
-            btnKey[15, 0].Visibility = Visibility.Visible;
+            btnKey[15, 0].Visibility = Visibility.Hidden;
             //num pad *
             iTop = 235;
             Canvas.SetLeft(btnKey[12, 1], 803);
             Canvas.SetTop(btnKey[12, 1], iTop);
-            btnKey[12, 1].Visibility = Visibility.Visible;
+            btnKey[12, 1].Visibility = Visibility.Hidden;
             //num pad 1
             Canvas.SetLeft(btnKey[13, 1], 835);
             Canvas.SetTop(btnKey[13, 1], iTop);
-            btnKey[13, 1].Visibility = Visibility.Visible;
+            btnKey[13, 1].Visibility = Visibility.Hidden;
             //num pad 2
             Canvas.SetLeft(btnKey[14, 1], 868);
             Canvas.SetTop(btnKey[14, 1], iTop);
-            btnKey[14, 1].Visibility = Visibility.Visible;
+            btnKey[14, 1].Visibility = Visibility.Hidden;
             //num pad num pad enter
             iTop = 267;
             Canvas.SetLeft(btnKey[12, 2], 803);
             Canvas.SetTop(btnKey[12, 2], iTop);
-            btnKey[12, 2].Visibility = Visibility.Visible;
+            btnKey[12, 2].Visibility = Visibility.Hidden;
             //num pad 3
             Canvas.SetLeft(btnKey[13, 2], 835);
             Canvas.SetTop(btnKey[13, 2], iTop);
-            btnKey[13, 2].Visibility = Visibility.Visible;
+            btnKey[13, 2].Visibility = Visibility.Hidden;
             //num pad -
             Canvas.SetLeft(btnKey[14, 2], 868);
             Canvas.SetTop(btnKey[14, 2], iTop);
-            btnKey[14, 2].Visibility = Visibility.Visible;
+            btnKey[14, 2].Visibility = Visibility.Hidden;
             btnKey[15, 2].Height = 55;
             Canvas.SetLeft(btnKey[15, 2], 900);
             Canvas.SetTop(btnKey[15, 2], iTop);
-            btnKey[15, 2].Visibility = Visibility.Visible;
+            btnKey[15, 2].Visibility = Visibility.Hidden;
             //num pad 0
             iTop = 302;
             btnKey[13, 3].Width = 55;
             Canvas.SetLeft(btnKey[13, 3], 803);
             Canvas.SetTop(btnKey[13, 3], iTop);
-            btnKey[13, 3].Visibility = Visibility.Visible;
+            btnKey[13, 3].Visibility = Visibility.Hidden;
             //num pad .
             Canvas.SetLeft(btnKey[14, 3], 868);
             Canvas.SetTop(btnKey[14, 3], iTop);
-            btnKey[14, 3].Visibility = Visibility.Visible;
+            btnKey[14, 3].Visibility = Visibility.Hidden;
         }
         #endregion Private Method
 
