@@ -225,9 +225,12 @@ namespace PRIVALIO
                             m_settings[lvEffect.SelectedIndex].SeparateColor[count, 1] = 0;
                             m_settings[lvEffect.SelectedIndex].SeparateColor[count, 2] = 0;
 
-                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                            if (PatternWaveCanvas.Children.Count == 0)
+                            {
+                                IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                                IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                                IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                            }
                         }
                         else if (PatternWaveCanvas.Children.Count > count)
                         {
