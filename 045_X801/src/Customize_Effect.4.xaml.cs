@@ -324,11 +324,11 @@ namespace X801
             {
                 // Speed
                 if (m_settings[lvEffect.SelectedIndex].iSpeed == 120)
-                    RbtnSpeedSlow_Wave.IsChecked = true;
+                    RbtnSpeedSlow_Ripple.IsChecked = true;
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == Brightness_100)
-                    RbtnSpeedMedium_Wave.IsChecked = true;
+                    RbtnSpeedMedium_Ripple.IsChecked = true;
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == 80)
-                    RbtnSpeedFast_Wave.IsChecked = true;
+                    RbtnSpeedFast_Ripple.IsChecked = true;
 
                 // Brightness
                 if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
@@ -455,11 +455,11 @@ namespace X801
             {
                 // Speed
                 if (m_settings[lvEffect.SelectedIndex].iSpeed == 14)
-                    RbtnSpeedShort_DURATION_StarryNight.IsChecked = true;
+                    RbtnSpeedShort_DURATION_RainDrop.IsChecked = true;
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == 20)
-                    RbtnSpeedMedium_DURATION_StarryNight.IsChecked = true;
+                    RbtnSpeedMedium_DURATION_RainDrop.IsChecked = true;
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == 27)
-                    RbtnSpeedLong_DURATION_StarryNight.IsChecked = true;
+                    RbtnSpeedLong_DURATION_RainDrop.IsChecked = true;
 
 
                 // Brightness
