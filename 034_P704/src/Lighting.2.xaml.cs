@@ -264,7 +264,7 @@ namespace P704
                 {
                     if ((m_effectInfo.iMouseWheelColorR != 0) || (m_effectInfo.iMouseWheelColorG != 0) || (m_effectInfo.iMouseWheelColorB != 0)) // User setting
                     {
-                        switch (m_effectInfo.iMouseWheelEffectIndex)
+                        switch (iWheelEffectIndex == Constant.LightingEffect.DEF_EFFECT_LIGHT_OFF ? m_effectInfo.iMouseWheelEffectIndex : iWheelEffectIndex)
                         {
                             case Constant.LightingEffect.DEF_EFFECT_STATIC:
                                 ucColorR_Static.bDoNotTriggerTextChange = true;
@@ -654,7 +654,7 @@ namespace P704
                 {
                     if ((m_effectInfo.iBaseColorR != 0) || (m_effectInfo.iBaseColorG != 0) || (m_effectInfo.iBaseColorB != 0)) // User setting
                     {
-                        switch (m_effectInfo.iBaseEffectIndex)
+                        switch (iBaseEffectIndex == Constant.LightingEffect.DEF_EFFECT_LIGHT_OFF ? m_effectInfo.iBaseEffectIndex : iBaseEffectIndex)
                         {
                             case Constant.LightingEffect.DEF_EFFECT_STATIC:
                                 ucColorR_Static.bDoNotTriggerTextChange = true;
