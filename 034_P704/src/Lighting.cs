@@ -253,7 +253,7 @@ namespace P704
                     ucColorB_Comet.setValue(m_effectInfo.iLogoColorB);
 
                     SetHSLParamsFromRGB(Convert.ToInt32(ucColorR_Comet.TbColor.Text), Convert.ToInt32(ucColorG_Comet.TbColor.Text), Convert.ToInt32(ucColorB_Comet.TbColor.Text));
-                    ucColorPicker_Reactive.RGBtoHSL(ucColorR_Comet.getValue(), ucColorG_Comet.getValue(), ucColorB_Comet.getValue());
+                    ucColorPicker_Comet.RGBtoHSL(ucColorR_Comet.getValue(), ucColorG_Comet.getValue(), ucColorB_Comet.getValue());
                     GradientSlider();
                     ucColorR_Comet.bDoNotTriggerTextChange = false;
                 }
@@ -632,7 +632,7 @@ namespace P704
                                 ucColorB_Comet.setValue(m_effectInfo.iLogoColorB);
 
                                 SetHSLParamsFromRGB(Convert.ToInt32(ucColorR_Comet.TbColor.Text), Convert.ToInt32(ucColorG_Comet.TbColor.Text), Convert.ToInt32(ucColorB_Comet.TbColor.Text));
-                                ucColorPicker_Reactive.RGBtoHSL(ucColorR_Comet.getValue(), ucColorG_Comet.getValue(), ucColorB_Comet.getValue());
+                                ucColorPicker_Comet.RGBtoHSL(ucColorR_Comet.getValue(), ucColorG_Comet.getValue(), ucColorB_Comet.getValue());
                                 GradientSlider();
                                 ucColorR_Comet.bDoNotTriggerTextChange = false;
                                 break;
