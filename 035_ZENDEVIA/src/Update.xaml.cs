@@ -116,7 +116,7 @@ namespace ZENDEVIA
                 else        // Update failed
                 {
                     m_tUpdateFwProgress.Stop();
-                    m_upgradeCallback(m_nUpdateProgress, m_iReturnCode);
+                    m_upgradeCallback(m_nUpdateProgress, -1);
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace ZENDEVIA
                     this.Dispatcher.BeginInvoke(new Action(
                     () =>
                     {
-                        tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again by reconnecting ELVAVEL GLADIUS II CORE.") + " (" + iUpgradeStatus.ToString() + ")";
+                        tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again by reconnecting ELVAVEL GLADIUS II CORE.") + " (" + m_iReturnCode.ToString() + ")";
                         btnFinish.Visibility = System.Windows.Visibility.Visible;
                     }), new object[] { }));
 
