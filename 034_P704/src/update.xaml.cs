@@ -160,7 +160,7 @@ namespace P704
                 else
                 {
                     m_tUpdateFwProgress.Stop();
-                    m_upgradeCallback(m_nUpdateProgress, m_iReturnCode);
+                    m_upgradeCallback(m_nUpdateProgress, -1);
                 }
             }
         }
@@ -235,7 +235,7 @@ namespace P704
                     {
                         Dispatcher.BeginInvoke(new Action(() =>
                         {
-                            tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again by reconnecting ELVAVEL Chakram.") + " (" + iUpgradeStatus.ToString() + ")";
+                            tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again by reconnecting ELVAVEL Chakram.") + " (" + m_iReturnCode.ToString() + ")";
                             btnFinish.Visibility = System.Windows.Visibility.Visible;
                         }));
                     });
