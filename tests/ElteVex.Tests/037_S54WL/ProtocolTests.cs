@@ -65,6 +65,22 @@ namespace Tests_S54WL
         }
 
         [Fact]
+        public void SetSleepTime_NotReceivedByTheHeadset_KeepsTheCachedTime()
+        {
+            HOSTAPI.Headset.usSleepTime = 300;
+            protocol.GetPower_WirelessInfo();
+
+            HOSTAPI.Headset.bPresent = false;
+            protocol.SetSleepTime(600);
+            Assert.Equal(300, protocol.GetPowerInfo().iSleepTime);
+
+            HOSTAPI.Headset.bPresent = true;
+            HOSTAPI.Headset.bPaired = false;
+            protocol.SetSleepTime(600);
+            Assert.Equal(300, protocol.GetPowerInfo().iSleepTime);
+        }
+
+        [Fact]
         public void SetNoiseReduction_OnAndOff()
         {
             protocol.SetNoiseReduction(true);
