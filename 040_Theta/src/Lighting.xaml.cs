@@ -757,6 +757,7 @@ namespace Theta
                 else
                 {
                     m_bCurrentLedSwitch = true;
+                    EffectID = m_effectInfo.iPrevEffectIndex;
                 }
             }
             else
