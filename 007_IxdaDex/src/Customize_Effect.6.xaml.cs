@@ -577,15 +577,15 @@ namespace IxdaDex
                     //raindrop
                     if (m_settings[lvEffect.SelectedIndex].iSpeed == 5)
                     {
-                        RbtnSpeedShort_DURATION_StarryNight.IsChecked = true;
+                        RbtnSpeedShort_DURATION_RainDrop.IsChecked = true;
                     }
                     else if (m_settings[lvEffect.SelectedIndex].iSpeed == 8)
                     {
-                        RbtnSpeedMedium_DURATION_StarryNight.IsChecked = true;
+                        RbtnSpeedMedium_DURATION_RainDrop.IsChecked = true;
                     }
                     else if (m_settings[lvEffect.SelectedIndex].iSpeed == 11)
                     {
-                        RbtnSpeedLong_DURATION_StarryNight.IsChecked = true;
+                        RbtnSpeedLong_DURATION_RainDrop.IsChecked = true;
                     }
                     if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
                     {
