@@ -752,13 +752,13 @@ namespace IxdaDex
             img_Dir_StarryNight = Add<Image>(Canvas_StarryNight, "img_Dir_StarryNight");
             RbtnSpeedShort_DURATION_StarryNight = Add<RadioButton>(Canvas_StarryNight, "RbtnSpeedShort_DURATION_StarryNight");
             RbtnSpeedShort_DURATION_StarryNight.Checked += StarryNightSpeed_Checked;
-            RbtnSpeedShort_DURATION_StarryNight.Unchecked += StarryNightBrightness_Checked;
+            RbtnSpeedShort_DURATION_StarryNight.Unchecked += StarryNightSpeed_Checked;
             RbtnSpeedMedium_DURATION_StarryNight = Add<RadioButton>(Canvas_StarryNight, "RbtnSpeedMedium_DURATION_StarryNight");
             RbtnSpeedMedium_DURATION_StarryNight.Checked += StarryNightSpeed_Checked;
-            RbtnSpeedMedium_DURATION_StarryNight.Unchecked += StarryNightBrightness_Checked;
+            RbtnSpeedMedium_DURATION_StarryNight.Unchecked += StarryNightSpeed_Checked;
             RbtnSpeedLong_DURATION_StarryNight = Add<RadioButton>(Canvas_StarryNight, "RbtnSpeedLong_DURATION_StarryNight");
             RbtnSpeedLong_DURATION_StarryNight.Checked += StarryNightSpeed_Checked;
-            RbtnSpeedLong_DURATION_StarryNight.Unchecked += StarryNightBrightness_Checked;
+            RbtnSpeedLong_DURATION_StarryNight.Unchecked += StarryNightSpeed_Checked;
 
             mask_StarryNight = Add<Border>(Canvas_StarryNight, "mask_StarryNight");
         }
