@@ -36,7 +36,7 @@ namespace IxdaDex
                     {
                         if (iLeftBorder > -1)
                         {
-                            if (currentPoint.X - targetPoint.X < (Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 10))
+                            if (currentPoint.X - targetPoint.X < (Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 16))
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 16;
                                 if (dColorLenght < 0)
@@ -49,7 +49,7 @@ namespace IxdaDex
 
                         if (iRightBorder > -1)
                         {
-                            if (currentPoint.X - targetPoint.X > (Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 10))
+                            if (currentPoint.X - targetPoint.X > (Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 16))
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 16;
                                 if (dColorLenght > 130)
@@ -87,7 +87,7 @@ namespace IxdaDex
                     {
                         if (iLeftBorder > -1)
                         {
-                            if (currentPoint.X - targetPoint.X < (Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 10))
+                            if (currentPoint.X - targetPoint.X < (Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 16))
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 16;
                                 if (dColorLenght < 0)
@@ -100,7 +100,7 @@ namespace IxdaDex
 
                         if (iRightBorder > -1)
                         {
-                            if (currentPoint.X - targetPoint.X > (Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 10))
+                            if (currentPoint.X - targetPoint.X > (Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 16))
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 16;
                                 if (dColorLenght > 130)
