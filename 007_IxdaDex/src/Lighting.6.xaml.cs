@@ -51,7 +51,7 @@ namespace IxdaDex
                     {
                         if (iLeftBorder > -1)
                         {
-                            if ((curPoint.X - targetPoint.X) < (System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 10))
+                            if ((curPoint.X - targetPoint.X) < (System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 16))
                             {
                                 dColorLenght = System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 16;
                                 if (dColorLenght < 0) dColorLenght = 0;
@@ -61,7 +61,7 @@ namespace IxdaDex
 
                         if (iRightBorder > -1)
                         {
-                            if ((curPoint.X - targetPoint.X) > (System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 10))
+                            if ((curPoint.X - targetPoint.X) > (System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 16))
                             {
                                 dColorLenght = System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 16;
                                 if (dColorLenght > 130) dColorLenght = 130;
@@ -98,7 +98,7 @@ namespace IxdaDex
                     {
                         if (iLeftBorder > -1)
                         {
-                            if ((curPoint.X - targetPoint.X) < (System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 10))
+                            if ((curPoint.X - targetPoint.X) < (System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 16))
                             {
                                 dColorLenght = System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 16;
                                 if (dColorLenght < 0) dColorLenght = 0;
@@ -108,7 +108,7 @@ namespace IxdaDex
 
                         if (iRightBorder > -1)
                         {
-                            if ((curPoint.X - targetPoint.X) > (System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 10))
+                            if ((curPoint.X - targetPoint.X) > (System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 16))
                             {
                                 dColorLenght = System.Windows.Controls.Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 16;
                                 if (dColorLenght > 130) dColorLenght = 130;
