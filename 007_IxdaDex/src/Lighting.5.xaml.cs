@@ -9,7 +9,7 @@ namespace IxdaDex
         /// </summary>
         public void SetSyncEffect(int iEffectIndex, int iColorR, int iColorG, int iColorB)
         {
-            IniHelper.getInstance().setProfile("Lighting", "Effect", iEffectIndex.ToString());
+            IniHelper.getInstance().setProfile("Lighting", "Effect", (iEffectIndex - 1).ToString());
 
             EffectModeData[] datas = null;
             datas = new EffectModeData[5];
