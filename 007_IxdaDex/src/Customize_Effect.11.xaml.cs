@@ -504,7 +504,6 @@ namespace IxdaDex
                 }
 				else if ((Button)sender == BtnDel_Ripple)
                 {
-                    m_bDelFlag = true;
                     if (PatternRippleCanvas.Children.Count == 1 || iSelectedRadiobtn == 0)
                         return;
                     m_bDelFlag = true;
