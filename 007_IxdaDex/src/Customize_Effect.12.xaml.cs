@@ -295,6 +295,7 @@ namespace IxdaDex
 
                   int iH = Convert.ToInt32(dH);
                   TbCurrentHue.Text = Convert.ToString(iH);
+                  ucColorR_Current.bDoNotTriggerTextChange = false;
               }
 
               if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Rain Drop")))
