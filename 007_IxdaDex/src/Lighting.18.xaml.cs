@@ -69,9 +69,12 @@ index)
                         this.m_setting.SeparateColor[index, 0] = 0.0;
                         this.m_setting.SeparateColor[index, 1] = 0.0;
                         this.m_setting.SeparateColor[index, 2] = 0.0;
-                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        if (this.PatternWaveCanvas.Children.Count == 0)
+                        {
+                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        }
                     }
                     else if (this.PatternWaveCanvas.Children.Count > 
 index)
@@ -161,9 +164,12 @@ index)
                         this.m_setting.SeparateColor_Ripple[index, 0] = 0.0;
                         this.m_setting.SeparateColor_Ripple[index, 1] = 0.0;
                         this.m_setting.SeparateColor_Ripple[index, 2] = 0.0;
-                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        if (this.PatternRippleCanvas.Children.Count == 0)
+                        {
+                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        }
                     }
                     else if (this.PatternRippleCanvas.Children.Count > 
 index)
