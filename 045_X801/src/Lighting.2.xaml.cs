@@ -11,7 +11,7 @@ namespace X801
         
         public void SetSyncEffect(int iEffectIndex, int iColorR,int iColorG, int iColorB)
         {
-            IniHelper.getInstance().setProfile("Lighting", "Effect", iEffectIndex.ToString());
+            IniHelper.getInstance().setProfile("Lighting", "Effect", (iEffectIndex - 1).ToString());
 
             EffectModeData[] setDatas = null;
             setDatas = new EffectModeData[5];
@@ -27,7 +27,7 @@ namespace X801
             IniHelper.getInstance().setProfile("Lighting", "ColorG", iColorG.ToString());
             IniHelper.getInstance().setProfile("Lighting", "ColorB", iColorB.ToString());
 
-            cbEffect.SelectedIndex = iEffectIndex;
+            cbEffect.SelectedIndex = iEffectIndex - 1;
 
             if (iEffectIndex == 1) //Effect Static
             {
