@@ -42,7 +42,7 @@ namespace X801
                     {
                         if (iLeftBorder > -1)
                         {
-                            if (point.X - targetPoint.X < Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 10)
+                            if (point.X - targetPoint.X < Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 16)
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar[iLeftBorder]) + 16;
                                 if (dColorLenght < 0) dColorLenght = 0;
@@ -55,7 +55,7 @@ namespace X801
 
                         if (iRightBorder > -1)
                         {
-                            if (point.X - targetPoint.X > Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 10)
+                            if (point.X - targetPoint.X > Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 16)
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar[iRightBorder]) - 16;
                                 if (dColorLenght > 130) dColorLenght = 130;
@@ -91,7 +91,7 @@ namespace X801
                     {
                         if (iLeftBorder > -1)
                         {
-                            if (point.X - targetPoint.X < Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 10)
+                            if (point.X - targetPoint.X < Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 16)
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar_Ripple[iLeftBorder]) + 16;
                                 if (dColorLenght < 0) dColorLenght = 0;
@@ -104,7 +104,7 @@ namespace X801
 
                         if (iRightBorder > -1)
                         {
-                            if (point.X - targetPoint.X > Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 10)
+                            if (point.X - targetPoint.X > Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 16)
                             {
                                 dColorLenght = Canvas.GetLeft(rbbtnColorBar_Ripple[iRightBorder]) - 16;
                                 if (dColorLenght > 130) dColorLenght = 130;
