@@ -73,9 +73,12 @@ namespace X801
                         m_setting.SeparateColor[i, 1] = 0;
                         m_setting.SeparateColor[i, 2] = 0;
 
-                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        if (PatternWaveCanvas.Children.Count == 0)
+                        {
+                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        }
                     }
                     else if (i < PatternWaveCanvas.Children.Count)
                     {
@@ -168,9 +171,12 @@ namespace X801
                         m_setting.SeparateColor_Ripple[i, 1] = 0;
                         m_setting.SeparateColor_Ripple[i, 2] = 0;
 
-                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        if (PatternRippleCanvas.Children.Count == 0)
+                        {
+                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        }
                     }
                     else if (i < PatternRippleCanvas.Children.Count)
                     {
