@@ -1190,17 +1190,17 @@ namespace X801
                 case 308:
                     this.RbtnSpeedShort_DURATION_StarryNight = ((System.Windows.Controls.RadioButton)(target));
                     this.RbtnSpeedShort_DURATION_StarryNight.Checked += new System.Windows.RoutedEventHandler(this.StarryNightSpeed_Checked);
-                    this.RbtnSpeedShort_DURATION_StarryNight.Unchecked += new System.Windows.RoutedEventHandler(this.StarryNightBrightness_Checked);
+                    this.RbtnSpeedShort_DURATION_StarryNight.Unchecked += new System.Windows.RoutedEventHandler(this.StarryNightSpeed_Checked);
                     return;
                 case 309:
                     this.RbtnSpeedMedium_DURATION_StarryNight = ((System.Windows.Controls.RadioButton)(target));
                     this.RbtnSpeedMedium_DURATION_StarryNight.Checked += new System.Windows.RoutedEventHandler(this.StarryNightSpeed_Checked);
-                    this.RbtnSpeedMedium_DURATION_StarryNight.Unchecked += new System.Windows.RoutedEventHandler(this.StarryNightBrightness_Checked);
+                    this.RbtnSpeedMedium_DURATION_StarryNight.Unchecked += new System.Windows.RoutedEventHandler(this.StarryNightSpeed_Checked);
                     return;
                 case 310:
                     this.RbtnSpeedLong_DURATION_StarryNight = ((System.Windows.Controls.RadioButton)(target));
                     this.RbtnSpeedLong_DURATION_StarryNight.Checked += new System.Windows.RoutedEventHandler(this.StarryNightSpeed_Checked);
-                    this.RbtnSpeedLong_DURATION_StarryNight.Unchecked += new System.Windows.RoutedEventHandler(this.StarryNightBrightness_Checked);
+                    this.RbtnSpeedLong_DURATION_StarryNight.Unchecked += new System.Windows.RoutedEventHandler(this.StarryNightSpeed_Checked);
                     return;
                 case 311:
                     this.mask_StarryNight = ((System.Windows.Controls.Border)(target));
