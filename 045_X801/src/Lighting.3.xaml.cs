@@ -340,6 +340,12 @@ namespace X801
                 if (RbtnRandom_Ripple.IsChecked == true)
                 {
                     tmp[0].byteRandColor = 1;
+
+                    IniHelper.getInstance().setProfile("Lighting", "Speed", tmp[0].iSpeed.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Lightness", tmp[0].byteLightness.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "RandColor", tmp[0].byteRandColor.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Direction", tmp[0].byteDirection.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Width", tmp[0].byteWidth.ToString());
                 }
                 else
                 {
