@@ -609,7 +609,6 @@ namespace X801
                 }
                 else if (sender == BtnDel_Ripple)
                 {
-                    m_bDelFlag = true;
                     if (PatternRippleCanvas.Children.Count == 1 || iSelectedRadiobtn == 0)
                         return;
                     m_bDelFlag = true;
