@@ -89,6 +89,7 @@ namespace X801
                     slider_Brighness_Ripple.Value = dL;
                     intH = Convert.ToInt32(dH);
                     TbRippleHue.Text = Convert.ToString(intH);
+                    ucColorR_Ripple.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Starry Night")))
                 {
