@@ -64,9 +64,12 @@ namespace ZALDENIX
                         m_settings[lvEffect.SelectedIndex].SeparateColor[i, 1] = 0;
                         m_settings[lvEffect.SelectedIndex].SeparateColor[i, 2] = 0;
 
-                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        if (PatternWaveCanvas.Children.Count == 0)
+                        {
+                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        }
                     }
                     else if (PatternWaveCanvas.Children.Count > i)
                     {
@@ -149,9 +152,12 @@ namespace ZALDENIX
                         m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[i, 1] = 0;
                         m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[i, 2] = 0;
 
-                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        if (PatternRippleCanvas.Children.Count == 0)
+                        {
+                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        }
                     }
                     else if (PatternRippleCanvas.Children.Count > i)
                     {
