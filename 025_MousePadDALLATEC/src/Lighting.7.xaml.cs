@@ -663,11 +663,11 @@ namespace MousePad_DALLATEC
             #region StarryNight
             else if (cbEffect.SelectedIndex == 8)
             {
-                if (Rbtn_Sky_Single_StarryNight.IsChecked == true)
+                if ((RadioButton)sender == Rbtn_Sky_Single_StarryNight)
                 {
                     RbtnSingleColor_Sky_StarsStarryNight.IsChecked = true;
                 }
-                else if(Rbtn_Sky_Off_StarryNight.IsChecked == true)
+                else if((RadioButton)sender == Rbtn_Sky_Off_StarryNight)
                 {
                     RbtnSingleColor_Sky_StarsStarryNight.IsChecked = false;
 
