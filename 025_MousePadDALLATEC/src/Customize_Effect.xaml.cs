@@ -727,7 +727,7 @@ namespace MousePad_DALLATEC
                 {
                     this.Rbtn_Sky_Off_StarryNight.IsChecked = true;
                     this.Rbtn_Stars_Random_StarryNight.IsChecked = true;
-                    this.RbtnSingleColor_Stars_StarsStarryNight.IsChecked = true;
+                    this.RbtnSingleColor_Stars_StarsStarryNight.IsChecked = false;
                 }
                 else if (this.m_settings[iLvEffectIndex].iLightPattern == 0x10)
                 {
