@@ -59,10 +59,12 @@ namespace ElteVex
 
         private void OnTimer(Object sender, EventArgs e)
         {
+            int frame = m_count;
             ThreadPool.QueueUserWorkItem(o => Dispatcher.BeginInvoke(new Action(() =>
             {
+                if (!m_timer.Enabled) return;
                 for (int i = 0; i < 8; i++) loadAnimation[i].Visibility = Visibility.Hidden;
-                loadAnimation[m_count].Visibility = Visibility.Visible;
+                loadAnimation[frame].Visibility = Visibility.Visible;
             })));
             if (m_count < 7) m_count++;
             else m_count = 0;
