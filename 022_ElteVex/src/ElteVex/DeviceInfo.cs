@@ -44,6 +44,8 @@ namespace ElteVex
                 {
                     foreach (string dir in Directory.GetDirectories(MODULE_DIR + "\\" + strType))
                     {
+                        try
+                        {
                         string strPath = (dir + @"\" + "config.ini");
                         Define.DeviceInfo info = new Define.DeviceInfo();
 
@@ -68,6 +70,11 @@ namespace ElteVex
                         }
 
                         deviceInfo.Add(info);
+                        }
+                        catch (Exception ex)
+                        {
+                            DeviceInfo.OutputDebugString("[Query_With][" + strModelName + "] Exception: " + ex.Message.ToString());
+                        }
                     }
                 }
             }
