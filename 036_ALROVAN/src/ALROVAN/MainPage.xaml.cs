@@ -97,9 +97,6 @@ namespace ALROVAN
                 CvFunction.Children.Add(Calibration.getInstance());
             if (!CvFunction.Children.Contains(Power.getInstance()))
                 CvFunction.Children.Add(Power.getInstance());
-            CvFunction.Children.Add(LinkProgram.getInstance());
-            Canvas.SetLeft(LinkProgram.getInstance(), 230.0);
-            Canvas.SetTop(LinkProgram.getInstance(), 100.0);
 
             Canvas.SetLeft(Animation.getInstance(), 7.0);
 
