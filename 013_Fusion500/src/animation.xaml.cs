@@ -41,14 +41,17 @@ namespace Fusion500
 
         private void OnTimer(object sender, EventArgs e)
         {
+            int frame = m_count;
             ThreadPool.QueueUserWorkItem(o =>
             {
                 Dispatcher.BeginInvoke((Action)(() =>
                 {
+                    if (!m_timer.Enabled)
+                        return;
                     for (int i = 0; i < 8; i++)
                         loadAnimation[i].Visibility = System.Windows.Visibility.Hidden;
 
-                    loadAnimation[m_count].Visibility = System.Windows.Visibility.Visible;
+                    loadAnimation[frame].Visibility = System.Windows.Visibility.Visible;
                 }));
             });
 
@@ -60,14 +63,11 @@ namespace Fusion500
 
         public void ShowAnimation(string strContent)
         {
-            ThreadPool.QueueUserWorkItem(o =>
+            Dispatcher.BeginInvoke((Action)(() =>
             {
-                Dispatcher.BeginInvoke((Action)(() =>
-                {
-                    TbContent.Text = strContent;
-                    CvMain.Visibility = System.Windows.Visibility.Visible;
-                }));
-            });
+                TbContent.Text = strContent;
+                CvMain.Visibility = System.Windows.Visibility.Visible;
+            }));
 
             m_timer.Start();
         }
@@ -77,15 +77,12 @@ namespace Fusion500
             m_count = 0;
             m_timer.Stop();
 
-            ThreadPool.QueueUserWorkItem(o =>
+            Dispatcher.BeginInvoke((Action)(() =>
             {
-                Dispatcher.BeginInvoke((Action)(() =>
-                {
-                    CvMain.Visibility = System.Windows.Visibility.Hidden;
+                CvMain.Visibility = System.Windows.Visibility.Hidden;
 
-                    for (int i = 0; i < 8; i++) loadAnimation[i].Visibility = System.Windows.Visibility.Hidden;
-                }));
-            });
+                for (int i = 0; i < 8; i++) loadAnimation[i].Visibility = System.Windows.Visibility.Hidden;
+            }));
         }
     }
 }
