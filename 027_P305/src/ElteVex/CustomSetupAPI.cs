@@ -61,7 +61,7 @@ namespace ElteVex
             public int cbSize;
             public Guid ClassGuid;
             public Int32 DevInst;
-            public int Reserved;
+            public IntPtr Reserved;
         }
 
         const int DIGCF_PRESENT = 0x02;
@@ -216,7 +216,7 @@ namespace ElteVex
             oInfo.cbSize = Marshal.SizeOf(oInfo);
             oInfo.ClassGuid = System.Guid.Empty;
             oInfo.DevInst = 0;
-            oInfo.Reserved = 0;
+            oInfo.Reserved = IntPtr.Zero;
 
             hInfoSet = IntPtr.Zero;
 
@@ -239,7 +239,7 @@ namespace ElteVex
 
                 while (!SetupDiGetDeviceRegistryProperty(hInfoSet, ref oInfo, SPDRP_HARDWAREID, out nType, strSymbolicName, nReqSize, out nReqSize))
                 {
-                    if (GetLastError() != ERROR_INSUFFICIENT_BUFFER)
+                    if (Marshal.GetLastWin32Error() != ERROR_INSUFFICIENT_BUFFER)
                         break;
                 }
             }
