@@ -42,6 +42,8 @@ namespace ElteVex
 				{
 					foreach (String strPath in Directory.GetDirectories(MODULE_DIR + "\\" + strType))
 					{
+						try
+						{
 						String strIniPath = strPath + "\\config.ini";
 						Define.DeviceInfo config = new Define.DeviceInfo();
 						if (File.Exists(strIniPath))
@@ -61,6 +63,11 @@ namespace ElteVex
                             }
 						}
 						configList.Add(config);
+						}
+						catch (Exception ex)
+						{
+							OutputDebugString("[Query_With][" + strModelName + "] Exception: " + (ex.Message).ToString());
+						}
 					}
 				}
 
