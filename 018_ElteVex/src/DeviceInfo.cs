@@ -54,6 +54,8 @@ namespace ElteVex
                 {
                     foreach (string str in Directory.GetDirectories(MODULE_DIR + "\\" + strType))
                     {
+                        try
+                        {
                         string strFilePath = str + "\\config.ini";
 
                         Define.DeviceInfo eachDevice = new Define.DeviceInfo();
@@ -82,6 +84,11 @@ namespace ElteVex
                         }
 
                         deviceInfoList.Add(eachDevice);
+                        }
+                        catch (Exception ex)
+                        {
+                            OutputDebugString("[Query_With][" + strModeName + "] Exception: " + ex.Message.ToString());
+                        }
                     }
                 }
 
