@@ -61,13 +61,16 @@ namespace X801
 
         private void OnTimer(object sender, EventArgs e)
         {
+            int frame = m_count;
             ThreadPool.QueueUserWorkItem(new WaitCallback((object o) =>
             {
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
+                    if (!m_timer.Enabled)
+                        return;
                     for (int i = 0; i < 8; i++)
                         loadAnimation[i].Visibility = Visibility.Hidden;
-                    loadAnimation[m_count].Visibility = Visibility.Visible;
+                    loadAnimation[frame].Visibility = Visibility.Visible;
                 }));
             }));
 
