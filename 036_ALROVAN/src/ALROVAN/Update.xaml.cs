@@ -129,7 +129,7 @@ namespace ALROVAN
             else
             {
                 m_tUpdateFwProgress.Stop();
-                m_upgradeCallback(m_nUpdateProgress, m_iReturnCode);
+                m_upgradeCallback(m_nUpdateProgress, -1);
             }
         }
 
@@ -187,7 +187,7 @@ namespace ALROVAN
                 {
                     Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again by reconnecting ELVAVEL PUGIO II.")+" (" + iUpgradeStatus+")";
+                        tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again by reconnecting ELVAVEL PUGIO II.")+" (" + m_iReturnCode+")";
                         btnFinish.Visibility = Visibility.Visible;
                     }));
                 });
