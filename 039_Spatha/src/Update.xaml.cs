@@ -119,7 +119,7 @@ namespace Spatha
             else
             {
                 m_tUpdateFwProgress.Stop();
-                m_upgradeCallback(m_nUpdateProgress, m_iReturnCode);
+                m_upgradeCallback(m_nUpdateProgress, -1);
             }
         }
 
@@ -173,7 +173,7 @@ namespace Spatha
                 {
                     this.Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again by reconnecting ELVAVEL Spatha.") + " (" + iUpgradeStatus.ToString() + ")";
+                        tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again by reconnecting ELVAVEL Spatha.") + " (" + m_iReturnCode.ToString() + ")";
                         btnFinish.Visibility = Visibility.Visible;
                         DeviceInfo.getInstance().update = false;
                     }));
