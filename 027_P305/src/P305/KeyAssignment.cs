@@ -275,6 +275,7 @@ namespace P305
                 CbMultimedia.SelectedIndex = m_iLastMultimediaSelectedIndex;
                 CbWindowsShortcuts.SelectedIndex = m_iLastWindowsShortcutsSelectedIndex;
                 CbMacro.SelectedIndex = m_iLastMacroSelectedIndex;
+                reSetCombinedKey();
             }
 
             this.Visibility = Visibility.Hidden;
