@@ -24,6 +24,8 @@ namespace P508
         private int m_iLastMacroSelectedIndex = -1;
         private int m_iLastWindowsShortcutsSelectedIndex = -1;
         private int m_iLastMultimediaSelectedIndex = -1;
+        private int m_iLastKeyboardCount = 0;
+        private int[] m_lastCode = new int[3];
 
         public int keyboard_count = 0;
         public int[] sBuffer_code = new int[3];
@@ -105,6 +107,8 @@ namespace P508
             m_iLastMacroSelectedIndex = CbMacro.SelectedIndex;
             m_iLastWindowsShortcutsSelectedIndex = CbWindowsShortcuts.SelectedIndex;
             m_iLastMultimediaSelectedIndex = CbMultimedia.SelectedIndex;
+            m_iLastKeyboardCount = keyboard_count;
+            sBuffer_code.CopyTo(m_lastCode, 0);
             m_bNewKeys = true;
         }
 
@@ -128,6 +132,8 @@ namespace P508
                 CbMacro.SelectedIndex = m_iLastMacroSelectedIndex;
                 CbWindowsShortcuts.SelectedIndex = m_iLastWindowsShortcutsSelectedIndex;
                 CbMultimedia.SelectedIndex = m_iLastMultimediaSelectedIndex;
+                keyboard_count = m_iLastKeyboardCount;
+                m_lastCode.CopyTo(sBuffer_code, 0);
             }
 
             this.Visibility = Visibility.Hidden;
