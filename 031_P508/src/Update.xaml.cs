@@ -159,7 +159,7 @@ namespace P508
             else
             {
                 m_tUpdateFwProgress.Stop();
-                m_upgradeCallback(100, m_iReturnCode);
+                m_upgradeCallback(100, -1);
             }
         }
 
@@ -215,7 +215,7 @@ namespace P508
                 ThreadPool.QueueUserWorkItem(o => {
                     this.Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again.") + " (" + iUpgradeStatus.ToString() + ")";
+                        tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "Firmware update failed. Please try again.") + " (" + m_iReturnCode.ToString() + ")";
                         btnFinish.Visibility = System.Windows.Visibility.Visible;
                     }));
                 });
