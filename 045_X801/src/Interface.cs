@@ -154,10 +154,10 @@ namespace X801
 
             m_bCheckUpdate = false;
             String strInstallPath = String.Empty;
-            StringBuilder strName = new StringBuilder();
-            StringBuilder strLayout = new StringBuilder();
-            StringBuilder stbTarget_ver = new StringBuilder();
-            StringBuilder stbExeNmae = new StringBuilder(32);
+            StringBuilder strName = new StringBuilder(512);
+            StringBuilder strLayout = new StringBuilder(512);
+            StringBuilder stbTarget_ver = new StringBuilder(512);
+            StringBuilder stbExeNmae = new StringBuilder(512);
             strInstallPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Upgrade_XA02\\CHARM";
 
             Protocol.getInstance().getMultiLayout(18, out protocolInfo);
@@ -217,14 +217,14 @@ namespace X801
 
             OutputDebugString("[CybeLio][Interface][setEffect] Static");
             protocolInfo.effectModeData = effectModeData;
-            Protocol.getInstance().setWritableData(44, protocolInfo);
+            bSuccess = Protocol.getInstance().setWritableData(44, protocolInfo);
 
 
             OutputDebugString("[CybeLio][Interface][setEffect] SaveProfile");
             Thread.Sleep(20);
-            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0);
+            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0) && bSuccess;
 
-            return true;
+            return bSuccess;
         }
 
         public bool applyProfile(int iProfileIndex)
@@ -359,7 +359,8 @@ namespace X801
                     if (iTimer < 3)
                         iTimer = 3;
                     byte[] byteTimer = BitConverter.GetBytes(iTimer);
-                    Array.Copy(byteTimer, 0, protocolInfo.macroFlash.macroSettings[j - 1].byteTimer, 0, 2);
+                    if (j > 0)
+                        Array.Copy(byteTimer, 0, protocolInfo.macroFlash.macroSettings[j - 1].byteTimer, 0, 2);
                 }
                 else
                 {
@@ -372,7 +373,7 @@ namespace X801
             double dPackageNumber = 15;// 17 for 63 bytes, 15 for 57 bytes
             MacroSettings[] macroPackage = new MacroSettings[Convert.ToInt32(dPackageNumber)];
             int iPackageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(protocolInfo.macroFlash.macroSettings.Length) / dPackageNumber));
-            bool bSuccess = false;
+            bool bSuccess = true;
             for (int k = 0; k < iPackageCount; k++)// split macro command
             {
                 ProtocolInfo protocolInfoTmp = new ProtocolInfo();
@@ -399,12 +400,12 @@ namespace X801
                 protocolInfoTmp.macroFlash.macroSettings = macroPackage;
 
                 if (k == 0)
-                    bSuccess = Protocol.getInstance().executeMacroFlash(0, protocolInfo, protocolInfoTmp);
+                    bSuccess = Protocol.getInstance().executeMacroFlash(0, protocolInfo, protocolInfoTmp) && bSuccess;
                 else
-                    bSuccess = Protocol.getInstance().executeMacroFlash(1, protocolInfo, protocolInfoTmp);
+                    bSuccess = Protocol.getInstance().executeMacroFlash(1, protocolInfo, protocolInfoTmp) && bSuccess;
 
             }
-            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0);
+            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0) && bSuccess;
 
             return bSuccess;
         }

@@ -19,6 +19,7 @@ namespace Tests_X801
         delegate void StoredFn(int code, byte[] report);
         delegate void PressKeyFn(int col, int row);
         delegate void SetLayoutFn(byte size, byte language);
+        delegate void MacroFn(int key, byte[] report);
 
         static readonly object host = Open();
 
@@ -66,6 +67,27 @@ namespace Tests_X801
 
             byte[] r = Stored(0x2C);
             Assert.Equal(new byte[] { 1, 0, 30, 75 }, new[] { r[2], r[3], r[4], r[5] });
+        }
+
+        // A macro file may start with a pause: no key event stands before it to hold it, and the keys still go.
+        [Fact]
+        public void SetMacro_LeadingDelay_SendsTheKeys()
+        {
+            Func<int, int, int> layout = Interface.ConvertVirtualKeyCode;
+            Interface.ConvertVirtualKeyCode = (iCol, iRow) => X801.KeyTable.VIRTUAL_KEY_CODE[iCol, iRow];
+            try
+            {
+                Assert.True(Interface.getInstance().setMacro(1, 1, 0, new[] { "Delay,50", "Press,A,65", "Release,A,65", "1" }));
+            }
+            finally
+            {
+                Interface.ConvertVirtualKeyCode = layout;
+            }
+
+            byte[] r = new byte[64];
+            Stub<MacroFn>("ITStub_Macro")(X801.KeyTable.KEY_CODE[1, 0], r);
+            byte a = (byte)X801.KeyTable.KEY_CODE[2, 6];
+            Assert.Equal(new byte[] { 3, 0, a, 0x02, 3, 0, a, 0x01, 3, 0, 0xFF }, new[] { r[2], r[3], r[4], r[5], r[6], r[7], r[8], r[9], r[10], r[11], r[12] });
         }
 
         // The custom-effect save: the groups' effects without a mode are left out and the rest packed four a report.
