@@ -1110,7 +1110,7 @@ namespace XA02
                 case 3: //macro
                     if (KeyAssignment.getInstance().iAssignedMacro[i, j] >= 0)
                     {
-                        if (Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro\\"))
+                        if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro\\" + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC"))
                         {
                             string[] _macroSetting = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro\\" + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split('\n');
                             int _macroIndex = KeyAssignment.getInstance().iAssignedMacro[i, j];
