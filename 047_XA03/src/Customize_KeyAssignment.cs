@@ -159,7 +159,7 @@ namespace XA03
                                         {
                                             continue;
                                         }
-                                        if(KeyAssignment.getInstance().iAssignedMacro[i, j] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
+                                        if(KeyAssignment.getInstance().iSelectedMode[i, j] == 3 && KeyAssignment.getInstance().iAssignedMacro[i, j] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
                                         {
                                             KeyAssignment.getInstance().iAssignedMacro[i,j]     = -1;
                                             KeyAssignment.getInstance().strAssignedMacroName[i,j] = "";
