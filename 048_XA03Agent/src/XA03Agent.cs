@@ -186,9 +186,9 @@ namespace XA03Agent
                 
                 IniHelper.getInstance().setProfile("Customize", "Fan Speed", iFanSpeed.ToString());
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                
+                Log.getInstance().WriteLog("FanSpeedControl", e.Message);
             }
         }
     }
