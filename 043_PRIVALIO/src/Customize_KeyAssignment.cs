@@ -191,7 +191,7 @@ namespace PRIVALIO
                                         {
                                             continue;
                                         }
-                                        else if (KeyAssignment.getInstance().iAssignedMacro[i, j] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
+                                        else if (KeyAssignment.getInstance().iSelectedMode[i, j] == 3 && KeyAssignment.getInstance().iAssignedMacro[i, j] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
                                         {
                                             KeyAssignment.getInstance().iAssignedMacro[i, j] = -1;
                                             KeyAssignment.getInstance().strAssignedMacroName[i, j] = "";
