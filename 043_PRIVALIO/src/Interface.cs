@@ -100,14 +100,14 @@ namespace PRIVALIO
 
             OutputDebugString("[PRIVALIO][Interface][setEffect] Static");
             protocolInfo.effectModeData = effectModeData;
-            Protocol.getInstance().setWritableData(44, protocolInfo);
+            bSuccess = Protocol.getInstance().setWritableData(44, protocolInfo);
 
 
             OutputDebugString("[PRIVALIO][Interface][setEffect] SaveProfile");
             Thread.Sleep(20);
-            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0);
+            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0) && bSuccess;
 
-            return true;
+            return bSuccess;
         }
 
         public bool applyProfile(int iProfileIndex)
@@ -225,7 +225,8 @@ namespace PRIVALIO
                     if (iTimer < 3)
                         iTimer = 3;
                     byte[] byteTimer = BitConverter.GetBytes(iTimer);
-                    Array.Copy(byteTimer, 0, protocolInfo.macroFlash.macroSettings[j - 1].byteTimer, 0, 2);
+                    if (j > 0)
+                        Array.Copy(byteTimer, 0, protocolInfo.macroFlash.macroSettings[j - 1].byteTimer, 0, 2);
                 }
                 else
                 {
@@ -238,7 +239,7 @@ namespace PRIVALIO
             double dPackageNumber = 15;// 17 for 63 bytes, 15 for 57 bytes
             MacroSettings[] macroPackage = new MacroSettings[Convert.ToInt32(dPackageNumber)];
             int iPackageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(protocolInfo.macroFlash.macroSettings.Length) / dPackageNumber));
-            bool bSuccess = false;
+            bool bSuccess = true;
             for (int k = 0; k < iPackageCount; k++)// split macro command
             {
                 ProtocolInfo protocolInfoTmp = new ProtocolInfo();
@@ -265,12 +266,12 @@ namespace PRIVALIO
                 protocolInfoTmp.macroFlash.macroSettings = macroPackage;
 
                 if (k == 0)
-                    bSuccess = Protocol.getInstance().executeMacroFlash(0, protocolInfo, protocolInfoTmp);
+                    bSuccess = Protocol.getInstance().executeMacroFlash(0, protocolInfo, protocolInfoTmp) && bSuccess;
                 else
-                    bSuccess = Protocol.getInstance().executeMacroFlash(1, protocolInfo, protocolInfoTmp);
+                    bSuccess = Protocol.getInstance().executeMacroFlash(1, protocolInfo, protocolInfoTmp) && bSuccess;
 
             }
-            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0);
+            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0) && bSuccess;
 
             return bSuccess;
         }

@@ -63,6 +63,19 @@ namespace Tests_PRIVALIO
             Assert.Equal(new byte[] { 0x53, 112, 3, 0, (byte)a, 0x02, 20, 0, (byte)a, 0x01, 3, 0, 0xFF }, flash.Take(13).ToArray());
         }
 
+        // A macro file may start with a pause: no key event stands before it to hold it, and the keys still go.
+        [Fact]
+        public void SetMacro_LeadingDelay_SendsTheKeys()
+        {
+            Interface.getInstance().ConvertVirtualKeyCode = (iCol, iRow) => global::PRIVALIO.KeyTable.VIRTUAL_KEY_CODE[iCol, iRow];
+            string[] gmac = { "Delay,50", "Key Press,65", "Key Release,65", "1" };
+
+            var sent = Sent(() => Assert.True(Interface.getInstance().setMacro(5, 1, 0, gmac)));
+
+            byte a = (byte)global::PRIVALIO.KeyTable.KEY_CODE[2, 6];
+            Assert.Equal(new byte[] { 0x53, 112, 3, 0, a, 0x02, 3, 0, a, 0x01, 3, 0, 0xFF }, sent.Single(r => r[0] == 0x53).Take(13).ToArray());
+        }
+
         [Fact]
         public void ChangeKey_RemapsKeyAndSavesProfile()
         {
