@@ -1768,7 +1768,7 @@ namespace IxdaDex
                     if (KeyAssignment.getInstance().iAssignedMacro[i, j] >= 0)
                     {
                         string strMacroFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\CysaTo\\Common\\Macro\\";
-                        if (Directory.Exists(strMacroFolder))
+                        if (File.Exists(strMacroFolder + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC"))
                         {
                             string[] macro = File.ReadAllText(strMacroFolder + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split(new char[] { '\n' });
                             int iMacro = KeyAssignment.getInstance().iAssignedMacro[i, j];
