@@ -1906,7 +1906,7 @@ namespace CybeLio
                     {
                         if (KeyAssignment.getInstance().iAssignedMacro[i, j] >= 0)
                         {                            
-                            if (Directory.Exists(ElteVex.Define.MACRO_DIR))
+                            if (File.Exists(ElteVex.Define.MACRO_DIR + "\\" + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC"))
                             {
                                 strMacroList = File.ReadAllText(ElteVex.Define.MACRO_DIR + "\\" + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split('\n');
                                 iListIndex = KeyAssignment.getInstance().iAssignedMacro[i, j];
