@@ -76,7 +76,7 @@ namespace IxdaDex
         {
             for (int i = 0; i < 100; i=iPercent)
             {
-                StringBuilder temp = new StringBuilder();
+                StringBuilder temp = new StringBuilder(512);
                 GetPrivateProfileString("FWUPDATE", "PROGRESS", "0", temp,
                                         512, UPGRADE_INI_PATH);
                 string str = temp.ToString();
