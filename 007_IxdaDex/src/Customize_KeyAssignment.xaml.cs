@@ -175,7 +175,7 @@ namespace IxdaDex
                                     {
                                         if (col == m_iCol && row == m_iRow)
                                             continue;
-                                        if (KeyAssignment.getInstance().iAssignedMacro[col, row] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
+                                        if (KeyAssignment.getInstance().iSelectedMode[col, row] == (int)KeyAssignment.tagMode.MODE_MACRO && KeyAssignment.getInstance().iAssignedMacro[col, row] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
                                         {
                                             KeyAssignment.getInstance().iAssignedMacro[col, row] = -1;
                                             KeyAssignment.getInstance().strAssignedMacroName[col, row] = "";
