@@ -994,7 +994,7 @@ namespace X801
                 case (int)CybeLioOperation.CYBELIO_OPERATION_ASSIGNED_MACRO:
                     if (KeyAssignment.getInstance().iAssignedMacro[i, j] >= 0)
                     {
-                        if (Directory.Exists(ElteVex.Define.MACRO_DIR + @"\"))
+                        if (File.Exists(ElteVex.Define.MACRO_DIR + @"\" + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC"))
                         {
                             string[] strMacroList = File.ReadAllText(ElteVex.Define.MACRO_DIR + @"\" + 
                             KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split('\n');
