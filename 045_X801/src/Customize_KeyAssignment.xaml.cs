@@ -177,7 +177,7 @@ namespace X801
                                         if (i == m_iCol && j == m_iRow)
                                             continue;
 
-                                        if (KeyAssignment.getInstance().iAssignedMacro[i, j] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
+                                        if (KeyAssignment.getInstance().iSelectedMode[i, j] == 3 && KeyAssignment.getInstance().iAssignedMacro[i, j] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
                                         {                                                
                                             KeyAssignment.getInstance().iAssignedMacro[i, j] = -1;
                                             KeyAssignment.getInstance().strAssignedMacroName[i, j] = "";
