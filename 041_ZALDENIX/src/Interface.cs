@@ -25,10 +25,10 @@ namespace ZALDENIX
             protocolInfo.effectChoose.byteSelectedEffect = effectModeData[0].byteSelectedEffect;
             protocolInfo.effectModeData = effectModeData;
             OutputDebugString("[ZALDENIX][Interface][setEffect] " + iEffectType.ToString());
-            Protocol.getInstance().setWritableData(44, protocolInfo);
+            bool bSuccess = Protocol.getInstance().setWritableData(44, protocolInfo);
             Thread.Sleep(20);
-            Protocol.getInstance().executeProfileFlashCmd(0x55, 0);
-            return true;
+            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0) && bSuccess;
+            return bSuccess;
         }
 
         public bool setEffectGroup(ProtocolInfo protocolInfo)
