@@ -174,8 +174,9 @@ namespace CybeLioAgent
       }
       IniHelper.getInstance().setProfile("Customize", "Fan Speed", fanSpeed.ToString());
       }
-      catch (Exception)
+      catch (Exception e)
       {
+        Log.getInstance().WriteLog("FanSpeedControl", e.Message);
       }
     }
 
