@@ -184,7 +184,8 @@ namespace XA03
                     if (iTimer < 3)
                         iTimer = 3;
                     byte[] byteTimer = BitConverter.GetBytes(iTimer);
-                    Array.Copy(byteTimer, 0, protocolInfo.macroFlash.macroSettings[j - 1].byteTimer, 0, 2);
+                    if (j > 0)
+                        Array.Copy(byteTimer, 0, protocolInfo.macroFlash.macroSettings[j - 1].byteTimer, 0, 2);
                 }
                 else
                 {
@@ -197,7 +198,7 @@ namespace XA03
             double dPackageNumber = 15;// 17 for 63 bytes, 15 for 57 bytes
             MacroSettings[] macroPackage = new MacroSettings[Convert.ToInt32(dPackageNumber)];
             int iPackageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(protocolInfo.macroFlash.macroSettings.Length) / dPackageNumber));
-            bool bSuccess = false;
+            bool bSuccess = true;
             for (int k = 0; k < iPackageCount; k++)// split macro command
             {
                 ProtocolInfo protocolInfoTmp = new ProtocolInfo();
@@ -224,12 +225,12 @@ namespace XA03
                 protocolInfoTmp.macroFlash.macroSettings = macroPackage;
 
                 if (k == 0)
-                    bSuccess = Protocol.getInstance().executeMacroFlash(0, protocolInfo, protocolInfoTmp);
+                    bSuccess = Protocol.getInstance().executeMacroFlash(0, protocolInfo, protocolInfoTmp) && bSuccess;
                 else
-                    bSuccess = Protocol.getInstance().executeMacroFlash(1, protocolInfo, protocolInfoTmp);
+                    bSuccess = Protocol.getInstance().executeMacroFlash(1, protocolInfo, protocolInfoTmp) && bSuccess;
 
             }
-            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0);
+            bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0) && bSuccess;
 
             return bSuccess;
         }
@@ -267,7 +268,7 @@ namespace XA03
                     if (KeyTable.KEY_CODE[i, j] != 0)
                         changeKey(KeyTable.KEY_CODE[i, j], iMode == 1 ? ka.iKbFuncKeyCode[i, j] : iMode == 2 ? ka.iMsFuncKeyCode[i, j]
                                                          : iMode == 5 ? ka.iMultimediaKeyCode[i, j] : iMode == 7 ? 0x00 : 0xFF);
-                    if (iMode == 3 && ka.iAssignedMacro[i, j] >= 0 && Directory.Exists(strMacroDir))
+                    if (iMode == 3 && ka.iAssignedMacro[i, j] >= 0 && File.Exists(strMacroDir + ka.strAssignedMacroName[i, j] + ".GMAC"))
                         setMacro(ka.iAssignedMacro[i, j], i, j, File.ReadAllText(strMacroDir + ka.strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split('\n'));
                     if (iMode == 6 && ka.iWindowsShortcuts[i, j] >= 0)
                         setMacro(SIZE_MACRO_EACH_PROFILE - 1 - ka.iWindowsShortcuts[i, j], i, j, WINDOWS_SHORTCUT_MACROS[ka.iWindowsShortcuts[i, j]]);

@@ -148,6 +148,29 @@ namespace Tests_XA03
             }
         }
 
+        // A macro key whose .GMAC is gone (deleted or renamed) while the folder stays: the save goes on past it.
+        [Fact]
+        public void Save_MacroFileMissing_TheOtherKeysAreWritten()
+        {
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BRIVERIA", "ELVAVEL", "CysaTo", "Common", "Macro"));
+            var launched = new System.Collections.Generic.List<string>();
+            var agent = new XA03Agent.Agent { Launch = path => launched.Add(path) };
+            var ka = DordeLix.KeyAssignment.getInstance();
+            ka.iSelectedMode[3, 7] = 3; ka.iAssignedMacro[3, 7] = 0; ka.strAssignedMacroName[3, 7] = "xa03 missing";    // Z
+            ka.iSelectedMode[4, 3] = 4; ka.iLaunch[4, 3] = 0; ka.strLaunchProgram[4, 3] = "C:\\Games\\h.exe";           // H
+            try
+            {
+                Interface.getInstance().saveKeyAssignment(3);
+                agent.Handle(0x7005, "3");
+                agent.KeyDown(0x48, false);
+                Assert.Equal(new[] { "C:\\Games\\h.exe" }, launched);
+            }
+            finally
+            {
+                ka.iSelectedMode[3, 7] = 0; ka.iSelectedMode[4, 3] = 0;
+            }
+        }
+
         [Fact]
         public void SeparateColorEffect_PacksSevenColorsThenTheBackground()
         {
