@@ -25,7 +25,7 @@ namespace IxdaDex
 		[DllImport("kernel32.dll")]
 		public static extern void OutputDebugString(string message);
 
-		// Values of Setting.iType3_SkyOnOrSkyOff, iTypeRandom and iSpeed (Customize_Effect.13, .15)
+		// Values of Setting.iType3_SkyOnOrSkyOff, iTypeRandom and iSpeed (Customize_Effect.StarryNightHandlers.cs, .CurrentRainDropHandlers.cs)
 		public enum Type3_SkyOnOrSkyOff { ON = 0, OFF = 1 }
 		public enum Type4_OnOrOff { OFF = 0, ON = 1 }
 		public enum Type4_Speed { SHORT = 0, MEDIUM = 1, LONG = 2 }

@@ -1,9 +1,10 @@
 /*
  * Enums and shared indexes named by the Lighting, Customize_Effect and agent code.
  * EFFECT and TYPE use the firmware effect numbers the pages write (0 Static ... 9 RainDrop,
- * Customize_Effect.16 inifunction); TYPE.INDEX_NON is the "999" an unused key cell holds
- * (Customize_Effect.5 CEDefault). MSG_TYPE_KEY_CHECK is the agent message that turns the key-click
- * echo on and off (0x7009, as Customize_Effect.11 sends it).
+ * inifunction in Customize_Effect.RainDropHandlersAndEffectIni.cs); TYPE.INDEX_NON is the "999" an
+ * unused key cell holds (CEDefault in Customize_Effect.EffectIndexAndPatternSlide.cs). MSG_TYPE_KEY_CHECK
+ * is the agent message that turns the key-click echo on and off (0x7009, as Customize_Effect.ButtonClicks.cs
+ * sends it).
  */
 namespace IxdaDex
 {
