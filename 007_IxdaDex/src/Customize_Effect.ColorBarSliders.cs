@@ -345,84 +345,84 @@ namespace IxdaDex
                 this.linearBrush[iSelectedCombobox] = new LinearGradientBrush();
             }
 
-            System.Windows.Media.Color[] mB = new System.Windows.Media.Color[7];
-            double[] dp = new double[7];
+            System.Windows.Media.Color[] sliderColor = new System.Windows.Media.Color[7];
+            double[] sliderPoint = new double[7];
 
             // Wave Slider
             if (PatternWaveCanvas.Children.Count > 0)
             {
                 for (int j = 0; j < PatternWaveCanvas.Children.Count; j++)
                 {
-                    dp[j] = Canvas.GetLeft(rbbtnColorBar[j]);
+                    sliderPoint[j] = Canvas.GetLeft(rbbtnColorBar[j]);
                     Brush brush = rbbtnColorBar[j].Background;
                     if (brush is System.Windows.Media.SolidColorBrush)
                     {
                         string st = ((SolidColorBrush)brush).Color.ToString();
-                        mB[j] = (System.Windows.Media.Color)ColorConverter.ConvertFromString(st);
+                        sliderColor[j] = (System.Windows.Media.Color)ColorConverter.ConvertFromString(st);
                     }
                 }
 
                 switch (PatternWaveCanvas.Children.Count)
                 {
                     case 1:
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[0].R), Convert.ToByte(mB[0].G), Convert.ToByte(mB[0].B)), (dp[0] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[0].R), Convert.ToByte(sliderColor[0].G), Convert.ToByte(sliderColor[0].B)), (sliderPoint[0] + 10) / 140));
                         rect = sliderColorBar_Wave.Template.FindName("RectSlider", sliderColorBar_Wave) as Rectangle;
                         rect.Fill = this.linearBrush[iSelectedCombobox];
                         RectWaveComboboxitem.Fill = this.linearBrush[iSelectedCombobox];
                         break;
                     case 2:
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[0].R), Convert.ToByte(mB[0].G), Convert.ToByte(mB[0].B)), (dp[0] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[1].R), Convert.ToByte(mB[1].G), Convert.ToByte(mB[1].B)), (dp[1] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[0].R), Convert.ToByte(sliderColor[0].G), Convert.ToByte(sliderColor[0].B)), (sliderPoint[0] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[1].R), Convert.ToByte(sliderColor[1].G), Convert.ToByte(sliderColor[1].B)), (sliderPoint[1] + 10) / 140));
                         rect = sliderColorBar_Wave.Template.FindName("RectSlider", sliderColorBar_Wave) as Rectangle;
                         rect.Fill = this.linearBrush[iSelectedCombobox];
                         RectWaveComboboxitem.Fill = this.linearBrush[iSelectedCombobox];
                         break;
                     case 3:
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[0].R), Convert.ToByte(mB[0].G), Convert.ToByte(mB[0].B)), (dp[0] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[1].R), Convert.ToByte(mB[1].G), Convert.ToByte(mB[1].B)), (dp[1] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[2].R), Convert.ToByte(mB[2].G), Convert.ToByte(mB[2].B)), (dp[2] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[0].R), Convert.ToByte(sliderColor[0].G), Convert.ToByte(sliderColor[0].B)), (sliderPoint[0] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[1].R), Convert.ToByte(sliderColor[1].G), Convert.ToByte(sliderColor[1].B)), (sliderPoint[1] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[2].R), Convert.ToByte(sliderColor[2].G), Convert.ToByte(sliderColor[2].B)), (sliderPoint[2] + 10) / 140));
                         rect = sliderColorBar_Wave.Template.FindName("RectSlider", sliderColorBar_Wave) as Rectangle;
                         rect.Fill = this.linearBrush[iSelectedCombobox];
                         RectWaveComboboxitem.Fill = this.linearBrush[iSelectedCombobox];
                         break;
                     case 4:
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[0].R), Convert.ToByte(mB[0].G), Convert.ToByte(mB[0].B)), (dp[0] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[1].R), Convert.ToByte(mB[1].G), Convert.ToByte(mB[1].B)), (dp[1] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[2].R), Convert.ToByte(mB[2].G), Convert.ToByte(mB[2].B)), (dp[2] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[3].R), Convert.ToByte(mB[3].G), Convert.ToByte(mB[3].B)), (dp[3] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[0].R), Convert.ToByte(sliderColor[0].G), Convert.ToByte(sliderColor[0].B)), (sliderPoint[0] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[1].R), Convert.ToByte(sliderColor[1].G), Convert.ToByte(sliderColor[1].B)), (sliderPoint[1] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[2].R), Convert.ToByte(sliderColor[2].G), Convert.ToByte(sliderColor[2].B)), (sliderPoint[2] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[3].R), Convert.ToByte(sliderColor[3].G), Convert.ToByte(sliderColor[3].B)), (sliderPoint[3] + 10) / 140));
                         rect = sliderColorBar_Wave.Template.FindName("RectSlider", sliderColorBar_Wave) as Rectangle;
                         rect.Fill = this.linearBrush[iSelectedCombobox];
                         RectWaveComboboxitem.Fill = this.linearBrush[iSelectedCombobox];
                         break;
                     case 5:
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[0].R), Convert.ToByte(mB[0].G), Convert.ToByte(mB[0].B)), (dp[0] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[1].R), Convert.ToByte(mB[1].G), Convert.ToByte(mB[1].B)), (dp[1] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[2].R), Convert.ToByte(mB[2].G), Convert.ToByte(mB[2].B)), (dp[2] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[3].R), Convert.ToByte(mB[3].G), Convert.ToByte(mB[3].B)), (dp[3] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[4].R), Convert.ToByte(mB[4].G), Convert.ToByte(mB[4].B)), (dp[4] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[0].R), Convert.ToByte(sliderColor[0].G), Convert.ToByte(sliderColor[0].B)), (sliderPoint[0] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[1].R), Convert.ToByte(sliderColor[1].G), Convert.ToByte(sliderColor[1].B)), (sliderPoint[1] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[2].R), Convert.ToByte(sliderColor[2].G), Convert.ToByte(sliderColor[2].B)), (sliderPoint[2] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[3].R), Convert.ToByte(sliderColor[3].G), Convert.ToByte(sliderColor[3].B)), (sliderPoint[3] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[4].R), Convert.ToByte(sliderColor[4].G), Convert.ToByte(sliderColor[4].B)), (sliderPoint[4] + 10) / 140));
                         rect = sliderColorBar_Wave.Template.FindName("RectSlider", sliderColorBar_Wave) as Rectangle;
                         rect.Fill = this.linearBrush[iSelectedCombobox];
                         RectWaveComboboxitem.Fill = this.linearBrush[iSelectedCombobox];
                         break;
                     case 6:
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[0].R), Convert.ToByte(mB[0].G), Convert.ToByte(mB[0].B)), (dp[0] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[1].R), Convert.ToByte(mB[1].G), Convert.ToByte(mB[1].B)), (dp[1] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[2].R), Convert.ToByte(mB[2].G), Convert.ToByte(mB[2].B)), (dp[2] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[3].R), Convert.ToByte(mB[3].G), Convert.ToByte(mB[3].B)), (dp[3] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[4].R), Convert.ToByte(mB[4].G), Convert.ToByte(mB[4].B)), (dp[4] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[5].R), Convert.ToByte(mB[5].G), Convert.ToByte(mB[5].B)), (dp[5] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[0].R), Convert.ToByte(sliderColor[0].G), Convert.ToByte(sliderColor[0].B)), (sliderPoint[0] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[1].R), Convert.ToByte(sliderColor[1].G), Convert.ToByte(sliderColor[1].B)), (sliderPoint[1] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[2].R), Convert.ToByte(sliderColor[2].G), Convert.ToByte(sliderColor[2].B)), (sliderPoint[2] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[3].R), Convert.ToByte(sliderColor[3].G), Convert.ToByte(sliderColor[3].B)), (sliderPoint[3] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[4].R), Convert.ToByte(sliderColor[4].G), Convert.ToByte(sliderColor[4].B)), (sliderPoint[4] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[5].R), Convert.ToByte(sliderColor[5].G), Convert.ToByte(sliderColor[5].B)), (sliderPoint[5] + 10) / 140));
                         rect = sliderColorBar_Wave.Template.FindName("RectSlider", sliderColorBar_Wave) as Rectangle;
                         rect.Fill = this.linearBrush[iSelectedCombobox];
                         RectWaveComboboxitem.Fill = this.linearBrush[iSelectedCombobox];
                         break;
                     case 7:
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[0].R), Convert.ToByte(mB[0].G), Convert.ToByte(mB[0].B)), (dp[0] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[1].R), Convert.ToByte(mB[1].G), Convert.ToByte(mB[1].B)), (dp[1] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[2].R), Convert.ToByte(mB[2].G), Convert.ToByte(mB[2].B)), (dp[2] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[3].R), Convert.ToByte(mB[3].G), Convert.ToByte(mB[3].B)), (dp[3] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[4].R), Convert.ToByte(mB[4].G), Convert.ToByte(mB[4].B)), (dp[4] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[5].R), Convert.ToByte(mB[5].G), Convert.ToByte(mB[5].B)), (dp[5] + 10) / 140));
-                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(mB[6].R), Convert.ToByte(mB[6].G), Convert.ToByte(mB[6].B)), (dp[6] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[0].R), Convert.ToByte(sliderColor[0].G), Convert.ToByte(sliderColor[0].B)), (sliderPoint[0] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[1].R), Convert.ToByte(sliderColor[1].G), Convert.ToByte(sliderColor[1].B)), (sliderPoint[1] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[2].R), Convert.ToByte(sliderColor[2].G), Convert.ToByte(sliderColor[2].B)), (sliderPoint[2] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[3].R), Convert.ToByte(sliderColor[3].G), Convert.ToByte(sliderColor[3].B)), (sliderPoint[3] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[4].R), Convert.ToByte(sliderColor[4].G), Convert.ToByte(sliderColor[4].B)), (sliderPoint[4] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[5].R), Convert.ToByte(sliderColor[5].G), Convert.ToByte(sliderColor[5].B)), (sliderPoint[5] + 10) / 140));
+                        this.linearBrush[iSelectedCombobox].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(Convert.ToByte(sliderColor[6].R), Convert.ToByte(sliderColor[6].G), Convert.ToByte(sliderColor[6].B)), (sliderPoint[6] + 10) / 140));
                         rect = sliderColorBar_Wave.Template.FindName("RectSlider", sliderColorBar_Wave) as Rectangle;
                         rect.Fill = this.linearBrush[iSelectedCombobox];
                         RectWaveComboboxitem.Fill = this.linearBrush[iSelectedCombobox];

@@ -23,20 +23,20 @@ namespace IxdaDex
             {
                 this.m_setting.iTypeRandom = 0;
                 Color[] colorFromString = new Color[7];
-                double[] numArray1 = new double[7];
+                double[] midpoints = new double[7];
                 List<double> doubleList = new List<double>();
                 for (int index = 0; index < this.PatternWaveCanvas.Children.Count; ++index)
                 {
-                    numArray1[index] = 
+                    midpoints[index] = 
 System.Convert.ToDouble(Canvas.GetLeft((UIElement)this.rbbtnColorBar[index]));
-                    doubleList.Add(numArray1[index]);
+                    doubleList.Add(midpoints[index]);
                 }
-                List<KeyValuePair<double, double>> list1 = 
+                List<KeyValuePair<double, double>> sortedPairs = 
 doubleList.Select<double, KeyValuePair<double, double>>((Func<double, int, KeyValuePair<double, double>>)((x, i) => new KeyValuePair<double, double>(x, (double)i))).OrderBy<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<KeyValuePair<double, double>>();
-                List<double> list2 = 
-list1.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<double>();
-                List<double> list3 = 
-list1.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Value)).ToList<double>();
+                List<double> allMidPoints = 
+sortedPairs.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<double>();
+                List<double> allIndices = 
+sortedPairs.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Value)).ToList<double>();
                 for (int index = 0; index < 7; ++index)
                 {
                     if (this.PatternWaveCanvas.Children.Count == 1 && index == 0)
@@ -79,7 +79,7 @@ index)
                     else if (this.PatternWaveCanvas.Children.Count > 
 index)
                     {
-                        Brush background = this.rbbtnColorBar[System.Convert.ToInt32(list3[index])].Background;
+                        Brush background = this.rbbtnColorBar[System.Convert.ToInt32(allIndices[index])].Background;
                         if (background is SolidColorBrush)
                         {
                             string str = ((SolidColorBrush)background).Color.ToString();
@@ -103,9 +103,9 @@ colorFromString[index].B.ToString());
                 for (int index = 0; index < this.PatternWaveCanvas.Children.Count - 1; 
 ++index)
                 {
-                    double num2 = (Math.Abs(list2[index] - 
-list2[index + 1]) * 0.5 + list2[index]) * 100.0 / 140.0;
-                    this.m_setting.SeparateLocation[index] = System.Convert.ToByte(num2);
+                    double convertMidpoint = (Math.Abs(allMidPoints[index] - 
+allMidPoints[index + 1]) * 0.5 + allMidPoints[index]) * 100.0 / 140.0;
+                    this.m_setting.SeparateLocation[index] = System.Convert.ToByte(convertMidpoint);
                     this.m_setting.SeparateLocation[this.PatternWaveCanvas.Children.Count - 
 1] = (double)byte.MaxValue;
                 }
@@ -118,20 +118,20 @@ list2[index + 1]) * 0.5 + list2[index]) * 100.0 / 140.0;
             {
                 this.m_setting.iTypeRandom = 0;
                 Color[] colorFromString = new Color[7];
-                double[] numArray1 = new double[7];
+                double[] midpoints = new double[7];
                 List<double> doubleList = new List<double>();
                 for (int index = 0; index < this.PatternRippleCanvas.Children.Count; ++index)
                 {
-                    numArray1[index] = 
+                    midpoints[index] = 
 System.Convert.ToDouble(Canvas.GetLeft((UIElement)this.rbbtnColorBar_Ripple[index]));
-                    doubleList.Add(numArray1[index]);
+                    doubleList.Add(midpoints[index]);
                 }
-                List<KeyValuePair<double, double>> list1 = 
+                List<KeyValuePair<double, double>> sortedPairs = 
 doubleList.Select<double, KeyValuePair<double, double>>((Func<double, int, KeyValuePair<double, double>>)((x, i) => new KeyValuePair<double, double>(x, (double)i))).OrderBy<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<KeyValuePair<double, double>>();
-                List<double> list2 = 
-list1.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<double>();
-                List<double> list3 = 
-list1.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Value)).ToList<double>();
+                List<double> allMidPoints = 
+sortedPairs.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<double>();
+                List<double> allIndices = 
+sortedPairs.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Value)).ToList<double>();
                 for (int index = 0; index < 7; ++index)
                 {
                     if (this.PatternRippleCanvas.Children.Count == 1 && index == 0)
@@ -174,7 +174,7 @@ index)
                     else if (this.PatternRippleCanvas.Children.Count > 
 index)
                     {
-                        Brush background = this.rbbtnColorBar_Ripple[System.Convert.ToInt32(list3[index])].Background;
+                        Brush background = this.rbbtnColorBar_Ripple[System.Convert.ToInt32(allIndices[index])].Background;
                         if (background is SolidColorBrush)
                         {
                             string str = ((SolidColorBrush)background).Color.ToString();
@@ -198,9 +198,9 @@ colorFromString[index].B.ToString());
                 for (int index = 0; index < this.PatternRippleCanvas.Children.Count - 1; 
 ++index)
                 {
-                    double num2 = (Math.Abs(list2[index] - 
-list2[index + 1]) * 0.5 + list2[index]) * 100.0 / 140.0;
-                    m_setting.SeparateLocation_Ripple[index] = System.Convert.ToByte(num2);
+                    double convertMidpoint = (Math.Abs(allMidPoints[index] - 
+allMidPoints[index + 1]) * 0.5 + allMidPoints[index]) * 100.0 / 140.0;
+                    m_setting.SeparateLocation_Ripple[index] = System.Convert.ToByte(convertMidpoint);
                     m_setting.SeparateLocation_Ripple[PatternRippleCanvas.Children.Count - 
 1] = (double)byte.MaxValue;
                 }

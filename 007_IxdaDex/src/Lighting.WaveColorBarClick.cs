@@ -14,7 +14,7 @@ namespace IxdaDex
             {
                 rbbtnColorBar[i].IsChecked = false;
             }
-            System.Windows.Media.Color[] B = new System.Windows.Media.Color[7];
+            System.Windows.Media.Color[] colors = new System.Windows.Media.Color[7];
             if (sender == rbbtnColorBar[0])
             {
                 iSelectedRadiobtn = 1;
@@ -23,10 +23,10 @@ namespace IxdaDex
                 if (oSelectStyle is SolidColorBrush)
                 {
                     string str = ((SolidColorBrush)oSelectStyle).Color.ToString();
-                    B[0] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
-                    m_setting.SeparateColor[0, 0] = Convert.ToByte(B[0].R);
-                    m_setting.SeparateColor[0, 1] = Convert.ToByte(B[0].G);
-                    m_setting.SeparateColor[0, 2] = Convert.ToByte(B[0].B);
+                    colors[0] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
+                    m_setting.SeparateColor[0, 0] = Convert.ToByte(colors[0].R);
+                    m_setting.SeparateColor[0, 1] = Convert.ToByte(colors[0].G);
+                    m_setting.SeparateColor[0, 2] = Convert.ToByte(colors[0].B);
                 }
 
                 m_bColorPicker = true;
@@ -70,10 +70,10 @@ namespace IxdaDex
                 if (oSelectStyle is SolidColorBrush)
                 {
                     string str = ((SolidColorBrush)oSelectStyle).Color.ToString();
-                    B[1] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
-                    m_setting.SeparateColor[1, 0] = Convert.ToByte(B[1].R);
-                    m_setting.SeparateColor[1, 1] = Convert.ToByte(B[1].G);
-                    m_setting.SeparateColor[1, 2] = Convert.ToByte(B[1].B);
+                    colors[1] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
+                    m_setting.SeparateColor[1, 0] = Convert.ToByte(colors[1].R);
+                    m_setting.SeparateColor[1, 1] = Convert.ToByte(colors[1].G);
+                    m_setting.SeparateColor[1, 2] = Convert.ToByte(colors[1].B);
                 }
 
                 m_bColorPicker = true;
@@ -117,10 +117,10 @@ namespace IxdaDex
                 if (oSelectStyle is SolidColorBrush)
                 {
                     string str = ((SolidColorBrush)oSelectStyle).Color.ToString();
-                    B[2] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
-                    m_setting.SeparateColor[2, 0] = Convert.ToByte(B[2].R);
-                    m_setting.SeparateColor[2, 1] = Convert.ToByte(B[2].G);
-                    m_setting.SeparateColor[2, 2] = Convert.ToByte(B[2].B);
+                    colors[2] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
+                    m_setting.SeparateColor[2, 0] = Convert.ToByte(colors[2].R);
+                    m_setting.SeparateColor[2, 1] = Convert.ToByte(colors[2].G);
+                    m_setting.SeparateColor[2, 2] = Convert.ToByte(colors[2].B);
                 }
 
                 m_bColorPicker = true;
@@ -164,10 +164,10 @@ namespace IxdaDex
                 if (oSelectStyle is SolidColorBrush)
                 {
                     string str = ((SolidColorBrush)oSelectStyle).Color.ToString();
-                    B[3] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
-                    m_setting.SeparateColor[3, 0] = Convert.ToByte(B[3].R);
-                    m_setting.SeparateColor[3, 1] = Convert.ToByte(B[3].G);
-                    m_setting.SeparateColor[3, 2] = Convert.ToByte(B[3].B);
+                    colors[3] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
+                    m_setting.SeparateColor[3, 0] = Convert.ToByte(colors[3].R);
+                    m_setting.SeparateColor[3, 1] = Convert.ToByte(colors[3].G);
+                    m_setting.SeparateColor[3, 2] = Convert.ToByte(colors[3].B);
                 }
 
                 m_bColorPicker = true;
@@ -211,10 +211,10 @@ namespace IxdaDex
                 if (oSelectStyle is SolidColorBrush)
                 {
                     string str = ((SolidColorBrush)oSelectStyle).Color.ToString();
-                    B[4] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
-                    m_setting.SeparateColor[4, 0] = Convert.ToByte(B[4].R);
-                    m_setting.SeparateColor[4, 1] = Convert.ToByte(B[4].G);
-                    m_setting.SeparateColor[4, 2] = Convert.ToByte(B[4].B);
+                    colors[4] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
+                    m_setting.SeparateColor[4, 0] = Convert.ToByte(colors[4].R);
+                    m_setting.SeparateColor[4, 1] = Convert.ToByte(colors[4].G);
+                    m_setting.SeparateColor[4, 2] = Convert.ToByte(colors[4].B);
                 }
 
                 m_bColorPicker = true;
@@ -258,10 +258,10 @@ namespace IxdaDex
                 if (oSelectStyle is SolidColorBrush)
                 {
                     string str = ((SolidColorBrush)oSelectStyle).Color.ToString();
-                    B[5] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
-                    m_setting.SeparateColor[5, 0] = Convert.ToByte(B[5].R);
-                    m_setting.SeparateColor[5, 1] = Convert.ToByte(B[5].G);
-                    m_setting.SeparateColor[5, 2] = Convert.ToByte(B[5].B);
+                    colors[5] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
+                    m_setting.SeparateColor[5, 0] = Convert.ToByte(colors[5].R);
+                    m_setting.SeparateColor[5, 1] = Convert.ToByte(colors[5].G);
+                    m_setting.SeparateColor[5, 2] = Convert.ToByte(colors[5].B);
                 }
 
                 m_bColorPicker = true;
@@ -305,10 +305,10 @@ namespace IxdaDex
                 if (oSelectStyle is SolidColorBrush)
                 {
                     string str = ((SolidColorBrush)oSelectStyle).Color.ToString();
-                    B[6] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
-                    m_setting.SeparateColor[6, 0] = Convert.ToByte(B[6].R);
-                    m_setting.SeparateColor[6, 1] = Convert.ToByte(B[6].G);
-                    m_setting.SeparateColor[6, 2] = Convert.ToByte(B[6].B);
+                    colors[6] = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(str);
+                    m_setting.SeparateColor[6, 0] = Convert.ToByte(colors[6].R);
+                    m_setting.SeparateColor[6, 1] = Convert.ToByte(colors[6].G);
+                    m_setting.SeparateColor[6, 2] = Convert.ToByte(colors[6].B);
                 }
 
                 m_bColorPicker = true;
