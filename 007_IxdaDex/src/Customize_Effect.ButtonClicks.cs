@@ -25,7 +25,7 @@ namespace IxdaDex
                     m_protocolInfo.groupMap.effectModeData = new EffectModeData[EFFECT_SIZE];
                     for (int i = 0; i < EFFECT_SIZE; i++)
                         m_protocolInfo.groupMap.effectModeData[i] = new EffectModeData();
-                    SendDataToAgent.getInstance().SendCopyData(0x7009, "0");
+                    SendDataToAgent.getInstance().SendCopyData((int)MSG_TYPE.MSG_TYPE_KEY_CHECK, "0");
                     Lighting.getInstance().initstrixKB();
                 }
                 else if ((Button)sender == btnAdd)

@@ -66,11 +66,11 @@ namespace IxdaDex
         private int iSpeed_Current = 1;
         private int iSpeed_RainDrop = 1;
 
-        private int[] iEffect_Group = new int[104];
-        private int[] iEffect_Number = new int[104];
-        private int[,] iCEColorLevel1 = new int[104, 3];
-        private int[,] iCEColorLevel2 = new int[104, 3];
-        private int[,] iCEBackgroundColor = new int[104, 3];
+        private int[] iEffect_Group = new int[EFFECT_SIZE];
+        private int[] iEffect_Number = new int[EFFECT_SIZE];
+        private int[,] iCEColorLevel1 = new int[EFFECT_SIZE, 3];
+        private int[,] iCEColorLevel2 = new int[EFFECT_SIZE, 3];
+        private int[,] iCEBackgroundColor = new int[EFFECT_SIZE, 3];
 
         private int iColorPattern;
         private int iColorPatternIndex;
@@ -100,11 +100,11 @@ namespace IxdaDex
         private int iPatternCanvasCount_Ripple;
         private int iKeyCheckCount;
 
-        private byte[,] m_byteSelectEffectArray = new byte[16, 8];
+        private byte[,] m_byteSelectEffectArray = new byte[COL, ROW];
         private byte[,] m_byteSelectEffectArray_mapping = new byte[7, 18];
-        private int[] m_iEffectId = new int[104];
-        private bool[, ,] m_bCheckedKey = new bool[104, 16, 8];
-        public CheckBox[,] ckKey = new CheckBox[16, 8];
+        private int[] m_iEffectId = new int[EFFECT_SIZE];
+        private bool[, ,] m_bCheckedKey = new bool[EFFECT_SIZE, COL, ROW];
+        public CheckBox[,] ckKey = new CheckBox[COL, ROW];
 
         private bool m_bUsingPicker;
         private bool m_bSwitchSkyAndStar;
@@ -156,7 +156,7 @@ namespace IxdaDex
         public List<int> customEffectIndexList = new List<int>();
         public List<bool> customEffectStatusList = new List<bool>();
         private List<Setting> m_settings = new List<Setting>();
-        private BribetorKBKeyCheck[,] CheckArrary = new BribetorKBKeyCheck[16, 8];
+        private BribetorKBKeyCheck[,] CheckArrary = new BribetorKBKeyCheck[COL, ROW];
         private Setting m_setting = new Setting();
         private LineColorPatternBrush[] StructLineBrush = new LineColorPatternBrush[7];
         private LinearGradientBrush[] linearBrush = new LinearGradientBrush[5];
