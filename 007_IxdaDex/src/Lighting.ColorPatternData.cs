@@ -28,15 +28,15 @@ namespace IxdaDex
                 for (int index = 0; index < this.PatternWaveCanvas.Children.Count; ++index)
                 {
                     midpoints[index] = 
-System.Convert.ToDouble(Canvas.GetLeft((UIElement)this.rbbtnColorBar[index]));
+Canvas.GetLeft(this.rbbtnColorBar[index]);
                     doubleList.Add(midpoints[index]);
                 }
                 List<KeyValuePair<double, double>> sortedPairs = 
-doubleList.Select<double, KeyValuePair<double, double>>((Func<double, int, KeyValuePair<double, double>>)((x, i) => new KeyValuePair<double, double>(x, (double)i))).OrderBy<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<KeyValuePair<double, double>>();
+doubleList.Select((x, i) => new KeyValuePair<double, double>(x, i)).OrderBy(x => x.Key).ToList();
                 List<double> allMidPoints = 
-sortedPairs.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<double>();
+sortedPairs.Select(x => x.Key).ToList();
                 List<double> allIndices = 
-sortedPairs.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Value)).ToList<double>();
+sortedPairs.Select(x => x.Value).ToList();
                 for (int index = 0; index < 7; ++index)
                 {
                     if (this.PatternWaveCanvas.Children.Count == 1 && index == 0)
@@ -123,15 +123,15 @@ allMidPoints[index + 1]) * 0.5 + allMidPoints[index]) * 100.0 / 140.0;
                 for (int index = 0; index < this.PatternRippleCanvas.Children.Count; ++index)
                 {
                     midpoints[index] = 
-System.Convert.ToDouble(Canvas.GetLeft((UIElement)this.rbbtnColorBar_Ripple[index]));
+Canvas.GetLeft(this.rbbtnColorBar_Ripple[index]);
                     doubleList.Add(midpoints[index]);
                 }
                 List<KeyValuePair<double, double>> sortedPairs = 
-doubleList.Select<double, KeyValuePair<double, double>>((Func<double, int, KeyValuePair<double, double>>)((x, i) => new KeyValuePair<double, double>(x, (double)i))).OrderBy<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<KeyValuePair<double, double>>();
+doubleList.Select((x, i) => new KeyValuePair<double, double>(x, i)).OrderBy(x => x.Key).ToList();
                 List<double> allMidPoints = 
-sortedPairs.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Key)).ToList<double>();
+sortedPairs.Select(x => x.Key).ToList();
                 List<double> allIndices = 
-sortedPairs.Select<KeyValuePair<double, double>, double>((Func<KeyValuePair<double, double>, double>)(x => x.Value)).ToList<double>();
+sortedPairs.Select(x => x.Value).ToList();
                 for (int index = 0; index < 7; ++index)
                 {
                     if (this.PatternRippleCanvas.Children.Count == 1 && index == 0)
