@@ -90,8 +90,8 @@ namespace IxdaDex
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    int strEf = Convert.ToInt32(m_customEffectInfo.customEffectSettings[8 * i + j].strEffect);
-                    if (strEf != 999)
+                    int iEffect = Convert.ToInt32(m_customEffectInfo.customEffectSettings[8 * i + j].strEffect);
+                    if (iEffect != 999)
                     {
                         IniHelper.getInstance().setCEProfile("KeyAssignment-" + i + "," + j, "Effect", "999"); // Custom Effect Ini에 저장
                         m_customEffectInfo.customEffectSettings[8 * i + j].strEffect = "999"; //Map의 해당 셀 eft 셋팅
