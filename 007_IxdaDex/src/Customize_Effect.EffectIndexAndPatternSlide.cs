@@ -91,7 +91,7 @@ namespace IxdaDex
                 for (int j = 0; j < 8; j++)
                 {
                     int iEffect = Convert.ToInt32(m_customEffectInfo.customEffectSettings[8 * i + j].strEffect);
-                    if (iEffect != 999)
+                    if (iEffect != (int)TYPE.INDEX_NON)
                     {
                         IniHelper.getInstance().setCEProfile("KeyAssignment-" + i + "," + j, "Effect", "999"); // Custom Effect Ini에 저장
                         m_customEffectInfo.customEffectSettings[8 * i + j].strEffect = "999"; //Map의 해당 셀 eft 셋팅
