@@ -10,7 +10,8 @@ namespace X801
 {
     // The Wave/Ripple colour-bar editing of the Lighting page (its pieces wire these handlers in CreateRadioBtn,
     // ColorPattern_LoadProfile and call them from the pattern colour code): the same members as Customize_Effect's
-    // .21, .22, .4.cs and .5.cs pieces, which work on this page's own controls and m_setting.
+    // ColorBarStops, ColorBarSlide, ColorBarButtons and RippleBrush pieces, which work on this page's own controls
+    // and m_setting.
     public partial class Lighting : UserControl
     {
         //拖曳時

@@ -1,6 +1,6 @@
 namespace X801
 {
-    /// <summary>The profile and effect ids that the custom-effect page saves under (Customize_Effect.18, .9, .10).</summary>
+    /// <summary>The profile and effect ids that the custom-effect page saves under (Customize_Effect.SaveEffectColors, .ButtonClicks, .KeyChecks).</summary>
     public static class ProtocolDefine
     {
         public static int iProfile = 0;
