@@ -291,11 +291,11 @@ namespace X801
                 SetKeyCoordinates_Row5_105();
                 SetKeyCoordinates_Row6_105();
             }
-            for (int index = 0; index < COL; index ++)
+            for (int iCol = 0; iCol < COL; iCol ++)
             {
-                for (int index1 = 0; index1 < ROW; index1++)
+                for (int iRow = 0; iRow < ROW; iRow++)
                 {
-                    updateSelectedMode(index, index1);
+                    updateSelectedMode(iCol, iRow);
                 }
             }
         }
@@ -1131,11 +1131,11 @@ namespace X801
             {
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    for (int index = 0; index < COL; index++)
+                    for (int iCol = 0; iCol < COL; iCol++)
                     {
-                        for (int index1 = 0; index1 < ROW; index1++)
+                        for (int iRow = 0; iRow < ROW; iRow++)
                         {
-                            updateSelectedMode(index, index1);
+                            updateSelectedMode(iCol, iRow);
                         }
                     }
                     Customize_KeyAssignment.getInstance().tbKeyboardFunc.Text = string.Empty;

@@ -108,8 +108,8 @@ namespace X801
                 if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out hue))
                     return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
-                int num2 = Convert.ToInt32(hue);
-                this.TbBreathingHue.Text = Convert.ToString(num2);
+                int iHue = Convert.ToInt32(hue);
+                this.TbBreathingHue.Text = Convert.ToString(iHue);
                 if ((this.ucColorR_Breathing.getValue() == this.ucColorG_Breathing.getValue()) && (this.ucColorG_Breathing.getValue() == this.ucColorB_Breathing.getValue()))
                 {
                     this.ucColorPicker_Breathing.IsEnabled = false;
@@ -143,8 +143,8 @@ namespace X801
                 if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out hue))
                     return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
-                int num2 = Convert.ToInt32(hue);
-                this.TbBreathingHue.Text = Convert.ToString(num2);
+                int iHue = Convert.ToInt32(hue);
+                this.TbBreathingHue.Text = Convert.ToString(iHue);
                 if (((this.ucColorR_Breathing.getValue() == 0xff) && (this.ucColorG_Breathing.getValue() == 0xff)) && (this.ucColorB_Breathing.getValue() == 0xff))
                 {
                     this.slider_Saturation_Breathing.IsEnabled = false;
@@ -544,8 +544,8 @@ namespace X801
                 if (!double.TryParse(this.ucColorH_Wave.tbColor.Text, out hue))
                     return;
                 this.SetRGBParamsFromHSL(hue, this.slider_Saturation_Wave.Value, this.slider_Brighness_Wave.Value);
-                int num2 = Convert.ToInt32(hue);
-                this.TbWaveHue.Text = Convert.ToString(num2);
+                int iHue = Convert.ToInt32(hue);
+                this.TbWaveHue.Text = Convert.ToString(iHue);
                 if ((this.ucColorR_Wave.getValue() == this.ucColorG_Wave.getValue()) && (this.ucColorG_Wave.getValue() == this.ucColorB_Wave.getValue()))
                 {
                     this.ucColorPicker_Wave.IsEnabled = false;

@@ -57,10 +57,10 @@ namespace X801
                     else
                     {
                         int index = customEffectIndexList[lvEffect.SelectedIndex];
-                        int index2 = lvEffect.SelectedIndex;
+                        int iSelectedLvEffect = lvEffect.SelectedIndex;
                         customEffectIndexList[lvEffect.SelectedIndex] = lvAddEffect.SelectedIndex;
                         lvEffect.Items[lvEffect.SelectedIndex] = EFFECT[lvAddEffect.SelectedIndex];
-                        AddColorPicker(lvAddEffect, index2);
+                        AddColorPicker(lvAddEffect, iSelectedLvEffect);
                         ListViewItem SetEnableItem = (ListViewItem)lvAddEffect.Items[index];
                         SetEnableItem.IsEnabled = true;
                         effectuse[index] = false;
