@@ -325,7 +325,7 @@ namespace X801
                 // Speed
                 if (m_settings[lvEffect.SelectedIndex].iSpeed == 120)
                     RbtnSpeedSlow_Ripple.IsChecked = true;
-                else if (m_settings[lvEffect.SelectedIndex].iSpeed == Brightness_100)
+                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 100)
                     RbtnSpeedMedium_Ripple.IsChecked = true;
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == 80)
                     RbtnSpeedFast_Ripple.IsChecked = true;
@@ -379,7 +379,7 @@ namespace X801
                     RbtnSpeedShort_DURATION_StarryNight.IsChecked = true;
                 else if (m_settings[lvEffect.SelectedIndex].iSpeed == 15)
                     RbtnSpeedMedium_DURATION_StarryNight.IsChecked = true;
-                else if (m_settings[lvEffect.SelectedIndex].iSpeed == Brightness_25)
+                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 25)
                     RbtnSpeedLong_DURATION_StarryNight.IsChecked = true;
 
 

@@ -602,14 +602,14 @@ namespace X801
 
             //--Color Pattern 03 Fusion---
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(0xF9, 0xE6, 0x00), 0));    //Yellow
-            linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(0x70, (byte)Brightness_25, 0x6B), 0.26)); //Purple
+            linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(0x70, 0x19, 0x6B), 0.26)); //Purple
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(0xFB, 0x7C, 0x01), 0.48)); //Orange
             linearBrush[3].GradientStops.Add(new GradientStop(Color.FromRgb(0x00, 0x28, 0x74), 1)); //Lake Blue
             rect = cbColorPattern03_Wave.Template.FindName("Rect", cbColorPattern03_Wave) as Rectangle;
             if (rect != null) rect.Fill = linearBrush[3];
 
             //--Color Pattern 04 Pixel Fusion---
-            linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xFF, 0x00, (byte)COL), 0));
+            linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xFF, 0x00, 0x10), 0));
             linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(0xE8, 0x00, 0xFF), 0.17));  //Purple
             linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(0x00, 0x02, 0xFF), 0.34));  //Blue
             linearBrush[4].GradientStops.Add(new GradientStop(Color.FromRgb(0x00, 0xFF, 0xF9), 0.51));  //Bright Blue

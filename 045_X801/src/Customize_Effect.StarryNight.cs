@@ -298,7 +298,7 @@ namespace X801
                 m_settings[lvEffect.SelectedIndex].iSpeed = 15;
 
             if (RbtnSpeedLong_DURATION_StarryNight.IsChecked == true)
-                m_settings[lvEffect.SelectedIndex].iSpeed = Brightness_25;
+                m_settings[lvEffect.SelectedIndex].iSpeed = 25;
         }
         #endregion
 

@@ -229,7 +229,7 @@ namespace X801 {
                             modes[index].byteSeparateColor[i, c] = Convert.ToByte(m_settings[index].SeparateColor[i, c]);
                         }
                     }
-                    modes[index].byteSeparateLocation[PatternWaveCanvas.Children.Count - 1] = Brightness_100;
+                    modes[index].byteSeparateLocation[PatternWaveCanvas.Children.Count - 1] = 100;
                     ClearBackground(index);
                 }
             } else if (IsEffect(selected, "Ripple")) {
@@ -242,7 +242,7 @@ namespace X801 {
                             modes[index].byteSeparateColor[i, c] = Convert.ToByte(m_settings[index].SeparateColor_Ripple[i, c]);
                         }
                     }
-                    modes[index].byteSeparateLocation[PatternRippleCanvas.Children.Count - 1] = Brightness_100;
+                    modes[index].byteSeparateLocation[PatternRippleCanvas.Children.Count - 1] = 100;
                     ClearBackground(index);
                 }
             } else if (IsEffect(selected, "Reactive")) {
@@ -347,7 +347,7 @@ namespace X801 {
                 modes[index].byteSelectedEffect = 5;
                 SetLightness(index, RBtnRippleBrightness_0, RBtnRippleBrightness_25, RBtnRippleBrightness_50, RBtnRippleBrightness_75, RBtnRippleBrightness_100);
                 if (RbtnSpeedSlow_Ripple.IsChecked == true) modes[index].byteSpeed = 120;
-                else if (RbtnSpeedMedium_Ripple.IsChecked == true) modes[index].byteSpeed = Brightness_100;
+                else if (RbtnSpeedMedium_Ripple.IsChecked == true) modes[index].byteSpeed = 100;
                 else if (RbtnSpeedFast_Ripple.IsChecked == true) modes[index].byteSpeed = 80;
                 if (RbtnWidthNarrow_Ripple.IsChecked == true) modes[index].byteWidth = 0;
                 if (RbtnWidthMedium_Ripple.IsChecked == true) modes[index].byteWidth = 1;
@@ -371,7 +371,7 @@ namespace X801 {
                 modes[index].byteRandColor = (byte)(RbtnRandom_StarStarryNight.IsChecked == true ? 1 : 0);
                 if (RbtnSpeedShort_DURATION_StarryNight.IsChecked == true) modes[index].byteSpeed = 10;
                 else if (RbtnSpeedMedium_DURATION_StarryNight.IsChecked == true) modes[index].byteSpeed = 15;
-                else if (RbtnSpeedLong_DURATION_StarryNight.IsChecked == true) modes[index].byteSpeed = Brightness_25;
+                else if (RbtnSpeedLong_DURATION_StarryNight.IsChecked == true) modes[index].byteSpeed = 25;
             } else if (IsEffect(selected, "Quicksand")) {
                 modes[index].byteSelectedEffect = 7;
                 modes[index].byteRandColor = (byte)(RbtnRandom_Quicksand.IsChecked == true ? 1 : 0);

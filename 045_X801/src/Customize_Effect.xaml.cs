@@ -26,11 +26,11 @@ namespace X801
                 linearBrush_Ripple[i] = new LinearGradientBrush();
             }
 
-            linearBrush_Ripple[0].GradientStops.Add(new GradientStop(Color.FromRgb(0xe0, 0x0, Brightness_25), 0));
+            linearBrush_Ripple[0].GradientStops.Add(new GradientStop(Color.FromRgb(0xe0, 0x0, 0x19), 0));
             rect = cbColorPattern00_Ripple.Template.FindName("Rect", cbColorPattern00_Ripple) as Rectangle;
             if (rect != null) rect.Fill = linearBrush_Ripple[0];
 
-            linearBrush_Ripple[1].GradientStops.Add(new GradientStop(Color.FromRgb(0xe0, 0x0, Brightness_25), 0));
+            linearBrush_Ripple[1].GradientStops.Add(new GradientStop(Color.FromRgb(0xe0, 0x0, 0x19), 0));
             linearBrush_Ripple[1].GradientStops.Add(new GradientStop(Color.FromRgb(0x03, 0x5e, 0x16), 1));
             rect = cbColorPattern01_Ripple.Template.FindName("Rect", cbColorPattern01_Ripple) as Rectangle;
             if (rect != null) rect.Fill = linearBrush_Ripple[1];
