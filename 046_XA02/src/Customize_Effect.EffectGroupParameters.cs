@@ -217,7 +217,7 @@ namespace XA02
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSeparateColor[6, 1] = Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[6, 1]);
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSeparateColor[6, 2] = Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[6, 2]);
 
-                        m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSeparateLocation[PatternWaveCanvas.Children.Count - 1] = Brightness_100;
+                        m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSeparateLocation[PatternWaveCanvas.Children.Count - 1] = 100;
 
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteBackgroundR = 0;
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteBackgroundG = 0;
@@ -268,7 +268,7 @@ namespace XA02
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSeparateColor[6, 1] = Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[6, 1]);
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSeparateColor[6, 2] = Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[6, 2]);
 
-                        m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSeparateLocation[PatternRippleCanvas.Children.Count - 1] = Brightness_100;
+                        m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSeparateLocation[PatternRippleCanvas.Children.Count - 1] = 100;
 
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteBackgroundR = 0;
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteBackgroundG = 0;
@@ -476,7 +476,7 @@ namespace XA02
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSpeed = 56;
 
                     else if (rbSpeed_Normal_ColorCycle.IsChecked.GetValueOrDefault() && rbSpeed_Normal_ColorCycle.IsChecked.HasValue)
-                        m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSpeed = Brightness_25;
+                        m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSpeed = 25;
 
                     else if (rbSpeed_Fast_ColorCycle.IsChecked.GetValueOrDefault() && rbSpeed_Fast_ColorCycle.IsChecked.HasValue)
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSpeed = 9;
@@ -640,7 +640,7 @@ namespace XA02
                         m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSpeed = 38;
 
                     else if (RbtnSpeedLong_DURATION_Reactive.IsChecked.GetValueOrDefault() && RbtnSpeedLong_DURATION_Reactive.IsChecked.HasValue)
-                        m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSpeed = Brightness_50;
+                        m_protocolInfo.groupMap.effectModeData[lvEffect.SelectedIndex].byteSpeed = 50;
                 }
                 #endregion
 
