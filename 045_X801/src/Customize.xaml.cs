@@ -1126,7 +1126,7 @@ namespace X801
                 }
             }
             XmlHelper.getInstance().WriteProfile(MainPage.getInstance().iProfileIndex, m_keyAssignmentInfo);
-            SendDataToAgent.getInstance().SendCopyData(28677, "");
+            SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.UPDATE_LAUNCH_INFO, "");
             ThreadPool.QueueUserWorkItem(o =>
             {
                 this.Dispatcher.BeginInvoke(new Action(() =>
@@ -1181,8 +1181,8 @@ namespace X801
                 }
             }
             XmlHelper.getInstance().WriteProfile(MainPage.getInstance().iProfileIndex, m_keyAssignmentInfo);
-            SendDataToAgent.getInstance().SendCopyData(28677, "");
-            if (bProgram) SendDataToAgent.getInstance().SendCopyData(28677, "");
+            SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.UPDATE_LAUNCH_INFO, "");
+            if (bProgram) SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.UPDATE_LAUNCH_INFO, "");
             ThreadPool.QueueUserWorkItem(o =>
             {
                 this.Dispatcher.BeginInvoke(new Action(() =>
@@ -1201,22 +1201,22 @@ namespace X801
                 {
                     if (ckAltF4.IsChecked == true)
                     {
-                        SendDataToAgent.getInstance().SendCopyData(28674, "1");
+                        SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.GAMING_MODE_ALT_F4, "1");
                         IniHelper.getInstance().setProfile("GAMING MODE", "AltF4", "1");
                     }
                     else
                     {
-                        SendDataToAgent.getInstance().SendCopyData(28674, "0");
+                        SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.GAMING_MODE_ALT_F4, "0");
                         IniHelper.getInstance().setProfile("GAMING MODE", "AltF4", "0");
                     }
                     if (ckAltTab.IsChecked == true)
                     {
-                        SendDataToAgent.getInstance().SendCopyData(28673, "1");
+                        SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.GAMING_MODE_ALT_TAB, "1");
                         IniHelper.getInstance().setProfile("GAMING MODE", "AltTab", "1");
                     }
                     else
                     {
-                        SendDataToAgent.getInstance().SendCopyData(28673, "0");
+                        SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.GAMING_MODE_ALT_TAB, "0");
                         IniHelper.getInstance().setProfile("GAMING MODE", "AltTab", "0");
                     }
                     Loadinganimation.Visibility = Visibility.Visible;
@@ -1231,10 +1231,10 @@ namespace X801
                     bAltTab = false;
                     bFan = false;
                     bWin = false;
-                    SendDataToAgent.getInstance().SendCopyData(28674, "0");
-                    SendDataToAgent.getInstance().SendCopyData(28673, "0");
-                    SendDataToAgent.getInstance().SendCopyData(28676, "0");
-                    SendDataToAgent.getInstance().SendCopyData(28675, "0");
+                    SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.GAMING_MODE_ALT_F4, "0");
+                    SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.GAMING_MODE_ALT_TAB, "0");
+                    SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.GAMING_MODE_FAN, "0");
+                    SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.GAMING_MODE_WIN, "0");
                     Thread DefaultBtn = new Thread(new ThreadStart(LoadDefaultThread));
                     DefaultBtn.Start();
                     Loadinganimation.Visibility = Visibility.Visible;

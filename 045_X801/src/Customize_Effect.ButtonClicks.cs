@@ -25,7 +25,7 @@ namespace X801
                     m_protocolInfo.groupMap.effectModeData = new EffectModeData[EFFECT_SIZE];
                     for (int iLoop = 0; iLoop < EFFECT_SIZE; iLoop++)
                         m_protocolInfo.groupMap.effectModeData[iLoop] = new EffectModeData();
-                    SendDataToAgent.getInstance().SendCopyData(28681, "0");
+                    SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.RESPONSE_KEYBOARD_CLICK_NAME, "0");
                 }
                 else if (sender == btnAdd)
                 {

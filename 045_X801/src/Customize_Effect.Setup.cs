@@ -355,7 +355,7 @@ namespace X801
                             break;
                     }
                     saveflag = false;
-                    SendDataToAgent.getInstance().SendCopyData(0x7009, "1");
+                    SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.RESPONSE_KEYBOARD_CLICK_NAME, "1");
                 }
                 else //when page convert we clean all variable
                 {
@@ -376,7 +376,7 @@ namespace X801
                     m_bckArrowKeysflag = false;
                     effectcount = 0;
                     saveflag = true;
-                    SendDataToAgent.getInstance().SendCopyData(0x7009, "0");
+                    SendDataToAgent.getInstance().SendCopyData(SendDataToAgent.RESPONSE_KEYBOARD_CLICK_NAME, "0");
                 }
             }
             catch (Exception ex)
