@@ -305,7 +305,7 @@ namespace X801
                             ckKey[i, j].Visibility = System.Windows.Visibility.Hidden;
                         }
                     }
-                    int iXA02layout = DeviceInfo.getInstance().getCybeLioLayout();
+                    int iLayout = DeviceInfo.getInstance().getCybeLioLayout();
                     m_bLayoutType = Interface.getInstance().getCybeLioLayout();
                     imgBribetorKB_small.Visibility = Visibility.Hidden;
                     imgBribetorKB100p_105.Visibility = Visibility.Hidden;

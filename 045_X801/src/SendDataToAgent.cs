@@ -20,9 +20,9 @@ namespace X801
         }
         #endregion
 
-        #region Variable used in XA02
-        public const string XA02_AGENT_CLASS = "X801AgentClass";
-        public const string XA02_AGENT_NAME = "X801AgentName";
+        #region Variable used in X801
+        public const string X801_AGENT_CLASS = "X801AgentClass";
+        public const string X801_AGENT_NAME = "X801AgentName";
         public const int WM_COPYDATA = 0x4A;
         #endregion
 
@@ -63,7 +63,7 @@ namespace X801
         #region Get agent handle
         private IntPtr GetAgentHandle()
         {
-            return FindWindow(XA02_AGENT_CLASS, XA02_AGENT_NAME);
+            return FindWindow(X801_AGENT_CLASS, X801_AGENT_NAME);
         }
         #endregion
 
