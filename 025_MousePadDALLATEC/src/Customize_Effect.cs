@@ -103,24 +103,24 @@ namespace MousePad_DALLATEC
             {
                 this.lvEffect.Items.RemoveAt(i);
             }
-            int num2 = Convert.ToInt32(IniHelper.getInstance().getCEProfile("Customize Effect", "TotalEffectCount"));
-            if (num2 > 0)
+            int iEffectCount = Convert.ToInt32(IniHelper.getInstance().getCEProfile("Customize Effect", "TotalEffectCount"));
+            if (iEffectCount > 0)
             {
                 for (int n = 0; n < 15; n++)
                 {
                     this.m_iEffectId[n] = Convert.ToInt32(IniHelper.getInstance().getCEProfile("GamingPresets", "ckArea" + n.ToString()));
                 }
-                for (int m = 0; m < num2; m++)
+                for (int m = 0; m < iEffectCount; m++)
                 {
                     this.m_settings[m].iSpeed = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), "Speed"));
                     this.m_settings[m].iBrightness = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), "Brightness"));
                     this.m_settings[m].iLightPattern = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), "LightPattern"));
                     this.m_settings[m].iWhichEffect = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), "WhichEffect"));
-                    for (int num5 = 0; num5 < 15; num5++)
+                    for (int iArea = 0; iArea < 15; iArea++)
                     {
-                        if (this.m_iEffectId[num5] == m)
+                        if (this.m_iEffectId[iArea] == m)
                         {
-                            this.m_bAreaChecked[m, num5] = true;
+                            this.m_bAreaChecked[m, iArea] = true;
                         }
                     }
 
@@ -195,18 +195,18 @@ namespace MousePad_DALLATEC
                     }
                     else
                     {
-                        for (int num7 = 0; num7 < 7; num7++)
+                        for (int iColor = 0; iColor < 7; iColor++)
                         {
-                            this.m_settings[m].Color[num7, 0] = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), num7.ToString() + "_0"));
-                            this.m_settings[m].Color[num7, 1] = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), num7.ToString() + "_1"));
-                            this.m_settings[m].Color[num7, 2] = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), num7.ToString() + "_2"));
+                            this.m_settings[m].Color[iColor, 0] = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), iColor.ToString() + "_0"));
+                            this.m_settings[m].Color[iColor, 1] = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), iColor.ToString() + "_1"));
+                            this.m_settings[m].Color[iColor, 2] = Convert.ToInt32(IniHelper.getInstance().getCEProfile(m.ToString(), iColor.ToString() + "_2"));
                         }
                     }
                 }
-                this.SettingBufferInitalize(num2);
-                for (int num3 = 0; num3 < num2; num3++)
+                this.SettingBufferInitalize(iEffectCount);
+                for (int iEffect = 0; iEffect < iEffectCount; iEffect++)
                 {
-                    this.lvAddEffect.SelectedIndex = Convert.ToInt32(IniHelper.getInstance().getCEProfile("Customize Effect", num3.ToString() + "_Effect"));
+                    this.lvAddEffect.SelectedIndex = Convert.ToInt32(IniHelper.getInstance().getCEProfile("Customize Effect", iEffect.ToString() + "_Effect"));
                     this.lvAddEffect.SelectedIndex = -1;
                 }
                 this.lvEffect.SelectedIndex = 0;
@@ -228,10 +228,10 @@ namespace MousePad_DALLATEC
 
         public void LoadProfileWave()
         {
-            int num = Convert.ToInt32(IniHelper.getInstance().getCEProfile("Customize Effect", "TotalEffectCount"));
-            if (num > 0)
+            int iEffectCount = Convert.ToInt32(IniHelper.getInstance().getCEProfile("Customize Effect", "TotalEffectCount"));
+            if (iEffectCount > 0)
             {
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < iEffectCount; i++)
                 {
                     if (Convert.ToInt32(IniHelper.getInstance().getCEProfile(i.ToString(), "WhichEffect")) == 3)
                     {
@@ -247,7 +247,7 @@ namespace MousePad_DALLATEC
                         }
                     }
                 }
-                this.SettingBufferInitalize(num);
+                this.SettingBufferInitalize(iEffectCount);
             }
         }
 
@@ -449,9 +449,9 @@ namespace MousePad_DALLATEC
                     break;
                 }
             }
-            double num = this.lvEffect.SelectedIndex * 30;
+            double dOffset = this.lvEffect.SelectedIndex * 30;
             Canvas.SetLeft(this.lvAddEffect, 220.0);
-            Canvas.SetTop(this.lvAddEffect, 381.5 + num);
+            Canvas.SetTop(this.lvAddEffect, 381.5 + dOffset);
         }
 
         private void OnCheck(object sender, RoutedEventArgs e)

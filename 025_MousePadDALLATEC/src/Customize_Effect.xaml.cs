@@ -105,20 +105,20 @@ namespace MousePad_DALLATEC
         {
             ThreadPool.QueueUserWorkItem(delegate (object o) {
                 this.Dispatcher.BeginInvoke(new Action(delegate {
-                    int num = 0;
+                    int iSpeed = 0;
                     if (this.RBtnSpeedSlow_Breathing.IsChecked != null && ((bool)this.RBtnSpeedSlow_Breathing.IsChecked))
                     {
-                        num = 0;
+                        iSpeed = 0;
                     }
                     else if (this.RBtnSpeedFast_Breathing.IsChecked != null && ((bool)this.RBtnSpeedFast_Breathing.IsChecked))
                     {
-                        num = 1;
+                        iSpeed = 1;
                     }
                     else
                     {
-                        num = 2;
+                        iSpeed = 2;
                     }
-                    if (num < 2)
+                    if (iSpeed < 2)
                     {
                         this.RBtnSpeedMedium_Breathing.IsChecked = true;
                     }
@@ -126,11 +126,11 @@ namespace MousePad_DALLATEC
                     {
                         this.RBtnSpeedFast_Breathing.IsChecked = true;
                     }
-                    if (num == 0)
+                    if (iSpeed == 0)
                     {
                         this.RBtnSpeedSlow_Breathing.IsChecked = true;
                     }
-                    else if (num == 1)
+                    else if (iSpeed == 1)
                     {
                         this.RBtnSpeedFast_Breathing.IsChecked = true;
                     }
@@ -478,8 +478,8 @@ namespace MousePad_DALLATEC
                 {
                     this.RBtnSpeedFast_Wave.IsChecked = true;
                 }
-                int num = this.m_settings[this.lvEffect.SelectedIndex].iLightPattern % 0x10;
-                if (num == 0)
+                int iDirection = this.m_settings[this.lvEffect.SelectedIndex].iLightPattern % 0x10;
+                if (iDirection == 0)
                 {
                     this.RBtnClockwise_Wave.IsChecked = true;
                 }
