@@ -542,9 +542,9 @@ namespace MousePad_DALLATEC
                 ucColorL_Static.setValue(L);
                 slider_Saturation_Static.Value = S;
                 slider_Brightness_Static.Value = L;
-                int value1 = Convert.ToInt32(H);
-                TbHue_Static.Text = Convert.ToString(value1);
-                ucColorPicker_Static.ColorWheelSlider.Value = value1;
+                int iHue = Convert.ToInt32(H);
+                TbHue_Static.Text = Convert.ToString(iHue);
+                ucColorPicker_Static.ColorWheelSlider.Value = iHue;
 
                 ucColorR_Breathing.bDoNotTriggerTextChange = true;
                 if (MainPage.getInstance().LvProfile.SelectedIndex == 1)
@@ -564,9 +564,9 @@ namespace MousePad_DALLATEC
                 ucColorL_Breathing.setValue(L);
                 slider_Saturation_Breathing.Value = S;
                 slider_Brightness_Breathing.Value = L;
-                value1 = Convert.ToInt32(H);
-                TbHue_Breathing.Text = Convert.ToString(value1);
-                ucColorPicker_Breathing.ColorWheelSlider.Value = value1;
+                iHue = Convert.ToInt32(H);
+                TbHue_Breathing.Text = Convert.ToString(iHue);
+                ucColorPicker_Breathing.ColorWheelSlider.Value = iHue;
 
                 ucColorR_Wave.bDoNotTriggerTextChange = true;
                 ucColorPicker_Wave.RGBtoHSL(255f, 0, 0, ref H, ref S, ref L);
@@ -575,9 +575,9 @@ namespace MousePad_DALLATEC
                 ucColorL_Wave.setValue(L);
                 slider_Saturation_Wave.Value = S;
                 slider_Brightness_Wave.Value = L;
-                value1 = Convert.ToInt32(H);
-                TbHue_Wave.Text = Convert.ToString(value1);
-                ucColorPicker_Wave.ColorWheelSlider.Value = value1;
+                iHue = Convert.ToInt32(H);
+                TbHue_Wave.Text = Convert.ToString(iHue);
+                ucColorPicker_Wave.ColorWheelSlider.Value = iHue;
 
                 ucColorR_Comet.bDoNotTriggerTextChange = true;
                 if (MainPage.getInstance().LvProfile.SelectedIndex == 1)
@@ -597,9 +597,9 @@ namespace MousePad_DALLATEC
                 ucColorL_Comet.setValue(L);
                 slider_Saturation_Comet.Value = S;
                 slider_Brightness_Comet.Value = L;
-                value1 = Convert.ToInt32(H);
-                TbHue_Comet.Text = Convert.ToString(value1);
-                ucColorPicker_Comet.ColorWheelSlider.Value = value1;
+                iHue = Convert.ToInt32(H);
+                TbHue_Comet.Text = Convert.ToString(iHue);
+                ucColorPicker_Comet.ColorWheelSlider.Value = iHue;
 
                 ucColorR_GlowingYoyo.bDoNotTriggerTextChange = true;
                 if (MainPage.getInstance().LvProfile.SelectedIndex == 1)
@@ -619,9 +619,9 @@ namespace MousePad_DALLATEC
                 ucColorL_GlowingYoyo.setValue(L);
                 slider_Saturation_GlowingYoyo.Value = S;
                 slider_Brightness_GlowingYoyo.Value = L;
-                value1 = Convert.ToInt32(H);
-                TbHue_GlowingYoyo.Text = Convert.ToString(value1);
-                ucColorPicker_GlowingYoyo.ColorWheelSlider.Value = value1;
+                iHue = Convert.ToInt32(H);
+                TbHue_GlowingYoyo.Text = Convert.ToString(iHue);
+                ucColorPicker_GlowingYoyo.ColorWheelSlider.Value = iHue;
 
                 ucColorR_Cross.bDoNotTriggerTextChange = true;
                 ucColorPicker_Cross.RGBtoHSL(255f, 0, 0, ref H, ref S, ref L);
@@ -630,9 +630,9 @@ namespace MousePad_DALLATEC
                 ucColorL_Cross.setValue(L);
                 slider_Saturation_Cross.Value = S;
                 slider_Brightness_Cross.Value = L;
-                value1 = Convert.ToInt32(H);
-                TbHue_Cross.Text = Convert.ToString(value1);
-                ucColorPicker_Cross.ColorWheelSlider.Value = value1;
+                iHue = Convert.ToInt32(H);
+                TbHue_Cross.Text = Convert.ToString(iHue);
+                ucColorPicker_Cross.ColorWheelSlider.Value = iHue;
 
                 ucColorR_StarryNight.bDoNotTriggerTextChange = true;
                 if (MainPage.getInstance().LvProfile.SelectedIndex == 1)
@@ -652,9 +652,9 @@ namespace MousePad_DALLATEC
                 ucColorL_StarryNight.setValue(L);
                 slider_Saturation_StarryNight.Value = S;
                 slider_Brightness_StarryNight.Value = L;
-                value1 = Convert.ToInt32(H);
-                TbHue_StarryNight.Text = Convert.ToString(value1);
-                ucColorPicker_StarryNight.ColorWheelSlider.Value = value1;
+                iHue = Convert.ToInt32(H);
+                TbHue_StarryNight.Text = Convert.ToString(iHue);
+                ucColorPicker_StarryNight.ColorWheelSlider.Value = iHue;
 
             }
             catch (Exception ex)
