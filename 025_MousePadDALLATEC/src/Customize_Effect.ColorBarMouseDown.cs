@@ -45,7 +45,7 @@ namespace MousePad_DALLATEC
 
                 SetHSLParamsFromRGB((int)this.m_settings[this.lvEffect.SelectedIndex].Color[0, 0], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[0, 1], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[0, 2]);
 
-                this.rbbtnColorBar[0].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[0, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[0, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[0, 2]));
+                this.rbbtnColorBar[0].Background = new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[0, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[0, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[0, 2]));
                 ucColorR_Wave.bDoNotTriggerTextChange = true;
                 ucColorR_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[0, 0]);
                 ucColorG_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[0, 1]);
@@ -90,7 +90,7 @@ namespace MousePad_DALLATEC
 
                 SetHSLParamsFromRGB((int)this.m_settings[this.lvEffect.SelectedIndex].Color[1, 0], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[1, 1], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[1, 2]);
 
-                this.rbbtnColorBar[1].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[1, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[1, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[1, 2]));
+                this.rbbtnColorBar[1].Background = new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[1, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[1, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[1, 2]));
                 ucColorR_Wave.bDoNotTriggerTextChange = true;
                 ucColorR_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[1, 0]);
                 ucColorG_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[1, 1]);
@@ -135,7 +135,7 @@ namespace MousePad_DALLATEC
 
                 SetHSLParamsFromRGB((int)this.m_settings[this.lvEffect.SelectedIndex].Color[2, 0], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[2, 1], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[2, 2]);
 
-                this.rbbtnColorBar[2].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[2, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[2, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[2, 2]));
+                this.rbbtnColorBar[2].Background = new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[2, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[2, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[2, 2]));
                 ucColorR_Wave.bDoNotTriggerTextChange = true;
                 ucColorR_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[2, 0]);
                 ucColorG_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[2, 1]);
@@ -180,7 +180,7 @@ namespace MousePad_DALLATEC
 
                 SetHSLParamsFromRGB((int)this.m_settings[this.lvEffect.SelectedIndex].Color[3, 0], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[3, 1], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[3, 2]);
 
-                this.rbbtnColorBar[3].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[3, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[3, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[3, 2]));
+                this.rbbtnColorBar[3].Background = new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[3, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[3, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[3, 2]));
                 ucColorR_Wave.bDoNotTriggerTextChange = true;
                 ucColorR_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[3, 0]);
                 ucColorG_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[3, 1]);
@@ -225,7 +225,7 @@ namespace MousePad_DALLATEC
 
                 SetHSLParamsFromRGB((int)this.m_settings[this.lvEffect.SelectedIndex].Color[4, 0], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[4, 1], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[4, 2]);
 
-                this.rbbtnColorBar[4].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[4, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[4, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[4, 2]));
+                this.rbbtnColorBar[4].Background = new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[4, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[4, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[4, 2]));
                 ucColorR_Wave.bDoNotTriggerTextChange = true;
                 ucColorR_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[4, 0]);
                 ucColorG_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[4, 1]);
@@ -270,7 +270,7 @@ namespace MousePad_DALLATEC
 
                 SetHSLParamsFromRGB((int)this.m_settings[this.lvEffect.SelectedIndex].Color[5, 0], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[5, 1], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[5, 2]);
 
-                this.rbbtnColorBar[5].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[5, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[5, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[5, 2]));
+                this.rbbtnColorBar[5].Background = new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[5, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[5, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[5, 2]));
                 ucColorR_Wave.bDoNotTriggerTextChange = true;
                 ucColorR_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[5, 0]);
                 ucColorG_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[5, 1]);
@@ -315,7 +315,7 @@ namespace MousePad_DALLATEC
 
                 SetHSLParamsFromRGB((int)this.m_settings[this.lvEffect.SelectedIndex].Color[6, 0], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[6, 1], (int)this.m_settings[this.lvEffect.SelectedIndex].Color[6, 2]);
 
-                this.rbbtnColorBar[6].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[6, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[6, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[6, 2]));
+                this.rbbtnColorBar[6].Background = new SolidColorBrush(Color.FromRgb((byte)this.m_settings[this.lvEffect.SelectedIndex].Color[6, 0], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[6, 1], (byte)this.m_settings[this.lvEffect.SelectedIndex].Color[6, 2]));
                 ucColorR_Wave.bDoNotTriggerTextChange = true;
                 ucColorR_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[6, 0]);
                 ucColorG_Wave.setValue((byte)m_settings[lvEffect.SelectedIndex].Color[6, 1]);
@@ -352,31 +352,31 @@ namespace MousePad_DALLATEC
         {
             if (this.rbbtnColorBar[0].IsChecked == true)
             {
-                rbbtnColorBar[0].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
+                rbbtnColorBar[0].Background = new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
             }
             else if (this.rbbtnColorBar[1].IsChecked == true)
             {
-                rbbtnColorBar[1].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
+                rbbtnColorBar[1].Background = new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
             }
             else if (this.rbbtnColorBar[2].IsChecked == true)
             {
-                rbbtnColorBar[2].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
+                rbbtnColorBar[2].Background = new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
             }
             else if (this.rbbtnColorBar[3].IsChecked == true)
             {
-                rbbtnColorBar[3].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
+                rbbtnColorBar[3].Background = new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
             }
             else if (this.rbbtnColorBar[4].IsChecked == true)
             {
-                rbbtnColorBar[4].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
+                rbbtnColorBar[4].Background = new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
             }
             else if (this.rbbtnColorBar[5].IsChecked == true)
             {
-                rbbtnColorBar[5].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
+                rbbtnColorBar[5].Background = new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
             }
             else if (this.rbbtnColorBar[6].IsChecked == true)
             {
-                rbbtnColorBar[6].Background = (Brush)new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
+                rbbtnColorBar[6].Background = new SolidColorBrush(Color.FromRgb((byte)ucColorR_Wave.getValue(), (byte)ucColorG_Wave.getValue(), (byte)ucColorB_Wave.getValue()));
             }
         }
 

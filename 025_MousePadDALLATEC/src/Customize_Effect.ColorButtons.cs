@@ -495,7 +495,7 @@ namespace MousePad_DALLATEC
             BtnSave.IsEnabled = true;
             if (m_settings[lvEffect.SelectedIndex].iWhichEffect == LightingEffect.Breathing_Light)
             {
-                if (sender == (RadioButton)RBtnSingleColor_Breathing)
+                if (sender == RBtnSingleColor_Breathing)
                 {
                     m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Single;
                     RBtnSingle_Breathing.IsChecked = true;
@@ -504,7 +504,7 @@ namespace MousePad_DALLATEC
                     ucColorG_Breathing.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[0, 1]));
                     ucColorB_Breathing.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[0, 2]));
                 }
-                else if (sender == (RadioButton)RBtnDoubleColor01_Breathing)
+                else if (sender == RBtnDoubleColor01_Breathing)
                 {
                     m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Double_01;
                     if(RBtnDoubleColor01_Breathing.IsChecked == true)
@@ -515,7 +515,7 @@ namespace MousePad_DALLATEC
                         ucColorB_Breathing.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[1, 2]));
                     }
                 }
-                else if (sender == (RadioButton)RBtnDoubleColor02_Breathing)
+                else if (sender == RBtnDoubleColor02_Breathing)
                 {
                     m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Double_01;
                     if (RBtnDoubleColor02_Breathing.IsChecked == true)
@@ -561,14 +561,14 @@ namespace MousePad_DALLATEC
             }
             else if (m_settings[lvEffect.SelectedIndex].iWhichEffect == LightingEffect.Cross)
             {
-                if (sender == (RadioButton)RbtnColor01_Cross)
+                if (sender == RbtnColor01_Cross)
                 {
                     ucColorR_Cross.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[0, 0]));
                     ucColorG_Cross.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[0, 1]));
                     ucColorB_Cross.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[0, 2]));
                    
                 }
-                else if (sender == (RadioButton)RbtnColor02_Cross)
+                else if (sender == RbtnColor02_Cross)
                 {
                     if (RbtnColor02_Cross.IsChecked == true)
                     {
@@ -608,7 +608,7 @@ namespace MousePad_DALLATEC
             }
             else if (m_settings[lvEffect.SelectedIndex].iWhichEffect == LightingEffect.StarryNight)
             {
-                if (sender == (RadioButton)RbtnSingleColor_Sky_StarsStarryNight)
+                if (sender == RbtnSingleColor_Sky_StarsStarryNight)
                 {
                     Rbtn_Sky_Single_StarryNight.IsChecked = true;
                     ucColorR_StarryNight.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[1, 0]));
@@ -616,7 +616,7 @@ namespace MousePad_DALLATEC
                     ucColorB_StarryNight.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[1, 2]));
 
                 }
-                else if (sender == (RadioButton)RbtnSingleColor_Stars_StarsStarryNight)
+                else if (sender == RbtnSingleColor_Stars_StarsStarryNight)
                 {
                     ucColorR_StarryNight.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[0, 0]));
                     ucColorG_StarryNight.setValue(Convert.ToByte(m_settings[lvEffect.SelectedIndex].Color[0, 1]));
@@ -659,13 +659,13 @@ namespace MousePad_DALLATEC
             BtnSave.IsEnabled = true;
             if (m_settings[lvEffect.SelectedIndex].iWhichEffect == LightingEffect.Breathing_Light)
             {
-                if (sender == (RadioButton)RBtnSingle_Breathing)
+                if (sender == RBtnSingle_Breathing)
                 {
                     RBtnSingleColor_Breathing.IsChecked = true;
                     m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Single;
 
                 }
-                else if (sender == (RadioButton)RBtnDouble_Breathing)
+                else if (sender == RBtnDouble_Breathing)
                 {
                     if (RBtnDoubleColor02_Breathing.IsChecked == false)
                     {
@@ -673,7 +673,7 @@ namespace MousePad_DALLATEC
                     }
                     m_settings[lvEffect.SelectedIndex].iLightPattern = (int)LightingPattern.Breathing_Double_01;
                 }
-                else if (sender == (RadioButton)RBtnRandom_Breathing)
+                else if (sender == RBtnRandom_Breathing)
                 {
                     RBtnSingleColor_Breathing.IsChecked = false;
                     RBtnDoubleColor01_Breathing.IsChecked = false;
@@ -693,11 +693,11 @@ namespace MousePad_DALLATEC
             }
             else if (m_settings[lvEffect.SelectedIndex].iWhichEffect == LightingEffect.StarryNight)
             {
-                if (sender == (RadioButton)Rbtn_Sky_Single_StarryNight)
+                if (sender == Rbtn_Sky_Single_StarryNight)
                 {
                     RbtnSingleColor_Sky_StarsStarryNight.IsChecked = true;
                 }
-                else if (sender == (RadioButton)Rbtn_Sky_Off_StarryNight)
+                else if (sender == Rbtn_Sky_Off_StarryNight)
                 {
                     RbtnSingleColor_Sky_StarsStarryNight.IsChecked = false;
                     if (Rbtn_Stars_Single_StarryNight.IsChecked == true)
@@ -705,11 +705,11 @@ namespace MousePad_DALLATEC
                         RbtnSingleColor_Stars_StarsStarryNight.IsChecked = true;
                     }
                 }
-                else if (sender == (RadioButton)Rbtn_Stars_Single_StarryNight)
+                else if (sender == Rbtn_Stars_Single_StarryNight)
                 {
                     RbtnSingleColor_Stars_StarsStarryNight.IsChecked = true;
                 }
-                else if (sender == (RadioButton)Rbtn_Stars_Random_StarryNight)
+                else if (sender == Rbtn_Stars_Random_StarryNight)
                 {
                     RbtnSingleColor_Stars_StarsStarryNight.IsChecked = false;
                     if (Rbtn_Sky_Single_StarryNight.IsChecked == true)
