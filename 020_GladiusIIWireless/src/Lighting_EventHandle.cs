@@ -10,7 +10,7 @@ namespace Gladius_II_Wireless
     {
         private void cbEffect_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            System.Windows.Controls.ComboBox cb = ((System.Windows.Controls.ComboBox)sender) as System.Windows.Controls.ComboBox;
+            System.Windows.Controls.ComboBox cb = (System.Windows.Controls.ComboBox)sender;
             if (cb == cbEffect) // cbEffect
             {
                 CkSync.IsEnabled = true;
