@@ -187,7 +187,7 @@ namespace P704
 
                     Thread.Sleep(5000);
 
-                    bool bDeviceFound = Protocol.getInstance().GetHandle(2821, 6371, 1, unchecked((int)0xFF01));
+                    bool bDeviceFound = Protocol.getInstance().GetHandle(2821, 6371, 1, 0xFF01);
                     if (!bDeviceFound)
                     {
                         for (int i = 0; i < 5; i++)
@@ -195,7 +195,7 @@ namespace P704
                             System.Threading.Thread.Sleep(1000);
                             if (!bDeviceFound)
                             {
-                                bDeviceFound = Protocol.getInstance().GetHandle(2821, 6371, 1, unchecked((int)0xFF01));
+                                bDeviceFound = Protocol.getInstance().GetHandle(2821, 6371, 1, 0xFF01);
                             }
                         }
 
