@@ -7,9 +7,9 @@ using System.Windows.Shapes;
 namespace Claymore
 {
     /// <summary>
-    /// InitializeComponent (Customize_Effect.12) builds the page with no positions or texts; PlaceLayout puts it in its
-    /// plainest arrangement: the presets and lists left, the keys where SetKeyCoordinates_* put them, each effect's
-    /// controls in reading order below, and each mask over the control it covers.
+    /// InitializeComponent (Customize_Effect.Controls.cs) builds the page with no positions or texts; PlaceLayout puts
+    /// it in its plainest arrangement: the presets and lists left, the keys where SetKeyCoordinates_* put them, each
+    /// effect's controls in reading order below, and each mask over the control it covers.
     /// </summary>
     public partial class Customize_Effect : UserControl
     {
