@@ -2,8 +2,8 @@ using System.Windows.Controls;
 
 namespace PRIVALIO
 {
-    // The Lighting page's statics and setting types (the page's pieces use them; the same shapes as Customize_Effect.14's,
-    // which are private to that page): one effect's colours and the wave's 5 colour stops.
+    // The Lighting page's statics and setting types (the page's pieces use them; the same shapes as those in
+    // Customize_Effect.Settings.cs, which are private to that page): one effect's colours and the wave's 5 colour stops.
     public partial class Lighting : UserControl
     {
         private static Lighting m_instance = null;

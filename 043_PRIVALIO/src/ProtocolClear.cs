@@ -1,9 +1,10 @@
 namespace PRIVALIO
 {
     /// <summary>
-    /// The two clearing commands the custom-effect page sends before it writes a new group map (Customize_Effect.2's
-    /// TaskCEEvent), over the keyboard Protocol of 009_DordeLix: ClearStatic writes the per-key static colour map
-    /// (0xA8) with every key dark, ClearEffectGroup the group map (0xA0) with every key in no group (0xFE).
+    /// The two clearing commands the custom-effect page sends before it writes a new group map (TaskCEEvent in
+    /// Customize_Effect.GamingPresets.cs), over the keyboard Protocol of 009_DordeLix: ClearStatic writes the per-key
+    /// static colour map (0xA8) with every key dark, ClearEffectGroup the group map (0xA0) with every key in no group
+    /// (0xFE).
     /// </summary>
     public static class ProtocolClear
     {
