@@ -21,9 +21,7 @@ namespace Claymore
                 this.m_bSwitchSkyAndStar = false;
                 if (sender == this.rbSkyOn_StarryNight)
                 {
-                    bool? isChecked = this.rbSkyOn_StarryNight.IsChecked;
-                    bool flag = true;
-                    if ((isChecked.GetValueOrDefault() == flag) && isChecked.HasValue)
+                    if (this.rbSkyOn_StarryNight.IsChecked == true)
                     {
                         this.rbSkyColor_StarryNight.IsChecked = true;
                     }
@@ -34,9 +32,7 @@ namespace Claymore
                 }
                 if (sender == this.rbStarOn_StarryNight)
                 {
-                    bool? nullable2 = this.rbStarOn_StarryNight.IsChecked;
-                    bool flag3 = true;
-                    if ((nullable2.GetValueOrDefault() == flag3) && nullable2.HasValue)
+                    if (this.rbStarOn_StarryNight.IsChecked == true)
                     {
                         this.rbStarColor_StarryNight.IsChecked = true;
                     }
@@ -48,9 +44,7 @@ namespace Claymore
                 if (sender == this.rbSkyColor_StarryNight)
                 {
                     this.m_bSwitchSkyAndStar = true;
-                    bool? nullable3 = this.rbSkyColor_StarryNight.IsChecked;
-                    bool flag5 = true;
-                    if ((nullable3.GetValueOrDefault() == flag5) && nullable3.HasValue)
+                    if (this.rbSkyColor_StarryNight.IsChecked == true)
                     {
                         (this.rbSkyColor_StarryNight.Template.FindName("Rect", this.rbSkyColor_StarryNight) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(Convert.ToByte(this.m_settings[this.lvEffect.SelectedIndex].iBackground[0]), Convert.ToByte(this.m_settings[this.lvEffect.SelectedIndex].iBackground[1]), Convert.ToByte(this.m_settings[this.lvEffect.SelectedIndex].iBackground[2])));
                         this.m_colorPicker[this.lvEffect.SelectedIndex].RGBtoHSL(this.m_settings[this.lvEffect.SelectedIndex].iBackground[0], this.m_settings[this.lvEffect.SelectedIndex].iBackground[1], this.m_settings[this.lvEffect.SelectedIndex].iBackground[2]);
@@ -62,9 +56,7 @@ namespace Claymore
                 else if (sender == this.rbStarColor_StarryNight)
                 {
                     this.m_bSwitchSkyAndStar = true;
-                    bool? nullable4 = this.rbStarColor_StarryNight.IsChecked;
-                    bool flag7 = true;
-                    if ((nullable4.GetValueOrDefault() == flag7) && nullable4.HasValue)
+                    if (this.rbStarColor_StarryNight.IsChecked == true)
                     {
                         (this.rbStarColor_StarryNight.Template.FindName("Rect", this.rbStarColor_StarryNight) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(Convert.ToByte(this.m_settings[this.lvEffect.SelectedIndex].iColor[0]), Convert.ToByte(this.m_settings[this.lvEffect.SelectedIndex].iColor[1]), Convert.ToByte(this.m_settings[this.lvEffect.SelectedIndex].iColor[2])));
                         this.m_colorPicker[this.lvEffect.SelectedIndex].RGBtoHSL(this.m_settings[this.lvEffect.SelectedIndex].iColor[0], this.m_settings[this.lvEffect.SelectedIndex].iColor[1], this.m_settings[this.lvEffect.SelectedIndex].iColor[2]);
@@ -75,9 +67,7 @@ namespace Claymore
                 }
                 if (sender == this.rbStarRandom_StarryNight)
                 {
-                    bool? nullable5 = this.rbStarRandom_StarryNight.IsChecked;
-                    bool flag9 = true;
-                    if ((nullable5.GetValueOrDefault() == flag9) && nullable5.HasValue)
+                    if (this.rbStarRandom_StarryNight.IsChecked == true)
                     {
                         this.m_settings[this.lvEffect.SelectedIndex].bRandom = true;
                     }
@@ -88,27 +78,21 @@ namespace Claymore
                 }
                 if (sender == this.rbSpeed_Slow_StarryNight)
                 {
-                    bool? nullable6 = this.rbSpeed_Slow_StarryNight.IsChecked;
-                    bool flag11 = true;
-                    if ((nullable6.GetValueOrDefault() == flag11) && nullable6.HasValue)
+                    if (this.rbSpeed_Slow_StarryNight.IsChecked == true)
                     {
                         this.m_settings[this.lvEffect.SelectedIndex].iSpeed = 0;
                     }
                 }
                 else if (sender == this.rbSpeed_Normal_StarryNight)
                 {
-                    bool? nullable7 = this.rbSpeed_Normal_StarryNight.IsChecked;
-                    bool flag13 = true;
-                    if ((nullable7.GetValueOrDefault() == flag13) && nullable7.HasValue)
+                    if (this.rbSpeed_Normal_StarryNight.IsChecked == true)
                     {
                         this.m_settings[this.lvEffect.SelectedIndex].iSpeed = 1;
                     }
                 }
                 else if (sender == this.rbSpeed_Fast_StarryNight)
                 {
-                    bool? nullable8 = this.rbSpeed_Fast_StarryNight.IsChecked;
-                    bool flag15 = true;
-                    if ((nullable8.GetValueOrDefault() == flag15) && nullable8.HasValue)
+                    if (this.rbSpeed_Fast_StarryNight.IsChecked == true)
                     {
                         this.m_settings[this.lvEffect.SelectedIndex].iSpeed = 2;
                     }
@@ -142,9 +126,7 @@ namespace Claymore
                         this.m_iLastColorR_StarryNight = this.m_colorR[this.lvEffect.SelectedIndex].getValue();
                         this.m_iLastColorG_StarryNight = this.m_colorG[this.lvEffect.SelectedIndex].getValue();
                         this.m_iLastColorB_StarryNight = this.m_colorB[this.lvEffect.SelectedIndex].getValue();
-                        bool? isChecked = this.rbSkyColor_StarryNight.IsChecked;
-                        bool flag = true;
-                        if ((isChecked.GetValueOrDefault() == flag) && isChecked.HasValue)
+                        if (this.rbSkyColor_StarryNight.IsChecked == true)
                         {
                             (this.rbSkyColor_StarryNight.Template.FindName("Rect", this.rbSkyColor_StarryNight) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(Convert.ToByte(this.m_iLastColorR_StarryNight), Convert.ToByte(this.m_iLastColorG_StarryNight), Convert.ToByte(this.m_iLastColorB_StarryNight)));
                             this.m_settings[this.lvEffect.SelectedIndex].iBackground[0] = this.m_iLastColorR_StarryNight;
@@ -153,9 +135,7 @@ namespace Claymore
                         }
                         else
                         {
-                            bool? nullable2 = this.rbStarColor_StarryNight.IsChecked;
-                            bool flag2 = true;
-                            if ((nullable2.GetValueOrDefault() == flag2) && nullable2.HasValue)
+                            if (this.rbStarColor_StarryNight.IsChecked == true)
                             {
                                 (this.rbStarColor_StarryNight.Template.FindName("Rect", this.rbStarColor_StarryNight) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(Convert.ToByte(this.m_iLastColorR_StarryNight), Convert.ToByte(this.m_iLastColorG_StarryNight), Convert.ToByte(this.m_iLastColorB_StarryNight)));
                                 this.m_settings[this.lvEffect.SelectedIndex].iColor[0] = this.m_iLastColorR_StarryNight;
@@ -185,9 +165,7 @@ namespace Claymore
             {
                 this.m_bUsingPicker = true;
                 ColorElements elements = this.m_colorPicker[this.lvEffect.SelectedIndex].HSLtoRGB();
-                bool? isChecked = this.rbColorRow1_Quicksand.IsChecked;
-                bool flag = true;
-                if ((isChecked.GetValueOrDefault() == flag) && isChecked.HasValue)
+                if (this.rbColorRow1_Quicksand.IsChecked == true)
                 {
                     (this.rbColorRow1_Quicksand.Template.FindName("Rect", this.rbColorRow1_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                     Brush fill = (this.rbColorRow1_Quicksand.Template.FindName("Rect", this.rbColorRow1_Quicksand) as Rectangle).Fill;
@@ -197,9 +175,7 @@ namespace Claymore
                 }
                 else
                 {
-                    bool? nullable2 = this.rbColorRow2_Quicksand.IsChecked;
-                    bool flag2 = true;
-                    if ((nullable2.GetValueOrDefault() == flag2) && nullable2.HasValue)
+                    if (this.rbColorRow2_Quicksand.IsChecked == true)
                     {
                         (this.rbColorRow2_Quicksand.Template.FindName("Rect", this.rbColorRow2_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                         Brush fill2 = (this.rbColorRow2_Quicksand.Template.FindName("Rect", this.rbColorRow2_Quicksand) as Rectangle).Fill;
@@ -209,9 +185,7 @@ namespace Claymore
                     }
                     else
                     {
-                        bool? nullable3 = this.rbColorRow3_Quicksand.IsChecked;
-                        bool flag3 = true;
-                        if ((nullable3.GetValueOrDefault() == flag3) && nullable3.HasValue)
+                        if (this.rbColorRow3_Quicksand.IsChecked == true)
                         {
                             (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                             Brush brush2 = (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill;
@@ -221,9 +195,7 @@ namespace Claymore
                         }
                         else
                         {
-                            bool? nullable4 = this.rbColorRow4_Quicksand.IsChecked;
-                            bool flag4 = true;
-                            if ((nullable4.GetValueOrDefault() == flag4) && nullable4.HasValue)
+                            if (this.rbColorRow4_Quicksand.IsChecked == true)
                             {
                                 (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                                 Brush brush3 = (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill;
@@ -233,9 +205,7 @@ namespace Claymore
                             }
                             else
                             {
-                                bool? nullable5 = this.rbColorRow5_Quicksand.IsChecked;
-                                bool flag5 = true;
-                                if ((nullable5.GetValueOrDefault() == flag5) && nullable5.HasValue)
+                                if (this.rbColorRow5_Quicksand.IsChecked == true)
                                 {
                                     (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                                     Brush brush4 = (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill;
@@ -245,9 +215,7 @@ namespace Claymore
                                 }
                                 else
                                 {
-                                    bool? nullable6 = this.rbColorRow6_Quicksand.IsChecked;
-                                    bool flag6 = true;
-                                    if ((nullable6.GetValueOrDefault() == flag6) && nullable6.HasValue)
+                                    if (this.rbColorRow6_Quicksand.IsChecked == true)
                                     {
                                         (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                                         Brush brush5 = (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill;
@@ -282,9 +250,7 @@ namespace Claymore
                 }
                 this.m_bUsingPicker = true;
                 ColorElements elements = this.m_colorPicker[this.lvEffect.SelectedIndex].HSLtoRGB();
-                bool? isChecked = this.rbColorRow1_Quicksand.IsChecked;
-                bool flag = true;
-                if ((isChecked.GetValueOrDefault() == flag) && isChecked.HasValue)
+                if (this.rbColorRow1_Quicksand.IsChecked == true)
                 {
                     (this.rbColorRow1_Quicksand.Template.FindName("Rect", this.rbColorRow1_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                     Brush fill = (this.rbColorRow1_Quicksand.Template.FindName("Rect", this.rbColorRow1_Quicksand) as Rectangle).Fill;
@@ -294,9 +260,7 @@ namespace Claymore
                 }
                 else
                 {
-                    bool? nullable2 = this.rbColorRow2_Quicksand.IsChecked;
-                    bool flag2 = true;
-                    if ((nullable2.GetValueOrDefault() == flag2) && nullable2.HasValue)
+                    if (this.rbColorRow2_Quicksand.IsChecked == true)
                     {
                         (this.rbColorRow2_Quicksand.Template.FindName("Rect", this.rbColorRow2_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                         Brush fill2 = (this.rbColorRow2_Quicksand.Template.FindName("Rect", this.rbColorRow2_Quicksand) as Rectangle).Fill;
@@ -306,9 +270,7 @@ namespace Claymore
                     }
                     else
                     {
-                        bool? nullable3 = this.rbColorRow3_Quicksand.IsChecked;
-                        bool flag3 = true;
-                        if ((nullable3.GetValueOrDefault() == flag3) && nullable3.HasValue)
+                        if (this.rbColorRow3_Quicksand.IsChecked == true)
                         {
                             (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                             Brush brush2 = (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill;
@@ -318,9 +280,7 @@ namespace Claymore
                         }
                         else
                         {
-                            bool? nullable4 = this.rbColorRow4_Quicksand.IsChecked;
-                            bool flag4 = true;
-                            if ((nullable4.GetValueOrDefault() == flag4) && nullable4.HasValue)
+                            if (this.rbColorRow4_Quicksand.IsChecked == true)
                             {
                                 (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                                 Brush brush3 = (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill;
@@ -330,9 +290,7 @@ namespace Claymore
                             }
                             else
                             {
-                                bool? nullable5 = this.rbColorRow5_Quicksand.IsChecked;
-                                bool flag5 = true;
-                                if ((nullable5.GetValueOrDefault() == flag5) && nullable5.HasValue)
+                                if (this.rbColorRow5_Quicksand.IsChecked == true)
                                 {
                                     (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                                     Brush brush4 = (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill;
@@ -342,9 +300,7 @@ namespace Claymore
                                 }
                                 else
                                 {
-                                    bool? nullable6 = this.rbColorRow6_Quicksand.IsChecked;
-                                    bool flag6 = true;
-                                    if ((nullable6.GetValueOrDefault() == flag6) && nullable6.HasValue)
+                                    if (this.rbColorRow6_Quicksand.IsChecked == true)
                                     {
                                         (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
                                         Brush brush5 = (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill;
