@@ -11,7 +11,6 @@ namespace Claymore
     {
         private void inifunction_ckKey(int iProfile, int iKeyCount)
         {
-            int num8;
             if (this.m_customEffectInfo == null)
             {
                 this.m_customEffectInfo = new CustomEffectInfo();
@@ -39,8 +38,7 @@ namespace Claymore
                 {
                     this.GamePresetini(iKeyCount);
                 }
-                int num2 = 0;
-                IniHelper.getInstance().setCEProfile("List View", "Index" + ((iKeyCount + 1)).ToString(), num2.ToString());
+                IniHelper.getInstance().setCEProfile("List View", "Index" + ((iKeyCount + 1)).ToString(), "0");
             }
             else
             {
@@ -59,8 +57,7 @@ namespace Claymore
                         this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strIscheck = "1";
                         if ((this.iEffect_Number[iKeyCount] == 0xb0) && this.m_bCheckedKey[iKeyCount, k, m])
                         {
-                            num8 = 0;
-                            this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strEffect = num8.ToString();
+                            this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strEffect = "0";
                             this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strGroup_Static = this.iEffect_Group[iKeyCount].ToString();
                             this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strGroup_Breath = "0";
                             this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strGroup_Colorcycle = "0";
@@ -446,8 +443,7 @@ namespace Claymore
                     else if (this.m_protocolInfo.groupMap.byteSelectEffect[k, m] == 0xfe)
                     {
                         this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strIscheck = "0";
-                        num8 = 0x3e7;
-                        this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strEffect = num8.ToString();
+                        this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strEffect = "999";
                         this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strGroup_Static = "0";
                         this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strGroup_Breath = "0";
                         this.m_customEffectInfo.customEffectSettings[(8 * k) + m].strGroup_Colorcycle = "0";
