@@ -188,40 +188,40 @@ namespace Claymore
                         if (this.rbColorRow3_Quicksand.IsChecked == true)
                         {
                             (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
-                            Brush brush2 = (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill;
-                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[0] = ((Color) brush2.GetValue(SolidColorBrush.ColorProperty)).R;
-                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[1] = ((Color) brush2.GetValue(SolidColorBrush.ColorProperty)).G;
-                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[2] = ((Color) brush2.GetValue(SolidColorBrush.ColorProperty)).B;
+                            Brush fill3 = (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill;
+                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[0] = ((Color) fill3.GetValue(SolidColorBrush.ColorProperty)).R;
+                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[1] = ((Color) fill3.GetValue(SolidColorBrush.ColorProperty)).G;
+                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[2] = ((Color) fill3.GetValue(SolidColorBrush.ColorProperty)).B;
                         }
                         else
                         {
                             if (this.rbColorRow4_Quicksand.IsChecked == true)
                             {
                                 (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
-                                Brush brush3 = (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill;
-                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[0] = ((Color) brush3.GetValue(SolidColorBrush.ColorProperty)).R;
-                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[1] = ((Color) brush3.GetValue(SolidColorBrush.ColorProperty)).G;
-                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[2] = ((Color) brush3.GetValue(SolidColorBrush.ColorProperty)).B;
+                                Brush fill4 = (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill;
+                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[0] = ((Color) fill4.GetValue(SolidColorBrush.ColorProperty)).R;
+                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[1] = ((Color) fill4.GetValue(SolidColorBrush.ColorProperty)).G;
+                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[2] = ((Color) fill4.GetValue(SolidColorBrush.ColorProperty)).B;
                             }
                             else
                             {
                                 if (this.rbColorRow5_Quicksand.IsChecked == true)
                                 {
                                     (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
-                                    Brush brush4 = (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill;
-                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[0] = ((Color) brush4.GetValue(SolidColorBrush.ColorProperty)).R;
-                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[1] = ((Color) brush4.GetValue(SolidColorBrush.ColorProperty)).G;
-                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[2] = ((Color) brush4.GetValue(SolidColorBrush.ColorProperty)).B;
+                                    Brush fill5 = (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill;
+                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[0] = ((Color) fill5.GetValue(SolidColorBrush.ColorProperty)).R;
+                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[1] = ((Color) fill5.GetValue(SolidColorBrush.ColorProperty)).G;
+                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[2] = ((Color) fill5.GetValue(SolidColorBrush.ColorProperty)).B;
                                 }
                                 else
                                 {
                                     if (this.rbColorRow6_Quicksand.IsChecked == true)
                                     {
                                         (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
-                                        Brush brush5 = (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill;
-                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[0] = ((Color) brush5.GetValue(SolidColorBrush.ColorProperty)).R;
-                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[1] = ((Color) brush5.GetValue(SolidColorBrush.ColorProperty)).G;
-                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[2] = ((Color) brush5.GetValue(SolidColorBrush.ColorProperty)).B;
+                                        Brush fill6 = (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill;
+                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[0] = ((Color) fill6.GetValue(SolidColorBrush.ColorProperty)).R;
+                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[1] = ((Color) fill6.GetValue(SolidColorBrush.ColorProperty)).G;
+                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[2] = ((Color) fill6.GetValue(SolidColorBrush.ColorProperty)).B;
                                     }
                                 }
                             }
@@ -273,40 +273,40 @@ namespace Claymore
                         if (this.rbColorRow3_Quicksand.IsChecked == true)
                         {
                             (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
-                            Brush brush2 = (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill;
-                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[0] = ((Color) brush2.GetValue(SolidColorBrush.ColorProperty)).R;
-                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[1] = ((Color) brush2.GetValue(SolidColorBrush.ColorProperty)).G;
-                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[2] = ((Color) brush2.GetValue(SolidColorBrush.ColorProperty)).B;
+                            Brush fill3 = (this.rbColorRow3_Quicksand.Template.FindName("Rect", this.rbColorRow3_Quicksand) as Rectangle).Fill;
+                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[0] = ((Color) fill3.GetValue(SolidColorBrush.ColorProperty)).R;
+                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[1] = ((Color) fill3.GetValue(SolidColorBrush.ColorProperty)).G;
+                            this.m_settings[this.lvEffect.SelectedIndex].iColorRow3[2] = ((Color) fill3.GetValue(SolidColorBrush.ColorProperty)).B;
                         }
                         else
                         {
                             if (this.rbColorRow4_Quicksand.IsChecked == true)
                             {
                                 (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
-                                Brush brush3 = (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill;
-                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[0] = ((Color) brush3.GetValue(SolidColorBrush.ColorProperty)).R;
-                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[1] = ((Color) brush3.GetValue(SolidColorBrush.ColorProperty)).G;
-                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[2] = ((Color) brush3.GetValue(SolidColorBrush.ColorProperty)).B;
+                                Brush fill4 = (this.rbColorRow4_Quicksand.Template.FindName("Rect", this.rbColorRow4_Quicksand) as Rectangle).Fill;
+                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[0] = ((Color) fill4.GetValue(SolidColorBrush.ColorProperty)).R;
+                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[1] = ((Color) fill4.GetValue(SolidColorBrush.ColorProperty)).G;
+                                this.m_settings[this.lvEffect.SelectedIndex].iColorRow4[2] = ((Color) fill4.GetValue(SolidColorBrush.ColorProperty)).B;
                             }
                             else
                             {
                                 if (this.rbColorRow5_Quicksand.IsChecked == true)
                                 {
                                     (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
-                                    Brush brush4 = (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill;
-                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[0] = ((Color) brush4.GetValue(SolidColorBrush.ColorProperty)).R;
-                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[1] = ((Color) brush4.GetValue(SolidColorBrush.ColorProperty)).G;
-                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[2] = ((Color) brush4.GetValue(SolidColorBrush.ColorProperty)).B;
+                                    Brush fill5 = (this.rbColorRow5_Quicksand.Template.FindName("Rect", this.rbColorRow5_Quicksand) as Rectangle).Fill;
+                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[0] = ((Color) fill5.GetValue(SolidColorBrush.ColorProperty)).R;
+                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[1] = ((Color) fill5.GetValue(SolidColorBrush.ColorProperty)).G;
+                                    this.m_settings[this.lvEffect.SelectedIndex].iColorRow5[2] = ((Color) fill5.GetValue(SolidColorBrush.ColorProperty)).B;
                                 }
                                 else
                                 {
                                     if (this.rbColorRow6_Quicksand.IsChecked == true)
                                     {
                                         (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill = new SolidColorBrush(Color.FromRgb(elements.R, elements.G, elements.B));
-                                        Brush brush5 = (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill;
-                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[0] = ((Color) brush5.GetValue(SolidColorBrush.ColorProperty)).R;
-                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[1] = ((Color) brush5.GetValue(SolidColorBrush.ColorProperty)).G;
-                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[2] = ((Color) brush5.GetValue(SolidColorBrush.ColorProperty)).B;
+                                        Brush fill6 = (this.rbColorRow6_Quicksand.Template.FindName("Rect", this.rbColorRow6_Quicksand) as Rectangle).Fill;
+                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[0] = ((Color) fill6.GetValue(SolidColorBrush.ColorProperty)).R;
+                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[1] = ((Color) fill6.GetValue(SolidColorBrush.ColorProperty)).G;
+                                        this.m_settings[this.lvEffect.SelectedIndex].iColorRow6[2] = ((Color) fill6.GetValue(SolidColorBrush.ColorProperty)).B;
                                     }
                                 }
                             }
