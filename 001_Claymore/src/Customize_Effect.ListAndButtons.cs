@@ -68,24 +68,24 @@ namespace Claymore
 					if (lvEffect.SelectedItem == null) return;
 
 					btnSave.IsEnabled = true;
-					int index1;
-					int index2;
-					for (index1 = 0; index1 < EFFECT_SIZE; index1++)
-						for (index2 = 0; index2 < COL; index2++)
-							for (int index3 = 0; index3 < 8; index3++)
+					int iGroup;
+					int iCol;
+					for (iGroup = 0; iGroup < EFFECT_SIZE; iGroup++)
+						for (iCol = 0; iCol < COL; iCol++)
+							for (int iRow = 0; iRow < 8; iRow++)
 							{
-								if (lvEffect.SelectedIndex == index1)
+								if (lvEffect.SelectedIndex == iGroup)
 								{
-									if (m_bCheckedKey[index1, index2, index3] == true)
+									if (m_bCheckedKey[iGroup, iCol, iRow] == true)
 									{
-										ckKey[index2, index3].IsEnabled = true;
-										ckKey[index2, index3].IsChecked = true;
+										ckKey[iCol, iRow].IsEnabled = true;
+										ckKey[iCol, iRow].IsChecked = true;
 									}
 								}
 								else
 								{
-									if (m_bCheckedKey[index1, index2, index3] == true)
-										ckKey[index2, index3].IsEnabled = false;
+									if (m_bCheckedKey[iGroup, iCol, iRow] == true)
+										ckKey[iCol, iRow].IsEnabled = false;
 								}
 							}
 					CheckGamingPreset();
