@@ -267,8 +267,8 @@ namespace PRIVALIO {
         private void SetEffectArray() {
             for (int iRow = 0; (iRow < 16); iRow = (iRow + 1)) {
                 for (int iCol = 0; (iCol < 8); iCol = (iCol + 1)) {
-                    System.Nullable<bool> useDefault =  this.ckKey[iRow, iCol].IsChecked ;
-                    if ((useDefault.GetValueOrDefault() == true) && useDefault.HasValue && this.ckKey[iRow, iCol].IsEnabled) {
+                    System.Nullable<bool> isChecked =  this.ckKey[iRow, iCol].IsChecked ;
+                    if ((isChecked.GetValueOrDefault() == true) && isChecked.HasValue && this.ckKey[iRow, iCol].IsEnabled) {
                         this.m_bCheckedKey[this.lvEffect.SelectedIndex, iRow, iCol] = true;
                         if ((this.m_iEffectId[this.lvEffect.SelectedIndex] == 0)) {
                             this.m_byteSelectEffectArray[iRow, iCol] = 0;
@@ -282,8 +282,8 @@ namespace PRIVALIO {
                         }
                     }
                     else {
-                        useDefault =  this.ckKey[iRow, iCol].IsChecked ;
-                        if ((useDefault.GetValueOrDefault() == false) && useDefault.HasValue) {
+                        isChecked =  this.ckKey[iRow, iCol].IsChecked ;
+                        if ((isChecked.GetValueOrDefault() == false) && isChecked.HasValue) {
                             this.m_bCheckedKey[this.lvEffect.SelectedIndex, iRow, iCol] = false;
                             this.m_byteSelectEffectArray[iRow, iCol] = 254;
                         }
@@ -296,14 +296,14 @@ namespace PRIVALIO {
             if ((this.m_iEffectId[this.lvEffect.SelectedIndex] == 0)) {
                 for (int iRow = 0; (iRow < 16); iRow = (iRow + 1)) {
                     for (int iCol = 0; (iCol < 8); iCol = (iCol + 1)) {
-                        System.Nullable<bool> useDefault =  this.ckKey[iRow, iCol].IsChecked ;
-                        if ((useDefault.GetValueOrDefault() == true) && useDefault.HasValue && this.ckKey[iRow, iCol].IsEnabled) {
+                        System.Nullable<bool> isChecked =  this.ckKey[iRow, iCol].IsChecked ;
+                        if ((isChecked.GetValueOrDefault() == true) && isChecked.HasValue && this.ckKey[iRow, iCol].IsEnabled) {
                             this.m_multiColor.byteColor[iRow, iCol, 0] = Convert.ToByte(this.m_settings[this.lvEffect.SelectedIndex].iColor[0]);
                             this.m_multiColor.byteColor[iRow, iCol, 1] = Convert.ToByte(this.m_settings[this.lvEffect.SelectedIndex].iColor[1]);
                             this.m_multiColor.byteColor[iRow, iCol, 2] = Convert.ToByte(this.m_settings[this.lvEffect.SelectedIndex].iColor[2]);
                         }
-                        useDefault =  this.ckKey[iRow, iCol].IsChecked ;
-                        if ((useDefault.GetValueOrDefault() == false) && useDefault.HasValue 
+                        isChecked =  this.ckKey[iRow, iCol].IsChecked ;
+                        if ((isChecked.GetValueOrDefault() == false) && isChecked.HasValue 
                                     && this.ckKey[iRow, iCol].IsEnabled) {
                             this.m_multiColor.byteColor[iRow, iCol, 0] = 0;
                             this.m_multiColor.byteColor[iRow, iCol, 1] = 0;
