@@ -163,15 +163,15 @@ namespace PRIVALIO
                 GradientSlider();
                 m_bUsingPicker = true;
 
-                ColorElements colorElements = m_colorPicker[(int)lvEffect.SelectedIndex].HSLtoRGB( slider_S.Value, slider_B.Value );
+                ColorElements colorElements = m_colorPicker[lvEffect.SelectedIndex].HSLtoRGB( slider_S.Value, slider_B.Value );
 
-                m_colorR[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.R ) );
-                m_colorG[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.G ) );
-                m_colorB[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.B ) );
+                m_colorR[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.R ) );
+                m_colorG[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.G ) );
+                m_colorB[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.B ) );
 
-                m_settings[(int)lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(colorElements.R);
-                m_settings[(int)lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(colorElements.G);
-                m_settings[(int)lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(colorElements.B);
+                m_settings[lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(colorElements.R);
+                m_settings[lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(colorElements.G);
+                m_settings[lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(colorElements.B);
                 SetMultiStaticColor();
                 SetHSLParamsFromRGB(Convert.ToInt32(colorElements.R), Convert.ToInt32(colorElements.G), Convert.ToInt32(colorElements.B));
 
@@ -195,15 +195,15 @@ namespace PRIVALIO
 
                 m_bUsingPicker = true;
 
-                ColorElements colorElements = m_colorPicker[(int)lvEffect.SelectedIndex].HSLtoRGB( slider_S.Value, slider_B.Value );
+                ColorElements colorElements = m_colorPicker[lvEffect.SelectedIndex].HSLtoRGB( slider_S.Value, slider_B.Value );
 
-                m_colorR[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.R ) );
-                m_colorG[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.G ) );
-                m_colorB[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.B ) );
+                m_colorR[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.R ) );
+                m_colorG[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.G ) );
+                m_colorB[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.B ) );
 
-                m_settings[(int)lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(colorElements.R);
-                m_settings[(int)lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(colorElements.G);
-                m_settings[(int)lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(colorElements.B);
+                m_settings[lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(colorElements.R);
+                m_settings[lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(colorElements.G);
+                m_settings[lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(colorElements.B);
                 SetMultiStaticColor();
                 SetHSLParamsFromRGB(Convert.ToInt32(colorElements.R), Convert.ToInt32(colorElements.G), Convert.ToInt32(colorElements.B));
 
@@ -254,9 +254,9 @@ namespace PRIVALIO
 
                 if (m_bStaticColor == true)
                 {
-                    m_settings[(int)lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(m_iLastColorR_Static);
-                    m_settings[(int)lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(m_iLastColorG_Static);
-                    m_settings[(int)lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(m_iLastColorB_Static);
+                    m_settings[lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(m_iLastColorR_Static);
+                    m_settings[lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(m_iLastColorG_Static);
+                    m_settings[lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(m_iLastColorB_Static);
                 }
                 SetMultiStaticColor();
                 btnSave.IsEnabled = true;
@@ -360,15 +360,15 @@ namespace PRIVALIO
             btnSave.IsEnabled = true;
 
             if (RBtnStaticBrightness_0.IsChecked == true)
-                m_settings[(int)lvEffect.SelectedIndex].byteBrightness = 0;
+                m_settings[lvEffect.SelectedIndex].byteBrightness = 0;
             if (RBtnStaticBrightness_25.IsChecked == true)
-                m_settings[(int)lvEffect.SelectedIndex].byteBrightness = Brightness_25;
+                m_settings[lvEffect.SelectedIndex].byteBrightness = Brightness_25;
             if (RBtnStaticBrightness_50.IsChecked == true)
-                m_settings[(int)lvEffect.SelectedIndex].byteBrightness = Brightness_50;
+                m_settings[lvEffect.SelectedIndex].byteBrightness = Brightness_50;
             if (RBtnStaticBrightness_75.IsChecked == true)
-                m_settings[(int)lvEffect.SelectedIndex].byteBrightness = Brightness_75;
+                m_settings[lvEffect.SelectedIndex].byteBrightness = Brightness_75;
             if (RBtnStaticBrightness_100.IsChecked == true)
-                m_settings[(int)lvEffect.SelectedIndex].byteBrightness = Brightness_100;
+                m_settings[lvEffect.SelectedIndex].byteBrightness = Brightness_100;
         }
         #endregion
 
@@ -380,15 +380,15 @@ namespace PRIVALIO
                 m_bUsingPicker = true;
                 m_bBreathingColor = true;
 
-                ColorElements colorElements = m_colorPicker[(int)lvEffect.SelectedIndex].HSLtoRGB( slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value );
+                ColorElements colorElements = m_colorPicker[lvEffect.SelectedIndex].HSLtoRGB( slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value );
 
-                m_colorR[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.R ) );
-                m_colorG[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.G ) );
-                m_colorB[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.B ) );
+                m_colorR[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.R ) );
+                m_colorG[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.G ) );
+                m_colorB[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.B ) );
 
-                m_settings[(int)lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(colorElements.R);
-                m_settings[(int)lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(colorElements.G);
-                m_settings[(int)lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(colorElements.B);
+                m_settings[lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(colorElements.R);
+                m_settings[lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(colorElements.G);
+                m_settings[lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(colorElements.B);
                 SetHSLParamsFromRGB(Convert.ToInt32(colorElements.R), Convert.ToInt32(colorElements.G), Convert.ToInt32(colorElements.B));
 
                 m_bUsingPicker = false;
@@ -412,15 +412,15 @@ namespace PRIVALIO
                 m_bUsingPicker = true;
                 m_bBreathingColor = true;
 
-                ColorElements colorElements = m_colorPicker[(int)lvEffect.SelectedIndex].HSLtoRGB( slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value );
+                ColorElements colorElements = m_colorPicker[lvEffect.SelectedIndex].HSLtoRGB( slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value );
 
-                m_colorR[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.R ) );
-                m_colorG[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.G ) );
-                m_colorB[(int)lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.B ) );
+                m_colorR[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.R ) );
+                m_colorG[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.G ) );
+                m_colorB[lvEffect.SelectedIndex].setValue( Convert.ToInt32( colorElements.B ) );
 
-                m_settings[(int)lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(colorElements.R);
-                m_settings[(int)lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(colorElements.G);
-                m_settings[(int)lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(colorElements.B);
+                m_settings[lvEffect.SelectedIndex].iColor[0] = Convert.ToInt32(colorElements.R);
+                m_settings[lvEffect.SelectedIndex].iColor[1] = Convert.ToInt32(colorElements.G);
+                m_settings[lvEffect.SelectedIndex].iColor[2] = Convert.ToInt32(colorElements.B);
                 SetHSLParamsFromRGB(Convert.ToInt32(colorElements.R), Convert.ToInt32(colorElements.G), Convert.ToInt32(colorElements.B));
 
                 m_bUsingPicker = false;
@@ -473,9 +473,9 @@ namespace PRIVALIO
                 {
                     if (RbtnSingle_Breathing.IsChecked == true)
                     {
-                        m_settings[(int)lvEffect.SelectedIndex].BreathingColor_Single[0] = System.Convert.ToInt32(m_iLastColorR_Breathing);
-                        m_settings[(int)lvEffect.SelectedIndex].BreathingColor_Single[1] = System.Convert.ToInt32(m_iLastColorG_Breathing);
-                        m_settings[(int)lvEffect.SelectedIndex].BreathingColor_Single[2] = System.Convert.ToInt32(m_iLastColorB_Breathing);
+                        m_settings[lvEffect.SelectedIndex].BreathingColor_Single[0] = System.Convert.ToInt32(m_iLastColorR_Breathing);
+                        m_settings[lvEffect.SelectedIndex].BreathingColor_Single[1] = System.Convert.ToInt32(m_iLastColorG_Breathing);
+                        m_settings[lvEffect.SelectedIndex].BreathingColor_Single[2] = System.Convert.ToInt32(m_iLastColorB_Breathing);
 
                         Rectangle Rect = RbtnSingleColor_Breathing.Template.FindName("Rect", RbtnSingleColor_Breathing) as Rectangle;
                         Rect.Fill = new SolidColorBrush( Color.FromRgb(System.Convert.ToByte(m_iLastColorR_Breathing), System.Convert.ToByte(m_iLastColorG_Breathing), System.Convert.ToByte(m_iLastColorB_Breathing)));
@@ -485,18 +485,18 @@ namespace PRIVALIO
                     {
                         if (RbtnDoubleColor01_Breathing.IsChecked == true)
                         {
-                            m_settings[(int)lvEffect.SelectedIndex].BreathingColor_Double01[0] = System.Convert.ToInt32(m_iLastColorR_Breathing);
-                            m_settings[(int)lvEffect.SelectedIndex].BreathingColor_Double01[1] = System.Convert.ToInt32(m_iLastColorG_Breathing);
-                            m_settings[(int)lvEffect.SelectedIndex].BreathingColor_Double01[2] = System.Convert.ToInt32(m_iLastColorB_Breathing);
+                            m_settings[lvEffect.SelectedIndex].BreathingColor_Double01[0] = System.Convert.ToInt32(m_iLastColorR_Breathing);
+                            m_settings[lvEffect.SelectedIndex].BreathingColor_Double01[1] = System.Convert.ToInt32(m_iLastColorG_Breathing);
+                            m_settings[lvEffect.SelectedIndex].BreathingColor_Double01[2] = System.Convert.ToInt32(m_iLastColorB_Breathing);
 
                             Rectangle Rect = RbtnDoubleColor01_Breathing.Template.FindName("Rect", RbtnDoubleColor01_Breathing) as Rectangle;
                             Rect.Fill = new SolidColorBrush( Color.FromRgb(System.Convert.ToByte(m_iLastColorR_Breathing), System.Convert.ToByte(m_iLastColorG_Breathing), System.Convert.ToByte(m_iLastColorB_Breathing)));
                         }
                         else if (RbtnDoubleColor02_Breathing.IsChecked == true)
                         {
-                            m_settings[(int)lvEffect.SelectedIndex].BreathingColor_Double02[0] = System.Convert.ToInt32(m_iLastColorR_Breathing);
-                            m_settings[(int)lvEffect.SelectedIndex].BreathingColor_Double02[1] = System.Convert.ToInt32(m_iLastColorG_Breathing); ;
-                            m_settings[(int)lvEffect.SelectedIndex].BreathingColor_Double02[2] = System.Convert.ToInt32(m_iLastColorB_Breathing); ;
+                            m_settings[lvEffect.SelectedIndex].BreathingColor_Double02[0] = System.Convert.ToInt32(m_iLastColorR_Breathing);
+                            m_settings[lvEffect.SelectedIndex].BreathingColor_Double02[1] = System.Convert.ToInt32(m_iLastColorG_Breathing); ;
+                            m_settings[lvEffect.SelectedIndex].BreathingColor_Double02[2] = System.Convert.ToInt32(m_iLastColorB_Breathing); ;
 
                             Rectangle Rect = RbtnDoubleColor02_Breathing.Template.FindName("Rect", RbtnDoubleColor02_Breathing) as Rectangle;
                             Rect.Fill = new SolidColorBrush( Color.FromRgb(System.Convert.ToByte(m_iLastColorR_Breathing), System.Convert.ToByte(m_iLastColorG_Breathing), System.Convert.ToByte(m_iLastColorB_Breathing)));
@@ -609,7 +609,7 @@ namespace PRIVALIO
 
             if (RbtnRandom_Breathing.IsChecked == true)
             {
-                m_settings[(int)lvEffect.SelectedIndex].iTypeRandom = 1;
+                m_settings[lvEffect.SelectedIndex].iTypeRandom = 1;
                 
 
                 RbtnDoubleColor01_Breathing.IsChecked = false;
@@ -628,8 +628,8 @@ namespace PRIVALIO
 			if (RbtnDouble_Breathing.IsChecked == true)
             {
                 RbtnDoubleColor01_Breathing.IsChecked = true;
-                m_settings[(int)lvEffect.SelectedIndex].iTypeRandom = 0;
-                m_settings[(int)lvEffect.SelectedIndex].byteSingleDouble = 1;
+                m_settings[lvEffect.SelectedIndex].iTypeRandom = 0;
+                m_settings[lvEffect.SelectedIndex].byteSingleDouble = 1;
 
 
 
@@ -646,8 +646,8 @@ namespace PRIVALIO
             if (RbtnSingle_Breathing.IsChecked == true)
             {
                 RbtnSingleColor_Breathing.IsChecked = true;
-                m_settings[(int)lvEffect.SelectedIndex].iTypeRandom = 0;
-                m_settings[(int)lvEffect.SelectedIndex].byteSingleDouble = 0;
+                m_settings[lvEffect.SelectedIndex].iTypeRandom = 0;
+                m_settings[lvEffect.SelectedIndex].byteSingleDouble = 0;
 
                 ucColorPicker_Breathing.IsEnabled = true;
                 ucColorPicker_Breathing.Opacity = 1;
