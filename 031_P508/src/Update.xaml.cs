@@ -181,7 +181,7 @@ namespace P508
                 if (m_bUpdateDongle)
                 {
                     Thread.Sleep(5000);
-                    bool bIsKbFound = Protocol.getInstance().GetHandle(2821, 6324, 1, 65299);
+                    bool bIsKbFound = Protocol.getInstance().GetHandle(DeviceInfo.VID, DeviceInfo.PID, DeviceInfo.USAGE, DeviceInfo.USAGE_PAGE);
                     if (!bIsKbFound) {
                         MessageBox.Show(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "No device found. Please make sure your device is connected."));
                     }
