@@ -181,8 +181,8 @@ namespace P508
                 if (m_bUpdateDongle)
                 {
                     Thread.Sleep(5000);
-                    bool bIsKbFound = Protocol.getInstance().GetHandle(DeviceInfo.VID, DeviceInfo.PID, DeviceInfo.USAGE, DeviceInfo.USAGE_PAGE);
-                    if (!bIsKbFound) {
+                    bool bIsDongleFound = Protocol.getInstance().GetHandle(DeviceInfo.VID, DeviceInfo.PID, DeviceInfo.USAGE, DeviceInfo.USAGE_PAGE);
+                    if (!bIsDongleFound) {
                         MessageBox.Show(MultiLang.getInstance().getLanguageString(MainPage.LANGUAGE_CODE, "No device found. Please make sure your device is connected."));
                     }
                 }
