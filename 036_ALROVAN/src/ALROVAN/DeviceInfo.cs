@@ -484,14 +484,14 @@ namespace ALROVAN
         /// </summary>
         public string[] Query()
         {
-            string[] str = Query(0x0b05, 0x1906);
-            string[] str1 = Query(0x0b05, 0x1907);
-            string[] str2 = Query(0x0b05, 0x1908);
-            string[] str3 = Query(0x0b05, 0x1909);
+            string[] strWired = Query(0x0b05, 0x1906);
+            string[] strBootloader = Query(0x0b05, 0x1907);
+            string[] strWireless = Query(0x0b05, 0x1908);
+            string[] strWirelessBootloader = Query(0x0b05, 0x1909);
             // This check runs before the flags are reset. If the previous call ended in wireless
             // mode, bMouseIsAlive is false and no 0x1907 device exists, the call stops here, and
             // bWirelessMode stays true alongside bNoDevice.
-            if (bWirelessMode && !bMouseIsAlive && str1 == null) {
+            if (bWirelessMode && !bMouseIsAlive && strBootloader == null) {
                 bNoDevice = true;
                 return null;
             }
@@ -500,22 +500,22 @@ namespace ALROVAN
             bNoDevice = false;
             bWirelessBootloaderMode = false;
 
-            // 0x1906 wins whenever neither 0x1907 nor 0x1909 is present. The str2 test is true
+            // 0x1906 wins whenever neither 0x1907 nor 0x1909 is present. The strWireless test is true
             // either way, so a 0x1908 match does not affect this branch, and no mode flag is set.
-            if (str != null && str1 == null && str3 == null && (str2 == null || str2 != null)) {
+            if (strWired != null && strBootloader == null && strWirelessBootloader == null && (strWireless == null || strWireless != null)) {
                 Protocol.getInstance().GetHandle(0x0b05, 0x1906, 1, 0xff01);
-                return str;
+                return strWired;
             }
 
-            else if (str == null && str3 == null && str1 != null) {
+            else if (strWired == null && strWirelessBootloader == null && strBootloader != null) {
                 // Chosen when 0x1907 is present and neither 0x1906 nor 0x1909 is; 0x1908 is not
                 // tested here.
                 Protocol.getInstance().GetHandle(0x0b05, 0x1907, 1, 0xff01);
                 bBootloaderMode = true;
-                return str1;
+                return strBootloader;
             }
 
-            else if (str == null && str1 == null && str3 == null && str2 != null) {
+            else if (strWired == null && strBootloader == null && strWirelessBootloader == null && strWireless != null) {
                 // A lone 0x1908 device counts as wireless only if Protocol's GetVersion returns
                 // non-null after GetHandle; otherwise it is reported as no device. GetHandle has
                 // to run first.
@@ -526,16 +526,16 @@ namespace ALROVAN
                 }
                 else {
                     bWirelessMode = true;
-                    return str2;
+                    return strWireless;
                 }
 
             }
 
-            else if (str == null && str1 == null && str2 == null && str3 != null) {
+            else if (strWired == null && strBootloader == null && strWireless == null && strWirelessBootloader != null) {
                 // 0x1909 is chosen only when all three other IDs are absent.
                 Protocol.getInstance().GetHandle(0x0b05, 0x1909, 1, 0xff01);
                 bWirelessBootloaderMode = true;
-                return str3;
+                return strWirelessBootloader;
             }
 
 
