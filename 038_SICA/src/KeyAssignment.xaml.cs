@@ -671,7 +671,7 @@ namespace SICA
         
         private void ParserKey(KeyEventArgs e)
         {
-            bool flag = false;
+            bool bKeyAdded = false;
             
             if (sBuffer_normal == "")
             {
@@ -701,7 +701,7 @@ namespace SICA
                         }
                         if (!bExist)
                         {
-                            flag = true;
+                            bKeyAdded = true;
                             sBuffer_code[sys_count] = Define.KeyTable.KEY_CODE_SYSTEM_KEY[i];
                             My_code[sys_count] = Define.KeyTable.MY_SYSTEM_KEYBOARD_KEY[i];
                             sBuffer_sys[sys_count++] = Define.KeyTable.KEY_NAME_SYSTEM_KEY[i];
@@ -719,7 +719,7 @@ namespace SICA
                             }
                             if (!bExist)
                             {
-                                flag = true;
+                                bKeyAdded = true;
                                 sBuffer_code[sys_count] = Define.KeyTable.KEY_CODE_SYSTEM_KEY[i];
                                 My_code[sys_count] = Define.KeyTable.MY_SYSTEM_KEYBOARD_KEY[i];
                                 sBuffer_sys[sys_count++] =Define.KeyTable.KEY_NAME_SYSTEM_KEY[i];
@@ -736,7 +736,7 @@ namespace SICA
                         }
                         if (!bExist)
                         {
-                            flag = true;
+                            bKeyAdded = true;
                             sBuffer_code[sys_count] = Define.KeyTable.KEY_CODE_SYSTEM_KEY[i];
                             My_code[sys_count] = Define.KeyTable.MY_SYSTEM_KEYBOARD_KEY[i];
                             sBuffer_sys[sys_count++] = Define.KeyTable.KEY_NAME_SYSTEM_KEY[i];
@@ -746,7 +746,7 @@ namespace SICA
                 }
             }
 
-            if (!flag)
+            if (!bKeyAdded)
             {
                 for (int i = 0; i < 79; i++)
                 {
@@ -755,13 +755,13 @@ namespace SICA
                         sBuffer_normal = Define.KeyTable.KEY_NAME_COMBINE_KEY_NORMAL[i];
                         sBuffer_normal_code = Define.KeyTable.KEY_CODE_COMBINE_KEY_NORMAL[i];
                         mycode = Define.KeyTable.MY_KEYBOARD_KEY[i];
-                        flag = true;
+                        bKeyAdded = true;
                         break;
                     }
                 }
             }
 
-            if (flag)
+            if (bKeyAdded)
             {
                 TbKeyboardName.Text = string.Empty;
                 keyboard_count = 0;
