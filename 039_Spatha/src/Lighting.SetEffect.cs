@@ -16,7 +16,7 @@ namespace Spatha
     /// </summary>
     public partial class Lighting : UserControl
     {
-        void seteffecttest()
+        void SetEffect()
         {
 
             if(DeviceInfo.getInstance().strDevicePath != null)

@@ -335,7 +335,7 @@ namespace Spatha
                     lock (thislock2)
                     {
                         
-                        seteffecttest();
+                        SetEffect();
                     }
                     BtnSave.IsEnabled = false;
                 }
