@@ -91,8 +91,8 @@ namespace Spatha
             }
             count++;
             if (count == 6) count = 0;
-            aa.WritePixels(new Int32Rect(0, 0, 155, 131), pixels, 620, 0);
-            aaa.Source = aa;
+            logoBitmap.WritePixels(new Int32Rect(0, 0, 155, 131), pixels, 620, 0);
+            aaa.Source = logoBitmap;
            
     
         }
@@ -183,7 +183,7 @@ namespace Spatha
         int count = 0;
         private int stride = 155 * 4; // 寬 * 位元組
         private byte[] pixels = new byte[81220]; // 寬*4*高, 為bitmapImage大小
-        private WriteableBitmap aa = new WriteableBitmap(155, 131, 96, 96, PixelFormats.Bgra32, null); // 寬155,高131
+        private WriteableBitmap logoBitmap = new WriteableBitmap(155, 131, 96, 96, PixelFormats.Bgra32, null); // 寬155,高131
         public Lighting()
         {
             try
