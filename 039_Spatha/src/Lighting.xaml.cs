@@ -91,7 +91,7 @@ namespace Spatha
             }
             count++;
             if (count == 6) count = 0;
-            logoBitmap.WritePixels(new Int32Rect(0, 0, 155, 131), pixels, 620, 0);
+            logoBitmap.WritePixels(new Int32Rect(0, 0, 155, 131), pixels, stride, 0);
             aaa.Source = logoBitmap;
            
     
