@@ -751,7 +751,7 @@ namespace Spatha
             int size = b.PixelHeight * stride;
             byte[] pixels = new byte[size];
             
-            b.CopyPixels(pixels, Convert.ToInt32(stride), 0);
+            b.CopyPixels(pixels, stride, 0);
 
             int startPoint = 4 * nSelectIndex;
             byte pixB = pixels[startPoint];

@@ -33,7 +33,7 @@ namespace Spatha
             timer1.Enabled = false;
 
             BitmapImage nbi = new BitmapImage(new Uri("pack://siteoforigin:,,,/Mouse/ELVAVEL Spatha/Resource_Spatha/Image/graphic_logo_color.png"));
-            nbi.CopyPixels(pixels, Convert.ToInt32(stride), 0);
+            nbi.CopyPixels(pixels, stride, 0);
             
 
             timer1.Tick += new EventHandler(timer1_Tick);
