@@ -124,30 +124,30 @@ namespace P506
             Protocol.getInstance().SetPerformance(3, Convert.ToInt32(SdDPI4.Value));
 
             if (RBtnPollingRate_1000.IsChecked == true)
-                Protocol.getInstance().SetPerformance(4, Convert.ToInt32(3));
+                Protocol.getInstance().SetPerformance(4, 3);
             else if (RBtnPollingRate_500.IsChecked == true)
-                Protocol.getInstance().SetPerformance(4, Convert.ToInt32(2));
+                Protocol.getInstance().SetPerformance(4, 2);
             else if (RBtnPollingRate_250.IsChecked == true)
-                Protocol.getInstance().SetPerformance(4, Convert.ToInt32(1));
+                Protocol.getInstance().SetPerformance(4, 1);
             else if (RBtnPollingRate_125.IsChecked == true)
-                Protocol.getInstance().SetPerformance(4, Convert.ToInt32(0));
+                Protocol.getInstance().SetPerformance(4, 0);
 
             if (RBtnBtnResponce_32.IsChecked == true)
-                Protocol.getInstance().SetPerformance(5, Convert.ToInt32(7));
+                Protocol.getInstance().SetPerformance(5, 7);
             else if (RBtnBtnResponce_28.IsChecked == true)
-                Protocol.getInstance().SetPerformance(5, Convert.ToInt32(6));
+                Protocol.getInstance().SetPerformance(5, 6);
             else if (RBtnBtnResponce_24.IsChecked == true)
-                Protocol.getInstance().SetPerformance(5, Convert.ToInt32(5));
+                Protocol.getInstance().SetPerformance(5, 5);
             else if (RBtnBtnResponce_20.IsChecked == true)
-                Protocol.getInstance().SetPerformance(5, Convert.ToInt32(4));
+                Protocol.getInstance().SetPerformance(5, 4);
             else if (RBtnBtnResponce_16.IsChecked == true)
-                Protocol.getInstance().SetPerformance(5, Convert.ToInt32(3));
+                Protocol.getInstance().SetPerformance(5, 3);
             else if (RBtnBtnResponce_12.IsChecked == true)
-                Protocol.getInstance().SetPerformance(5, Convert.ToInt32(2));
+                Protocol.getInstance().SetPerformance(5, 2);
             else if (RBtnBtnResponce_8.IsChecked == true)
-                Protocol.getInstance().SetPerformance(5, Convert.ToInt32(1));
+                Protocol.getInstance().SetPerformance(5, 1);
             else if (RBtnBtnResponce_4.IsChecked == true)
-                Protocol.getInstance().SetPerformance(5, Convert.ToInt32(0));
+                Protocol.getInstance().SetPerformance(5, 0);
 
             if (RBtnAngleSnapping_Curve.IsChecked == true)
                 Protocol.getInstance().SetPerformance(6, 0);
@@ -164,10 +164,10 @@ namespace P506
 
         private void LoadDefault()
         {
-            Protocol.getInstance().SetPerformance(0, Convert.ToInt32(2));
-            Protocol.getInstance().SetPerformance(1, Convert.ToInt32(6));
-            Protocol.getInstance().SetPerformance(2, Convert.ToInt32(14));
-            Protocol.getInstance().SetPerformance(3, Convert.ToInt32(30));
+            Protocol.getInstance().SetPerformance(0, 2);
+            Protocol.getInstance().SetPerformance(1, 6);
+            Protocol.getInstance().SetPerformance(2, 14);
+            Protocol.getInstance().SetPerformance(3, 30);
             Protocol.getInstance().SetPerformance(4, 3);
             Protocol.getInstance().SetPerformance(5, 2);
             Protocol.getInstance().SetPerformance(6, 0);
