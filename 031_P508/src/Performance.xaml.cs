@@ -102,44 +102,44 @@ namespace P508
             //Save Polling Rate
             if (RBtnPollingRate_1000.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(2, Convert.ToInt32(3));
+                Protocol.getInstance().SetPerformance(2, 3);
             }
             else if (RBtnPollingRate_500.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(2, Convert.ToInt32(2));
+                Protocol.getInstance().SetPerformance(2, 2);
             }
             else if (RBtnPollingRate_250.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(2, Convert.ToInt32(1));
+                Protocol.getInstance().SetPerformance(2, 1);
             }
             else if (RBtnPollingRate_125.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(2, Convert.ToInt32(0));
+                Protocol.getInstance().SetPerformance(2, 0);
             }
             //Save Button Response
             if (RBtnBtnResponce_32.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(3, Convert.ToInt32(7));
+                Protocol.getInstance().SetPerformance(3, 7);
             }
             else if (RBtnBtnResponce_28.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(3, Convert.ToInt32(6));
+                Protocol.getInstance().SetPerformance(3, 6);
             }
             else if (RBtnBtnResponce_24.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(3, Convert.ToInt32(5));
+                Protocol.getInstance().SetPerformance(3, 5);
             }
             else if (RBtnBtnResponce_20.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(3, Convert.ToInt32(4));
+                Protocol.getInstance().SetPerformance(3, 4);
             }
             else if (RBtnBtnResponce_16.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(3, Convert.ToInt32(3));
+                Protocol.getInstance().SetPerformance(3, 3);
             }
             else if (RBtnBtnResponce_12.IsChecked == true)
             {
-                Protocol.getInstance().SetPerformance(3, Convert.ToInt32(2));
+                Protocol.getInstance().SetPerformance(3, 2);
             }
             //Save Angle Snapping
             if (RBtnAngleSnapping_Curve.IsChecked == true)
