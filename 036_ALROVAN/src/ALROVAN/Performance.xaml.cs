@@ -104,19 +104,19 @@ namespace ALROVAN
             Protocol.getInstance().SetPerformance(2, Convert.ToInt32(SdDPI3.Value));
             Protocol.getInstance().SetPerformance(3, Convert.ToInt32(SdDPI4.Value));
 
-            if (RBtnPollingRate_1000.IsChecked == true) Protocol.getInstance().SetPerformance(4, Convert.ToInt32(3));
-            else if (RBtnPollingRate_500.IsChecked == true) Protocol.getInstance().SetPerformance(4, Convert.ToInt32(2));
-            else if (RBtnPollingRate_250.IsChecked == true) Protocol.getInstance().SetPerformance(4, Convert.ToInt32(1));
-            else if (RBtnPollingRate_125.IsChecked == true) Protocol.getInstance().SetPerformance(4, Convert.ToInt32(0));
+            if (RBtnPollingRate_1000.IsChecked == true) Protocol.getInstance().SetPerformance(4, 3);
+            else if (RBtnPollingRate_500.IsChecked == true) Protocol.getInstance().SetPerformance(4, 2);
+            else if (RBtnPollingRate_250.IsChecked == true) Protocol.getInstance().SetPerformance(4, 1);
+            else if (RBtnPollingRate_125.IsChecked == true) Protocol.getInstance().SetPerformance(4, 0);
 
-            if (RBtnBtnResponce_32.IsChecked == true) Protocol.getInstance().SetPerformance(5, Convert.ToInt32(7));
-            else if (RBtnBtnResponce_28.IsChecked == true) Protocol.getInstance().SetPerformance(5, Convert.ToInt32(6));
-            else if (RBtnBtnResponce_24.IsChecked == true) Protocol.getInstance().SetPerformance(5, Convert.ToInt32(5));
-            else if (RBtnBtnResponce_20.IsChecked == true) Protocol.getInstance().SetPerformance(5, Convert.ToInt32(4));
-            else if (RBtnBtnResponce_16.IsChecked == true) Protocol.getInstance().SetPerformance(5, Convert.ToInt32(3));
-            else if (RBtnBtnResponce_12.IsChecked == true) Protocol.getInstance().SetPerformance(5, Convert.ToInt32(2));
-            else if (RBtnBtnResponce_8.IsChecked == true) Protocol.getInstance().SetPerformance(5, Convert.ToInt32(1));
-            else if (RBtnBtnResponce_4.IsChecked == true) Protocol.getInstance().SetPerformance(5, Convert.ToInt32(0));
+            if (RBtnBtnResponce_32.IsChecked == true) Protocol.getInstance().SetPerformance(5, 7);
+            else if (RBtnBtnResponce_28.IsChecked == true) Protocol.getInstance().SetPerformance(5, 6);
+            else if (RBtnBtnResponce_24.IsChecked == true) Protocol.getInstance().SetPerformance(5, 5);
+            else if (RBtnBtnResponce_20.IsChecked == true) Protocol.getInstance().SetPerformance(5, 4);
+            else if (RBtnBtnResponce_16.IsChecked == true) Protocol.getInstance().SetPerformance(5, 3);
+            else if (RBtnBtnResponce_12.IsChecked == true) Protocol.getInstance().SetPerformance(5, 2);
+            else if (RBtnBtnResponce_8.IsChecked == true) Protocol.getInstance().SetPerformance(5, 1);
+            else if (RBtnBtnResponce_4.IsChecked == true) Protocol.getInstance().SetPerformance(5, 0);
 
             if (RBtnAngleSnapping_Curve.IsChecked == true) Protocol.getInstance().SetPerformance(6, 0);
             else Protocol.getInstance().SetPerformance(6, 1);
@@ -131,10 +131,10 @@ namespace ALROVAN
 
         private void LoadDefault()
         {
-            Protocol.getInstance().SetPerformance(0, Convert.ToInt32(3));
-            Protocol.getInstance().SetPerformance(1, Convert.ToInt32(7));
-            Protocol.getInstance().SetPerformance(2, Convert.ToInt32(15));
-            Protocol.getInstance().SetPerformance(3, Convert.ToInt32(31));
+            Protocol.getInstance().SetPerformance(0, 3);
+            Protocol.getInstance().SetPerformance(1, 7);
+            Protocol.getInstance().SetPerformance(2, 15);
+            Protocol.getInstance().SetPerformance(3, 31);
 
             Protocol.getInstance().SetPerformance(4, 2);
             Protocol.getInstance().SetPerformance(5, 2);
