@@ -156,8 +156,8 @@ namespace EVSATEC
 
         private void LoadDefault()
         {
-            Protocol.getInstance().SetPerformance(0, Convert.ToInt32(15));
-            Protocol.getInstance().SetPerformance(1, Convert.ToInt32(3));
+            Protocol.getInstance().SetPerformance(0, 15);
+            Protocol.getInstance().SetPerformance(1, 3);
             Protocol.getInstance().SetPerformance(2, 3);
             Protocol.getInstance().SetPerformance(3, 2);
             Protocol.getInstance().SetPerformance(4, 0);
