@@ -21,7 +21,7 @@ namespace EvolveLib
         private static string DevicePath = "";
         private static byte[] ProfileData = new byte[0x8000];
         private static byte[] ProfileDataTemp = new byte[0x8000];
-        private static Window1 W;
+        private static Window1 ListenerWindow;
 
         private static void LoadProfileNum()
         {
@@ -324,7 +324,7 @@ namespace EvolveLib
                         case 0x00:
                             try
                             {
-                                W.Close();
+                                ListenerWindow.Close();
                             }
                             catch (SystemException)
                             {
@@ -334,15 +334,15 @@ namespace EvolveLib
                         case 0x01:
                             try
                             {
-                                if (W != null)
-                                    W.Close();
-                                W = new Window1(strDevicePath, readData, RawData);
-                                W.Show();
+                                if (ListenerWindow != null)
+                                    ListenerWindow.Close();
+                                ListenerWindow = new Window1(strDevicePath, readData, RawData);
+                                ListenerWindow.Show();
                             }
                             catch (SystemException)
                             {
-                                W = new Window1(strDevicePath, readData, RawData);
-                                W.Show();
+                                ListenerWindow = new Window1(strDevicePath, readData, RawData);
+                                ListenerWindow.Show();
                             }
                             Functions.SetFeature(new byte[] { 0x0c, 0x04, 0x06, 0x02, 0xff, 0x00 }, strDevicePath);
                             break;
