@@ -1389,7 +1389,7 @@ namespace DordeLix
 			bool b = false;
 			byte[] byteOut = new byte[4 + iLength * 4];
 			
-			byteOut[0] = (byte)0x53;			//Command.ExecuteMacroFlash
+			byteOut[0] = (byte)Command.ExecuteMacroFlash;
 			byteOut[1] = sourceKBInfo.macroChoose.byteMacroKeyByte;     //key
 			byte[] aaa = BitConverter.GetBytes(macroInfo.macroFlash.nLength);	//index
 			byteOut[2] = aaa[0];
@@ -1470,7 +1470,7 @@ namespace DordeLix
 			byte[] byteOut = new byte[64];
 			byte[] byteIn = new byte[64];
 
-			byteOut[0] = (byte)0x50;			//Command.ExecuteProfileFlash
+			byteOut[0] = (byte)Command.ExecuteProfileFlash;
 			byteOut[1] = System.Convert.ToByte(iKey);
 			byteOut[4] = System.Convert.ToByte(iMode);
 
