@@ -1338,8 +1338,8 @@ namespace DordeLix
 			}
 			else if (iType == (byte)Command.GetWritableData_MenuOrder)
 			{
-				int num = Convert.ToInt32(m_kbInfoIn.constantValue.byteSizeLedEffectMenuOrder);
-				m_kbInfo.menuOrder.byteMenuOrder = new byte[num];
+				int iMenuOrderSize = Convert.ToInt32(m_kbInfoIn.constantValue.byteSizeLedEffectMenuOrder);
+				m_kbInfo.menuOrder.byteMenuOrder = new byte[iMenuOrderSize];
 				Array.Copy(byteIn, 4, m_kbInfo.menuOrder.byteMenuOrder, 0, m_kbInfo.menuOrder.byteMenuOrder.Length);
 			}
 		}
@@ -1391,8 +1391,8 @@ namespace DordeLix
 			
 			byteOut[0] = (byte)Command.ExecuteMacroFlash;
 			byteOut[1] = sourceKBInfo.macroChoose.byteMacroKeyByte;     //key
-			byte[] aaa = BitConverter.GetBytes(macroInfo.macroFlash.nLength);	//index
-			byteOut[2] = aaa[0];
+			byte[] lengthBytes = BitConverter.GetBytes(macroInfo.macroFlash.nLength);	//index
+			byteOut[2] = lengthBytes[0];
 			byteOut[3] = System.Convert.ToByte(iKey);           //key2
 
 			for (int i = 0; i < macroInfo.macroFlash.nLength; i++)
