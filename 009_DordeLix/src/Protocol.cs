@@ -482,9 +482,6 @@ namespace DordeLix
 			if (iType == (byte)Command.GetInfo_MultiLayout)
 			{
 				Array.Copy(byteIn, 4, m_kbInfo.multilayout.byteLayout, 0, 2);
-
-				byte tmp = byteIn[0x4];
-				byte tmp1 = byteIn[0x5];
 			}
 			else
 			{
