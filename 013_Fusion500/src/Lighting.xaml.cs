@@ -448,21 +448,21 @@ namespace Fusion500
             }
             else if (cbEffect.SelectedIndex == 1)//static
             {
-                SetHSLParamsFromRGB((int)m_effectInfo.iColorR, (int)m_effectInfo.iColorG, (int)m_effectInfo.iColorB);
+                SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
                 ucColorR_Static.bDoNotTriggerTextChange = true;
-                ucColorR_Static.setValue((int)m_effectInfo.iColorR);
-                ucColorG_Static.setValue((int)m_effectInfo.iColorG);
-                ucColorB_Static.setValue((int)m_effectInfo.iColorB);
+                ucColorR_Static.setValue(m_effectInfo.iColorR);
+                ucColorG_Static.setValue(m_effectInfo.iColorG);
+                ucColorB_Static.setValue(m_effectInfo.iColorB);
                 ucColorR_Static.bDoNotTriggerTextChange = false;
                 CvStatic.Visibility = System.Windows.Visibility.Visible;
             }
             else if (cbEffect.SelectedIndex == 2)//breathing
             {
-                SetHSLParamsFromRGB((int)m_effectInfo.iColorR, (int)m_effectInfo.iColorG, (int)m_effectInfo.iColorB);
+                SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
                 ucColorR_Breathing.bDoNotTriggerTextChange = true;
-                ucColorR_Breathing.setValue((int)m_effectInfo.iColorR);
-                ucColorG_Breathing.setValue((int)m_effectInfo.iColorG);
-                ucColorB_Breathing.setValue((int)m_effectInfo.iColorB);
+                ucColorR_Breathing.setValue(m_effectInfo.iColorR);
+                ucColorG_Breathing.setValue(m_effectInfo.iColorG);
+                ucColorB_Breathing.setValue(m_effectInfo.iColorB);
                 ucColorR_Breathing.bDoNotTriggerTextChange = false;
                 CvBreathing.Visibility = System.Windows.Visibility.Visible;
             }
@@ -521,25 +521,25 @@ namespace Fusion500
                 if (cbEffect.SelectedIndex == 1)
                 {
                     // Color Picker
-                    SetHSLParamsFromRGB((int)m_effectInfo.iColorR, (int)m_effectInfo.iColorG, (int)m_effectInfo.iColorB);
+                    SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
 
                     // Parameters
                     ucColorR_Static.bDoNotTriggerTextChange = true;
-                    ucColorR_Static.setValue((int)m_effectInfo.iColorR);
-                    ucColorG_Static.setValue((int)m_effectInfo.iColorG);
-                    ucColorB_Static.setValue((int)m_effectInfo.iColorB);
+                    ucColorR_Static.setValue(m_effectInfo.iColorR);
+                    ucColorG_Static.setValue(m_effectInfo.iColorG);
+                    ucColorB_Static.setValue(m_effectInfo.iColorB);
                     ucColorR_Static.bDoNotTriggerTextChange = false;
                 }
                 else if (cbEffect.SelectedIndex == 2)
                 {
                     // Color Picker
-                    SetHSLParamsFromRGB((int)m_effectInfo.iColorR, (int)m_effectInfo.iColorG, (int)m_effectInfo.iColorB);
+                    SetHSLParamsFromRGB(m_effectInfo.iColorR, m_effectInfo.iColorG, m_effectInfo.iColorB);
 
                     // Parameters
                     ucColorR_Breathing.bDoNotTriggerTextChange = true;
-                    ucColorR_Breathing.setValue((int)m_effectInfo.iColorR);
-                    ucColorG_Breathing.setValue((int)m_effectInfo.iColorG);
-                    ucColorB_Breathing.setValue((int)m_effectInfo.iColorB);
+                    ucColorR_Breathing.setValue(m_effectInfo.iColorR);
+                    ucColorG_Breathing.setValue(m_effectInfo.iColorG);
+                    ucColorB_Breathing.setValue(m_effectInfo.iColorB);
                     ucColorR_Breathing.bDoNotTriggerTextChange = false;
                 }
             }
