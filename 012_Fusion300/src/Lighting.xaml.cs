@@ -545,9 +545,9 @@ namespace Fusion300
 
         private void LoadDefaultUI()
         {
-            m_effectInfo.iColorR = (int)0xFF;
-            m_effectInfo.iColorG = (int)0x00;
-            m_effectInfo.iColorB = (int)0x00;
+            m_effectInfo.iColorR = 0xFF;
+            m_effectInfo.iColorG = 0x00;
+            m_effectInfo.iColorB = 0x00;
 
             if (this.cbEffect.SelectedIndex == _lv_Effect_Index_Static)
             {
@@ -905,7 +905,7 @@ namespace Fusion300
                 }
                 Point vPos = ucColorPicker_Static.RGBtoHSL(ucColorR_Static.getValue(), ucColorG_Static.getValue(), ucColorB_Static.getValue());
 
-                if (vPos.X >= Math.Round((double)((81.4 - vPos.Y) / 1.732), 0) && vPos.X <= Math.Round((double)((vPos.Y + 81.404) / 1.732), 0) && vPos.Y >= 0 && vPos.Y <= ucColorPicker_Static.TriangleGrid.Height)
+                if (vPos.X >= Math.Round((81.4 - vPos.Y) / 1.732, 0) && vPos.X <= Math.Round((vPos.Y + 81.404) / 1.732, 0) && vPos.Y >= 0 && vPos.Y <= ucColorPicker_Static.TriangleGrid.Height)
                 {
                     m_iLastStaticColorR = ucColorR_Static.getValue();
                     m_iLastStaticColorG = ucColorG_Static.getValue();
@@ -1064,7 +1064,7 @@ namespace Fusion300
                 }
                 Point vPos = ucColorPicker_Breathing.RGBtoHSL(ucColorR_Breathing.getValue(), ucColorG_Breathing.getValue(), ucColorB_Breathing.getValue());
 
-                if (vPos.X >= Math.Round((double)((81.4 - vPos.Y) / 1.732), 0) && vPos.X <= Math.Round((double)((vPos.Y + 81.404) / 1.732), 0) && vPos.Y >= 0 && vPos.Y <= ucColorPicker_Breathing.TriangleGrid.Height)
+                if (vPos.X >= Math.Round((81.4 - vPos.Y) / 1.732, 0) && vPos.X <= Math.Round((vPos.Y + 81.404) / 1.732, 0) && vPos.Y >= 0 && vPos.Y <= ucColorPicker_Breathing.TriangleGrid.Height)
                 {
                     m_iLastBreathingColorR = ucColorR_Breathing.getValue();
                     m_iLastBreathingColorG = ucColorG_Breathing.getValue();
