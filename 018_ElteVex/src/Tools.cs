@@ -59,21 +59,21 @@ namespace ElteVex
 
 		public byte[] GetBytes(string bitString)
 		{
-			byte[] array = Enumerable.Range(0, bitString.Length / 8).Select((int pos) => Convert.ToByte(bitString.Substring(pos * 8, 8), 2)).ToArray();
-			List<byte> list = new List<byte>();
-			for (int num = array.Length - 1; num >= 0; num--)
+			byte[] byteArray = Enumerable.Range(0, bitString.Length / 8).Select((int pos) => Convert.ToByte(bitString.Substring(pos * 8, 8), 2)).ToArray();
+			List<byte> reversed = new List<byte>();
+			for (int idx = byteArray.Length - 1; idx >= 0; idx--)
 			{
-				list.Add(array[num]);
+				reversed.Add(byteArray[idx]);
 			}
-			return list.ToArray();
+			return reversed.ToArray();
 		}
 
 		public string ToBitString(BitArray bits)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			for (int num = bits.Count - 1; num >= 0; num--)
+			for (int i = bits.Count - 1; i >= 0; i--)
 			{
-				char value = (bits[num] ? '1' : '0');
+				char value = (bits[i] ? '1' : '0');
 				stringBuilder.Append(value);
 			}
 			return stringBuilder.ToString();
