@@ -59,12 +59,12 @@ namespace ElteVex
             var byteArray = Enumerable.Range(0, bitString.Length / 8).
               Select(pos => Convert.ToByte(bitString.Substring(pos * 8, 8), 2)).
               ToArray();
-            List<byte> l = new List<byte>();
+            List<byte> reversed = new List<byte>();
             for (int idx = byteArray.Length - 1; idx >= 0; idx--)
             {
-                l.Add(byteArray[idx]);
+                reversed.Add(byteArray[idx]);
             }
-            return l.ToArray();
+            return reversed.ToArray();
            
         }
 
