@@ -120,8 +120,7 @@ namespace ElteVex
 
 		public double GetWinOsVersion()
 		{
-			double num = GetOsVersion();
-			return num;
+			return GetOsVersion();
 		}
 	}
 }
