@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace ElteVex
 {
-    // One plug-in as the host drives it (HOST.md §3.2-3.3): its device entry from DeviceInfo.Query, its
+    // One plug-in as the host drives it: its device entry from DeviceInfo.Query, its
     // UniversalInterface and its MainPage. Every call goes by reflection, and only where the plug-in has the method.
     public class Plugin
     {
