@@ -14,7 +14,7 @@ namespace CybeLio
             else if (choose == 1)
             {
                 m_bLoadProfile = true;
-                cbEffect.SelectedIndex = 9;
+                cbEffect.SelectedIndex = CUSTOM_EFFECT;
                 Customize_Effect.getInstance().Customize_init();
             }
             else if (choose == 2)
