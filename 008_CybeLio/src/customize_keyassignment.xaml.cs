@@ -208,11 +208,11 @@ namespace CybeLio
                                         if (i == m_iCol && j == m_iRow)
                                             continue;
 
-                                        if (KeyAssignment.getInstance().iSelectedMode[i, j] == 3 && KeyAssignment.getInstance().iAssignedMacro[i, j] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
+                                        if (KeyAssignment.getInstance().iSelectedMode[i, j] == (int)KeyAssignment_Mode.Macro && KeyAssignment.getInstance().iAssignedMacro[i, j] == KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow])
                                         {
                                             KeyAssignment.getInstance().iAssignedMacro[i, j] = -1;
                                             KeyAssignment.getInstance().strAssignedMacroName[i, j] = "";
-                                            KeyAssignment.getInstance().iSelectedMode[i, j] = 0;
+                                            KeyAssignment.getInstance().iSelectedMode[i, j] = (int)KeyAssignment_Mode.Key_Ori;
                                             Customize.getInstance().updateSelectedMode(i, j);
                                         }
                                     }
@@ -224,7 +224,7 @@ namespace CybeLio
                                 KeyAssignment.getInstance().iAssignedMacro[m_iCol, m_iRow] = -1;
                                 KeyAssignment.getInstance().strAssignedMacroName[m_iCol, m_iRow] = "";
 
-                                KeyAssignment.getInstance().iSelectedMode[m_iCol, m_iRow] = 0;
+                                KeyAssignment.getInstance().iSelectedMode[m_iCol, m_iRow] = (int)KeyAssignment_Mode.Key_Ori;
                                 Customize.getInstance().updateSelectedMode(m_iCol, m_iRow);
                             }
                             
