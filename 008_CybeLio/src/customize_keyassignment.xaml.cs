@@ -733,7 +733,7 @@ namespace CybeLio
         private void ShowKeyName(KeyEventArgs e)
         {
             int iVirtualKey = 0;
-            if (((object)e.Key).ToString().Equals("System"))
+            if (e.Key.ToString().Equals("System"))
             {
                 iVirtualKey = KeyInterop.VirtualKeyFromKey(e.SystemKey);
             }
