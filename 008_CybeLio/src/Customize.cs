@@ -2079,10 +2079,10 @@ namespace CybeLio
 
         private void LoadDefaultThread()
         {
-            int index1;
-            for (index1 = 0; index1 < SIZE_MACRO_EACH_PROFILE; index1++)
+            int iMacroIndex;
+            for (iMacroIndex = 0; iMacroIndex < SIZE_MACRO_EACH_PROFILE; iMacroIndex++)
             {
-                Interface.getInstance().cancelMacro(index1);
+                Interface.getInstance().cancelMacro(iMacroIndex);
             }
 
             for (int i = 0; i < COL; i++)
