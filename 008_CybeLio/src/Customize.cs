@@ -1786,20 +1786,20 @@ namespace CybeLio
 
         private void saveChange(int i, int j)
         {
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strKeyboardFunc = KeyAssignment.getInstance().strKbFunc[i, j];
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strKeyboardFuncKeyLocation = KeyAssignment.getInstance().iKbFuncKeyCode[i, j].ToString();
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMouseFunc = KeyAssignment.getInstance().iMsFunc[i, j].ToString();
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMouseFuncKey = KeyAssignment.getInstance().iMsFuncKeyCode[i, j].ToString();
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strAssignedMacro = KeyAssignment.getInstance().iAssignedMacro[i, j].ToString();
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strAssignedMacroName = KeyAssignment.getInstance().strAssignedMacroName[i, j];
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunch = KeyAssignment.getInstance().iLaunch[i, j].ToString();
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunchProgram = KeyAssignment.getInstance().strLaunchProgram[i, j];
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMultimediaKeyCode = KeyAssignment.getInstance().iMultimediaKeyCode[i, j].ToString();
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strWindowsShortcuts = KeyAssignment.getInstance().iWindowsShortcuts[i, j].ToString();
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strDisable = KeyAssignment.getInstance().iDisable[i, j].ToString();
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strSelectedMode = KeyAssignment.getInstance().iSelectedMode[i, j].ToString();
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunchWebsite = KeyAssignment.getInstance().strLaunchWebsite[i, j];
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMultimedia = KeyAssignment.getInstance().iMultimedia[i, j].ToString();            
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strKeyboardFunc = KeyAssignment.getInstance().strKbFunc[i, j];
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strKeyboardFuncKeyLocation = KeyAssignment.getInstance().iKbFuncKeyCode[i, j].ToString();
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMouseFunc = KeyAssignment.getInstance().iMsFunc[i, j].ToString();
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMouseFuncKey = KeyAssignment.getInstance().iMsFuncKeyCode[i, j].ToString();
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strAssignedMacro = KeyAssignment.getInstance().iAssignedMacro[i, j].ToString();
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strAssignedMacroName = KeyAssignment.getInstance().strAssignedMacroName[i, j];
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunch = KeyAssignment.getInstance().iLaunch[i, j].ToString();
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunchProgram = KeyAssignment.getInstance().strLaunchProgram[i, j];
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMultimediaKeyCode = KeyAssignment.getInstance().iMultimediaKeyCode[i, j].ToString();
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strWindowsShortcuts = KeyAssignment.getInstance().iWindowsShortcuts[i, j].ToString();
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strDisable = KeyAssignment.getInstance().iDisable[i, j].ToString();
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strSelectedMode = KeyAssignment.getInstance().iSelectedMode[i, j].ToString();
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunchWebsite = KeyAssignment.getInstance().strLaunchWebsite[i, j];
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMultimedia = KeyAssignment.getInstance().iMultimedia[i, j].ToString();            
         }
 
         private void emptyKeyAssignment(int iKeyMode, int i, int j)
@@ -1910,7 +1910,7 @@ namespace CybeLio
                             {
                                 strMacroList = File.ReadAllText(ElteVex.Define.MACRO_DIR + "\\" + KeyAssignment.getInstance().strAssignedMacroName[i, j] + ".GMAC").Replace('\r', ' ').Trim().Split('\n');
                                 iListIndex = KeyAssignment.getInstance().iAssignedMacro[i, j];
-                                Interface.getInstance().cancelMacro(Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strAssignedMacro));
+                                Interface.getInstance().cancelMacro(Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strAssignedMacro));
                                 Interface.getInstance().setMacro(iListIndex, i, j, strMacroList);
                             }
                         }
@@ -2023,38 +2023,38 @@ namespace CybeLio
 
         private void rewriteProfile(int i, int j)
         {
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strKeyboardFunc = "";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strKeyboardFuncKeyLocation = "-1";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMouseFunc = "-1";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMouseFuncKey = "-1";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strAssignedMacro = "-1";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strAssignedMacroName = "";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunch = "-1";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunchProgram = "";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunchWebsite = "";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMultimedia = "-1";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMultimediaKeyCode = "-1";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strWindowsShortcuts = "-1";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strDisable = "0";
-            m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strSelectedMode = "0";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strKeyboardFunc = "";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strKeyboardFuncKeyLocation = "-1";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMouseFunc = "-1";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMouseFuncKey = "-1";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strAssignedMacro = "-1";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strAssignedMacroName = "";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunch = "-1";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunchProgram = "";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunchWebsite = "";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMultimedia = "-1";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMultimediaKeyCode = "-1";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strWindowsShortcuts = "-1";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strDisable = "0";
+            m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strSelectedMode = "0";
         }
 
         private void reloadProfile(int i, int j)
         {
-            KeyAssignment.getInstance().strKbFunc[i, j] = m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strKeyboardFunc;
-            KeyAssignment.getInstance().iKbFuncKeyCode[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strKeyboardFuncKeyLocation);
-            KeyAssignment.getInstance().iMsFunc[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMouseFunc);
-            KeyAssignment.getInstance().iMsFuncKeyCode[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMouseFuncKey);
-            KeyAssignment.getInstance().iAssignedMacro[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strAssignedMacro);
-            KeyAssignment.getInstance().strAssignedMacroName[i, j] = m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strAssignedMacroName;
-            KeyAssignment.getInstance().iLaunch[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunch);
-            KeyAssignment.getInstance().strLaunchProgram[i, j] = m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunchProgram;
-            KeyAssignment.getInstance().strLaunchWebsite[i, j] = m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunchWebsite;
-            KeyAssignment.getInstance().iMultimedia[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMultimedia);
-            KeyAssignment.getInstance().iMultimediaKeyCode[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strMultimediaKeyCode);
-            KeyAssignment.getInstance().iWindowsShortcuts[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strWindowsShortcuts);
-            KeyAssignment.getInstance().iDisable[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strDisable);
-            KeyAssignment.getInstance().iSelectedMode[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strSelectedMode);
+            KeyAssignment.getInstance().strKbFunc[i, j] = m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strKeyboardFunc;
+            KeyAssignment.getInstance().iKbFuncKeyCode[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strKeyboardFuncKeyLocation);
+            KeyAssignment.getInstance().iMsFunc[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMouseFunc);
+            KeyAssignment.getInstance().iMsFuncKeyCode[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMouseFuncKey);
+            KeyAssignment.getInstance().iAssignedMacro[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strAssignedMacro);
+            KeyAssignment.getInstance().strAssignedMacroName[i, j] = m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strAssignedMacroName;
+            KeyAssignment.getInstance().iLaunch[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunch);
+            KeyAssignment.getInstance().strLaunchProgram[i, j] = m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunchProgram;
+            KeyAssignment.getInstance().strLaunchWebsite[i, j] = m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunchWebsite;
+            KeyAssignment.getInstance().iMultimedia[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMultimedia);
+            KeyAssignment.getInstance().iMultimediaKeyCode[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strMultimediaKeyCode);
+            KeyAssignment.getInstance().iWindowsShortcuts[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strWindowsShortcuts);
+            KeyAssignment.getInstance().iDisable[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strDisable);
+            KeyAssignment.getInstance().iSelectedMode[i, j] = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strSelectedMode);
         }
         #endregion
 
@@ -2146,15 +2146,15 @@ namespace CybeLio
                     if (KeyAssignment.getInstance().iKbFuncKeyCode[i, j] != -1
                         || KeyAssignment.getInstance().iMsFuncKeyCode[i, j] != -1
                         || KeyAssignment.getInstance().iLaunch[i, j] != -1
-                        || m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strLaunch != "-1"
+                        || m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strLaunch != "-1"
                         || KeyAssignment.getInstance().iDisable[i, j] > 0)
                         Interface.getInstance().changeKey(KeyTable.KEY_CODE[i, j], 255);
 
-                    int iAssignedMacro = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strAssignedMacro);
+                    int iAssignedMacro = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strAssignedMacro);
                     if (iAssignedMacro != -1)
                         Interface.getInstance().changeKey(KeyTable.KEY_CODE[i, j], 255);
 
-                    int iWindowsShortcuts = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[8 * i + j].strWindowsShortcuts);
+                    int iWindowsShortcuts = Convert.ToInt32(m_keyAssignmentInfo.keyAssignmentList[ROW * i + j].strWindowsShortcuts);
                     if (iWindowsShortcuts != -1)
                         Interface.getInstance().changeKey(KeyTable.KEY_CODE[i, j], 255);                    
                 }
