@@ -79,7 +79,7 @@ namespace FlareNORTETIAAgent
             for (int i = 0; i < COL; i++)
                 for (int j = 0; j < ROW; j++)
                 {
-                    var key = info == null ? null : info.keyAssignmentList[8 * i + j];
+                    var key = info == null ? null : info.keyAssignmentList[ROW * i + j];
                     strLaunch[i, j] = key == null ? string.Empty
                                     : key.strLaunch == "0" ? key.strLaunchProgram
                                     : key.strLaunch == "1" ? key.strLaunchWebsite : string.Empty;
