@@ -554,8 +554,6 @@ namespace CybeLio
      * */
         private void MakeKey()
         {
-            int iCnt = 0;
-
             for (int i = 0; i < COL; i++)
             {
                 for (int j = 0; j < ROW; j++)
@@ -576,7 +574,6 @@ namespace CybeLio
                     btnKey[i, j].MouseEnter += new MouseEventHandler(OnMouseEnter);
                     btnKey[i, j].MouseLeave += new MouseEventHandler(OnMouseLeave);
                     MainCanvas.Children.Add(btnKey[i, j]);
-                    iCnt++;
                 }
             }            
         }
@@ -2243,8 +2240,6 @@ namespace CybeLio
                 {
                     ImPopup_mask.Visibility = Visibility.Visible;
 
-                    int iTemp = 0;
-
                     for (int i = 0; i < COL; i++)
                     {
                         for (int j = 0; j < ROW; j++)
@@ -2255,8 +2250,6 @@ namespace CybeLio
                                 Customize_KeyAssignment.getInstance().ShowDialog();
                                 break;
                             }
-
-                            iTemp++;
                         }
                     }
                 }
