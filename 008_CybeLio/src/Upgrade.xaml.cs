@@ -47,12 +47,12 @@ namespace CybeLio
             PROGRESS_PATH = excutePath;
             m_bCheckUpdate = bCheckUpdate;
 			
-            Thread thread_update = new Thread(new ThreadStart(task1));
+            Thread thread_update = new Thread(new ThreadStart(UpgradeThreadProc));
             thread_update.Start();
 
             ShowDialog();
         }
-        private void task1()
+        private void UpgradeThreadProc()
         {
             upgradefunction();
         }
