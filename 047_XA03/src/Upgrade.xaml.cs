@@ -48,11 +48,11 @@ namespace XA03
             this.tbContent.Text = MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Do not disconnect any ELVAVEL device or shut down your computer until the update is finished.");
             this.btnFinish.Content = MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Finished");
             this.m_upgradeCallback += new UpgradeCallback(this.upgradeKbCallBack);
-            Thread t1 = new Thread(new ThreadStart(task1));
-            t1.Start();
+            Thread thread_update = new Thread(new ThreadStart(UpgradeThreadProc));
+            thread_update.Start();
         }
 
-        private void task1()
+        private void UpgradeThreadProc()
         {
             upgradefunction();
         }
