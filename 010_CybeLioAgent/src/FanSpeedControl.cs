@@ -61,21 +61,21 @@ namespace CybeLioAgent
         else
         {
             m_handle = LoadLibrary(m_strDllDir);
-            IntPtr ip = GetProcAddress(m_handle, "Startup");
+            IntPtr pAddressOfStart = GetProcAddress(m_handle, "Startup");
             m_Start = (StartDelegate)Marshal.GetDelegateForFunctionPointer(
-                ip, typeof(StartDelegate));
-            IntPtr ip2 = GetProcAddress(m_handle, "Cleanup");
+                pAddressOfStart, typeof(StartDelegate));
+            IntPtr pAddressOfClean = GetProcAddress(m_handle, "Cleanup");
             m_Clean = (CleanDelegate)Marshal.GetDelegateForFunctionPointer(
-                ip2, typeof(CleanDelegate));
-            IntPtr ip3 = GetProcAddress(m_handle, "LoadProfile");
+                pAddressOfClean, typeof(CleanDelegate));
+            IntPtr pAddressOfLoadProfile = GetProcAddress(m_handle, "LoadProfile");
             m_LoadProfile = (LoadProfileDelegate)Marshal.GetDelegateForFunctionPointer(
-                ip3, typeof(LoadProfileDelegate));
-            IntPtr ip4 = GetProcAddress(m_handle, "EnterNormalMode");
+                pAddressOfLoadProfile, typeof(LoadProfileDelegate));
+            IntPtr pAddressOfEnterNormal = GetProcAddress(m_handle, "EnterNormalMode");
             m_EnterNormal = (EnterNormalDelegate)Marshal.GetDelegateForFunctionPointer(
-                ip4, typeof(EnterNormalDelegate));
-            IntPtr ip5 = GetProcAddress(m_handle, "LeaveNormalMode");
+                pAddressOfEnterNormal, typeof(EnterNormalDelegate));
+            IntPtr pAddressOfLeaveNormal = GetProcAddress(m_handle, "LeaveNormalMode");
             m_LeaveNormal = (LeaveNormalDelegate)Marshal.GetDelegateForFunctionPointer(
-                ip5, typeof(LeaveNormalDelegate));
+                pAddressOfLeaveNormal, typeof(LeaveNormalDelegate));
         }
 
 
