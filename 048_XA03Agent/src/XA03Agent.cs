@@ -111,9 +111,9 @@ namespace XA03Agent
 
         private static void LoadProfile(string strName)
         {
-            StringBuilder StrName = new StringBuilder();
-            StrName.Append(strName);
-            m_LoadProfile(StrName);
+            StringBuilder sb = new StringBuilder();
+            sb.Append(strName);
+            m_LoadProfile(sb);
         }
 
         public void AccelerateFan()
