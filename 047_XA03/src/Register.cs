@@ -8,8 +8,8 @@ namespace XA03
 {
     class Register
     {
-        public const string CYBELIO_CLASS = "XA03Class";
-        public const string CYBELIO_NAME = "XA03Name";
+        public const string XA03_CLASS = "XA03Class";
+        public const string XA03_NAME = "XA03Name";
 
         
         public const int WM_COPYDATA = 0x004A;
@@ -22,7 +22,7 @@ namespace XA03
         
         public void RegistFormMessage() {
             
-            receiver = new MessageReceiver(CYBELIO_CLASS, CYBELIO_NAME);
+            receiver = new MessageReceiver(XA03_CLASS, XA03_NAME);
             msg = new Receive();
             receiver.WndProc += msg.ReceiveProc;
             ChangeWindowMessageFilter((UInt32)Register.WM_COPYDATA, 1);
