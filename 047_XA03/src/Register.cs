@@ -25,7 +25,7 @@ namespace XA03
             receiver = new MessageReceiver(XA03_CLASS, XA03_NAME);
             msg = new Receive();
             receiver.WndProc += msg.ReceiveProc;
-            ChangeWindowMessageFilter((UInt32)Register.WM_COPYDATA, 1);
+            ChangeWindowMessageFilter(WM_COPYDATA, 1);
 
         }
     
