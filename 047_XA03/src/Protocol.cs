@@ -90,7 +90,7 @@ namespace XA03
         private IntPtr m_hDevice = IntPtr.Zero;
         private String m_strDllPath = string.Empty;
         private Thread m_tdInterruptInCBFunc = null;
-        private Thread m_tdInterruptInCBFunc1 = null;
+        private Thread m_tdInterruptInCBFunc_interface03 = null;
         private IntPtr m_hDevice_interface03 = IntPtr.Zero;
         private IntPtr m_hReadEvent_interface03 = IntPtr.Zero;
         private IntPtr m_hDll_interface03 = IntPtr.Zero;
@@ -231,11 +231,11 @@ namespace XA03
                 m_CloseHidHandle_interface03(m_hDevice_interface03, m_olRead_interface03);
                 m_hDevice_interface03 = IntPtr.Zero;
 
-                if (m_tdInterruptInCBFunc1 != null)
+                if (m_tdInterruptInCBFunc_interface03 != null)
                 {
-                    m_tdInterruptInCBFunc1.Abort();
-                    m_tdInterruptInCBFunc1.Join();
-                    m_tdInterruptInCBFunc1 = null;
+                    m_tdInterruptInCBFunc_interface03.Abort();
+                    m_tdInterruptInCBFunc_interface03.Join();
+                    m_tdInterruptInCBFunc_interface03 = null;
                 }
                 if (m_hDll_interface03 != IntPtr.Zero)
                 {
@@ -277,8 +277,8 @@ namespace XA03
             else
             {
                 m_olRead_interface03 = m_CreateReadEvent_interface03();
-                m_tdInterruptInCBFunc1 = new Thread(InterruptInCBFuncThread1);
-                m_tdInterruptInCBFunc1.Start();
+                m_tdInterruptInCBFunc_interface03 = new Thread(InterruptInCBFuncThread_interface03);
+                m_tdInterruptInCBFunc_interface03.Start();
                 return true;
             }
         }
@@ -287,7 +287,7 @@ namespace XA03
             m_SetInterruptTransferReadEvent(m_hDevice, ref m_olRead, m_InterruptTransfer_Read_CBfunc);
         }
 
-        private void InterruptInCBFuncThread1()
+        private void InterruptInCBFuncThread_interface03()
         {
             m_SetInterruptTransferReadEvent_interface03(m_hDevice_interface03, ref m_olRead_interface03, m_InterruptTransfer_Read_CBfunc_interface03);
         }
