@@ -365,7 +365,6 @@ namespace XA03
                                  v = 7;
                             col = i;
                         }
-                    int x = Customize.getInstance().Mic_Mute[KeyTable.BIT_MAP_Y[col, v], KeyTable.BIT_MAP_X[col, v]];
                     if (Customize.getInstance().Mic_Mute[KeyTable.BIT_MAP_Y[col, v], KeyTable.BIT_MAP_X[col, v]] == 1)
                     {
                         MainPage.getInstance().SetMute();
@@ -487,8 +486,6 @@ namespace XA03
             if(iType == 0x12)
             {
                 Array.Copy(byteIn, 4, m_kbInfo.multilayout.byteLayout, 0, 2); 
-                byte a = byteIn[4];
-                byte b = byteIn[5];
             }
             else
               Array.Copy(byteIn, 4, m_kbInfo.fwInfo.byteVersion, 0, 4);
