@@ -869,19 +869,19 @@ namespace XA03
             {
                 int cnt = 4;
                 int maxCount = 0;
-                for (int row = 0; row < COL; row++)
+                for (int col = 0; col < COL; col++)
                 {
-                    for (int col = 0; col < ROW; col++)
+                    for (int row = 0; row < ROW; row++)
                     {
                         if (cnt < byteOut.Length)
                         {
-                            byteOut[cnt] = kbInfo.multiColor.byteLightness[row, col];
-                            byteOut[cnt + 1] = kbInfo.multiColor.byteColor[row, col, 0];
-                            byteOut[cnt + 2] = kbInfo.multiColor.byteColor[row, col, 1];
-                            byteOut[cnt + 3] = kbInfo.multiColor.byteColor[row, col, 2];
+                            byteOut[cnt] = kbInfo.multiColor.byteLightness[col, row];
+                            byteOut[cnt + 1] = kbInfo.multiColor.byteColor[col, row, 0];
+                            byteOut[cnt + 2] = kbInfo.multiColor.byteColor[col, row, 1];
+                            byteOut[cnt + 3] = kbInfo.multiColor.byteColor[col, row, 2];
                             cnt += 4;
 
-                            if ((row == 15) && (cnt == 36))
+                            if ((col == 15) && (cnt == 36))
                             {
                                 byte[] Page = BitConverter.GetBytes(0x01);
                                 Array.Copy(Page, 0, byteOut, 3, 0x01);
