@@ -981,9 +981,9 @@ namespace XA03
                     Array.Copy(kbInfo.groupMap.byteRev, 0, byteOut, 0x06, 0x02);
 
                     int z = 0;
-                    for (int i_1 = 0; i_1 < Convert.ToInt32(0x07); i_1++)
+                    for (int i_1 = 0; i_1 < 7; i_1++)
                     {
-                        for (int j_1 = 0; j_1 < Convert.ToInt32(0x08); j_1++)
+                        for (int j_1 = 0; j_1 < ROW; j_1++)
                         {
                             byteOut[0x08 + z] = kbInfo.groupMap.byteSelectEffect[i_1, j_1];
                             z++;
@@ -1013,7 +1013,7 @@ namespace XA03
                     z = 0;
                     for (int i_1 = 7; i_1 < 14; i_1++)
                     {
-                        for (int j_1 = 0; j_1 < Convert.ToInt32(0x08); j_1++)
+                        for (int j_1 = 0; j_1 < ROW; j_1++)
                         {
                             byteOut[0x08 + z] = kbInfo.groupMap.byteSelectEffect[i_1, j_1];
                             z++;
@@ -1042,7 +1042,7 @@ namespace XA03
                     z = 0;
                     for (int i_1 = 14; i_1 < COL; i_1++)
                     {
-                        for (int j_1 = 0; j_1 < Convert.ToInt32(0x08); j_1++)
+                        for (int j_1 = 0; j_1 < ROW; j_1++)
                         {
                             byteOut[0x08 + z] = kbInfo.groupMap.byteSelectEffect[i_1, j_1];
                             z++;
