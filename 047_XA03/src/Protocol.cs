@@ -1443,16 +1443,16 @@ namespace XA03
             if (!bRtn)
                 return bRtn;
 
-            int i2 = 0;
+            int iElapsed = 0;
             while (!m_bExecuteMacroFlash)
             {
-                if (i2 >= TIME_OUT)
+                if (iElapsed >= TIME_OUT)
                 {
                     OutputDebugString("[XA03][executeMacroFlash] TIME OUT");
                     return false;
                 }
                 Thread.Sleep(WAIT_TIME);
-                i2 += WAIT_TIME;
+                iElapsed += WAIT_TIME;
             }
 
             return bRtn;
