@@ -133,11 +133,11 @@ namespace XA03
                                 for (int k = 0; k < ROW; k++)
                                 {
                                     string strKeymapName = Customize.getInstance().ConvertKeyName(j, k);
-                                    int iVKCode          = KeyTable.KEY_CODE[j, k];
+                                    int iKeyCode         = KeyTable.KEY_CODE[j, k];
                                     if(tbKeyboardFunc.Text.Equals(strKeymapName))
                                     {
                                         KeyAssignment.getInstance().strKbFunc[m_iCol, m_iRow]    = strKeymapName;
-                                        KeyAssignment.getInstance().iKbFuncKeyCode[m_iCol, m_iRow] = iVKCode;
+                                        KeyAssignment.getInstance().iKbFuncKeyCode[m_iCol, m_iRow] = iKeyCode;
                                         break;
                                     }
                                 }
