@@ -76,11 +76,11 @@ namespace XA03
         {
             bool bSuccess = false;
             ProtocolInfo protocolInfo = new ProtocolInfo();
-            byte[] byteKey = BitConverter.GetBytes(iSourceKeyCode);
-            byte[] byteKey2 = BitConverter.GetBytes(iTargetKeyCode);
+            byte[] byteSourceKey = BitConverter.GetBytes(iSourceKeyCode);
+            byte[] byteTargetKey = BitConverter.GetBytes(iTargetKeyCode);
 
-            Array.Copy(byteKey, 0, protocolInfo.keyChange.byteSourceKey, 0, 2);
-            Array.Copy(byteKey2, 0, protocolInfo.keyChange.byteTargetKey, 0, 2);
+            Array.Copy(byteSourceKey, 0, protocolInfo.keyChange.byteSourceKey, 0, 2);
+            Array.Copy(byteTargetKey, 0, protocolInfo.keyChange.byteTargetKey, 0, 2);
 
             bSuccess = Protocol.getInstance().setWritableData(0x20, protocolInfo);// change key on current profile and store it in flash
             bSuccess = Protocol.getInstance().executeProfileFlashCmd(0x55, 0);// save to flash
