@@ -1,7 +1,7 @@
 namespace Claymore
 {
     /// <summary>
-    /// What the host calls by reflection (HOST.md 3.2), as the sibling keyboards' plug-ins offer it: the firmware
+    /// What the host calls by reflection, as the sibling keyboards' plug-ins offer it: the firmware
     /// version when it finds the keyboard (which also opens the keyboard for the page's device calls) and the language.
     /// </summary>
     public class UniversalInterface

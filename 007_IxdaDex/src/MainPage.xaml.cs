@@ -8,7 +8,7 @@ using System.Windows.Controls;
 namespace IxdaDex
 {
     /// <summary>
-    /// The page the host shows (HOST.md 3.3), written from its callers: the keyboard's five profiles (the defaults
+    /// The page the host shows, written from its callers: the keyboard's five profiles (the defaults
     /// of Lighting.LoadDefault), the Lighting and key-assignment pages, the custom-effect editor (opened by
     /// StartCustomEffect, closed by its Back button through StopCustomEffect), the popup mask of LinkProgram, the
     /// sync mask, the message window the agent echoes key presses to (Register), and the agent itself.

@@ -10,7 +10,7 @@ using System.Windows.Controls;
 namespace CybeLio
 {
     /// <summary>
-    /// The page the host shows (HOST.md 3.3), written from its callers: the profile the pages read and write
+    /// The page the host shows, written from its callers: the profile the pages read and write
     /// (iProfileIndex, one profile: nothing in the plug-in switches it), the host's language, the sync mask, the Lighting
     /// page with the custom-effect editor in its place while it is open, the key-assignment page, the firmware update,
     /// the message window the agent answers to (Register), and the agent (CybeLioAgent.exe beside the plug-in), started

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 namespace PRIVALIO
 {
     /// <summary>
-    /// The page the host shows (HOST.md 3.3): the keyboard's profiles, the Lighting page (the Customize_Effect editor
+    /// The page the host shows: the keyboard's profiles, the Lighting page (the Customize_Effect editor
     /// stands over it while a custom effect is edited), the key-assignment page, and the masks the host's sync mode
     /// and the plug-in's popups lay over it. Written from its callers.
     /// </summary>

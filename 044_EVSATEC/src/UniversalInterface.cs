@@ -2,7 +2,7 @@ using System;
 
 namespace EVSATEC
 {
-    // The host's entry to the plug-in (found by name and called by reflection, HOST.md §3): device query, firmware
+    // The host's entry to the plug-in (found by name and called by reflection): device query, firmware
     // version, sync, stats, language and macros, in the form of the family's plug-ins (036_ALROVAN, 035_ZENDEVIA).
     public class UniversalInterface
     {

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 namespace X801
 {
     /// <summary>
-    /// The page the host shows (HOST.md 3.3), written from its callers: the keyboard's profiles, the Lighting and
+    /// The page the host shows, written from its callers: the keyboard's profiles, the Lighting and
     /// key-assignment pages, the custom-effect editor (opened here, closed by its Back button through
     /// StopCustomEffect), the popup mask of LinkProgram, the firmware update that Interface.CheckLocalUpdate reports
     /// through iniPath, and the message window that the agent talks to (Register).

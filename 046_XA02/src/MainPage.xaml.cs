@@ -8,7 +8,7 @@ using System.Windows.Controls;
 namespace XA02
 {
     /// <summary>
-    /// The page the host shows (HOST.md 3.3), written from its callers: the profile the pages read and write
+    /// The page the host shows, written from its callers: the profile the pages read and write
     /// (iProfileIndex, one profile: nothing in the plug-in switches it), the host's language, the Lighting page with the
     /// custom-effect editor in its place while it is open, the key-assignment page with the device's macro slots, the
     /// firmware update, and the agent (XA02Agent.exe beside the plug-in), started when its window is not there.

@@ -3,7 +3,7 @@ using System;
 namespace XA02
 {
     /// <summary>
-    /// What the host calls by reflection (HOST.md 3.2), as 045's UniversalInterface does for its twin: the device's
+    /// What the host calls by reflection, as 045's UniversalInterface does for its twin: the device's
     /// firmware version, the sync effect and frames, the key statistics, the language and the layout.
     /// </summary>
     class UniversalInterface
