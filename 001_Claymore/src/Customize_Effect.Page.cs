@@ -8,7 +8,7 @@ namespace Claymore
 {
     /// <summary>
     /// The rest of Customize_Effect that its pieces use and none of them holds: the constants and state (declared as in
-    /// 045_X801's Customize_Effect.2.cs, the fuller relative of this page), the constructor that builds, places
+    /// 045_X801's Customize_Effect.Setup.cs, the fuller relative of this page), the constructor that builds, places
     /// (Customize_Effect.Layout.cs) and hooks the page, getInstance, and the key layout chosen from the keyboard's
     /// layout when it is shown.
     /// </summary>
