@@ -7,8 +7,8 @@ namespace X801
     class Register
     {
         #region Regist constant and variable
-        public const string CYBELIO_CLASS = @"X801Class";
-        public const string CYBELIO_NAME = @"X801Name";
+        public const string X801_CLASS = @"X801Class";
+        public const string X801_NAME = @"X801Name";
         public const int WM_COPYDATA = 0x4A;
         MessageReceiver receiver;
         Receive msg;
@@ -20,7 +20,7 @@ namespace X801
         #region Windows Function
         public void RegistFormMessage()
         {
-            receiver = new MessageReceiver(CYBELIO_CLASS, CYBELIO_NAME);
+            receiver = new MessageReceiver(X801_CLASS, X801_NAME);
             msg = new Receive();
             receiver.WndProc += new EventHandler<MessageEventArgs>(msg.ReceiveProc);
             ChangeWindowMessageFilter(WM_COPYDATA, 1);
