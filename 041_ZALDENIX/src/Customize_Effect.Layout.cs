@@ -5,8 +5,8 @@ using System.Windows.Controls.Primitives;
 
 namespace ZALDENIX
 {
-    // The custom-effect page's view: BuildLayout (Customize_Effect.26) makes its elements and attaches their handlers;
-    // PlaceLayout puts them on the page in their plainest arrangement, with the styles of V2/Styles.xaml.
+    // The custom-effect page's view: BuildLayout (Customize_Effect.BuildLayout.cs) makes its elements and attaches
+    // their handlers; PlaceLayout puts them on the page in their plainest arrangement, with the styles of V2/Styles.xaml.
     public partial class Customize_Effect : UserControl
     {
         void PlaceLayout()
