@@ -6,12 +6,12 @@ using System.Windows.Controls.Primitives;
 namespace ZALDENIX
 {
     // The custom-effect page's view: BuildLayout (Customize_Effect.BuildLayout.cs) makes its elements and attaches
-    // their handlers; PlaceLayout puts them on the page in their plainest arrangement, with the styles of V2/Styles.xaml.
+    // their handlers; PlaceLayout puts them on the page in their plainest arrangement, with the styles of Styles.xaml.
     public partial class Customize_Effect : UserControl
     {
         void PlaceLayout()
         {
-            Resources.MergedDictionaries.Add(new ResourceDictionary { Source = new Uri("/ZALDENIX;component/v2/styles.xaml", UriKind.Relative) });
+            Resources.MergedDictionaries.Add(new ResourceDictionary { Source = new Uri("/ZALDENIX;component/src/styles.xaml", UriKind.Relative) });
             Width = 1010;
             Height = 640;
             At(lblCustomEffectSettings, 20, 10, "Custom Effect Settings");

@@ -1,4 +1,4 @@
-// The shared controls of the ElteVex library under this plug-in's namespace (V2/Lighting.xaml names them local:...).
+// The shared controls of the ElteVex library under this plug-in's namespace (Lighting.xaml names them local:...).
 namespace ZALDENIX
 {
     public class ColorPicker : ElteVex.ColorPicker { }
