@@ -333,12 +333,12 @@ namespace ZALDENIX
 			if (m_sliderS_LMouseDown_Quicksand)
 			{
                 GradientSlider();
-				double num;
-				if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out num))
+				double dHue;
+				if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out dHue))
 					return;
-                SetRGBParamsFromHSL(num, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
-				int num1 = Convert.ToInt32(num);
-				TbQuicksandHue.Text = Convert.ToString(num1);
+                SetRGBParamsFromHSL(dHue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
+				int iHue = Convert.ToInt32(dHue);
+				TbQuicksandHue.Text = Convert.ToString(iHue);
                 if (ucColorR_Quicksand.getValue() == ucColorG_Quicksand.getValue() && ucColorG_Quicksand.getValue() == ucColorB_Quicksand.getValue())
                     ucColorPicker_Quicksand.IsEnabled = false;
                 else
@@ -374,12 +374,12 @@ namespace ZALDENIX
             m_bQuicksandColor = true;
 			if (m_sliderB_LMouseDown_Quicksand)
 			{
-				double num;
-				if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out num))
+				double dHue;
+				if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out dHue))
 					return;
-                SetRGBParamsFromHSL(num, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
-				int num1 = Convert.ToInt32(num);
-				TbQuicksandHue.Text = Convert.ToString(num1);
+                SetRGBParamsFromHSL(dHue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
+				int iHue = Convert.ToInt32(dHue);
+				TbQuicksandHue.Text = Convert.ToString(iHue);
 				if (ucColorR_Quicksand.getValue() == 255 && ucColorG_Quicksand.getValue() == 255 && ucColorB_Quicksand.getValue() == 255 || ucColorR_Quicksand.getValue() == 0 && ucColorG_Quicksand.getValue() == 0 && ucColorB_Quicksand.getValue() == 0)
 				{
 					slider_Saturation_Quicksand.IsEnabled = false;

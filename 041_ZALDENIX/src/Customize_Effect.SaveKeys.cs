@@ -11,7 +11,7 @@ namespace ZALDENIX
 	{
 		private void inifunction_ckKey(int iProfile, int iKeyCount)
 		{
-			int num = 0;
+			int iStaticEffect = 0;
 			if (this.m_customEffectInfo == null)
 			{
 				this.m_customEffectInfo = new CustomEffectInfo();
@@ -47,7 +47,7 @@ namespace ZALDENIX
 						this.m_customEffectInfo.customEffectSettings[8 * k + l].strIscheck = "1";
 						if (this.iEffect_Number[iKeyCount] == 0 && this.m_bCheckedKey[iKeyCount, k, l])
 						{
-							this.m_customEffectInfo.customEffectSettings[8 * k + l].strEffect = num.ToString();
+							this.m_customEffectInfo.customEffectSettings[8 * k + l].strEffect = iStaticEffect.ToString();
 							this.m_customEffectInfo.customEffectSettings[8 * k + l].strGroup_Static = this.iEffect_Group[iKeyCount].ToString();
 							this.m_customEffectInfo.customEffectSettings[8 * k + l].strGroup_Breath = "0";
 							this.m_customEffectInfo.customEffectSettings[8 * k + l].strGroup_Colorcycle = "0";
