@@ -66,7 +66,7 @@ namespace ZALDENIX
             if (this.m_customEffectInfo.customEffectSettings == null)
             {
                 this.m_customEffectInfo.customEffectSettings = new List<CustomEffectSettings>();
-                for (int i = 0; i < 0x10; i++)
+                for (int i = 0; i < COL; i++)
                 {
                     for (int k = 0; k < 8; k++)
                     {
@@ -75,7 +75,7 @@ namespace ZALDENIX
                     }
                 }
             }
-            for (int j = 0; j < 0x10; j++)
+            for (int j = 0; j < COL; j++)
             {
                 for (int k = 0; k < 8; k++)
                 {
@@ -159,7 +159,7 @@ namespace ZALDENIX
                 string strNextIndex = IniHelper.getInstance().getCEProfile("List View", "Index" + (i + 2).ToString());
                 IniHelper.getInstance().setCEProfile("List View", "Index" + (i + 1).ToString(), strNextIndex);
             }
-            for (int j = 0; j < 0x10; j++)
+            for (int j = 0; j < COL; j++)
             {
                 for (int k = 0; k < 8; k++)
                 {
