@@ -41,7 +41,7 @@ namespace ZALDENIX
                         {
                             for (int k = 0; k < 8; k++)
                             {
-                                if ((int)KeyTable.KEY_CODE[i, k] != 0)
+                                if (KeyTable.KEY_CODE[i, k] != 0)
                                 {
                                     ckKey[i, k].IsChecked = true;
                                 }
@@ -63,7 +63,7 @@ namespace ZALDENIX
                             {
                                 for (int k = 0; k < 8; k++)
                                 {
-                                    if ((int)KeyTable.KEY_CODE[i, k] != 0)
+                                    if (KeyTable.KEY_CODE[i, k] != 0)
                                     {
                                         if ((ckKey[i, k].IsChecked == true) && (ckKey[i, k].IsEnabled == false));
                                         else

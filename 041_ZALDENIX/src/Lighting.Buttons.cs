@@ -20,8 +20,8 @@ namespace ZALDENIX
             {
                 if (sender == BtnDefault)
                 {
-                    IniHelper.getInstance().setCEProfileIndex((int)(ProtocolDefine.iProfile) + 1);
-                    IniHelper.getInstance().setCEProfile("Profile", "Name", "Profile " + ((int)(ProtocolDefine.iProfile) + 1).ToString());
+                    IniHelper.getInstance().setCEProfileIndex(ProtocolDefine.iProfile + 1);
+                    IniHelper.getInstance().setCEProfile("Profile", "Name", "Profile " + (ProtocolDefine.iProfile + 1).ToString());
                     IniHelper.getInstance().setCEProfile("Profile", "Customize Effect", "0");
                     IniHelper.getInstance().setCEProfile("Profile", "Group Listview Count", "0");
                     IniHelper.getInstance().setCEProfile("Profile", "Default", "1");
@@ -64,8 +64,8 @@ namespace ZALDENIX
                 }
                 else if (sender == BtnSave)
                 {
-                    IniHelper.getInstance().setCEProfileIndex((int)(ProtocolDefine.iProfile) + 1);
-                    IniHelper.getInstance().setCEProfile("Profile", "Name", "Profile " + ((int)(ProtocolDefine.iProfile) + 1).ToString());
+                    IniHelper.getInstance().setCEProfileIndex(ProtocolDefine.iProfile + 1);
+                    IniHelper.getInstance().setCEProfile("Profile", "Name", "Profile " + (ProtocolDefine.iProfile + 1).ToString());
                     IniHelper.getInstance().setCEProfile("Profile", "Customize Effect", "0");
 
                     OutputDebugString("[ZALDENIX][Lighting][OnClickSave] ");
