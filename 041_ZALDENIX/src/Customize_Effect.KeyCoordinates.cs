@@ -5,7 +5,7 @@ namespace ZALDENIX {
 	public partial class Customize_Effect : UserControl {
 		public CheckBox[,] ckKey;
 		// Esc, F1-F12, Print Screen, Scroll Lock, Pause: the row of 007's SetKeyCoordinates_Row1_105 (as in its
-		// Customize_Effect_Ripple and 046's Customize) on this page's grid, whose rows 2-6 stand at 1.05 x - 25 of
+		// Customize_Effect.RipplePatternAndKeyRows.cs and 046's Customize) on this page's grid, whose rows 2-6 stand at 1.05 x - 25 of
 		// 007's and 38 above row 2; the last three over Insert, Home and Page Up.
 		private void SetKeyCoordinates_Row1_105() {
 			int top = 104;
