@@ -21,7 +21,7 @@ namespace EvolveLib
         private static string DevicePath = "";
         private static byte[] ProfileData = new byte[0x8000];
         private static byte[] ProfileDataTemp = new byte[0x8000];
-        private static Window1 ListenerWindow;
+        private static RawInputWindow ListenerWindow;
 
         private static void LoadProfileNum()
         {
@@ -336,12 +336,12 @@ namespace EvolveLib
                             {
                                 if (ListenerWindow != null)
                                     ListenerWindow.Close();
-                                ListenerWindow = new Window1(strDevicePath, readData, RawData);
+                                ListenerWindow = new RawInputWindow(strDevicePath, readData, RawData);
                                 ListenerWindow.Show();
                             }
                             catch (SystemException)
                             {
-                                ListenerWindow = new Window1(strDevicePath, readData, RawData);
+                                ListenerWindow = new RawInputWindow(strDevicePath, readData, RawData);
                                 ListenerWindow.Show();
                             }
                             Functions.SetFeature(new byte[] { 0x0c, 0x04, 0x06, 0x02, 0xff, 0x00 }, strDevicePath);

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace EvolveLib
 {
-    // Raw input for Window1: the mouse's vendor collection (config.ini [HID]) reports button signals and profile
+    // Raw input for RawInputWindow: the mouse's vendor collection (config.ini [HID]) reports button signals and profile
     // changes as WM_INPUT to the hidden window, also while it is in the background.
     public class RawHIDInput
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests_EvolveLib
 {
-    // Lib holds its listener Window1 in a static field, so it cannot load under Mono (no PresentationFramework):
+    // Lib holds its listener RawInputWindow in a static field, so it cannot load under Mono (no PresentationFramework):
     // these take its jobs' Functions calls in the form Lib makes them, against the stand-in mouse evolvemouse.c.
     [Collection("Evolve mouse")]
     public class EvolveLibTests

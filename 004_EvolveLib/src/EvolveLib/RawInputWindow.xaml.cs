@@ -9,13 +9,13 @@ using static EvolveLib.Lib;
 
 namespace EvolveLib
 {
-    public partial class Window1 : Window
+    public partial class RawInputWindow : Window
     {
         private string strDevicePath;
         static ReadData Read;
         static DeviceRawData RawData;
         byte[] ByteIn = new byte[64];
-        public Window1(string str, ReadData readdata, DeviceRawData Raw)
+        public RawInputWindow(string str, ReadData readdata, DeviceRawData Raw)
         {
             this.InitializeComponent();
             Read = readdata;
