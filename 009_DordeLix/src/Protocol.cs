@@ -97,7 +97,7 @@ namespace DordeLix
 		private string m_strDllPath = string.Empty;
 
 		Thread m_tdInterruptInCBFunc = null;
-		Thread m_tdInterruptInCBFunc1 = null;
+		Thread m_tdInterruptInCBFunc_interface03 = null;
 
 		private IntPtr m_hDevice_interface03 = IntPtr.Zero;
 		private IntPtr m_hReadEvent_interface03 = IntPtr.Zero;
@@ -181,7 +181,7 @@ namespace DordeLix
 		}
 
 
-		private void InterruptInCBFuncThread1()
+		private void InterruptInCBFuncThread_interface03()
 		{
 			m_SetInterruptTransferReadEvent_interface03(m_hDevice_interface03, ref m_olRead_interface03, m_InterruptTransfer_Read_CBfunc_interface03);
 		}
@@ -386,11 +386,11 @@ namespace DordeLix
 				m_CloseHidHandle_interface03(m_hDevice_interface03, m_olRead_interface03);
 				m_hDevice_interface03 = IntPtr.Zero;
 
-				if (m_tdInterruptInCBFunc1 != null)
+				if (m_tdInterruptInCBFunc_interface03 != null)
 				{
-					m_tdInterruptInCBFunc1.Abort();
-					m_tdInterruptInCBFunc1.Join();
-					m_tdInterruptInCBFunc1 = null;
+					m_tdInterruptInCBFunc_interface03.Abort();
+					m_tdInterruptInCBFunc_interface03.Join();
+					m_tdInterruptInCBFunc_interface03 = null;
 				}
 
 				if (m_hDll_interface03 != IntPtr.Zero)
@@ -428,8 +428,8 @@ namespace DordeLix
 			{
 				m_olRead_interface03 = m_CreateReadEvent_interface03();
 
-				m_tdInterruptInCBFunc1 = new Thread(this.InterruptInCBFuncThread1);
-				m_tdInterruptInCBFunc1.Start();
+				m_tdInterruptInCBFunc_interface03 = new Thread(this.InterruptInCBFuncThread_interface03);
+				m_tdInterruptInCBFunc_interface03.Start();
 			}
 
 			return true;
