@@ -65,7 +65,7 @@ namespace ALROVAN
         private IntPtr m_hDevice = IntPtr.Zero;
         private string m_strDllPath = string.Empty;
         private Thread m_tdInterruptInCBFunc = null;
-        private Thread m_tdInterruptInCBFunc1 = null;
+        private Thread m_tdInterruptInCBFuncRFMode = null;
 
         private DeviceState m_state = new DeviceState();
         private EffectInfo m_effectInfo = new EffectInfo();
@@ -221,11 +221,11 @@ namespace ALROVAN
                 m_CloseHidHandleRFMode(m_hDeviceRFMode, m_olReadRFMode);
                 m_hDeviceRFMode = IntPtr.Zero;
 
-                if (m_tdInterruptInCBFunc1 != null)
+                if (m_tdInterruptInCBFuncRFMode != null)
                 {
-                    m_tdInterruptInCBFunc1.Abort();
-                    m_tdInterruptInCBFunc1.Join();
-                    m_tdInterruptInCBFunc1 = null;
+                    m_tdInterruptInCBFuncRFMode.Abort();
+                    m_tdInterruptInCBFuncRFMode.Join();
+                    m_tdInterruptInCBFuncRFMode = null;
                 }
                 if (m_hDllRFMode != IntPtr.Zero)
                 {
@@ -267,8 +267,8 @@ namespace ALROVAN
             {
                 m_olReadRFMode = m_CreateReadEventRFMode();
 
-                m_tdInterruptInCBFunc1 = new Thread(InterruptInCBFuncThread1);
-                m_tdInterruptInCBFunc1.Start();
+                m_tdInterruptInCBFuncRFMode = new Thread(InterruptInCBFuncThreadRFMode);
+                m_tdInterruptInCBFuncRFMode.Start();
             }
             return true;
         }
@@ -441,7 +441,7 @@ namespace ALROVAN
             }
         }
 
-        private void InterruptInCBFuncThread1()
+        private void InterruptInCBFuncThreadRFMode()
         {
             m_SetInterruptTransferReadEventRFMode(m_hDeviceRFMode, ref m_olReadRFMode, m_InterruptTransfer_Read_CBfuncRFMode);
         }
