@@ -54,7 +54,7 @@ namespace IxdaDex
             Customize_Effect.getInstance().Visibility = Visibility.Hidden;
             gridCustomize.Children.Add(Customize.getInstance());
             m_register.RegistFormMessage();
-            if (SendDataToAgent.FindWindow(SendDataToAgent.CYBELIO_AGENT_CLASS, SendDataToAgent.CYBELIO_AGENT_NAME) == IntPtr.Zero)
+            if (SendDataToAgent.FindWindow(SendDataToAgent.FLARENORTETIA_AGENT_CLASS, SendDataToAgent.FLARENORTETIA_AGENT_NAME) == IntPtr.Zero)
                 Process.Start(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\FlareNORTETIAAgent.exe");
 
             // Programs linked to profiles in earlier runs switch profiles again.

@@ -19,8 +19,8 @@ namespace IxdaDex
         }
         
         #region
-        public const string CYBELIO_AGENT_CLASS = "FlareNORTETIAAgentClass";
-        public const string CYBELIO_AGENT_NAME = "FlareNORTETIAAgentName";
+        public const string FLARENORTETIA_AGENT_CLASS = "FlareNORTETIAAgentClass";
+        public const string FLARENORTETIA_AGENT_NAME = "FlareNORTETIAAgentName";
         public const int WM_COPYDATA = 74;
         public const int GAMING_MODE_ALT_TAB = 28673;
         public const int GAMING_MODE_ALT_F4 = 28674;
@@ -58,7 +58,7 @@ namespace IxdaDex
 
         private IntPtr GetAgentHandle()
         {
-            return FindWindow(CYBELIO_AGENT_CLASS, CYBELIO_AGENT_NAME);
+            return FindWindow(FLARENORTETIA_AGENT_CLASS, FLARENORTETIA_AGENT_NAME);
         }
 
         public void SendCopyData(int messageID, string strMsg)
