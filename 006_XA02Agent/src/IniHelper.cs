@@ -80,6 +80,8 @@ namespace XA02Agent
             StringBuilder strBuilder = new StringBuilder(512);
             if (strKey.Equals("Link"))
             {
+                if (!File.Exists(LINK_TXT_PATH))
+                    return String.Empty;
                 StreamReader oStream = new StreamReader(LINK_TXT_PATH);
                 String strResult = oStream.ReadLine();
                 oStream.Close();

@@ -71,5 +71,14 @@ namespace Tests_XA02Agent
             agent.KeyDown(0x41, false);
             Assert.Equal(new[] { @"C:\Games\run.exe", "http://localhost/" }, launched);
         }
+
+        // A profile whose link file was never saved (no profile writes a link99.txt) has no link.
+        [Fact]
+        public void Link_NeverSaved_ReadsEmpty()
+        {
+            IniHelper ini = new IniHelper(Path.GetDirectoryName(typeof(Agent).Assembly.Location));
+            ini.setProfileIndex(99);
+            Assert.Equal(string.Empty, ini.getProfile("Profile", "Link"));
+        }
     }
 }
