@@ -58,6 +58,8 @@ namespace CybeLioAgent
       var temp = new StringBuilder(512);
       if (strKey.Equals("Link"))
       {
+        if (!File.Exists(LINK_TXT_PATH))
+          return string.Empty;
         System.IO.StreamReader sr = new StreamReader(LINK_TXT_PATH);
         string str = sr.ReadLine();
         sr.Close();

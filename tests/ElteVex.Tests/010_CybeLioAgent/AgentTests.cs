@@ -82,5 +82,14 @@ namespace Tests_CybeLioAgent
             Assert.Equal(new[] { @"C:\Games\run.exe", "http://localhost/" }, launched);
             Assert.Equal(new[] { "7009:81", "7009:81", "7009:87", "7009:65" }, replies);
         }
+
+        // A profile whose link file was never saved (no profile writes a link99.txt) has no link.
+        [Fact]
+        public void Link_NeverSaved_ReadsEmpty()
+        {
+            IniHelper ini = new IniHelper();
+            ini.setProfileIndex(99);
+            Assert.Equal(string.Empty, ini.getProfile("Profile", "Link"));
+        }
     }
 }
