@@ -61,9 +61,11 @@ namespace FlareNORTETIAAgent
             StringBuilder strValue = new StringBuilder(512);
             if (strKey.Equals("Link"))
             {
-                StreamReader reader = new StreamReader(LINK_TXT_PATH);
-                String link = reader.ReadLine();
-                reader.Close();
+                if (!File.Exists(LINK_TXT_PATH))
+                    return string.Empty;
+                String link;
+                using (StreamReader reader = new StreamReader(LINK_TXT_PATH))
+                    link = reader.ReadLine();
                 if (link == null)
                     link = string.Empty;
 
