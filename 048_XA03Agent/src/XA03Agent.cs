@@ -259,6 +259,8 @@ namespace XA03Agent
 
             if (strKey.Equals("Link"))
             {
+                if (!File.Exists(LINK_TXT_PATH))
+                    return String.Empty;
                 StreamReader file = new StreamReader(LINK_TXT_PATH);
                 String strTmp = file.ReadLine();
                 file.Close();

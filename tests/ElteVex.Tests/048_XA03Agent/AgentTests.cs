@@ -85,5 +85,15 @@ namespace Tests_XA03Agent
             agent.Handle(0x70FF, "");
             Assert.True(bQuit);
         }
+
+        // A profile whose link file was never saved (no profile writes a link99.txt) has no link.
+        [Fact]
+        public void Link_NeverSaved_ReadsEmpty()
+        {
+            Type type = typeof(Agent).Assembly.GetType("XA03Agent.IniHelper");
+            object ini = Activator.CreateInstance(type);
+            type.GetMethod("setProfileIndex").Invoke(ini, new object[] { 99 });
+            Assert.Equal(string.Empty, type.GetMethod("getProfile").Invoke(ini, new object[] { "Profile", "Link" }));
+        }
     }
 }
