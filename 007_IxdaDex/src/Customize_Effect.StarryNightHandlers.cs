@@ -61,13 +61,13 @@ namespace IxdaDex
 
             if (true == RbtnOff_SkyStarryNight.IsChecked)
             {
-                m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = (int)(Lighting.Type3_SkyOnOrSkyOff.ON);
+                m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = (int)(Lighting.Type3_SkyOnOrSkyOff.OFF);
                 RbtnSingleColor_StarsStarryNight_Sky.IsChecked = false;
             }
 
             if (true == RbtnSingle_SkyStarryNight.IsChecked)
             {
-                m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = (int)(Lighting.Type3_SkyOnOrSkyOff.OFF);
+                m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = (int)(Lighting.Type3_SkyOnOrSkyOff.ON);
                 RbtnSingleColor_StarsStarryNight_Sky.IsChecked = true;                
             }
         }
