@@ -675,7 +675,7 @@ namespace IxdaDex
 			HookSlider(slider_Saturation_StarryNight, slider_S_PreviewMouseLeftButtonDown_StarryNight, slider_S_PreviewMouseLeftButtonUp_StarryNight, slider_Saturation_StarryNight_ValueChanged);
 			HookSlider(slider_Brighness_StarryNight, slider_B_PreviewMouseLeftButtonDown_StarryNight, slider_B_PreviewMouseLeftButtonUp_StarryNight, slider_Brighness_StarryNight_ValueChanged);
 			HookToggle(StarryNightBrightness_Checked, RBtnStarryNightBrightness_0, RBtnStarryNightBrightness_25, RBtnStarryNightBrightness_50, RBtnStarryNightBrightness_75, RBtnStarryNightBrightness_100);
-			HookToggle(StarryNightBrightness_Checked, RbtnSpeedShort_DURATION_StarryNight, RbtnSpeedMedium_DURATION_StarryNight, RbtnSpeedLong_DURATION_StarryNight);
+			HookToggle(StarryNightSpeed_Checked, RbtnSpeedShort_DURATION_StarryNight, RbtnSpeedMedium_DURATION_StarryNight, RbtnSpeedLong_DURATION_StarryNight);
 		}
 
 		private void InitializeQuicksandSection() {
