@@ -218,15 +218,15 @@ namespace IxdaDex
                     break;
                 case 1:
                     //breathing
-                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 15)
                     {
                         RbtnSpeedShort_DURATION_Breathing.IsChecked = true;
                     }
-                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 30)
                     {
                         RbtnSpeedMedium_DURATION_Breathing.IsChecked = true;
                     }
-                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 42)
                     {
                         RbtnSpeedLong_DURATION_Breathing.IsChecked = true;
                     }
