@@ -253,15 +253,15 @@ namespace IxdaDex
                     break;
                 case 2:
                     //color cycle
-                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 4)
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
                     {
                         rbSpeed_Slow_ColorCycle.IsChecked = true;
                     }
-                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
                     {
                         rbSpeed_Normal_ColorCycle.IsChecked = true;
                     }
-                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
                     {
                         rbSpeed_Fast_ColorCycle.IsChecked = true;
                     }
