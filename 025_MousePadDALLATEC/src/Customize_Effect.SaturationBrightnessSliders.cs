@@ -225,7 +225,6 @@ namespace MousePad_DALLATEC
                         this.slider_Saturation_Static.IsEnabled = false;
                         this.ucColorPicker_Static.IsEnabled = false;
                         this.ucColorPicker_Static.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -262,7 +261,6 @@ namespace MousePad_DALLATEC
                         this.slider_Saturation_Breathing.IsEnabled = false;
                         this.ucColorPicker_Breathing.IsEnabled = false;
                         this.ucColorPicker_Breathing.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -300,7 +298,6 @@ namespace MousePad_DALLATEC
                         this.slider_Saturation_Wave.IsEnabled = false;
                         this.ucColorPicker_Wave.IsEnabled = false;
                         this.ucColorPicker_Wave.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -337,7 +334,6 @@ namespace MousePad_DALLATEC
                         this.slider_Saturation_Comet.IsEnabled = false;
                         this.ucColorPicker_Comet.IsEnabled = false;
                         this.ucColorPicker_Comet.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -374,7 +370,6 @@ namespace MousePad_DALLATEC
                         this.slider_Saturation_GlowingYoyo.IsEnabled = false;
                         this.ucColorPicker_GlowingYoyo.IsEnabled = false;
                         this.ucColorPicker_GlowingYoyo.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -411,7 +406,6 @@ namespace MousePad_DALLATEC
                         this.slider_Saturation_Cross.IsEnabled = false;
                         this.ucColorPicker_Cross.IsEnabled = false;
                         this.ucColorPicker_Cross.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -448,7 +442,6 @@ namespace MousePad_DALLATEC
                         this.slider_Saturation_StarryNight.IsEnabled = false;
                         this.ucColorPicker_StarryNight.IsEnabled = false;
                         this.ucColorPicker_StarryNight.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
