@@ -253,7 +253,6 @@ namespace MousePad_DALLATEC
                         slider_Saturation_Static.IsEnabled = false;
                         ucColorPicker_Static.IsEnabled = false;
                         ucColorPicker_Static.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -294,7 +293,6 @@ namespace MousePad_DALLATEC
                         slider_Saturation_Breathing.IsEnabled = false;
                         ucColorPicker_Breathing.IsEnabled = false;
                         ucColorPicker_Breathing.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -336,7 +334,6 @@ namespace MousePad_DALLATEC
                         slider_Saturation_Wave.IsEnabled = false;
                         ucColorPicker_Wave.IsEnabled = false;
                         ucColorPicker_Wave.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -377,7 +374,6 @@ namespace MousePad_DALLATEC
                         slider_Saturation_Comet.IsEnabled = false;
                         ucColorPicker_Comet.IsEnabled = false;
                         ucColorPicker_Comet.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -418,7 +414,6 @@ namespace MousePad_DALLATEC
                         slider_Saturation_GlowingYoyo.IsEnabled = false;
                         ucColorPicker_GlowingYoyo.IsEnabled = false;
                         ucColorPicker_GlowingYoyo.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -459,7 +454,6 @@ namespace MousePad_DALLATEC
                         slider_Saturation_Cross.IsEnabled = false;
                         ucColorPicker_Cross.IsEnabled = false;
                         ucColorPicker_Cross.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
@@ -500,7 +494,6 @@ namespace MousePad_DALLATEC
                         slider_Saturation_StarryNight.IsEnabled = false;
                         ucColorPicker_StarryNight.IsEnabled = false;
                         ucColorPicker_StarryNight.Opacity = 0.3;
-                        return;
                     }
                     else
                     {
