@@ -54,13 +54,19 @@ namespace P508
         [DllImport("User32.dll", CharSet = CharSet.Auto)]
         internal static extern UInt32 SendInput(UInt32 nInputs, Input[] pInputs, Int32 cbSize);
 
-        [StructLayout(LayoutKind.Explicit)]
+        [StructLayout(LayoutKind.Sequential)]
         internal struct Input
         {
-            [FieldOffset(0)]public Int32 type;
-            [FieldOffset(4)]public MOUSEINPUT mi;
-            [FieldOffset(4)]public KEYBDINPUT ki;
-            [FieldOffset(4)]public HARDWAREINPUT hi;
+            public Int32 type;
+            public InputUnion u;
+        }
+
+        [StructLayout(LayoutKind.Explicit)]
+        internal struct InputUnion
+        {
+            [FieldOffset(0)]public MOUSEINPUT mi;
+            [FieldOffset(0)]public KEYBDINPUT ki;
+            [FieldOffset(0)]public HARDWAREINPUT hi;
         }
 
         internal struct HARDWAREINPUT
@@ -96,8 +102,8 @@ namespace P508
         {
             Input[] inputs = new Input[1];
             inputs[0].type = INPUT.KEYBOARD;
-            inputs[0].ki.wVk = key;
-            inputs[0].ki.time = GetTickCount();
+            inputs[0].u.ki.wVk = key;
+            inputs[0].u.ki.time = GetTickCount();
             SendInput(Convert.ToUInt32(inputs.Length), inputs, Marshal.SizeOf(inputs[0]));
         }
 
@@ -105,9 +111,9 @@ namespace P508
         {
             Input[] inputs = new Input[1];
             inputs[0].type = INPUT.KEYBOARD;
-            inputs[0].ki.wVk = key;
-            inputs[0].ki.dwFlags = KEYBOARDFLAG.KEYUP;
-            inputs[0].ki.time = GetTickCount();
+            inputs[0].u.ki.wVk = key;
+            inputs[0].u.ki.dwFlags = KEYBOARDFLAG.KEYUP;
+            inputs[0].u.ki.time = GetTickCount();
             SendInput(Convert.ToUInt32(inputs.Length), inputs, Marshal.SizeOf(inputs[0]));
         }
 
@@ -115,37 +121,37 @@ namespace P508
         {
             Input[] inputs = new Input[1];
             inputs[0].type = INPUT.MOUSE;
-            inputs[0].mi.dx =0;
-            inputs[0].mi.dy = 0;
-            inputs[0].mi.dwExtraInfo = IntPtr.Zero;
-            inputs[0].mi.time = 0;
-            inputs[0].mi.mouseData = 0;
+            inputs[0].u.mi.dx =0;
+            inputs[0].u.mi.dy = 0;
+            inputs[0].u.mi.dwExtraInfo = IntPtr.Zero;
+            inputs[0].u.mi.time = 0;
+            inputs[0].u.mi.mouseData = 0;
 
             if (key == 1)
-                inputs[0].mi.dwFlags = MOUSEFLAG.LEFTDOWN;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.LEFTDOWN;
             else if(key == 2)
-                inputs[0].mi.dwFlags = MOUSEFLAG.RIGHTDOWN;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.RIGHTDOWN;
             else if (key == 3)
-                inputs[0].mi.dwFlags = MOUSEFLAG.MIDDLEDOWN;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.MIDDLEDOWN;
             else if (key == 4)
             {
-                inputs[0].mi.mouseData = 60;
-                inputs[0].mi.dwFlags = MOUSEFLAG.WHEEL;
+                inputs[0].u.mi.mouseData = 60;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.WHEEL;
             }
             else if (key == 5)
             {
-                inputs[0].mi.mouseData = -60;
-                inputs[0].mi.dwFlags = MOUSEFLAG.WHEEL;
+                inputs[0].u.mi.mouseData = -60;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.WHEEL;
             }
             else if (key == 7)
             {
-                inputs[0].mi.mouseData = 1;
-                inputs[0].mi.dwFlags = MOUSEFLAG.XDOWN;
+                inputs[0].u.mi.mouseData = 1;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.XDOWN;
             }
             else if (key == 8)
             {
-                inputs[0].mi.mouseData = 2;
-                inputs[0].mi.dwFlags = MOUSEFLAG.XDOWN;
+                inputs[0].u.mi.mouseData = 2;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.XDOWN;
             }            
 
             SendInput(Convert.ToUInt32(inputs.Length), inputs, Marshal.SizeOf(inputs[0]));
@@ -155,38 +161,38 @@ namespace P508
         {
             Input[] inputs = new Input[1];
             inputs[0].type = INPUT.MOUSE;
-            inputs[0].mi = new MOUSEINPUT();
-            inputs[0].mi.dx = 0;
-            inputs[0].mi.dy = 0;
-            inputs[0].mi.dwExtraInfo = IntPtr.Zero;
-            inputs[0].mi.time = 0;
-            inputs[0].mi.mouseData = 0;
+            inputs[0].u.mi = new MOUSEINPUT();
+            inputs[0].u.mi.dx = 0;
+            inputs[0].u.mi.dy = 0;
+            inputs[0].u.mi.dwExtraInfo = IntPtr.Zero;
+            inputs[0].u.mi.time = 0;
+            inputs[0].u.mi.mouseData = 0;
 
             if (key == 1)
-                inputs[0].mi.dwFlags = MOUSEFLAG.LEFTUP;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.LEFTUP;
             else if (key == 2)
-                inputs[0].mi.dwFlags = MOUSEFLAG.RIGHTUP;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.RIGHTUP;
             else if (key == 3)
-                inputs[0].mi.dwFlags = MOUSEFLAG.MIDDLEUP;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.MIDDLEUP;
             else if (key == 4)
             {
-                inputs[0].mi.mouseData = 30;
-                inputs[0].mi.dwFlags = MOUSEFLAG.WHEEL;
+                inputs[0].u.mi.mouseData = 30;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.WHEEL;
             }
             else if (key == 5)
             {
-                inputs[0].mi.mouseData = -30;
-                inputs[0].mi.dwFlags = MOUSEFLAG.WHEEL;
+                inputs[0].u.mi.mouseData = -30;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.WHEEL;
             }
             else if (key == 7)
             {
-                inputs[0].mi.mouseData = 1;
-                inputs[0].mi.dwFlags = MOUSEFLAG.XUP;
+                inputs[0].u.mi.mouseData = 1;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.XUP;
             }
             else if (key == 8)
             {
-                inputs[0].mi.mouseData = 2;
-                inputs[0].mi.dwFlags = MOUSEFLAG.XUP;
+                inputs[0].u.mi.mouseData = 2;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.XUP;
             } 
 
             SendInput(Convert.ToUInt32(inputs.Length), inputs, Marshal.SizeOf(inputs[0]));

@@ -187,5 +187,16 @@ namespace Tests_P508
             foreach (string name in new[] { "P508.SendDataToMainFrame+COPYDATASTRUCT", "P508.SendDataToAgent+COPYDATASTRUCT" })
                 Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(Protocol).Assembly.GetType(name), "lpData").ToInt32());
         }
+
+        [Fact]
+        public void SendInput_EventWhereWindowsReadsIt()
+        {
+            // The macro's key and mouse events (VirtualKeys) in the native INPUT layout of the process, 64-bit too:
+            // the event after the type at pointer alignment, and the size that SendInput checks.
+            Type input = typeof(Protocol).Assembly.GetType("P508.VirtualKeys+Input");
+            foreach (var field in input.GetFields().Where(f => f.Name != "type"))
+                Assert.Equal(IntPtr.Size, Marshal.OffsetOf(input, field.Name).ToInt32());
+            Assert.Equal(IntPtr.Size == 8 ? 40 : 28, Marshal.SizeOf(input));
+        }
     }
 }
