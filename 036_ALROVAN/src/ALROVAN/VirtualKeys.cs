@@ -6,16 +6,21 @@ namespace ALROVAN
 {
     public class VirtualKeys
     {
-        [StructLayout(LayoutKind.Explicit)]
+        [StructLayout(LayoutKind.Sequential)]
         internal struct Input
         {
-            [FieldOffset(0)]
             public int type;
-            [FieldOffset(4)]
+            public InputUnion u;
+        }
+
+        [StructLayout(LayoutKind.Explicit)]
+        internal struct InputUnion
+        {
+            [FieldOffset(0)]
             public MOUSEINPUT mi;
-            [FieldOffset(4)]
+            [FieldOffset(0)]
             public KEYBDINPUT ki;
-            [FieldOffset(4)]
+            [FieldOffset(0)]
             public HARDWAREINPUT hi;
         }
 
@@ -102,54 +107,54 @@ namespace ALROVAN
         {
             Input[] inputs = new Input[1];
             inputs[0].type = INPUT.KEYBOARD;
-            inputs[0].ki.wVk = key;
-            inputs[0].ki.time = GetTickCount();
+            inputs[0].u.ki.wVk = key;
+            inputs[0].u.ki.time = GetTickCount();
             SendInput((uint)inputs.Length, inputs, Marshal.SizeOf(inputs[0]));
         }
         public void SendKbKeyUp(short key)
         {
             Input[] inputs = new Input[1];
             inputs[0].type = INPUT.KEYBOARD;
-            inputs[0].ki.wVk = key;
-            inputs[0].ki.dwFlags = KEYBOARDFLAG.KEYUP;
-            inputs[0].ki.time = GetTickCount();
+            inputs[0].u.ki.wVk = key;
+            inputs[0].u.ki.dwFlags = KEYBOARDFLAG.KEYUP;
+            inputs[0].u.ki.time = GetTickCount();
             SendInput((uint)inputs.Length, inputs, Marshal.SizeOf(inputs[0]));
         }
         public void SendMsKeyDown(short key)
         {
             Input[] inputs = new Input[1];
             inputs[0].type = INPUT.MOUSE;
-            inputs[0].mi.dx = 0;
-            inputs[0].mi.dy = 0;
-            inputs[0].mi.dwExtraInfo = System.IntPtr.Zero;
-            inputs[0].mi.time = 0;
-            inputs[0].mi.mouseData = 0;
+            inputs[0].u.mi.dx = 0;
+            inputs[0].u.mi.dy = 0;
+            inputs[0].u.mi.dwExtraInfo = System.IntPtr.Zero;
+            inputs[0].u.mi.time = 0;
+            inputs[0].u.mi.mouseData = 0;
 
             if (key == (short)MOUSE_MAPPING.M_LEFTCLICK)
-                inputs[0].mi.dwFlags = MOUSEFLAG.LEFTDOWN;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.LEFTDOWN;
             else if (key == (short)MOUSE_MAPPING.M_RIGHTCLICK)
-                inputs[0].mi.dwFlags = MOUSEFLAG.RIGHTDOWN;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.RIGHTDOWN;
             else if (key == (short)MOUSE_MAPPING.M_MIDDLECLICK)
-                inputs[0].mi.dwFlags = MOUSEFLAG.MIDDLEDOWN;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.MIDDLEDOWN;
             else if (key == (short)MOUSE_MAPPING.M_WHEEL_SCROLLUP)
             {
-                inputs[0].mi.mouseData = 60;
-                inputs[0].mi.dwFlags = MOUSEFLAG.WHEEL;
+                inputs[0].u.mi.mouseData = 60;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.WHEEL;
             }
             else if (key == (short)MOUSE_MAPPING.M_WHEEL_SCROLLDOWN)
             {
-                inputs[0].mi.mouseData = -60;
-                inputs[0].mi.dwFlags = MOUSEFLAG.WHEEL;
+                inputs[0].u.mi.mouseData = -60;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.WHEEL;
             }
             else if (key == (short)MOUSE_MAPPING.M_WHEEL_LEFTTILT)
             {
-                inputs[0].mi.mouseData = 1;
-                inputs[0].mi.dwFlags = MOUSEFLAG.XDOWN;
+                inputs[0].u.mi.mouseData = 1;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.XDOWN;
             }
             else if (key == (short)MOUSE_MAPPING.M_WHEEL_RIGHTTILT)
             {
-                inputs[0].mi.mouseData = 2;
-                inputs[0].mi.dwFlags = MOUSEFLAG.XDOWN;
+                inputs[0].u.mi.mouseData = 2;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.XDOWN;
             }
             
             SendInput((uint)inputs.Length, inputs, Marshal.SizeOf(inputs[0]));
@@ -158,38 +163,38 @@ namespace ALROVAN
         {
             Input[] inputs = new Input[1];
             inputs[0].type = INPUT.MOUSE;
-            inputs[0].mi = new MOUSEINPUT();
-            inputs[0].mi.dx = 0;
-            inputs[0].mi.dy = 0;
-            inputs[0].mi.dwExtraInfo = System.IntPtr.Zero;
-            inputs[0].mi.time = 0;
-            inputs[0].mi.mouseData = 0;
+            inputs[0].u.mi = new MOUSEINPUT();
+            inputs[0].u.mi.dx = 0;
+            inputs[0].u.mi.dy = 0;
+            inputs[0].u.mi.dwExtraInfo = System.IntPtr.Zero;
+            inputs[0].u.mi.time = 0;
+            inputs[0].u.mi.mouseData = 0;
 
             if (key == (short)MOUSE_MAPPING.M_LEFTCLICK)
-               inputs[0].mi.dwFlags = MOUSEFLAG.LEFTUP;
+               inputs[0].u.mi.dwFlags = MOUSEFLAG.LEFTUP;
             else if (key == (short)MOUSE_MAPPING.M_RIGHTCLICK)
-                inputs[0].mi.dwFlags = MOUSEFLAG.RIGHTUP;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.RIGHTUP;
             else if (key == (short)MOUSE_MAPPING.M_MIDDLECLICK)
-                inputs[0].mi.dwFlags = MOUSEFLAG.MIDDLEUP;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.MIDDLEUP;
             else if (key == (short)MOUSE_MAPPING.M_WHEEL_SCROLLUP)
             {
-                inputs[0].mi.mouseData = 30;
-                inputs[0].mi.dwFlags = MOUSEFLAG.WHEEL;
+                inputs[0].u.mi.mouseData = 30;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.WHEEL;
             }
             else if (key == (short)MOUSE_MAPPING.M_WHEEL_SCROLLDOWN)
             {
-                inputs[0].mi.mouseData = -30;
-                inputs[0].mi.dwFlags = MOUSEFLAG.WHEEL;
+                inputs[0].u.mi.mouseData = -30;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.WHEEL;
             }
             else if (key == (short)MOUSE_MAPPING.M_WHEEL_LEFTTILT)
             {
-                inputs[0].mi.mouseData = 1;
-                inputs[0].mi.dwFlags = MOUSEFLAG.XUP;
+                inputs[0].u.mi.mouseData = 1;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.XUP;
             }
             else if (key == (short)MOUSE_MAPPING.M_WHEEL_RIGHTTILT)
             {
-                inputs[0].mi.mouseData = 2;
-                inputs[0].mi.dwFlags = MOUSEFLAG.XUP;
+                inputs[0].u.mi.mouseData = 2;
+                inputs[0].u.mi.dwFlags = MOUSEFLAG.XUP;
             }
 
 			SendInput((uint)inputs.Length, inputs, Marshal.SizeOf(inputs[0]));

@@ -112,5 +112,16 @@ namespace Tests_ALROVAN
             foreach (string name in new[] { "ALROVAN.SendDataToMainFrame+COPYDATASTRUCT", "ALROVAN.SendDataToAgent+COPYDATASTRUCT" })
                 Assert.Equal(2 * IntPtr.Size, Marshal.OffsetOf(typeof(Protocol).Assembly.GetType(name), "lpData").ToInt32());
         }
+
+        [Fact]
+        public void SendInput_EventWhereWindowsReadsIt()
+        {
+            // The macro's key and mouse events (VirtualKeys) in the native INPUT layout of the process, 64-bit too:
+            // the event after the type at pointer alignment, and the size that SendInput checks.
+            Type input = typeof(Protocol).Assembly.GetType("ALROVAN.VirtualKeys+Input");
+            foreach (var field in input.GetFields().Where(f => f.Name != "type"))
+                Assert.Equal(IntPtr.Size, Marshal.OffsetOf(input, field.Name).ToInt32());
+            Assert.Equal(IntPtr.Size == 8 ? 40 : 28, Marshal.SizeOf(input));
+        }
     }
 }
