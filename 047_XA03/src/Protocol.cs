@@ -422,6 +422,7 @@ namespace XA03
                 else if (byteIn[0] == 0x43 && (byteIn[1] == 0x00))
                 {
                     m_bDisableKeyLog = true;
+                    m_bSetKeyEvent = true;
                 }
                 else if (byteIn[0] == 0x41 && (byteIn[1] == 0x01 || byteIn[1] == 0x00))
                 {

@@ -148,6 +148,13 @@ namespace Tests_XA03
             }
         }
 
+        // The key event switch (0x43, on or off at byte 4) is answered as the keyboard answers 0x43 0x00.
+        [Fact]
+        public void SetKeyEvent_TheKeyboardsAnswerEndsTheWait()
+        {
+            Assert.True(protocol.setKeyEvent(true));
+        }
+
         // A macro key whose .GMAC is gone (deleted or renamed) while the folder stays: the save goes on past it.
         [Fact]
         public void Save_MacroFileMissing_TheOtherKeysAreWritten()
