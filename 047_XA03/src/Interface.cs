@@ -238,7 +238,7 @@ namespace XA03
         // The macros of the Windows shortcuts, in the order of KeyTable.WINDOWS_SHORTCUTS (045's Customize.execueChange).
         private static readonly string[][] WINDOWS_SHORTCUT_MACROS = {
             new string[] { "Press,L-Win,91", "Delay,10 ", "Press,D,68", "Release,D,68", "Delay,10 ", "Release,L-Win,91","1" },
-            new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,Tab,9", "Delay,10 ", "Release,Tab,9","1" },
+            new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,Tab,9", "Delay,10 ", "Release,Tab,9", "Release,L-Alt,164","1" },
             new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,F4,115", "Release,F4,115", "Delay,10 ", "Release,L-Alt,164","1" },
             new string[] { "Press,L-Ctrl,162", "Delay,10 ", "Press,X,88", "Release,X,88", "Delay,10 ", "Release,L-Ctrl,162","1" },
             new string[] { "Press,L-Ctrl,162", "Delay,10 ", "Press,C,67", "Release,C,67", "Delay,10 ", "Release,L-Ctrl,162","1" },

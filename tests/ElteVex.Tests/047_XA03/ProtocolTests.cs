@@ -148,6 +148,29 @@ namespace Tests_XA03
             }
         }
 
+        // A Windows-shortcut key's SAVE: Alt+Tab (shortcut 1) on Z [3,7] reaches the keyboard as a macro that lets go
+        // of Alt after Tab, as the other shortcuts let go of their modifier.
+        [Fact]
+        public void Save_AltTabShortcutReleasesAlt()
+        {
+            Interface.ConvertVirtualKeyCode = (c, r) => ElteVex.KeyTable.VIRTUAL_KEY_CODE[c, r];   // the page's US table
+            var ka = DordeLix.KeyAssignment.getInstance();
+            ka.iSelectedMode[3, 7] = 6; ka.iWindowsShortcuts[3, 7] = 1;
+            try
+            {
+                Interface.getInstance().saveKeyAssignment(3);
+                byte[] flash = new byte[64];
+                Stub<ReportFn>("ITStub_MacroOn")(PID, KeyTable.KEY_CODE[3, 7], flash);
+                byte alt = (byte)KeyTable.KEY_CODE[4, 7], tab = (byte)KeyTable.KEY_CODE[0, 2];
+                Assert.Equal(new byte[] { 0x53, (byte)KeyTable.KEY_CODE[3, 7], 5, 0, alt, 0x02, 10, 0, tab, 0x02, 10, 0, tab, 0x01, 3, 0, alt, 0x01, 3, 0, 0xFF },
+                             flash.Take(21).ToArray());
+            }
+            finally
+            {
+                ka.iSelectedMode[3, 7] = 0; ka.iWindowsShortcuts[3, 7] = 0;
+            }
+        }
+
         // The key event switch (0x43, on or off at byte 4) is answered as the keyboard answers 0x43 0x00.
         [Fact]
         public void SetKeyEvent_TheKeyboardsAnswerEndsTheWait()
