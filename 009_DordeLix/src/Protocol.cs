@@ -296,6 +296,7 @@ namespace DordeLix
 				else if (byteIn[0] == (byte)0x43 && (byteIn[1] == (byte)0x00))
 				{
 					m_bDisableKeyLog = true;
+					m_bSetKeyEvent = true;
 				}
 				else if (byteIn[0] == (byte)0x41 && (byteIn[1] == (byte)0x01 || byteIn[1] == (byte)0x00))
 				{

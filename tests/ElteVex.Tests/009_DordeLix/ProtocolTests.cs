@@ -74,6 +74,13 @@ namespace Tests_DordeLix
             Assert.Equal(new byte[] { 0x01, 0x02 }, layout.multilayout.byteLayout);
         }
 
+        // The key event switch (0x43, on or off at byte 4) is answered as the keyboard answers 0x43 0x00.
+        [Fact]
+        public void SetKeyEvent_TheKeyboardsAnswerEndsTheWait()
+        {
+            Assert.True(protocol.setKeyEvent(true));
+        }
+
         [Fact]
         public void MenuOrder_SizedByConstantValue()
         {
