@@ -1867,13 +1867,14 @@ namespace PRIVALIO
                             case 1://alt+tab
                                 #region set macro for alt+tab
 
-                                strMacroDesc = new string[6];
+                                strMacroDesc = new string[7];
                                 strMacroDesc[0] = "Press,L-Alt,164";
                                 strMacroDesc[1] = "Delay,10 ";
                                 strMacroDesc[2] = "Press,Tab,9";
                                 strMacroDesc[3] = "Delay,10 ";
                                 strMacroDesc[4] = "Release,Tab,9";
-                                strMacroDesc[5] = "1";
+                                strMacroDesc[5] = "Release,L-Alt,164";
+                                strMacroDesc[6] = "1";
 
                                 #endregion
                                 break;
