@@ -1947,13 +1947,14 @@ namespace CybeLio
                                     }
                                 case (int)KeyTable.WinShortcuts.Alt_Tab:
                                     {
-                                        strMacroList = new string[6];
+                                        strMacroList = new string[7];
                                         strMacroList[0] = "Press,L-Alt,164";
                                         strMacroList[1] = "Delay,10 ";
                                         strMacroList[2] = "Press,Tab,9";
                                         strMacroList[3] = "Delay,10 ";
                                         strMacroList[4] = "Release,Tab,9";
-                                        strMacroList[5] = "1";
+                                        strMacroList[5] = "Release,L-Alt,164";
+                                        strMacroList[6] = "1";
                                         break;
                                     }
                                 case (int)KeyTable.WinShortcuts.Alt_F4:
