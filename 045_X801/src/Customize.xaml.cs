@@ -1023,7 +1023,7 @@ namespace X801
                                 strMacroList = new string[] { "Press,L-Win,91", "Delay,10 ", "Press,D,68", "Release,D,68", "Delay,10 ", "Release,L-Win,91","1" };
                                 break;
                             case (int)CybeLioWinShortCut.CYBELIO_WIN_SHORTCUT_ALT_TAB:
-                                strMacroList = new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,Tab,9", "Delay,10 ", "Release,Tab,9","1" };
+                                strMacroList = new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,Tab,9", "Delay,10 ", "Release,Tab,9", "Release,L-Alt,164","1" };
                                 break;
                             case (int)CybeLioWinShortCut.CYBELIO_WIN_SHORTCUT_CLOSE_WINDOWS_PROGRAM:
                                 strMacroList = new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,F4,115", "Release,F4,115", "Delay,10 ", "Release,L-Alt,164","1" };
