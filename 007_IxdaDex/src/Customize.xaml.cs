@@ -1795,7 +1795,7 @@ namespace IxdaDex
                                 shortcut = new string[] { "Press,L-Win,91", "Delay,10 ", "Press,D,68", "Release,D,68", "Delay,10 ", "Release,L-Win,91", "1" };
                                 break;
                             case 1:
-                                shortcut = new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,Tab,9", "Delay,10 ", "Release,Tab,9", "1" };
+                                shortcut = new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,Tab,9", "Delay,10 ", "Release,Tab,9", "Release,L-Alt,164", "1" };
                                 break;
                             case 2:
                                 shortcut = new string[] { "Press,L-Alt,164", "Delay,10 ", "Press,F4,115", "Release,F4,115", "Delay,10 ", "Release,L-Alt,164", "1" };
