@@ -230,11 +230,11 @@ namespace ZALDENIX
                     break;
                 case 2:
                     {
-                        if (m_settings[lvEffect.SelectedIndex].iSpeed == 6)
+                        if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
                             rbSpeed_Slow_ColorCycle.IsChecked = true;
-                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 3)
-                            rbSpeed_Normal_ColorCycle.IsChecked = true;
                         else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
+                            rbSpeed_Normal_ColorCycle.IsChecked = true;
+                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
                             rbSpeed_Fast_ColorCycle.IsChecked = true;
 
                         if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
@@ -251,11 +251,11 @@ namespace ZALDENIX
                     break;
                 case 4:
                     {
-                        if (m_settings[lvEffect.SelectedIndex].iSpeed == 15)
+                        if (m_settings[lvEffect.SelectedIndex].iSpeed == 14)
                             RbtnSpeedSlow_Wave.IsChecked = true;
-                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 10)
+                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 9)
                             RbtnSpeedMedium_Wave.IsChecked = true;
-                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 5)
+                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 4)
                             RbtnSpeedFast_Wave.IsChecked = true;
 
                         if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
@@ -298,11 +298,11 @@ namespace ZALDENIX
                     break;
                 case 5:
                     {
-                        if (m_settings[lvEffect.SelectedIndex].iSpeed == 9)
+                        if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
                             RbtnSpeedSlow_Ripple.IsChecked = true;
-                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 6)
+                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
                             RbtnSpeedMedium_Ripple.IsChecked = true;
-                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 3)
+                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
                             RbtnSpeedFast_Ripple.IsChecked = true;
 
                         if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
@@ -376,11 +376,11 @@ namespace ZALDENIX
                         else if (m_settings[lvEffect.SelectedIndex].iType2_ColorOrRandom == 1)
                             RbtnRandom_Quicksand.IsChecked = true;
 
-                        if (m_settings[lvEffect.SelectedIndex].iSpeed == 11)
+                        if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
                             RbtnSpeedSlow_Quicksand.IsChecked = true;
-                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 7)
+                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
                             RbtnSpeedMedium_Quicksand.IsChecked = true;
-                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 5)
+                        else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
                             RbtnSpeedFast_Quicksand.IsChecked = true;
 
                         if (m_settings[lvEffect.SelectedIndex].byteDirection == 6)
