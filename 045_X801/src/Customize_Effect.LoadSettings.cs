@@ -251,11 +251,11 @@ namespace X801
             else if (iEffectId == 2)
             {
                 // Speed
-                if (m_settings[lvEffect.SelectedIndex].iSpeed == 62)
+                if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
                     rbSpeed_Slow_ColorCycle.IsChecked = true;
-                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 31)
+                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
                     rbSpeed_Normal_ColorCycle.IsChecked = true;
-                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 18)
+                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
                     rbSpeed_Fast_ColorCycle.IsChecked = true;
 
                 // Brightness
@@ -273,11 +273,11 @@ namespace X801
             else if (iEffectId == 4)
             {
                 // Speed
-                if (m_settings[lvEffect.SelectedIndex].iSpeed == 85)
+                if (m_settings[lvEffect.SelectedIndex].iSpeed == 14)
                     RbtnSpeedSlow_Wave.IsChecked = true;
-                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 62)
+                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 9)
                     RbtnSpeedMedium_Wave.IsChecked = true;
-                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 35)
+                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 4)
                     RbtnSpeedFast_Wave.IsChecked = true;
 
                 // Brightness
@@ -323,11 +323,11 @@ namespace X801
             else if (iEffectId == 5)
             {
                 // Speed
-                if (m_settings[lvEffect.SelectedIndex].iSpeed == 120)
+                if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
                     RbtnSpeedSlow_Ripple.IsChecked = true;
-                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 100)
+                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
                     RbtnSpeedMedium_Ripple.IsChecked = true;
-                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 80)
+                else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
                     RbtnSpeedFast_Ripple.IsChecked = true;
 
                 // Brightness
