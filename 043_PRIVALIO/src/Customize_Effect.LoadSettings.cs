@@ -145,11 +145,11 @@ namespace PRIVALIO
                     break;
 
                 case 2:
-                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 45)
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
                         rbSpeed_Slow_ColorCycle.IsChecked = true;
-                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 32)
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
                         rbSpeed_Normal_ColorCycle.IsChecked = true;
-                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 15)
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
                         rbSpeed_Fast_ColorCycle.IsChecked = true;
 
                     if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
@@ -166,11 +166,11 @@ namespace PRIVALIO
                     break;
 
                 case 4:
-                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 80)
+                    if (m_settings[lvEffect.SelectedIndex].iSpeed == 14)
                         RbtnSpeedSlow_Wave.IsChecked = true;
-                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 50)
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 9)
                         RbtnSpeedMedium_Wave.IsChecked = true;
-                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 30)
+                    else if (m_settings[lvEffect.SelectedIndex].iSpeed == 4)
                         RbtnSpeedFast_Wave.IsChecked = true;
 
                     if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
