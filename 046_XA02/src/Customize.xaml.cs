@@ -1155,13 +1155,14 @@ namespace XA02
                                 break;
 
                             case (int)ProtocolInfo.WindowsShortcuts.ALT_TAB:
-                                macroWinShortcut = new string[6];
+                                macroWinShortcut = new string[7];
                                 macroWinShortcut[0] = "Press,L-Alt,164";
                                 macroWinShortcut[1] = "Delay,10 ";
                                 macroWinShortcut[2] = "Press,Tab,9";
                                 macroWinShortcut[3] = "Delay,10 ";
                                 macroWinShortcut[4] = "Release,Tab,9";
-                                macroWinShortcut[5] = "1";
+                                macroWinShortcut[5] = "Release,L-Alt,164";
+                                macroWinShortcut[6] = "1";
                                 break;
 
                             case (int)ProtocolInfo.WindowsShortcuts.ALT_F4:
