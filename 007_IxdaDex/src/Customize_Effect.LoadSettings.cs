@@ -11,7 +11,7 @@ namespace IxdaDex
             {
                 if (iEffectId == 6 || iEffectId == 9 || iEffectId == 8)
                 {
-                    if (RbtnSingle_SkyStarryNight.IsChecked == true || RbtnSingle_SkyCurrent.IsChecked == true || RbtnSingle_SkyRainDrop.IsChecked == true)
+                    if ((iEffectId == 6 && RbtnSingle_SkyStarryNight.IsChecked == true) || (iEffectId == 8 && RbtnSingle_SkyCurrent.IsChecked == true) || (iEffectId == 9 && RbtnSingle_SkyRainDrop.IsChecked == true))
                     {
                         //starry night
                         if (iEffectId == 6)
@@ -31,7 +31,7 @@ namespace IxdaDex
                         m_colorG[lvEffect.SelectedIndex].setValue(iCEBackgroundColor[lvEffect.SelectedIndex, 1]);
                         m_colorB[lvEffect.SelectedIndex].setValue(iCEBackgroundColor[lvEffect.SelectedIndex, 2]);
                     }
-                    if (RbtnSingle_StarsStarryNight.IsChecked == true)
+                    if ((iEffectId == 6 && RbtnSingle_StarsStarryNight.IsChecked == true) || (iEffectId == 8 && RbtnSingle_StarsCurrent.IsChecked == true) || (iEffectId == 9 && RbtnSingle_StarsRainDrop.IsChecked == true))
                     {
                         //starry night
                         if (iEffectId == 6)
@@ -51,7 +51,7 @@ namespace IxdaDex
                         m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 2]);
 
                     }
-                    else if (RbtnDouble_StarsStarryNight.IsChecked == true)
+                    else if ((iEffectId == 6 && RbtnDouble_StarsStarryNight.IsChecked == true) || (iEffectId == 8 && RbtnDouble_StarsCurrent.IsChecked == true) || (iEffectId == 9 && RbtnDouble_StarsRainDrop.IsChecked == true))
                     {
                         //starry night
                         if (iEffectId == 6)

@@ -16,7 +16,7 @@ namespace ZALDENIX
                 case 6:
                 case 9:
                 case 8:
-                    if (RbtnSingle_SkyStarryNight.IsChecked == true || RbtnSingle_SkyCurrent.IsChecked == true || RbtnSingle_SkyRainDrop.IsChecked == true)
+                    if ((iEffectId == 6 && RbtnSingle_SkyStarryNight.IsChecked == true) || (iEffectId == 8 && RbtnSingle_SkyCurrent.IsChecked == true) || (iEffectId == 9 && RbtnSingle_SkyRainDrop.IsChecked == true))
                     {
                         if (iEffectId == 6)
                         {
@@ -35,7 +35,7 @@ namespace ZALDENIX
                         m_colorG[lvEffect.SelectedIndex].setValue(iCEBackgroundColor[lvEffect.SelectedIndex, 1]);
                         m_colorB[lvEffect.SelectedIndex].setValue(iCEBackgroundColor[lvEffect.SelectedIndex, 2]);
                     }
-                    if (RbtnSingle_StarsStarryNight.IsChecked == true)
+                    if ((iEffectId == 6 && RbtnSingle_StarsStarryNight.IsChecked == true) || (iEffectId == 8 && RbtnSingle_StarsCurrent.IsChecked == true) || (iEffectId == 9 && RbtnSingle_StarsRainDrop.IsChecked == true))
                     {
                         if (iEffectId == 6)
                         {
@@ -53,7 +53,7 @@ namespace ZALDENIX
                         m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 1]);
                         m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 2]);
                     }
-                    else if (RbtnDouble_StarsStarryNight.IsChecked == true)
+                    else if ((iEffectId == 6 && RbtnDouble_StarsStarryNight.IsChecked == true) || (iEffectId == 8 && RbtnDouble_StarsCurrent.IsChecked == true) || (iEffectId == 9 && RbtnDouble_StarsRainDrop.IsChecked == true))
                     {
                         if (iEffectId == 6)
                         {

@@ -29,9 +29,9 @@ namespace X801
                 iEffectId == 8)
             {
                 // Sky Type (Single, Current, Rain Dorp)
-                if (RbtnSingle_SkyStarryNight.IsChecked == true ||
-                    RbtnSingle_SkyCurrent.IsChecked == true ||
-                    RbtnSingle_SkyRainDrop.IsChecked == true)
+                if ((iEffectId == 6 && RbtnSingle_SkyStarryNight.IsChecked == true) ||
+                    (iEffectId == 8 && RbtnSingle_SkyCurrent.IsChecked == true) ||
+                    (iEffectId == 9 && RbtnSingle_SkyRainDrop.IsChecked == true))
                 {
                     // Sky
                     if (iEffectId == 6)
@@ -50,7 +50,7 @@ namespace X801
                 }
 
                 // Star (Single)
-                if (RbtnSingle_StarsStarryNight.IsChecked == true)
+                if ((iEffectId == 6 && RbtnSingle_StarsStarryNight.IsChecked == true) || (iEffectId == 8 && RbtnSingle_StarsCurrent.IsChecked == true) || (iEffectId == 9 && RbtnSingle_StarsRainDrop.IsChecked == true))
                 {
                     if (iEffectId == 6)
                         RbtnSingleColor_StarsStarryNight_Stars.IsChecked = true;
@@ -64,7 +64,7 @@ namespace X801
                     m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 2]);
                 }
                 // Star (Double)
-                else if(RbtnDouble_StarsStarryNight.IsChecked == true)
+                else if ((iEffectId == 6 && RbtnDouble_StarsStarryNight.IsChecked == true) || (iEffectId == 8 && RbtnDouble_StarsCurrent.IsChecked == true) || (iEffectId == 9 && RbtnDouble_StarsRainDrop.IsChecked == true))
                 {
                     if (iEffectId == 6)
                         RbtnDoubleColor01_StarsStarryNight.IsChecked = true;

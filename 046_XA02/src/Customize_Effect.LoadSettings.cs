@@ -19,9 +19,9 @@ namespace XA02
                 //星光區
                 if ((iEffectId == 0x06) || (iEffectId == 0x09) || (iEffectId == 0x08))
                 {
-                    if ((RbtnSingle_SkyStarryNight.IsChecked == true) ||
-                        (RbtnSingle_SkyCurrent.IsChecked == true) ||
-                        (RbtnSingle_SkyRainDrop.IsChecked == true))
+                    if (((iEffectId == 0x06) && (RbtnSingle_SkyStarryNight.IsChecked == true)) ||
+                        ((iEffectId == 0x08) && (RbtnSingle_SkyCurrent.IsChecked == true)) ||
+                        ((iEffectId == 0x09) && (RbtnSingle_SkyRainDrop.IsChecked == true)))
                     { 
                         //繁星區背景顏色
                         if (iEffectId == 0x06)
@@ -44,7 +44,7 @@ namespace XA02
                     }
 
                     //繁星-----------------------------------------------
-                    if (RbtnSingle_StarsStarryNight.IsChecked == true)
+                    if (((iEffectId == 0x06) && (RbtnSingle_StarsStarryNight.IsChecked == true)) || ((iEffectId == 0x08) && (RbtnSingle_StarsCurrent.IsChecked == true)) || ((iEffectId == 0x09) && (RbtnSingle_StarsRainDrop.IsChecked == true)))
                     { 
                         if (iEffectId == 0x06)
                         { 
@@ -63,7 +63,7 @@ namespace XA02
                         m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 1]);
                         m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 2]);
                     }
-                    else if (RbtnDouble_StarsStarryNight.IsChecked == true)
+                    else if (((iEffectId == 0x06) && (RbtnDouble_StarsStarryNight.IsChecked == true)) || ((iEffectId == 0x08) && (RbtnDouble_StarsCurrent.IsChecked == true)) || ((iEffectId == 0x09) && (RbtnDouble_StarsRainDrop.IsChecked == true)))
                     { 
                         //色1
                         if (iEffectId == 0x06)
