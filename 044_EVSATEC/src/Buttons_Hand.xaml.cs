@@ -514,6 +514,8 @@ namespace EVSATEC
                 int iOldIndex = 0;
                 int iNewIndex = 0;
 
+                ResetKeyChange();
+
                 for (int i = 0; i < keyAssignment.Length; i++)
                 {
                     iOldIndex = Define.KeyTable.MOUSE_KEY_CODE[i];
@@ -580,8 +582,6 @@ namespace EVSATEC
                     //Function = Macro
                     else if (keyAssignment[i].CbFunction.SelectedIndex == 2)
                     {
-                        ResetKeyChange();
-
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Windows shortcut Index", "-1");
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Function index", "2");
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Macro Name", keyAssignment[i].CbMacro.SelectionBoxItem.ToString());
@@ -593,8 +593,6 @@ namespace EVSATEC
                     //Function = Windows Shortcuts
                     else if (keyAssignment[i].CbFunction.SelectedIndex == 3)
                     {
-                        ResetKeyChange();
-
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Macro Name", "");
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Function index", "3");
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Windows shortcut index", keyAssignment[i].CbWindowsShortcuts.SelectedIndex.ToString());
