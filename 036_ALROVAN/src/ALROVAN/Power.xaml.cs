@@ -275,7 +275,7 @@ namespace ALROVAN
             else if (sender == BtnSave)
             {
                 if(threadDonglePair != null)
-                    threadDonglePair.Abort();
+                    threadDonglePair.Join();
 
                 lock (m_lockPower)
                 {
