@@ -7,7 +7,7 @@
    (0x43 0x01, off with 0x43 0x00) it counts the keys pressed, and 0x43 0x80..0x82 reply with the counts, one
    byte a key in matrix order (column * 8 + row), 56 a page. For tests: ITStub_LastWrite and ITStub_WriteCount
    read back the reports written; ITStub_PressKey presses a key of the 16x8 matrix (for the key log);
-   ITStub_SetLayout sets the keyboard's layout bytes;
+   ITStub_SetLayout sets the keyboard's layout bytes and ITStub_SetVersionOn its firmware version;
    ITStub_Stored reads back what 0x51 <sub-code> last wrote; the keyboard also keeps the macro report last written
    with 0x53 <key> (a macro or Windows shortcut assigned to that key), which ITStub_Macro reads back.
    A second keyboard of the same kind, 047's XA03 (PID 0x1900), has its own handles and state; the ...On(pid, ...)
@@ -37,7 +37,7 @@ static uint8_t stored[2][256][64];    /* writable data by sub-code, per keyboard
 static uint8_t macro[2][256][64];     /* last macro report (0x53) by key, per keyboard */
 static uint8_t last[3][64];           /* last report, per keyboard and the mouse (2) */
 static int writes;
-static const uint8_t version[4] = {0x05, 0x02, 0x01, 0x00};
+static uint8_t version[2][4] = {{0x05, 0x02, 0x01, 0x00}, {0x05, 0x02, 0x01, 0x00}};   /* per keyboard; the mice answer the first */
 static uint8_t layout[2][2] = {{0x01, 0x02}, {0x01, 0x02}};
 static uint8_t counts[2][3 * 56];                         /* key log, column * 8 + row */
 static int keylog[2];
@@ -53,7 +53,7 @@ static void mouse_write(const uint8_t *out, uint8_t *r) {
     if (!mouse_ready) { for (int p = 0; p < 3; p++) memcpy(mouse[p].key, button, sizeof button); mouse_ready = 1; }
     r[2] = out[2];
     switch (out[0] << 8 | out[1]) {
-    case 0x1200: memcpy(r + 4, version, 3); r[8] = 3; r[9] = 4; r[10] = (uint8_t)profile; break;
+    case 0x1200: memcpy(r + 4, version[0], 3); r[8] = 3; r[9] = 4; r[10] = (uint8_t)profile; break;
     case 0x1203: for (int z = 0; z < 3; z++) memcpy(r + 4 + 5 * z, mouse[profile].zone[z], 5); break;
     case 0x1204: memcpy(r + 4, mouse[profile].perf, sizeof mouse[profile].perf); break;
     case 0x1205: memcpy(r + 4, mouse[profile].key, sizeof mouse[profile].key); break;
@@ -112,7 +112,7 @@ int InterruptTransfer_Write(void *handle, uint8_t report_id, const uint8_t *out)
     case 0x51: memcpy(stored[k][out[1]], out, 64); break;
     case 0x52: memcpy(r + 2, stored[k][out[1]] + 2, 62); break;
     case 0x53: memcpy(macro[k][out[1]], out, 64); break;
-    case 0x12: if (out[1] == 0x12) memcpy(r + 4, layout[k], 2); else memcpy(r + 4, version, 4); break;
+    case 0x12: if (out[1] == 0x12) memcpy(r + 4, layout[k], 2); else memcpy(r + 4, version[k], 4); break;
     case 0x40: if (out[1] == 0x20) memcpy(r + 4, sizes, 6); break;
     case 0x43:
         if (out[1] <= 1) keylog[k] = out[1];
@@ -159,6 +159,8 @@ void ITStub_SetLayoutOn(int pid, uint8_t size, uint8_t language) { layout[pid ==
 
 void ITStub_SetLayout(uint8_t size, uint8_t language) { ITStub_SetLayoutOn(0x18AF, size, language); }
 
+void ITStub_SetVersionOn(int pid, uint8_t major, uint8_t minor, uint8_t revision) { uint8_t *v = version[pid == 0x1900]; v[2] = major; v[1] = minor; v[0] = revision; }
+
 void ITStub_StoredOn(int pid, int code, uint8_t *out) { pthread_mutex_lock(&lock); memcpy(out, stored[pid == 0x1900][code & 0xFF], 64); pthread_mutex_unlock(&lock); }
 
 void ITStub_Stored(int code, uint8_t *out) { ITStub_StoredOn(0x18AF, code, out); }
@@ -176,7 +178,7 @@ static int p704_write(const uint8_t *out, uint8_t *r) {
     switch (out[0] << 8 | out[1]) {
     case 0x1200:
         if (out[2] != 0) return 0;
-        memcpy(r + 4, version, 3); r[8] = 3; r[9] = 8; r[10] = (uint8_t)p704_profile; r[12] = 15;
+        memcpy(r + 4, version[0], 3); r[8] = 3; r[9] = 8; r[10] = (uint8_t)p704_profile; r[12] = 15;
         break;
     case 0x1203:
         for (int z = 0; z < 3; z++) memcpy(r + 4 + 5 * z, p704[p704_profile].zone[z], 5);

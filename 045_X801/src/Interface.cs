@@ -95,9 +95,9 @@ namespace X801
                 MINOR = Convert.ToString(protocolInfo.fwInfo.byteVersion[1], 16);
                 REVISION = Convert.ToString(protocolInfo.fwInfo.byteVersion[0], 16);
 
-                if (Convert.ToInt32(protocolInfo.fwInfo.byteVersion[1]) < 10)
+                if (Convert.ToInt32(protocolInfo.fwInfo.byteVersion[1]) < 16)
                     MINOR = "0" + MINOR;
-                if (Convert.ToInt32(protocolInfo.fwInfo.byteVersion[0]) < 10)
+                if (Convert.ToInt32(protocolInfo.fwInfo.byteVersion[0]) < 16)
                     REVISION = "0" + REVISION;
 
                 strCurrentFW = MAJOR + MINOR + REVISION;

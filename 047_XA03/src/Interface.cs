@@ -34,9 +34,9 @@ namespace XA03
                 String MAJOR = Convert.ToString(protocolInfo.fwInfo.byteVersion[2], 16);
                 String MINOR = Convert.ToString(protocolInfo.fwInfo.byteVersion[1], 16);
                 String REVISION = Convert.ToString(protocolInfo.fwInfo.byteVersion[0], 16);
-                if (protocolInfo.fwInfo.byteVersion[1] < 10)
+                if (protocolInfo.fwInfo.byteVersion[1] < 16)
                     MINOR = "0" + MINOR;
-                if (protocolInfo.fwInfo.byteVersion[0] < 10)
+                if (protocolInfo.fwInfo.byteVersion[0] < 16)
                     REVISION = "0" + REVISION;
                 return MAJOR + "." + MINOR + "." + REVISION;
             }

@@ -540,7 +540,7 @@ namespace ALROVAN
             {
                 strRespond1 = Convert.ToString(byteIn[1], 16);
                 strRespond = Convert.ToString(byteIn[0], 16);
-                if (Convert.ToInt32(byteIn[0]) < 10)
+                if (Convert.ToInt32(byteIn[0]) < 16)
                     strRespond = "0" + strRespond;
                 return strRespond1 + "." + strRespond;
             }
@@ -549,9 +549,9 @@ namespace ALROVAN
                 strRespond2 = Convert.ToString(byteIn[2], 16);
                 strRespond1 = Convert.ToString(byteIn[1], 16);
                 strRespond = Convert.ToString(byteIn[0], 16);
-                if (Convert.ToInt32(byteIn[1]) < 10)
+                if (Convert.ToInt32(byteIn[1]) < 16)
                     strRespond1 = "0" + strRespond1;
-                if (Convert.ToInt32(byteIn[0]) < 10)
+                if (Convert.ToInt32(byteIn[0]) < 16)
                     strRespond = "0" + strRespond;
                 return strRespond2 + "." + strRespond1 + "." + strRespond;
             }

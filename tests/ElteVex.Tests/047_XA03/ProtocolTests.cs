@@ -19,6 +19,7 @@ namespace Tests_XA03
         delegate void LastWriteFn(int pid, byte[] report);
         delegate void PressKeyFn(int pid, int col, int row);
         delegate void SetLayoutFn(int pid, byte size, byte language);
+        delegate void SetVersionFn(int pid, byte major, byte minor, byte revision);
         delegate void ReportFn(int pid, int code, byte[] report);
 
         const int PID = 0x1900;   // the stand-in's hooks act on the keyboard of this PID
@@ -48,6 +49,16 @@ namespace Tests_XA03
         public void FirmwareVersion_FromTheInfoReply()
         {
             Assert.Equal("1.02.05", Interface.getInstance().getFwVersion(0));
+            SetVersionFn setVersion = Stub<SetVersionFn>("ITStub_SetVersionOn");
+            try
+            {
+                setVersion(PID, 1, 0x0A, 0x05);
+                Assert.Equal("1.0a.05", Interface.getInstance().getFwVersion(0));
+            }
+            finally
+            {
+                setVersion(PID, 1, 0x02, 0x05);
+            }
         }
 
         [Fact]
